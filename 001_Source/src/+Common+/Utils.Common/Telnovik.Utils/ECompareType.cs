@@ -1,0 +1,12 @@
+namespace Telnovik.Utils
+{
+    public enum ECompareType
+    {
+        Equal,
+        NotEqual,
+        MoreThan,
+        LessThan,
+        EqualAndMore,
+        EqualAndLess,
+    }
+}

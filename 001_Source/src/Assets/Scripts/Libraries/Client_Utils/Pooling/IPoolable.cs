@@ -1,0 +1,11 @@
+namespace Telnovik.Utils.Pooling
+{
+    public interface IPoolable
+    {
+        int PoolId { get; set; }
+        bool IsCached { get; set; }
+
+        void OnGetFromPool( );
+        void OnPutToPool( );
+    }
+}

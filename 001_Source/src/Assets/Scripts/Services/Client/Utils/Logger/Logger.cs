@@ -1,0 +1,10 @@
+namespace Telnovik.Utils
+{
+    public enum LogKind
+    {
+        Info,
+        Warning,
+        Error,
+        Exception
+    }
+}

@@ -1,0 +1,58 @@
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Telnovik.Utils.ReadOnlyWrappers
+{
+    /// <summary>
+    /// Check that IDictionary is not array or list (for example) that can lead to NSE
+    /// </summary>
+    public struct RoDict<TKey, TValue> : IDictionary<TKey, TValue>
+    {
+        private IDictionary<TKey, TValue> _dict;
+
+        public static implicit operator RoDict<TKey, TValue>(Dictionary<TKey, TValue> dict) => new(dict);
+
+        public RoDict(IDictionary<TKey, TValue> dict)
+        {
+            _dict = dict;
+        }
+
+        // Allow foreach-loop without heap allocation
+        public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator() => _dict.GetEnumerator();
+
+        #region Decorator
+
+        public TValue this[TKey key]
+        {
+            get => _dict[key];
+            set => _dict[key] = value;
+        }
+
+        public ICollection<TKey> Keys => _dict.Keys;
+        public ICollection<TValue> Values => _dict.Values;
+        void ICollection<KeyValuePair<TKey, TValue>>.Add(KeyValuePair<TKey, TValue> item) => _dict.Add(item);
+
+        void ICollection<KeyValuePair<TKey, TValue>>.Clear() => _dict.Clear();
+
+        public bool Contains(KeyValuePair<TKey, TValue> item) => _dict.Contains(item);
+
+        void ICollection<KeyValuePair<TKey, TValue>>.CopyTo(KeyValuePair<TKey, TValue>[] array, int arrayIndex) => _dict.CopyTo(array, arrayIndex);
+
+        bool ICollection<KeyValuePair<TKey, TValue>>.Remove(KeyValuePair<TKey, TValue> item) => _dict.Remove(item);
+
+        public int Count => _dict.Count;
+        public bool IsReadOnly => true;
+
+        void IDictionary<TKey, TValue>.Add(TKey key, TValue value) => _dict.Add(key, value);
+
+        public bool ContainsKey(TKey key) => _dict.ContainsKey(key);
+
+        bool IDictionary<TKey, TValue>.Remove(TKey key) => _dict.Remove(key);
+
+        public bool TryGetValue(TKey key, out TValue value) => _dict.TryGetValue(key, out value);
+
+        IEnumerator IEnumerable.GetEnumerator() => ((IEnumerable)_dict).GetEnumerator();
+
+        #endregion
+    }
+}

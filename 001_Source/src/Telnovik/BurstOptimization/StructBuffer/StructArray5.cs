@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Unity.Burst;
+
+
+namespace Telnovik.Utils.StructBuffer
+{
+    [Serializable]
+    public unsafe struct StructArray5<T> where T : struct
+    {
+        private readonly T m_Element0;
+        private readonly T m_Element1;
+        private readonly T m_Element2;
+        private readonly T m_Element3;
+        private readonly T m_Element4;
+    
+        
+        public const int LENGTH = 5;
+        
+        public StructArray5(IEnumerable<T> source)
+        {
+            var cur = 0;
+            foreach (var element in source)
+            {
+                SetElement(cur, element);
+                cur++;
+                
+                if (cur >= LENGTH)
+                {
+                    break;
+                }
+            }
+
+            var fillWith = m_Element0;
+            while (cur < LENGTH && cur > 0)
+            {
+                SetElement(cur, fillWith);
+                cur++;
+            }
+        }
+
+        public int Capacity => LENGTH;
+
+
+        private void SetElement(int index, T value)
+        {
+            fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
+            {
+                ptr[index] = value;
+            }
+        }
+
+
+        public int Length => LENGTH;
+
+        public Enumerator GetEnumerator()
+        {
+            fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
+            {
+                var enumerator = new Enumerator(ptr);
+                return enumerator;
+            }
+        }
+
+
+        [BurstDiscard]
+        private void RequireIndexInBounds(int index)
+        {
+        }
+
+        
+        public ref struct Enumerator
+        {
+            private readonly T* m_Elements;
+            private int m_Index;
+            
+            public unsafe Enumerator(T* elements)
+            {
+                m_Elements = elements;
+                m_Index = -1;
+            }
+
+            public bool MoveNext()
+            {
+                if (m_Index == -1)
+                {
+                    m_Index = 0;
+                    return true;
+                }
+
+                RequireIndexInBounds();
+
+                m_Index++;
+
+                return m_Index < LENGTH;
+            }
+
+
+            [BurstDiscard]
+            private void RequireIndexInBounds()
+            {
+            }
+        }
+    }
+}

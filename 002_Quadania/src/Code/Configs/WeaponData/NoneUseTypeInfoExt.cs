@@ -1,0 +1,6 @@
+namespace CombatMaster.GDI
+{
+	public class NoneUseTypeInfoExt : UseTypeInfoExt
+	{
+	}
+}

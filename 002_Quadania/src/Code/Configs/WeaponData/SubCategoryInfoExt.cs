@@ -1,0 +1,9 @@
+namespace CombatMaster.GDI
+{
+	public abstract class SubCategoryInfoExt
+	{
+		public virtual void OnValidate()
+		{
+		}
+	}
+}

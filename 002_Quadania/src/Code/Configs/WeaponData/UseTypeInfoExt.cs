@@ -1,0 +1,9 @@
+namespace CombatMaster.GDI
+{
+	public abstract class UseTypeInfoExt
+	{
+		public virtual void OnValidate()
+		{
+		}
+	}
+}

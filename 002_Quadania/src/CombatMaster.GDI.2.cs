@@ -1,0 +1,28 @@
+using System;
+using Telnovik.AssetBundles;
+using UnityEngine;
+
+namespace CombatMaster.GDI
+{
+	[Serializable]
+	[EntityInfo(EntityType.Attachment, 13)]
+	[CreateAssetMenu(fileName = "ReticleAttachmentInfo", menuName = "CombatMaster/GDI/ReticleAttachmentInfo")]
+	public class ReticleAttachmentInfo : TypeInfo
+	{
+		public Rarity Rarity;
+
+		[SerializeField]
+		[AssetType(typeof(Sprite))]
+		private AssetRef _categoryScopeIcon;
+
+		[AssetType(typeof(Texture2D))]
+		[SerializeField]
+		private AssetRef _texture;
+
+		public uint RequiredKills;
+
+		private AssetRef _lastTextureRefValue;
+
+		private Sprite _icon;
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+using Telnovik.AssetBundles;
+
+namespace CombatMaster.GDI
+{
+	[Serializable]
+	[EntityTypeId(EntityType.Attachment, 17)]
+	[CreateAssetMenu(fileName = "ScopeRailAttachmentInfo", menuName = "CombatMaster/GDI/ScopeRailAttachmentInfo")]
+	public class ScopeRailAttachmentInfo : AttachmentInfo
+	{
+		[SerializeField]
+		[AssetType(typeof(GameObject))]
+		private AssetRef _uiPrefab;
+
+		public AssetRef UiPrefab => _uiPrefab;
+	}
+}

@@ -1,0 +1,10 @@
+public enum DraftPopupType
+{
+    BattleReward,
+    ShopBundleLoot,
+    LevelUp,
+    BattlePass,
+    ShopLoot,
+    DailyChallenges,
+    Leaderboards,
+}

@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using Telnovik.AssetBundles;
+
+namespace CombatMaster.GDI
+{
+	[Serializable]
+	[CreateAssetMenu(fileName = "StockAttachmentInfo", menuName = "CombatMaster/GDI/StockAttachmentInfo")]
+	[Entity(EntityType.Category.Attachment, 7)]
+	public class StockAttachmentInfo : AttachmentInfo
+	{
+		[SerializeField]
+		[AssetType(typeof(GameObject))]
+		private AssetRef _uiPrefab;
+
+		public AssetRef UiPrefab => _uiPrefab;
+		public bool IsGripIncluded = false;
+	}
+}

@@ -1,0 +1,4 @@
+public static class RifleCartridgeAssetControllerExtensions
+{
+    public static bool IsActive(this RifleCartridgeAssetController controller) { return false; }
+}

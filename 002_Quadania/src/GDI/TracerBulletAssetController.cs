@@ -1,0 +1,4 @@
+public static class TracerBulletAssetControllerExtensions
+{
+    public static float GetValue(this TracerBulletAssetController controller) { return 0f; }
+}

@@ -1,0 +1,13 @@
+namespace CombatMaster.GDI
+{
+	public class NoneReloadInfoExt : ReloadTypeInfoExt
+	{
+		public override float ReloadMultiplier
+		{
+			get
+			{
+				return 1f;
+			}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Quadania
+{
+    public enum AttackKind : int
+    {
+        Shoot,
+
+        Melee,
+
+        Throw,
+
+        Other = 255
+    }
+}

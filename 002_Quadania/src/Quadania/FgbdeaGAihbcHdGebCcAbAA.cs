@@ -1,0 +1,11 @@
+namespace Quadania
+{
+    public enum DifficultyLevel : int
+    {
+        Premier,
+
+        Masters,
+
+        Hardcore
+    }
+}

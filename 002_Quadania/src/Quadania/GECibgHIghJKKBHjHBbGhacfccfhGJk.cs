@@ -1,0 +1,12 @@
+namespace Quadania
+{
+    public enum ReticleStyle : int
+    {
+        DarkOriginal,
+
+        LightClean,
+
+        DarkClean,
+        Transparent
+    }
+}

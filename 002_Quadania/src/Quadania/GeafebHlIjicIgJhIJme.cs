@@ -1,0 +1,12 @@
+namespace Quadania
+{
+    public enum SightType : int
+    {
+        None,
+
+        Reflex,
+
+        ACOG,
+        Sniper
+    }
+}

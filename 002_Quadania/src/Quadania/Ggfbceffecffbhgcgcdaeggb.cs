@@ -1,0 +1,16 @@
+namespace Quadania
+{
+    public enum HudCounterType : int
+    {
+        Time,
+
+        KillCounter,
+
+        XpCounter,
+
+        Emblem,
+
+        KillStreak,
+        KillPerDeath
+    }
+}

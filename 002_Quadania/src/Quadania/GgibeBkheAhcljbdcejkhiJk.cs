@@ -1,0 +1,25 @@
+namespace Quadania
+{
+    public enum WeaponPartGroup : byte
+    {
+        Base,
+
+        Muzzle,
+
+        Laser,
+
+        Optic,
+
+        Stock,
+
+        Grip,
+
+        Magazine,
+
+        Underbarrel,
+
+        Barrel,
+
+        Perk
+    }
+}

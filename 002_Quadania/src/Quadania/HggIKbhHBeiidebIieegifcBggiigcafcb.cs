@@ -1,0 +1,17 @@
+namespace Quadania
+{
+    public enum TracerColor : int
+    {
+        None,
+
+        Green,
+
+        Red,
+
+        Purple,
+
+        Blue,
+
+        DragonBreath
+    }
+}

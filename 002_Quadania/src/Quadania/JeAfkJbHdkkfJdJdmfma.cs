@@ -1,0 +1,17 @@
+namespace Quadania
+{
+    public enum WeaponClass : int
+    {
+        None,
+
+        Pistol,
+
+        AssaultRifle,
+
+        SniperRifle,
+
+        Shotgun,
+
+        Projectile
+    }
+}

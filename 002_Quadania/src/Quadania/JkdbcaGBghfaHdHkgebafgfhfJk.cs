@@ -1,0 +1,9 @@
+namespace Quadania
+{
+    public enum FireMode : int
+    {
+        Auto,
+
+        Semi_Auto
+    }
+}

@@ -1,0 +1,13 @@
+namespace Quadania
+{
+    public enum OfferLabel : int
+    {
+        Nothing,
+
+        Special,
+
+        Discount,
+
+        Hot
+    }
+}

@@ -1,0 +1,9 @@
+namespace Quadania
+{
+    public enum PaymentCurrency : byte
+    {
+        MoneyHard,
+
+        RealMoney
+    }
+}

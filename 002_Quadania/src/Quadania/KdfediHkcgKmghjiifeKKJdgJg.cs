@@ -1,0 +1,10 @@
+namespace Quadania
+{
+    public enum CrateKind : int
+    {
+        GoldSouvenirs,
+
+        Halloween,
+        WeaponBox
+    }
+}

@@ -1,0 +1,11 @@
+namespace Quadania
+{
+    public enum KillstreakReward : int
+    {
+        None,
+
+        Nuke,
+
+        Minigun
+    }
+}

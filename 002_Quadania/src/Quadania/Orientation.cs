@@ -1,0 +1,9 @@
+namespace Quadania
+{
+    public enum Orientation : int
+    {
+        Horizontal,
+
+        Vertical
+    }
+}

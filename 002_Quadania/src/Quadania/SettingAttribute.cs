@@ -1,0 +1,9 @@
+using System;
+
+namespace Quadania
+{
+    public class SettingAttribute : Attribute
+    {
+        public TriState Value;
+    }
+}

@@ -1,0 +1,11 @@
+namespace Quadania
+{
+    public enum ProgressionCategory : int
+    {
+        Profile,
+
+        Weapon,
+
+        BattlePass
+    }
+}

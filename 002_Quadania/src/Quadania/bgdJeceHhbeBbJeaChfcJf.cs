@@ -1,0 +1,11 @@
+namespace Quadania
+{
+    public enum ModifierSign : int
+    {
+        None,
+
+        Positive,
+
+        Negative
+    }
+}

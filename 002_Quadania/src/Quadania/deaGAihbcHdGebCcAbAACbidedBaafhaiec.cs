@@ -1,0 +1,21 @@
+namespace Quadania
+{
+    public enum DamageType : int
+    {
+        Unknown,
+
+        Melee,
+
+        Shoot,
+
+        Explosion,
+
+        Impact,
+
+        Bash,
+
+        Fall,
+        PoisonGas,
+        Bleeding
+    }
+}

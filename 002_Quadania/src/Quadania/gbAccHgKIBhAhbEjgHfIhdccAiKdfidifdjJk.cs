@@ -1,0 +1,6 @@
+namespace Quadania
+{
+    public interface IIdentifiable {
+        int Id { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Quadania
+{
+    public enum TriState : int
+    {
+        NotSet,
+
+        Yes,
+
+        No
+    }
+}

@@ -1,0 +1,13 @@
+public enum GameModes
+{
+	Debug,
+	TeamDeathMatch,
+	Workout,
+	CombatMaster,
+	DeathMatch,
+	BattleRoyale,
+	ArmsRace,
+	SearchAndDestroy,
+	DemonSlayer,
+	LobbyRange = 255
+}

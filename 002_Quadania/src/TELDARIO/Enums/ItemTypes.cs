@@ -1,0 +1,10 @@
+public enum ItemType
+{
+	None,
+	Weapon,
+	Bullets,
+	ArmorPlate,
+	Cash,
+	GasMask,
+	SnDBomb
+}

@@ -1,0 +1,10 @@
+public enum MovementState
+{
+	Stand,
+	Strafe,
+	Walk,
+	WalkBack,
+	Running,
+	Sprint,
+	Downed
+}

@@ -1,0 +1,19 @@
+public enum Stats
+{
+	Zoom,
+	FireRate,
+	Range,
+	AdsTime,
+	MovementSpeed,
+	AdsMovementSpeed,
+	SprintSpeed,
+	SprintToFireTime,
+	VerticalRecoil,
+	HorizontalRecoil,
+	HipFireArea,
+	ReloadTime,
+	MagazineSize,
+	SoundSuppression,
+	Damage,
+	ShotgunRounds
+}

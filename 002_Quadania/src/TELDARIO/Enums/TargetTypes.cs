@@ -1,0 +1,9 @@
+public enum TargetType
+{
+	None,
+	Dot,
+	Default,
+	Vertical,
+	Round,
+	WithoutTopLine
+}

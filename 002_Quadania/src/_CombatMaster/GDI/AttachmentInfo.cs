@@ -1,0 +1,27 @@
+using UnityEngine;
+
+namespace CombatMaster.GDI
+{
+    [System.Serializable]
+    [Entity(EntityType.Kind.Attachment, 0)]
+    [CreateAssetMenu(fileName = "TriggerAttachmentInfo", menuName = "CombatMaster/GDI/TriggerAttachmentInfo")]
+    public class TriggerAttachmentInfo : AttachmentInfo
+    {
+        public TriggerAttachmentInfo()
+        {
+
+        }
+
+    }
+
+    [System.Serializable]
+    [CreateAssetMenu(fileName = "UnderbarrelAttachmentInfo", menuName = "CombatMaster/GDI/UnderbarrelAttachmentInfo")]
+    [Entity(EntityType.Kind.Attachment, 3)]
+    public class UnderbarrelAttachmentInfo : AttachmentInfo
+    {
+        public UnderbarrelAttachmentInfo()
+        {
+
+        }
+    }
+}

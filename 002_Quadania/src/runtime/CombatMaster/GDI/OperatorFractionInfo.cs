@@ -1,0 +1,33 @@
+using System;
+using Telnovik.AssetBundles;
+using UnityEngine;
+
+namespace CombatMaster.GDI;
+
+[Serializable]
+[TypeInfoEntity(EntityType.Operators, 2)]
+[CreateAssetMenu(fileName = "OperatorFractionInfo", menuName = "CombatMaster/GDI/OperatorFractionInfo")]
+public class OperatorFractionInfo : TypeInfo
+{
+	[SerializeField]
+	[AssetType(typeof(Sprite))]
+	private AssetRef _spriteIcon;
+
+	[SerializeField]
+	[AssetType(typeof(Sprite))]
+	private AssetRef _artwork;
+
+	[SerializeField]
+	private Color _bgColor;
+
+	[SerializeField]
+	private Color _gradientColor;
+
+	public Sprite Icon => null;
+
+	public Sprite Artwork => null;
+
+	public Color BgColor => default(Color);
+
+	public Color GradientColor => default(Color);
+}

@@ -1,0 +1,140 @@
+using System;
+using System.Runtime.InteropServices;
+using DG.Tweening;
+using DG.Tweening.Core;
+using DG.Tweening.Plugins.Options;
+using Cysharp.Threading.Tasks;
+using UnityEngine;
+
+namespace Telnovik.Audio
+{
+    /// <summary>
+    /// Воспроизводит аудиофайл в заданных параметрах
+    /// </summary>
+    [System.Serializable]
+    public struct AudioItem : ISerializationCallbackReceiver, IEquatable<AudioItem>
+    {
+        [SerializeField] private AudioLibrary _library;
+        [SerializeField] private int _clip;
+        [SerializeField] private float _volume;
+        private AudioSource _source;
+
+        public bool HasValue => _clip >= 0 && _library != null;
+
+        public float Lenght => _library[_clip].length;
+
+        public float Volume => _volume;
+
+        public bool IsPlaying => _source != null && _source.isPlaying;
+
+        public void PlaySimple() => _library.PlaySimple(_clip, _volume);
+        public void PlayOneShot() => _library.PlayOneShot(_clip, _volume);
+        public void PlayLooped() => _source = _library.PlayLooped(_clip, _volume);
+
+
+        public void PlaySimple(AudioSource customSource, float volume = -1f)
+        {
+            volume = volume < 0 ? _volume : volume;
+            SetVolume(volume);
+            _library.PlaySimple(_clip, volume, customSource);
+        }
+
+        public void PlayOneShot(AudioSource customSource, float volume = -1f)
+        {
+            volume = volume < 0 ? _volume : volume;
+            SetVolume(volume);
+            _library.PlayOneShot(_clip, volume, customSource);
+        }
+
+        public void PlayLooped(AudioSource customSource, float volume = -1f)
+        {
+            volume = volume < 0 ? _volume : volume;
+            SetVolume(volume);
+            _source = _library.PlayLooped(_clip, volume, customSource);
+        }
+
+        public void SetVolume(float volume)
+        {
+            volume = volume < 0 ? _volume : volume;
+            if (_source != null)
+            {
+                _source.volume = volume;
+            }
+        }
+
+        public float GetVolume() => _source != null ? _source.volume : _volume;
+
+        public void Pause([Optional] MonoBehaviour caller)
+        {
+            if (_source != null)
+            {
+                _source.Pause();
+            }
+        }
+
+        public void UnPause([Optional] MonoBehaviour caller)
+        {
+            if (_source != null)
+            {
+                _source.UnPause();
+            }
+        }
+
+        public void Stop([Optional] MonoBehaviour caller)
+        {
+            if (_source != null)
+            {
+                _source.Stop();
+            }
+        }
+
+        public async UniTaskVoid StopWithFadeOut([Optional] MonoBehaviour caller)
+        {
+            if (_source != null)
+            {
+                await FadeOutSourceVolume(_source);
+                _source.Stop();
+                _source = null;
+            }
+        }
+
+        private TweenerCore<float, float, FloatOptions> FadeOutSourceVolume(AudioSource source)
+        {
+            var actualVolume = source.volume;
+            return DOTween.To(() => source.volume, newVolume => source.volume = newVolume, 0, actualVolume);
+        }
+
+        void ISerializationCallbackReceiver.OnBeforeSerialize()
+        {
+        }
+
+        void ISerializationCallbackReceiver.OnAfterDeserialize()
+        {
+        }
+
+        public bool Equals(AudioItem other)
+        {
+            return _library == other._library && _clip == other._clip;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is AudioItem other && Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(_library, _clip);
+        }
+
+        public static bool operator ==(AudioItem left, AudioItem right)
+        {
+            return left.Equals(right);
+        }
+
+        public static bool operator !=(AudioItem left, AudioItem right)
+        {
+            return !left.Equals(right);
+        }
+    }
+}

@@ -1,0 +1,5 @@
+public enum BuildEnvironment : int
+{
+    Debug = 0,
+    Prod = 1,
+}

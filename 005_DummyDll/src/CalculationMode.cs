@@ -1,0 +1,6 @@
+public enum CalculationMode : int
+{
+    Fixed = 0,
+    DistanceBased = 1,
+    SpeedBased = 2,
+}

@@ -1,0 +1,5 @@
+public enum FrameRateLimit : int
+{
+    X30 = 0,
+    X60 = 1,
+}

@@ -1,0 +1,6 @@
+public enum ResponseCurve : int
+{
+    Standart = 0,
+    Linear = 1,
+    Dynamic = 2,
+}

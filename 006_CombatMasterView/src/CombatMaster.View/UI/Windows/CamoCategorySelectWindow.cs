@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CombatMaster.GDI;
+using CombatMaster.View.Battle.ObjectSelection;
+using CombatMaster.View.Lobby;
+using CombatMaster.View.UI.ViewModels;
+using Cysharp.Threading.Tasks;
+using Telnovik.Binding;
+using Telnovik.UI;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Image = UnityEngine.UI.Image;
+
+namespace CombatMaster.View.UI.Windows
+{
+    public class CamoCategorySelectWindow : UIWindow
+    {
+        [SerializeField] OrbitRotateDragPanel _dragRotatePanel;
+        [SerializeField] WeaponViewModel _weaponViewModel;
+        [SerializeField] ScrollRect _scrollRect;
+        [SerializeField] GridLayoutGroup _categoriesGrid;
+        [SerializeField] CamoViewModel _equippedCamoViewModel;
+        
+        [Serializable]
+        public class Opener : UIManager.OpenerBase<CamoCategorySelectWindow>
+        {
+        }
+
+        async UniTaskVoid PrepareAsync()
+        {
+            await UniTask.WaitUntil(_weaponViewModel.IsPrepared);
+
+            OrbitPreview orbitPreview;
+            orbitPreview = InstantiateOrbitPreview<OrbitCameraPreview>();
+            if (_weaponViewModel != null)
+            {
+                _dragRotatePanel.SetDragRotatable(orbitPreview);
+                _dragRotatePanel.SetDragRotatable(_weaponViewModel);
+                _weaponViewModel.Initialize(orbitPreview);
+                _weaponViewModel.Apply();
+                _weaponViewModel.SelectAndPreviewTarget();
+                await _weaponViewModel.PreviewEquipmentAsync(equipped: true);
+            }
+
+            _dragRotatePanel.SetScroll(_scrollRect);
+            List<CamoCategoryViewModel> camoCategories = CamoCategories.ToList<CamoCategoryViewModel>();
+            UniTask[] tasks = new UniTask[camoCategories.Count];
+            for (int index = 0; index < camoCategories.Count; index++)
+            {
+                CamoCategoryViewModel camoCategoryViewModel= camoCategories[index];
+                camoCategoryViewModel.Initialize();
+                tasks[index] = camoCategories[index].CalculatePriceDataAsync();
+            }
+
+            await UniTask.WhenAll(tasks);
+            tasks = new UniTask[camoCategories.Count];
+            for (int index = 0; index < camoCategories.Count; index++)
+            {
+                CamoCategoryViewModel category = camoCategories[index];
+                tasks[index] = UniTask.WaitWhile(
+                    () => category.PriceCalculatorWrapper.IsActiveViewModel);
+            }
+
+            int winner = await UniTask.WhenAny(
+                UniTask.WhenAll(tasks),
+                UniTask.Delay(TimeSpan.FromSeconds(5.0)));
+
+            if (winner != 0) _log.Wrn("Price calculator canceled!");
+            for (int index = 0; index < camoCategories.Count; index++)
+                camoCategories[index].ApplyPriceData();
+
+            foreach (CamoCategoryViewModel camoCategoryViewModel in camoCategories)
+            {
+                CamoCategoryViewModel category = camoCategoryViewModel;
+                if (IsEquippedCamoCategory(category))
+                    EventSystem.current.SetSelectedGameObject(category.ExpandingCellView.gameObject);
+            }
+
+            _weaponViewModel.SetVisible(true);
+            _weaponViewModel.BindEvents();
+            OrbitRotatePanel.Instance.ResetRotationIfWindowActive(false);
+        }
+
+        protected override void Show(bool instant)
+        {
+            PrepareAsync();
+        }
+
+        [Bindable]
+        string[] UnlockedCamoText
+        {
+            get
+            {
+                return new string[]
+                {
+                    string.Format("Unlocked {0}", UnlockedCamoCount),
+                    AllCamoCount.ToString()
+                };
+            }
+        }
+
+        [Bindable]
+        int UnlockedCamoCount => ActiveInventory.Camouflages.Count<InventoryCamouflage>(
+            c => c.UnlockedAt.HasValue);
+
+        [Bindable] int AllCamoCount => GlobalDataInfo.GetCamos().Count;
+
+        [Bindable]
+        Collection CamoCategories
+        {
+            get
+            {
+                ModsViewModel modsViewModel = this.ViewModel<ModsViewModel>();
+                return modsViewModel != null
+                    ? modsViewModel.CamoCategories
+                    : null;
+            }
+        }
+
+        bool IsEquippedCamoCategory(CamoCategoryViewModel category)
+        {
+            if (CamoCategoryViewModel.Equipped != null && category != null)
+            {
+                CamouflageIds? id = CamoCategoryViewModel.Equipped.Id;
+                CamouflageIds type = category.Type;
+                if (id == type)
+                    return true;
+            }
+
+            return false;
+        }
+
+        protected override void Hide(bool instant) { }
+    }
+}

@@ -1,0 +1,47 @@
+using CombatMaster.View.UI.PopUps;
+using Telnovik.Binding;
+using Telnovik.UI;
+using UnityEngine;
+
+namespace CombatMaster.View.UI.Windows
+{
+    public class CombatMasterHubWindow : SimpleOpenUIWindow<CombatMasterHubWindow>
+    {
+        [SerializeField] private BrowserHubScreen _browserHubScreen;
+        [Bindable] private HubTabs? CurrentTab { get; set; }
+
+        [Callable]
+        private void OpenTab(HubTabs tab)
+        {
+            CurrentTab = tab;
+        }
+
+        [Callable]
+        private void CloseVideoPlayer()
+        {
+            _browserHubScreen.CloseVideo();
+        }
+
+        [Callable]
+        private void Reload()
+        {
+            _browserHubScreen.infoContainer.gameObject.SetActive(value: true);
+        }
+
+        [Bindable]
+        private bool IsTabActive(HubTabs tab)
+        {
+            return CurrentTab == tab;
+        }
+
+        protected override void Show(bool instant)
+        {
+            base.Show(instant);
+        }
+
+        protected override void Hide(bool instant)
+        {
+            base.Hide(instant);
+        }
+    }
+}

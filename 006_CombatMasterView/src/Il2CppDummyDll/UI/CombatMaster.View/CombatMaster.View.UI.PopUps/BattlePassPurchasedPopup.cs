@@ -1,0 +1,156 @@
+using Telnovik.Audio;
+using Telnovik.Binding;
+using UnityEngine;
+using UnityEngine.Assertions;
+using UnityEngine.UI;
+using UnityEngine.Video;
+
+namespace CombatMaster.View.UI.PopUps
+{
+	public class BattlePassPurchasedPopup : APropertyBindableBehaviour
+	{
+		[SerializeField]
+		private GameObject _content;
+		
+		[SerializeField]
+		private VideoPlayer _videoPlayer;
+		
+		private BattlePassPurchasedPopup.EState ane;
+
+		private void SetCurrentState(BattlePassPurchasedPopup.EState value)
+		{
+		}
+
+		private void UpdateObjects()
+		{
+		}
+		
+		[Bindable]
+		private BattlePassPurchasedPopup.EState PurchasedType
+		{
+			get
+			{
+				return default(BattlePassPurchasedPopup.EState);
+			}
+			set
+			{
+			}
+		}
+
+		private void PlayVideo()
+		{
+		}
+
+		private void StopVideo()
+		{
+		}
+
+		public void Close()
+		{
+		}
+
+		public void CloseSilently()
+		{
+		}
+
+		private void OnVideoFinished()
+		{
+		}
+
+		public void Skip()
+		{
+		}
+
+		public void Hide()
+		{
+		}
+
+		public void HideNoAnimation()
+		{
+		}
+
+		private void OnHidden()
+		{
+		}
+
+		public void Continue()
+		{
+		}
+
+		public void ResetState()
+		{
+		}
+
+		private void SetAnimationState(BattlePassPurchasedPopup.EState value)
+		{
+		}
+
+		public void OnEnterComplete()
+		{
+		}
+
+		public void OnComplete()
+		{
+		}
+
+		private BattlePassPurchasedPopup.EState GetAnimationState()
+		{
+			return default(BattlePassPurchasedPopup.EState);
+		}
+
+		public void Show(BattlePassPurchasedPopup.EState state)
+		{
+		}
+
+		private void SetPendingState(BattlePassPurchasedPopup.EState value)
+		{
+		}
+
+		public void OnUnlockLevelsComplete()
+		{
+		}
+
+		public void ShowState(BattlePassPurchasedPopup.EState state)
+		{
+		}
+
+		public void Prepare()
+		{
+		}
+
+		private BattlePassPurchasedPopup.EState GetPendingState()
+		{
+			return default(BattlePassPurchasedPopup.EState);
+		}
+
+		public void OnContentShown()
+		{
+		}
+
+		private BattlePassPurchasedPopup.EState GetEnterState()
+		{
+			return default(BattlePassPurchasedPopup.EState);
+		}
+
+		private BattlePassPurchasedPopup.EState GetCompleteState()
+		{
+			return default(BattlePassPurchasedPopup.EState);
+		}
+
+		private void DisableContent()
+		{
+		}
+
+		private BattlePassPurchasedPopup.EState GetUnlockLevelsState()
+		{
+			return default(BattlePassPurchasedPopup.EState);
+		}
+
+		public enum EState
+		{
+			Enter = 0,
+			Complete = 1,
+			UnlockLevels = 2
+		}
+	}
+}

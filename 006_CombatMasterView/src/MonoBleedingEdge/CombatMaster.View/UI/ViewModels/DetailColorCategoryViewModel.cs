@@ -1,0 +1,325 @@
+using CombatMaster.GDI;
+using Telnovik.Binding;
+using System;
+using UnityEngine;
+
+namespace CombatMaster.View.UI.ViewModels;
+
+public class DetailColorCategoryViewModel : APropertyBindableBehaviour
+{
+    private byte _index;
+
+    private DetailColorCategoryParameters _parameters;
+
+    private EntityType _entityType;
+
+    private DetailColorCategory _category;
+
+    private DetailColorAttachmentInfo _attachmentInfo;
+
+    private Action<DetailColorCategory> _onPressed;
+
+    private DetailColorEquipState GetEquipStateValue()
+    {
+        DetailColorEquipState b;
+        b = default;
+        return b;
+    }
+
+    private bool GetIsEquippedValue()
+    {
+        bool _ = default;
+        return _;
+    }
+
+    public void Initialize(DetailColorCategory category, byte index, DetailColorCategoryParameters parameters, WeaponColorsProgress progress, Action<DetailColorCategory> onPressed = null)
+    {
+    }
+
+    [Bindable]
+    private int ColorsCount
+    {
+        get
+        {
+            int _ = default;
+            return _;
+        }
+    }
+
+    private int GetColorsCountValue()
+    {
+        int _ = default;
+        return _;
+    }
+
+    [Bindable]
+    private int UnlockedAtWeaponLevel
+    {
+        get
+        {
+            int _ = default;
+            return _;
+        }
+    }
+
+    [Bindable]
+    private int UnlockedColorsCount
+    {
+        get
+        {
+            int _ = default;
+            return _;
+        }
+    }
+
+    [Bindable]
+    private bool IsEquipped
+    {
+        get
+        {
+            bool _ = default;
+            return _;
+        }
+    }
+
+    private string GetCategoryNameValue()
+    {
+        return null;
+    }
+
+    public void Reinitialize(DetailColorCategory category, byte index, DetailColorCategoryParameters parameters, WeaponColorsProgress progress, Action<DetailColorCategory> onPressed = null)
+    {
+    }
+
+    [Bindable]
+    private string UnlockedColorsText
+    {
+        get
+        {
+            return null;
+        }
+    }
+
+    private int GetUnlockedColorsCountValue()
+    {
+        int _ = default;
+        return _;
+    }
+
+    private DetailColorEquipState GetEquipStateFallback()
+    {
+        DetailColorEquipState b;
+        b = default;
+        return b;
+    }
+
+    private int GetUnlockedAtWeaponLevelValue()
+    {
+        int _ = default;
+        return _;
+    }
+
+    public void Configure(DetailColorCategory category, byte index, DetailColorCategoryParameters parameters, WeaponColorsProgress progress, Action<DetailColorCategory> onPressed = null)
+    {
+    }
+
+    private string GetUnlockedColorsTextValue()
+    {
+        return null;
+    }
+
+    [Bindable]
+    private DetailColorEquipState EquipState
+    {
+        get
+        {
+            DetailColorEquipState _ = default;
+            return _;
+        }
+    }
+
+    private DetailColorFlag GetFlagValue()
+    {
+        DetailColorFlag b;
+        b = default;
+        return b;
+    }
+
+    public void Setup(DetailColorCategory category, byte index, DetailColorCategoryParameters parameters, WeaponColorsProgress progress, Action<DetailColorCategory> onPressed = null)
+    {
+    }
+
+    private void UpdateView()
+    {
+    }
+
+    private void UpdateFlag()
+    {
+    }
+
+    private DetailColorFlag CalculateFlag()
+    {
+        DetailColorFlag b;
+        b = default;
+        return b;
+    }
+
+    private void UpdateColors()
+    {
+    }
+
+    [Callable]
+    private void Press()
+    {
+    }
+
+    private UnityEngine.Color GetColorValue()
+    {
+        return default(UnityEngine.Color);
+    }
+
+    private int GetUnlockedCount()
+    {
+        int _ = default;
+        return _;
+    }
+
+    private void NotifyPropertiesChanged()
+    {
+    }
+
+    private DetailColorFlag GetSortingFlag()
+    {
+        DetailColorFlag b;
+        b = default;
+        return b;
+    }
+
+    private int CountUnlockedColors()
+    {
+        int _ = default;
+        return _;
+    }
+
+    private bool GetIsAvailableValue()
+    {
+        bool _ = default;
+        return _;
+    }
+
+    private string BuildUnlockedColorsText()
+    {
+        return null;
+    }
+
+    private UnityEngine.Color GetDefaultColor()
+    {
+        return default(UnityEngine.Color);
+    }
+
+    private int GetRequiredWeaponLevel()
+    {
+        int _ = default;
+        return _;
+    }
+
+    private UnityEngine.Sprite GetOverlayValue()
+    {
+        return null;
+    }
+
+    [Bindable]
+    private DetailColorFlag Flag
+    {
+        get
+        {
+            DetailColorFlag _ = default;
+            return _;
+        }
+    }
+
+    private int GetTotalColorsCount()
+    {
+        int _ = default;
+        return _;
+    }
+
+    private int GetEquippedIndex()
+    {
+        int _ = default;
+        return _;
+    }
+
+    [Bindable]
+    private bool IsAvailable
+    {
+        get
+        {
+            bool _ = default;
+            return _;
+        }
+    }
+
+    [Bindable]
+    private string CategoryName
+    {
+        get
+        {
+            return null;
+        }
+    }
+
+    [Bindable]
+    private UnityEngine.Color Color
+    {
+        get
+        {
+            return default(UnityEngine.Color);
+        }
+    }
+
+    private UnityEngine.Color GetLockedColor()
+    {
+        return default(UnityEngine.Color);
+    }
+
+    private UnityEngine.Color GetAvailableColor()
+    {
+        return default(UnityEngine.Color);
+    }
+
+    private UnityEngine.Color GetEquippedColor()
+    {
+        return default(UnityEngine.Color);
+    }
+
+    [Bindable]
+    private bool IsNew
+    {
+        get
+        {
+            bool _ = default;
+            return _;
+        }
+    }
+
+    private UnityEngine.Sprite GetOverlaySprite()
+    {
+        return null;
+    }
+
+    private bool GetIsNewValue()
+    {
+        bool _ = default;
+        return _;
+    }
+
+    [Bindable]
+    private UnityEngine.Sprite Overlay
+    {
+        get
+        {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace CombatMaster.View.UI.UIInfo
+{
+    public enum CenterCardType
+    {
+        None,
+        Equipped,
+        New,
+        Locked,
+        Premium
+    }
+}

@@ -1,0 +1,10 @@
+namespace CombatMaster.View.UI.UIInfo
+{
+    public enum MessageUIType
+    {
+        Prepare,
+        NoConnection,
+        Load,
+        ConfirmCellularData
+    }
+}

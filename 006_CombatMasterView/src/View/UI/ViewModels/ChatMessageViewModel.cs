@@ -1,0 +1,202 @@
+namespace CombatMaster.View.UI.ViewModels
+{
+    using System;
+    using Cysharp.Threading.Tasks;
+    using EnhancedUI.EnhancedScroller;
+    using Telnovik.Binding;
+    using TMPro;
+    using UnityEngine;
+    using Data.Models;
+    using System.Runtime.InteropServices;
+
+    public class ChatMessageViewModel : APropertyBindableBehaviour, IEnhancedWidgetSize
+    {
+        [UnityEngine.SerializeField]
+        private FriendInfoViewModel _friendInfoViewModel;
+        [UnityEngine.SerializeField]
+        private TextMeshProUGUI _textMeshProUGUI;
+
+        private ChatMessage _message;
+
+        [Bindable]
+        private string InputMessage {
+            get;
+        } = null;
+
+        private Action<ChatMessage> back;
+
+        private string MessageText {
+            get;
+        } = null;
+
+        private string SenderName {
+            get;
+        } = null;
+
+        private string TimeText {
+            get;
+        } = null;
+
+        private void Initialize()
+        {
+        }
+
+        public void Setup(
+            ChatMessage chatMessage,
+            [Optional] Action<ChatMessage> lol
+        )
+        {
+        }
+
+        public void SetMessage(ChatMessage chatMessage, [Optional] Action<ChatMessage> callback)
+        {
+        }
+
+        public void ApplyMessage(ChatMessage chatMessage, [Optional] Action<ChatMessage> callback)
+        {
+        }
+
+        public void FillMessage(ChatMessage chatMessage, [Optional] Action<ChatMessage> callback)
+        {
+        }
+
+        public void UpdateMessage(ChatMessage chatMessage, [Optional] Action<ChatMessage> callback)
+        {
+        }
+
+        [Callable]
+        private void OptionsClick()
+        {
+        }
+
+        public async UniTask DoSizeAnimation()
+        {
+        }
+
+        private void Update()
+        {
+        }
+
+        public async UniTask ShowPopup()
+        {
+        }
+
+        public async UniTask StartAnimation()
+        {
+        }
+
+        public async UniTask HideAnimation()
+        {
+        }
+
+        public async UniTask RunAnimation()
+        {
+        }
+
+        public async UniTask FadeIn()
+        {
+        }
+
+        public async UniTask FadeOut()
+        {
+        }
+
+        public async UniTask CollapseAnimation()
+        {
+        }
+
+        public async UniTask ExpandAnimation()
+        {
+        }
+
+        private float GetSize(object data)
+        {
+            return 0f;
+        }
+
+        private float GetHeight(object data)
+        {
+            return 0f;
+        }
+
+        private float GetWidth(object data)
+        {
+            return 0f;
+        }
+
+        private float GetPreferredHeight(object data)
+        {
+            return 0f;
+        }
+
+        private float GetPreferredWidth(object data)
+        {
+            return 0f;
+        }
+
+        private float GetMinHeight(object data)
+        {
+            return 0f;
+        }
+
+        private void OnShown()
+        {
+        }
+
+        private void Refresh()
+        {
+        }
+
+        private void OnHidden()
+        {
+        }
+
+        private void UpdateText()
+        {
+        }
+
+        private void UpdateFriendInfo()
+        {
+        }
+
+        private void OnAnimationStarted()
+        {
+        }
+
+        private void OnAnimationFinished()
+        {
+        }
+
+        private void UpdateLayout()
+        {
+        }
+
+        private void OnPopupClosed()
+        {
+        }
+
+        private void OnCollapsed()
+        {
+        }
+
+        private void OnExpanded()
+        {
+        }
+
+        private void ClearText()
+        {
+        }
+
+        private void ResetState()
+        {
+        }
+
+        private void OnCleared()
+        {
+        }
+
+        private void OnReset()
+        {
+        }
+    }
+}

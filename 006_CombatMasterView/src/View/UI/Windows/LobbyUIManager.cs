@@ -1,0 +1,121 @@
+using System.Runtime.InteropServices;
+using CombatMaster.GDI;
+using Cysharp.Threading.Tasks;
+using EnhancedScrollerDemos.CellViewsWithPrefabs;
+using Telnovik.Audio;
+using Telnovik.Binding;
+using Telnovik.UI;
+using Telnovik.Utils;
+using CombatMaster.View.Lobby;
+using CombatMaster.View.UI.Lobby;
+using UnityEngine;
+using SingletonManager= CombatMaster.GDI.SingletonManager;
+using CombatMaster.View.UI.PopUps.ProfilePopUps;
+using CombatMaster.View.UI.Windows;
+using CombatMaster.View.UI.PopUps.BattlePassPurchasedPopup;
+using Newtonsoft.Json;
+using Telnovik.AssetBundles;
+using UnityEngine.SceneManagement;
+
+namespace CombatMaster.View.UI 
+{
+    public class LobbyUIManager : UIManager {
+        [SerializeField, Header("Popups")] private UIPopups _popups;
+        [SerializeField] private Transform _popupsContainer;
+
+        private UIPopups PopupsInner;
+        
+        [Header("LobbyObjects")] 
+        public WeaponGunsmithPreview WeaponGunsmith;
+        public OperatorPreview OperatorPreview;
+        public OrbitPreview OrbitPreview;
+        public CameraController CameraController;
+        public LobbyGlobalChat LobbyGlobalChat;
+
+        [SerializeField] private Telnovik.Audio.AudioPlaylist _lobbyMusic;
+        [SerializeField] private Telnovik.Audio.AudioItem _onWindowCloseAudio;
+        
+        [Callable]
+        private async void UpdateApp() 
+        {
+#if UNITY_ANDROID
+            var updateParser = GameObject.FindObjectOfType<AndroidUpdate>();
+#elif UNITY_IOS
+            var updateParser = GameObject.FindObjectOfType<IosUpdate>();
+#else
+                var updateParser = GameObject.FindObjectOfType<PCUpdate>();
+#endif
+            if (updateParser != null) 
+            {
+                var ao = Application.LoadLevelAsync("Update");
+                ao.completed += b => {
+                    Popups().Update(updateParser.GetSectionInfos());
+                };
+                await ao;
+            }
+           
+            if (NetworkManager.Instance == null || (NetworkManager.Instance != null && NetworkManager.Instance.IsOffline))
+                return;
+            
+            if (NetworkManager.Instance.IsConnected)
+                await SceneManager.LoadSceneAsync("Lobby", LoadSceneMode.Additive).ToUniTask();
+            else
+                NetworkManager.Instance.OnConnect(() => SceneManager.LoadSceneAsync("Lobby", LoadSceneMode.Additive).ToUniTask());
+        }
+
+
+        protected override void OnBackInvoke() 
+        { }
+
+        public void TryStartSearchMatch(LeagueType matchLeague, ModeType matchMode, [Optional] MatchInfo forceMatch)
+        {
+        }
+        
+        public void TryStartSearchMatch(LeagueType matchLeague, SpawnRegion spawnRegion)
+        {
+            LoggingUtils.Debug("GD"+2);
+        }
+        
+        public async UniTaskVoid TryJoinRoom(GameRoomData gameRoomData)
+        {
+            LoggingUtils.Debug("GD"+3);
+        }
+
+        public async UniTask OnBuyBattlePassSuccess(BattlePassPurchasedPopup.PurchasedType purchasedType)
+        {
+            switch (purchasedType)
+            {
+                case BattlePassPurchasedPopup.PurchasedType.SmallBattlePass:
+                    await BondManager.Instance.BondUpgradeToSilver();
+                    break;
+                case BattlePassPurchasedPopup.PurchasedType.MediumBattlePass:
+                    await BondManager.Instance.BondUpgradeToGold();
+                    break;
+                case BattlePassPurchasedPopup.PurchasedType.TheBiggestBattlePass:
+                    await BondManager.Instance.BondUpgradeToPlatin();
+                    break;
+                default:
+                    break;
+            }
+        }
+        
+        public async UniTaskVoid OnBuyProductSuccess(EntityType shopLootId)
+        {
+        }
+        protected override void Awake() 
+        {
+            Popups().HideImmediate();
+            
+            base.Awake();
+        }
+
+        protected override void Update()
+        {
+        }
+        
+
+        public UIPopups Popups() {
+            return _popups;
+        }
+    }
+}

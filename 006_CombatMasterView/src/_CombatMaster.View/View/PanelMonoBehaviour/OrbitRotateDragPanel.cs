@@ -1,0 +1,125 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.InputSystem;
+
+namespace CombatMaster.View
+{
+    public class OrbitRotateDragPanel : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDragHandler
+    {
+        [SerializeField] private Transform _orbitTransform;
+        [SerializeField] private float _gamepadSensitivityYaw = 50f;
+        [SerializeField] private float _gamepadSensitivityZaw = 50f;
+        [SerializeField] private float _touchSensitivityYaw = 0.4f;
+        [SerializeField] private float _touchSensitivityZaw = 0.4f;
+        [SerializeField] private float _lerpSmooth = 10f;
+        [SerializeField] private Vector2 _rangeZ = new Vector2(-65.0f, 65.0f);
+
+        private Vector3? _defaultRotation;
+        private float _currentYaw;
+        private float _currentZaw;
+        private bool _isDragging;
+
+        public Transform OrbitTransform { get => _orbitTransform; set => _orbitTransform = value; }
+
+        public void ChangeRangeZ(float min, float max) 
+        {
+            _rangeZ = new Vector2(min, max);
+        }
+
+        public void OnBeginDrag(PointerEventData eventData)
+        {
+            _isDragging = true;
+        }
+
+        public void OnDrag(PointerEventData eventData)
+        {
+            float deltaX = eventData.delta.x;
+            float deltaY = eventData.delta.y;
+
+            _currentYaw = Mathf.Lerp(_currentYaw, deltaX * _touchSensitivityYaw, _lerpSmooth * Time.deltaTime);
+            _currentZaw = Mathf.Lerp(_currentZaw, deltaY * _touchSensitivityZaw, _lerpSmooth * Time.deltaTime);
+
+            _orbitTransform.localRotation *= Quaternion.Euler(0, -_currentYaw, 0);
+            if (eventData.delta.y <= 0)
+            {
+                if (_orbitTransform.localRotation.eulerAngles.z >= _rangeZ.x || _orbitTransform.localRotation.eulerAngles.z <= 360.0f + _rangeZ.x)
+                    _orbitTransform.localRotation *= Quaternion.Euler(0, 0, -_currentZaw);
+            }
+            else
+            {
+                if (_orbitTransform.localRotation.eulerAngles.z <= _rangeZ.y % 360.0f || _orbitTransform.localRotation.eulerAngles.z >= 360.0f + _rangeZ.y % 360.0f)
+                _orbitTransform.localRotation *= Quaternion.Euler(0, 0, -_currentZaw);
+            }
+        }
+
+        public void OnEndDrag(PointerEventData eventData)
+        {
+            _isDragging = false;
+        }
+
+        private void Awake()
+        {
+            _defaultRotation = _orbitTransform?.localEulerAngles;
+        }
+
+        public void ResetRotationToDefault()
+        {
+            if (_defaultRotation != null)
+                _orbitTransform.localEulerAngles = _defaultRotation.Value;
+        }
+
+        private void Update()
+        {
+            if (Gamepad.current == null) return;
+            if (_isDragging) return;
+            
+            float stickX = Gamepad.current.rightStick.x.ReadValue();
+            float stickY = Gamepad.current.rightStick.y.ReadValue();
+
+            if (Mathf.Abs(stickX) < 0.1f) stickX = 0f;
+            if (Mathf.Abs(stickY) < 0.1f) stickY = 0f;
+
+            _currentYaw = Mathf.Lerp(_currentYaw, stickX * _gamepadSensitivityYaw, _lerpSmooth * Time.deltaTime);
+            _currentZaw = Mathf.Lerp(_currentZaw, stickY * _gamepadSensitivityZaw, _lerpSmooth * Time.deltaTime);
+
+            _orbitTransform.localRotation *= Quaternion.Euler(0, -_currentYaw, 0);
+            if (stickY >= 0)
+            {
+                if (_orbitTransform.localRotation.eulerAngles.z >= _rangeZ.x || _orbitTransform.localRotation.eulerAngles.z <= 360.0f + _rangeZ.x)
+                    _orbitTransform.localRotation *= Quaternion.Euler(0, 0, -_currentZaw);
+            }
+            else 
+            {
+                if (_orbitTransform.localRotation.eulerAngles.z <= _rangeZ.y % 360.0f || _orbitTransform.localRotation.eulerAngles.z >= 360.0f + _rangeZ.y % 360.0f)
+                    _orbitTransform.localRotation *= Quaternion.Euler(0, 0, -_currentZaw);
+            }
+        }
+
+        public void SetYRotation(float y)
+        {
+            if (_orbitTransform != null)
+            {
+                var currentRot = _orbitTransform.localRotation.eulerAngles;
+                _orbitTransform.localRotation = Quaternion.Euler(currentRot.x, y, currentRot.z);
+            }
+        }
+
+        public void SetZRotation(float z)
+        {
+            if (_orbitTransform != null)
+            {
+                var currentRot = _orbitTransform.localRotation.eulerAngles;
+                _orbitTransform.localRotation = Quaternion.Euler(currentRot.x, currentRot.y, z);
+            }
+        }
+
+        private void SetRotation(float x, float y)
+        {
+            if (_orbitTransform != null)
+            {
+                var currentRot = _orbitTransform.localRotation.eulerAngles;
+                _orbitTransform.localRotation = Quaternion.Euler(x, currentRot.y, y);
+            }
+        }
+    }
+}

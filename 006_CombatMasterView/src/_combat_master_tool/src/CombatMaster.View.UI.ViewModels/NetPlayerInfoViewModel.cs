@@ -1,0 +1,77 @@
+using Telnovik.Binding;
+using Photon.Bolt;
+using UnityEngine;
+
+namespace CombatMaster.View.UI.ViewModels
+{
+    public class NetPlayerInfoViewModel : APropertyBindableBehaviour
+    {
+        [Bindable] private string Nickname { get; }
+        [Bindable] private int Level { get; }
+        [Bindable] private Sprite LevelIcon { get; }
+        [Bindable] private Color LevelColor { get; }
+        [Bindable] private bool PlayerExist { get; }
+        [Bindable] private bool IsLocalPlayer { get; }
+
+        [SerializeField] private EmblemViewModel _emblemViewModel;
+        [SerializeField] private CallingCardViewModel _callingViewModel;
+      
+        [Bindable] private InputDevice InputType { get; }
+        [Bindable] private 㐙㐚㐚㐚㐚㐚㐙㐚㐚㐙㐚㐚㐚㐙㐚㐚㐙㐙㐚㐙㐚㐚㐙㐙㐙㐙㐙㐙㐙㐚㐙㐚㐙㐚㐙㐚㐙㐙㐚㐚㐚㐙㐙㐙㐙㐙㐚 PlatformType { get; }
+        private Photon.Bolt.NetPlayerData _playerData;
+        private 㐚㐚㐙㐙㐚㐚㐙㐙㐙㐚㐙㐚㐚㐚㐚㐙㐚㐚㐚㐚㐙㐚㐚㐙㐚㐙㐙㐙㐙㐙㐙㐙㐙㐚㐙㐚㐚㐙㐙㐚㐙㐚㐙㐚㐙㐙㐚 _cachedInfo;
+        private bool _isLocal;
+
+        private enum InputDevice : int
+        {
+            Gamepad,
+            Mouse,
+            Touch
+        }
+
+        public void SetupNickname(Photon.Bolt.NetPlayerData playerData, bool isLocalPlayer = false)
+        {
+        }
+        public void SetupLevel(Photon.Bolt.NetPlayerData playerData, bool isLocalPlayer = false)
+        {
+        }
+        public void SetupEmblem(Photon.Bolt.NetPlayerData playerData, bool isLocalPlayer = false)
+        {
+        }
+        public void SetupCallingCard(Photon.Bolt.NetPlayerData playerData, bool isLocalPlayer = false)
+        {
+        }
+        public void SetupInput(Photon.Bolt.NetPlayerData playerData, bool isLocalPlayer = false)
+        {
+        }
+        public void SetupPlatform(Photon.Bolt.NetPlayerData playerData, bool isLocalPlayer = false)
+        {
+        }
+
+        private void RefreshNickname()
+        {
+        }
+        private void RefreshLevel()
+        {
+        }
+        private void RefreshEmblem()
+        {
+        }
+        private void RefreshCallingCard()
+        {
+        }
+        private void RefreshInput()
+        {
+        }
+        private void RefreshPlatform()
+        {
+        }
+
+        private void Update()
+        {
+        }
+        public void Setup(Photon.Bolt.NetPlayerData playerData, bool isLocalPlayer = false)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+public partial class AuthenticationService
+{
+    public enum LoginProvider
+    {
+        Default,
+        Facebook,
+        Apple,
+        Google
+    }
+}

@@ -1,0 +1,142 @@
+using _CombatMaster.Battle;
+using _CombatMaster.GDI.Currencies;
+using _CombatMaster.Purchase;
+using _CombatMaster.Quests;
+using _CombatMaster.Storage;
+using Cysharp.Threading.Tasks;
+using Newtonsoft.Json;
+using PlayFab.AdminModels;
+using PlayFab.ClientModels;
+using System;
+using System.Threading.Tasks;
+using UnityEngine;
+using File = UnityEngine.Windows.File;
+#if !DEVELOPMENT_BUILD && !UNITY_EDITOR
+using Steamworks;
+#endif
+
+public partial class ProfileStorage
+{
+    public const string KEY = "ProfileStorage";
+    public const ushort VERSION = 3;
+
+    [JsonProperty(PropertyName = "Info")]
+    private ProfileStorageInfo _info;
+
+    [JsonProperty(PropertyName = "Stats")]
+    private StatData _stats;
+    [JsonProperty(PropertyName = "Resources")]
+    private ResourceData _resources;
+
+    [JsonProperty(PropertyName = "Character")]
+    private CharacterData _character;
+
+    [JsonProperty(PropertyName = "Arsenal")]
+    private ArsenalData _arsenal;
+
+    [JsonProperty(PropertyName = "Loot")]
+    private LootData _loot;
+
+    [JsonProperty(PropertyName = "Quests")]
+    private QuestData _quests;
+
+    private static readonly object _syncRoot = new object();
+    private static readonly object _saveSyncRoot = new object();
+
+    private int serverVersion = 0;
+    private bool isAnonimLogin = false;
+
+    public static UniTask<ProfileStorage> Load(string json)
+    {
+        return DeserializeProfileFromAsync(json);
+    }
+
+    public static async UniTask<ProfileStorage> DeserializeProfileFromAsync(String json)
+    {
+        ProfileStorage profile = null;
+
+        await Task.Run(() =>
+        {
+            profile = JsonConvert.DeserializeObject<ProfileStorage>(json, JSONObject.jsonSerializerSettings);
+        });
+
+        return profile;
+    }
+
+    public static ProfileStorage NewProfile(IStorage storage)
+    {
+        ProfileStorage profile = new ProfileStorage();
+        profile._resources = new ResourceData().NewCurrencyWallet();
+
+        profile._info = ProfileStorageInfoBuilder.NewProfileInfo();
+
+        profile._stats = new StatData();
+        profile._character = new CharacterData().InitNewCharacter();
+        profile._arsenal = new ArsenalData().InitNewArsenal();
+        profile._loot = new LootData().InitNewLoot();
+        profile._quests = QuestData.NewData();
+        profile.serverVersion = profile._stats.Version;
+        return profile;
+    }
+
+    public ref StatData Stats
+    {
+        get { return ref _stats; }
+    }
+
+    internal ProfileStorage Clone()
+    {
+        var profile = HessianClone();
+
+        profile._info = _info;
+        profile._character = _character.DeepClone();
+        profile._loot = _loot.DeepClone();
+        profile._quests = _quests.DeepClone();
+        profile._arsenal = _arsenal.DeepClone();
+        profile._resources = _resources.DeepClone();
+
+        return profile;
+    }
+
+    public ref ProfileStorageInfo Info
+    {
+        get { return ref _info; }
+    }
+
+    public ref ArsenalData Arsenal
+    {
+        get { return ref _arsenal; }
+    }
+
+    public ref CharacterData Character
+    {
+        get { return ref _character; }
+    }
+
+    public ref ResourceData Resources
+    {
+        get { return ref _resources; }
+    }
+
+    public ref LootData Loot
+    {
+        get { return ref _loot; }
+    }
+
+    public ref QuestData Quests
+    {
+        get { return ref _quests; }
+    }
+
+    private async UniTask<string> SerializeProfileAsync()
+    {
+        string profileJson = null;
+
+        await Task.Run(() =>
+        {
+            profileJson = JsonConvert.SerializeObject(this, JSONObject.jsonSerializerSettings);
+        });
+
+        return profileJson;
+    }
+}

@@ -1,0 +1,19 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using CombatMaster.Client.Profile.Store;
+using CombatMaster.GDI;
+using Newtonsoft.Json;
+using System.Collections.Generic;
+
+#nullable disable
+namespace CombatMaster.Client.Profile.Data;
+
+[JsonObject(MemberSerialization.Fields)]
+public struct LootData
+{
+  [JsonProperty]
+  internal ObscuredUInt Version;
+  [JsonProperty]
+  internal List<EntityType> _boughtShopBundles;
+  [JsonProperty]
+  internal List<BattlePassData> _battlePassDatas;
+}

@@ -1,0 +1,10 @@
+namespace RalteRo.TerrainUtility
+{
+    public class ToggleGameObjects : UnityEngine.MonoBehaviour
+    {
+        public void Toggle()
+        {
+        }
+
+    }
+}

@@ -1,0 +1,371 @@
+using System.Collections.Generic;
+using System.Linq;
+using CombatMaster.GDI;
+using UnityEngine;
+
+namespace CombatMaster.View.Battle
+{
+	public class AttachmentView : MonoBehaviour, IAttachmentView
+	{
+		public class MaterialData
+		{
+			private readonly Material _defaultMaterial;
+
+			private readonly List<Renderer> _renderers;
+
+			public IEnumerable<Renderer> Renderers => this._renderers;
+
+			public void RestoreDefaultMaterial()
+			{
+			}
+
+			public void SetMaterial(Material material)
+			{
+			}
+
+			public Material GetDefaultMaterial()
+			{
+				return _defaultMaterial;
+			}
+
+			public void ApplyMaterial(Material material)
+			{
+			}
+
+			public IEnumerable<Renderer> GetRenderers()
+			{
+				return _renderers;
+			}
+
+			public IEnumerable<Renderer> GetAllRenderers()
+			{
+				return _renderers;
+			}
+
+			public Material GetOriginalMaterial()
+			{
+				return _defaultMaterial;
+			}
+
+			public void AssignMaterial(Material material)
+			{
+			}
+
+			public Material DefaultMaterial => this._defaultMaterial;
+
+			public void ReplaceMaterial(Material material)
+			{
+			}
+
+			public IEnumerable<Renderer> GetRendererList()
+			{
+				return _renderers;
+			}
+
+			public void OverrideMaterial(Material material)
+			{
+			}
+
+			public void ResetMaterials()
+			{
+			}
+
+			public void Refresh()
+			{
+			}
+
+			public IEnumerable<Renderer> EnumerateRenderers()
+			{
+				return _renderers;
+			}
+
+			public void EnableRenderers()
+			{
+			}
+
+			public void SwapMaterial(Material material)
+			{
+			}
+
+			public Material GetBaseMaterial()
+			{
+				return _defaultMaterial;
+			}
+
+			public void DisableRenderers()
+			{
+			}
+
+			public void ShowRenderers()
+			{
+			}
+
+			public void HideRenderers()
+			{
+			}
+
+			public void Clear()
+			{
+			}
+
+			public void ChangeMaterial(Material material)
+			{
+			}
+
+			public void UpdateRenderers()
+			{
+			}
+		}
+
+		public readonly List<MaterialData> MaterialDataList = new List<MaterialData>();
+
+		[SerializeField]
+		[Header("Joints")]
+		protected Transform _receiverJoint;
+
+		[SerializeField]
+		protected Transform _triggerJoint;
+
+		[SerializeField]
+		protected Transform _barrelJoint;
+
+		[SerializeField]
+		protected Transform _scopeJoint;
+
+		[SerializeField]
+		protected Transform _stockJoint;
+
+		[SerializeField]
+		protected Transform _gripJoint;
+
+		[SerializeField]
+		protected Transform _laserJoint;
+
+		[SerializeField]
+		protected Transform _magazineJoint;
+
+		[SerializeField]
+		protected Transform _muzzleJoint;
+
+		[SerializeField]
+		protected Transform _handguardMuzzleJoint;
+
+		[SerializeField]
+		protected Transform _underbarrelJoint;
+
+		[SerializeField]
+		protected Transform _ironsightFrontJoint;
+
+		[SerializeField]
+		protected Transform _ironsightTriangleFront;
+
+		[SerializeField]
+		protected Transform _ironsightBackJoint;
+
+		[SerializeField]
+		protected Transform _scopeRailJoint;
+
+		public Bounds GetRenderBounds()
+		{
+			return default(Bounds);
+		}
+
+		public virtual Transform GetCachedJoint(EntityType entityType, string jointName)
+		{
+			return null;
+		}
+
+		public void SetDefaultMaterials()
+		{
+		}
+
+		public IEnumerable<Renderer> Renderers => MaterialDataList.SelectMany(x => x.Renderers);
+
+		public IEnumerable<Renderer> GetRenderers()
+		{
+			return null;
+		}
+
+		public IEnumerable<Renderer> GetAllRenderers()
+		{
+			return null;
+		}
+
+		public Bounds CalculateRenderBounds()
+		{
+			return default(Bounds);
+		}
+
+		public virtual void Initialize()
+		{
+		}
+
+		public virtual void ResetView()
+		{
+		}
+
+		private int GetLodIndex(LODGroup lodGroup)
+		{
+			int result = default(int);
+			return result;
+		}
+
+		public Bounds GetLocalRenderBounds()
+		{
+			return default(Bounds);
+		}
+
+		private int GetHighestLodIndex(LODGroup lodGroup)
+		{
+			int result = default(int);
+			return result;
+		}
+
+		private int GetLowestLodIndex(LODGroup lodGroup)
+		{
+			int result = default(int);
+			return result;
+		}
+
+		public void RestoreMaterials()
+		{
+		}
+
+		private int GetActiveLodIndex(LODGroup lodGroup)
+		{
+			int result = default(int);
+			return result;
+		}
+
+		public IEnumerable<Renderer> GetActiveRenderers()
+		{
+			return null;
+		}
+
+		public void EnableRenderers()
+		{
+		}
+
+		public void DisableRenderers()
+		{
+		}
+
+		public IEnumerable<Renderer> GetVisibleRenderers()
+		{
+			return null;
+		}
+
+		public IEnumerable<Renderer> GetLodRenderers()
+		{
+			return null;
+		}
+
+		private int GetLodCount(LODGroup lodGroup)
+		{
+			int result = default(int);
+			return result;
+		}
+
+		public virtual Transform FindJoint(EntityType entityType, string jointName)
+		{
+			return null;
+		}
+
+		public void ShowRenderers()
+		{
+		}
+
+		public virtual Transform GetJoint(EntityType entityType, string jointName)
+		{
+			return null;
+		}
+
+		public virtual void RefreshView()
+		{
+		}
+
+		public void HideRenderers()
+		{
+		}
+
+		public void ClearCache()
+		{
+		}
+
+		public void UpdateLods()
+		{
+		}
+
+		public IEnumerable<Renderer> GetHighestLodRenderers()
+		{
+			return null;
+		}
+
+		public IEnumerable<Renderer> GetLowestLodRenderers()
+		{
+			return null;
+		}
+
+		private int GetCurrentLodIndex(LODGroup lodGroup)
+		{
+			int result = default(int);
+			return result;
+		}
+
+		public virtual Transform FindCachedJoint(EntityType entityType, string jointName)
+		{
+			return null;
+		}
+
+		public Bounds GetLodRenderBounds()
+		{
+			return default(Bounds);
+		}
+
+		public void ForceHighestLod()
+		{
+		}
+
+		public IEnumerable<Renderer> GetCachedRenderers()
+		{
+			return null;
+		}
+
+		public IEnumerable<Renderer> EnumerateRenderers()
+		{
+			return null;
+		}
+
+		public virtual void CacheLoDsAndMaterials()
+		{
+		}
+
+		public virtual Transform GetJointByName(EntityType entityType, string jointName)
+		{
+			return null;
+		}
+
+		public Bounds GetCombinedBounds()
+		{
+			return default(Bounds);
+		}
+
+		public void ResetLods()
+		{
+		}
+
+		public void RefreshMaterials()
+		{
+		}
+
+		public virtual Transform FindJointRecursive(EntityType entityType, string jointName)
+		{
+			return null;
+		}
+
+		public virtual Transform GetJointOrDefault(EntityType entityType, string jointName)
+		{
+			return null;
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using Telnovik.Audio;
+using UnityEngine;
+using _CombatMaster;
+using _CombatMaster.GDI;
+using Cysharp.Threading.Tasks;
+
+namespace CombatMaster.Battle.Gameplay.Actors
+{
+    public class ActorCharacterDestroyed : ActorCharacter
+    {
+        [SerializeField]
+        private GameObject _destroyedView;
+        [SerializeField]
+        private GameObject _aliveView;
+        [SerializeField]
+        private AudioItem _audioItem;
+        [SerializeField]
+        private AudioSource _audioSource;
+    }
+}

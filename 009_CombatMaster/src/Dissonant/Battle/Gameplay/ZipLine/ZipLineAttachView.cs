@@ -1,0 +1,162 @@
+using UnityEngine;
+using CombatMaster.View.Battle;
+using CombatMaster.Battle.Gameplay.Player;
+
+namespace CombatMaster.Battle.Gameplay
+{
+    [ExecuteInEditMode]
+    public class ZipLineAttachView : MonoBehaviour
+    {
+        [SerializeField] private Transform _mainView;
+        [SerializeField] private Transform _lineView;
+        [SerializeField] private Transform _carabineView;
+        [SerializeField] private Transform _mainPosition;
+        [SerializeField] private Transform _carabinePosition;
+
+        [SerializeField] private float _animateSpeed;
+        [SerializeField] private float _animateStartPercent;
+
+        [SerializeField] private float _mainViewWiggleSpeed;
+        [SerializeField] private float _mainViewWigglePower;
+
+        [SerializeField] private float _carabineWiggleSpeedY;
+        [SerializeField] private float _carabineWigglePowerY;
+        [SerializeField] private float _carabineWiggleSpeedZ;
+        [SerializeField] private float _carabineWigglePowerZ;
+
+        private float _animationPercent;
+        private float _mainViewWiggleTime;
+        private float _carabineWiggleTimeY;
+        private float _carabineWiggleTimeZ;
+        private PlayerRoot _playerRoot;
+        private WeaponSway _carabineWeaponSway;
+
+        public void SetActiveVariant1(bool active, PlayerRoot player)
+        {
+        }
+
+        public void SetActiveVariant2(bool active, PlayerRoot player)
+        {
+        }
+
+        private void UpdateAnimation()
+        {
+        }
+
+        private void UpdateMainViewWiggle()
+        {
+        }
+
+        private void UpdateCarabineWiggle()
+        {
+        }
+
+        public void SetActiveVariant3(bool active, PlayerRoot player)
+        {
+        }
+
+        private void ResetAnimation()
+        {
+        }
+
+        private void ApplyMainPosition()
+        {
+        }
+
+        public void SetActiveVariant4(bool active, PlayerRoot player)
+        {
+        }
+
+        private void ApplyCarabinePosition()
+        {
+        }
+
+        public void SetActiveVariant5(bool active, PlayerRoot player)
+        {
+        }
+
+        private void UpdateLineView()
+        {
+        }
+
+        private void ResetWiggle()
+        {
+        }
+
+        private void UpdateWeaponSway()
+        {
+        }
+
+        private void ShowViews()
+        {
+        }
+
+        private void HideViews()
+        {
+        }
+
+        private void Update()
+        {
+        }
+
+        private void UpdateViews()
+        {
+        }
+
+        private void OnEnable()
+        {
+        }
+
+        private void ResetViews()
+        {
+        }
+
+        private void FindWeaponSway()
+        {
+        }
+
+        public void SetActiveVariant6(bool active, PlayerRoot player)
+        {
+        }
+
+        private void ApplyWiggle()
+        {
+        }
+
+        public void SetActiveVariant7(bool active, PlayerRoot player)
+        {
+        }
+
+        private void AttachToPlayer()
+        {
+        }
+
+        public void SetActiveVariant8(bool active, PlayerRoot player)
+        {
+        }
+
+        private void DetachFromPlayer()
+        {
+        }
+
+        public void SetActiveVariant9(bool active, PlayerRoot player)
+        {
+        }
+
+        public void SetActive(bool active, PlayerRoot player)
+        {
+        }
+
+        private void StartAnimation()
+        {
+        }
+
+        public void SetActiveVariant10(bool active, PlayerRoot player)
+        {
+        }
+
+        public void SetActiveVariant11(bool active, PlayerRoot player)
+        {
+        }
+    }
+}

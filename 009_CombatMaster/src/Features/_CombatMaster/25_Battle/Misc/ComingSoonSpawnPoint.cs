@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace CombatMaster.Battle
+{
+    public class ComingSoonSpawnPoint : SpawnPoint
+    {
+        public float MinDistance;
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using CombatMaster.GDI;
+using UnityEngine;
+
+namespace CombatMaster.View.Battle
+{
+	public class HandguardBarrelAttachmentView : AttachmentView
+	{
+
+		public List<EntityType> _compositeMuzzles;
+		public override Transform GetCachedJoint(EntityType itemType, string level)
+		{
+			return null;
+		}
+	}
+}

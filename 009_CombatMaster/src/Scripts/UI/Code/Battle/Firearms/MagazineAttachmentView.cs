@@ -1,0 +1,11 @@
+namespace CombatMaster.View.Battle
+{
+	
+	public class MagazineAttachmentView : AttachmentView
+	{
+
+		public override void CacheLoDsAndMaterials()
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace CombatMaster.Battle
+{
+    public interface IBattleContextOwner
+    {
+        BattleContext Context
+        {
+            get;
+        }
+    }
+}

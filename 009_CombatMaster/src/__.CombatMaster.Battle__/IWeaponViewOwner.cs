@@ -1,0 +1,10 @@
+namespace CombatMaster.Battle
+{
+    public interface IWeaponViewOwner
+    {
+        WeaponView WeaponView
+        {
+            get;
+        }
+    }
+}

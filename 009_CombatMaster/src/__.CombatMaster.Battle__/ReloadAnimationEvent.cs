@@ -1,0 +1,13 @@
+namespace CombatMaster.Battle
+{
+    public enum ReloadAnimationEvent
+    {
+        MagOut,
+        MagIn,
+        BoltOpen,
+        BoltClose,
+        ShoulderPush,
+        FingerSnap,
+        FocusDisappear
+    }
+}

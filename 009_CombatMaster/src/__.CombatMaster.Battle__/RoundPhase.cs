@@ -1,0 +1,11 @@
+namespace CombatMaster.Battle
+{
+    public enum RoundPhase
+    {
+        Prepare,
+        BattlePlay,
+        BombPlanted,
+        BombDefused,
+        Done
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+using Object = UnityEngine.Object;
+
+namespace Telnovik.AssetBundles
+{
+	public interface IDynamicSource
+	{
+		List<Object> CollectAssets();
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+
+namespace Telnovik.AssetBundles
+{
+	[AttributeUsage(AttributeTargets.Field)]
+	public class AssetTypeAttribute : PropertyAttribute
+	{
+		private readonly Type _assetType;
+		public Type AssetType => _assetType;
+	}
+}
