@@ -230,6 +230,23 @@ namespace Telnovik.Utils.StructBuffer
             }
         }
 
+        public unsafe T this[int index]
+        {
+            get
+            {
+                RequireIndexInBounds(index);
+                fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
+                {
+                    return ptr[index];
+                }
+            }
+            set
+            {
+                RequireIndexInBounds(index);
+                SetElement(index, value);
+            }
+        }
+
         /// <summary>
         /// get the legth of the array. This depends on the size of the allocated memory store. 
         /// Usually, this value is an integer fraction of the size of this entire struct
@@ -288,6 +305,15 @@ namespace Telnovik.Utils.StructBuffer
                 }
 
                 throw new IndexOutOfRangeException($"Index {m_Index} is out of range on iteration");
+            }
+
+            public unsafe T Current
+            {
+                get
+                {
+                    RequireIndexInBounds();
+                    return m_Elements[m_Index];
+                }
             }
         }
     }

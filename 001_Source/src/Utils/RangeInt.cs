@@ -53,6 +53,14 @@ namespace Telnovik.Utils
 			}
 		}
 
+		public int Value
+		{
+			get
+			{
+				return this.Random();
+			}
+		}
+
 		public readonly float GetValueByPercent(float percent)
 		{
 			return (float)this._min + (float)(this._max - this._min) * percent;

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
+using System.Threading;
 using Cysharp.Threading.Tasks;
 using UnityEngine;
 
@@ -17,7 +18,8 @@ namespace Telnovik.Audio
         [SerializeField] private AudioLibrary _library;
         [SerializeField] private int _clip;
         [SerializeField] private float _volume;
-        private AudioSource _source;
+        // Источник хранит библиотека: копии структуры делят его
+        private AudioSource _source { get => _library != null ? _library.GetPlayingSource(_clip) : null; set => _library?.SetPlayingSource(_clip, value); }
 
         public bool HasValue => _clip >= 0 && _library != null;
 
@@ -30,6 +32,42 @@ namespace Telnovik.Audio
         public void PlaySimple() => _library.PlaySimple(_clip, _volume);
         public void PlayOneShot() => _library.PlayOneShot(_clip, _volume);
         public void PlayLooped() => _source = _library.PlayLooped(_clip, _volume);
+
+        public AudioClip AudioClip => _library[_clip];
+        internal AudioLibrary Library => _library;
+        public static implicit operator bool(AudioItem item) => item.HasValue;
+
+        public void Play() => _source = _library.PlaySimple(_clip, _volume);
+        public void PlayAudioWithReference() => Play();
+        public void PlayOnce([Optional] MonoBehaviour caller) => PlayOneShot();
+        public void PlayLooped(MonoBehaviour caller) => PlayLooped();
+        public void Play(MonoBehaviour caller, Vector3 position) => Play(caller, position, out _);
+
+        public void Play(MonoBehaviour caller, Vector3 position, out AudioSource source)
+        {
+            Play();
+            source = _source;
+            if (source != null)
+                source.transform.position = position;
+        }
+
+        /// <summary>
+        /// Проигрывает до конца; отмена останавливает звук
+        /// </summary>
+        public async UniTask PlayAway(CancellationToken calledCT)
+        {
+            Play();
+            var source = _source;
+            try
+            {
+                await UniTask.WaitWhile(() => source != null && source.isPlaying, cancellationToken: calledCT);
+            }
+            catch (OperationCanceledException)
+            {
+                source?.Stop();
+                throw;
+            }
+        }
 
 
         public void PlaySimple(AudioSource customSource, float volume = -1f)

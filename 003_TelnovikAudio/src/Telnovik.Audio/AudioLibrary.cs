@@ -35,7 +35,11 @@ namespace Telnovik.Audio
         private readonly Dictionary<int, int> _keyToIndex = new();
         private AudioSource _mainSource;
         private readonly List<AudioSource> _poolSources = new();
+        private readonly Dictionary<int, AudioSource> _playingSources = new();
         public AudioClip this[int key] => _keyToIndex.TryGetValue(key, out var index) ? _clips[index].Clip : null;
+
+        internal AudioSource GetPlayingSource(int clipKey) => _playingSources.TryGetValue(clipKey, out var source) ? source : null;
+        internal void SetPlayingSource(int clipKey, AudioSource source) => _playingSources[clipKey] = source;
 
         /// <summary>
         /// Вызывать первым методом, вызывается в AudioManager

@@ -95,6 +95,16 @@ namespace Telnovik.Audio
         }
 
         /// <summary>
+        /// Делает звук проигрываемым, даже если его библиотеку не подключает сцена: при bindToUISource библиотека получает UI-источник
+        /// </summary>
+        public static AudioItem LoadAudioItem(AudioItem item, bool bindToUISource)
+        {
+            if (bindToUISource && item.HasValue && Ref != null)
+                item.Library.Init(Ref.UIAudioSource);
+            return item;
+        }
+
+        /// <summary>
         /// Вызов после загрузки библиотек, на которые подписан AudioManager
         /// </summary>
         public void Init()

@@ -46,7 +46,7 @@ namespace Telnovik.Audio
                     _currentPlayed = songToPlay;
                     await songToPlay.PlayAway(calledCT: ct);
                     //остановить предыдущий лупящийся
-                    oldSong?.Stop();
+                    oldSong.Stop();
 
                     songToPlay.Play();
                     _playedItems.RemoveAt(rndSongIdx);
@@ -110,7 +110,7 @@ namespace Telnovik.Audio
 
         public float GetVolume()
         {
-            return _audioItems.FirstOrDefault()?.GetVolume() ?? 0;
+            return _audioItems.Count > 0 ? _audioItems[0].GetVolume() : 0;
         }
     }
 }

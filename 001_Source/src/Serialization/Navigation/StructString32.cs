@@ -11,12 +11,19 @@ namespace Telnovik.Utils.Runtime
 
         public StructString32( string str ) : this()
         {
+            _lenght = Math.Min( str?.Length ?? 0, StructBuffer.StructArray32<Char>.Length );
+            for ( var i = 0; i < _lenght; i++ )
+                _buffer[i] = str[i];
         }
 
         // Overrides Object members
         public override string ToString()
         {
-            return default;
+            var chars = new Char[_lenght];
+            for ( var i = 0; i < _lenght; i++ )
+                chars[i] = _buffer[i];
+
+            return new string( chars );
         }
     }
 }

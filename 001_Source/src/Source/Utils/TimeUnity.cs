@@ -20,7 +20,7 @@ namespace Telnovik.Utils
 
 		public DateTime GetLocalTime(DateTime date)
 		{
-			return new DateTime(date.Year, date.Month, date.Day, (int)this._hours, (int)this._minutes, (int)this._seconds, DateTimeKind.Utc);
+			return new DateTime(date.Year, date.Month, date.Day, (int)this._hours, (int)this._minutes, (int)this._seconds, DateTimeKind.Local);
 		}
 
 		public DateTime GetUtcTime()

@@ -11,7 +11,7 @@ namespace Telnovik.Utils.Pooling
         protected int StartCapacity;
         protected int MaxCapacity;
         protected int Factor;
-        protected readonly Stack<object> Cache;
+        protected readonly Stack<object> Cache = new Stack<object>();
         protected bool IsDisposed;
         public bool Initialized;
 
@@ -64,8 +64,8 @@ namespace Telnovik.Utils.Pooling
 
         public void Clear()
         {
-            ScriptsDestroying();
             CachedObject.TotalCount -= Cache.Count;
+            ScriptsDestroying();
             Cache.Clear();
             UsedObjects = 0;
         }

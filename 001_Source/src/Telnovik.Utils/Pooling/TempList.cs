@@ -8,7 +8,7 @@ using Debug = UnityEngine.Debug;
 
 namespace Telnovik.Utils.Pooling
 {
-    public struct TempList<T> : IReadOnlyList<T>, IDisposable
+    public struct TempList<T> : IReadOnlyList<T>, IDisposable, IPoolContainer
     {
         private T[] _array;
         private int _count;
@@ -29,6 +29,13 @@ namespace Telnovik.Utils.Pooling
         public void Dispose()
         {
             PoolContainer<TempList<T>>.Release(this);
+        }
+
+        void IPoolContainer.Prepare(int minCapacity)
+        {
+            if (_array == null || _array.Length < minCapacity) _array = new T[minCapacity];
+            else Array.Clear(_array, 0, _count);
+            _count = 0;
         }
 
         public void Add(T item)

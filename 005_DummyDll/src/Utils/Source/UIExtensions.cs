@@ -7,7 +7,7 @@ public static class UIExtensions
 
     public static string GetLocalizationKey(this QualityLevel qualityLevel) => qualityLevel switch {
         QualityLevel.Low => LowKey,
-        QualityLevel.Medium => MediumKey,
+        QualityLevel.Mid => MediumKey,
         QualityLevel.High => HighKey,
         QualityLevel.Ultra => UltraKey,
         _ => LowKey

@@ -75,6 +75,23 @@ namespace Telnovik.Utils.StructBuffer
             }
         }
 
+        public T this[int index]
+        {
+            get
+            {
+                RequireIndexInBounds(index);
+                fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
+                {
+                    return ptr[index];
+                }
+            }
+            set
+            {
+                RequireIndexInBounds(index);
+                SetElement(index, value);
+            }
+        }
+
         public readonly int Capacity => Length;
 
         public Enumerator GetEnumerator()
@@ -90,6 +107,8 @@ namespace Telnovik.Utils.StructBuffer
         [BurstDiscard]
         private void RequireIndexInBounds(int index)
         {
+            if (index >= 0 && index < Length) return;
+            throw new IndexOutOfRangeException($"Index {index} is out of range: Valid [0..{Length - 1}]");
         }
 
         
@@ -123,6 +142,17 @@ namespace Telnovik.Utils.StructBuffer
             [BurstDiscard]
             private void RequireIndexInBounds()
             {
+                if (m_Index < 0 || m_Index >= Length)
+                    throw new IndexOutOfRangeException($"Index {m_Index} is out of range on iteration");
+            }
+
+            public T Current
+            {
+                get
+                {
+                    RequireIndexInBounds();
+                    return m_Elements[m_Index];
+                }
             }
         }
     }

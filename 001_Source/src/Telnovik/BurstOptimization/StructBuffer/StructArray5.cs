@@ -51,6 +51,23 @@ namespace Telnovik.Utils.StructBuffer
             }
         }
 
+        public T this[int index]
+        {
+            get
+            {
+                RequireIndexInBounds(index);
+                fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
+                {
+                    return ptr[index];
+                }
+            }
+            set
+            {
+                RequireIndexInBounds(index);
+                SetElement(index, value);
+            }
+        }
+
 
         public int Length => LENGTH;
 
@@ -67,6 +84,8 @@ namespace Telnovik.Utils.StructBuffer
         [BurstDiscard]
         private void RequireIndexInBounds(int index)
         {
+            if (index >= 0 && index < LENGTH) return;
+            throw new IndexOutOfRangeException($"Index {index} is out of range: Valid [0..{LENGTH - 1}]");
         }
 
         
@@ -100,6 +119,17 @@ namespace Telnovik.Utils.StructBuffer
             [BurstDiscard]
             private void RequireIndexInBounds()
             {
+                if (m_Index < 0 || m_Index >= LENGTH)
+                    throw new IndexOutOfRangeException($"Index {m_Index} is out of range on iteration");
+            }
+
+            public T Current
+            {
+                get
+                {
+                    RequireIndexInBounds();
+                    return m_Elements[m_Index];
+                }
             }
         }
     }

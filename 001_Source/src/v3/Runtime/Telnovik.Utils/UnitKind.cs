@@ -29,5 +29,12 @@ namespace Telnovik.Utils
         semver,
         X, // x3
         Boolean,
+        Number,
+        Percents,
+        Hp,
+        Scalar,
+        Speed,
+        RatePerSecond,
+        ActionsPerSecond,
     }
 }

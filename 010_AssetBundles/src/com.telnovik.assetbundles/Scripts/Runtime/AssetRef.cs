@@ -20,6 +20,9 @@ namespace Telnovik.AssetBundles
         public string AddressableName => _addressableName;
         public string SubObjectName => _subObjectName;
         public bool IsNone => string.IsNullOrEmpty(_addressableName) && string.IsNullOrEmpty(_subObjectName);
+        public bool IsValid => !IsNone;
+        public bool HasReference() => !IsNone;
+        public Object Asset => LoadAssetSync();
 
         public AssetRef(string addressableName, string subObjectName = "")
         {
@@ -58,6 +61,14 @@ namespace Telnovik.AssetBundles
             var asset = await LoadAsset(progress);
             return TryTypedOf(asset, out T typed) ? typed : null;
         }
+
+        public T GetAsset<T>() where T : Object => LoadAssetTypedSync<T>();
+        public Sprite LoadSprite() => LoadAssetTypedSync<Sprite>();
+        public GameObject LoadPrefab() => LoadAssetTypedSync<GameObject>();
+        public RuntimeAnimatorController LoadAnimatorController() => LoadAssetTypedSync<RuntimeAnimatorController>();
+        public UniTask<T> LoadAssetAsync<T>() where T : Object => LoadAssetTyped<T>();
+        public UniTask<GameObject> LoadPrefabAsyncUniTask() => LoadAssetTyped<GameObject>();
+        public static implicit operator Sprite(AssetRef assetRef) => assetRef.LoadAssetTypedSync<Sprite>();
 
         public async UniTask<Object> LoadAsset(IProgress<float> progress = null)
         {
@@ -109,5 +120,10 @@ namespace Telnovik.AssetBundles
             public static string AddressableNameFieldName => nameof(_addressableName);
             public static string SubObjectNameFieldName => nameof(_subObjectName);
         }
+    }
+
+    public static class AssetRefExtensions
+    {
+        public static T Asset<T>(this AssetRef assetRef) where T : Object => assetRef.LoadAssetTypedSync<T>();
     }
 }

@@ -7,6 +7,7 @@ namespace Telnovik.AssetBundles
 	public class AssetTypeAttribute : PropertyAttribute
 	{
 		private readonly Type _assetType;
+		public AssetTypeAttribute(Type assetType) => _assetType = assetType;
 		public Type AssetType => _assetType;
 	}
 }

@@ -269,7 +269,33 @@ namespace Telnovik.Utils.StructBuffer
 
         void SetElement(int index, T value)
         {
+            unsafe
+            {
+                fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
+                {
+                    ptr[index] = value;
+                }
+            }
+        }
 
+        public T this[int index]
+        {
+            get
+            {
+                RequireIndexInBounds(index);
+                unsafe
+                {
+                    fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
+                    {
+                        return ptr[index];
+                    }
+                }
+            }
+            set
+            {
+                RequireIndexInBounds(index);
+                SetElement(index, value);
+            }
         }
 
         public int Capacity => Length;
@@ -282,7 +308,8 @@ namespace Telnovik.Utils.StructBuffer
         [BurstDiscard]
         void RequireIndexInBounds(int index)
         {
-
+            if (index >= 0 && index < Length) return;
+            throw new System.IndexOutOfRangeException($"Index {index} is out of range: Valid [0..{Length - 1}]");
         }
 
         public ref struct Enumerator
@@ -304,7 +331,17 @@ namespace Telnovik.Utils.StructBuffer
             [BurstDiscard]
             void RequireIndexInBounds()
             {
+                if (m_Index < 0 || m_Index >= Length)
+                    throw new System.IndexOutOfRangeException($"Index {m_Index} is out of range on iteration");
+            }
 
+            public unsafe T Current
+            {
+                get
+                {
+                    RequireIndexInBounds();
+                    return m_Elements[m_Index];
+                }
             }
         }
     }

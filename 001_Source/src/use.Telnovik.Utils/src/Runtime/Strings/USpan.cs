@@ -10,12 +10,14 @@ namespace Telnovik.Utils.Runtime
 
         public USpan( T* elements, int length ) : this()
         {
+            _elements = elements;
+            _length = length;
         }
 
         public int Length
         {
             [MethodImpl( MethodImplOptions.AggressiveInlining )]
-            get { return default; }
+            get { return _length; }
         }
     }
 }

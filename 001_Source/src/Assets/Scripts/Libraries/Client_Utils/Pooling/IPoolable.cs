@@ -7,5 +7,7 @@ namespace Telnovik.Utils.Pooling
 
         void OnGetFromPool( );
         void OnPutToPool( );
+        void ResetObject( );
+        void SelfDestroy( );
     }
 }

@@ -18,6 +18,22 @@ namespace Telnovik.Utils.StructBuffer
                 ((T*)listPtr)[index] = value;
             }
         }
+        public unsafe T this[int index]
+        {
+            get
+            {
+                RequireIndexInBounds(index);
+                fixed (void* listPtr = &this)
+                {
+                    return ((T*)listPtr)[index];
+                }
+            }
+            set
+            {
+                RequireIndexInBounds(index);
+                SetElement(index, value);
+            }
+        }
         /// <summary>
         /// Gets the number of elements in the list.
         /// </summary>
@@ -214,6 +230,15 @@ namespace Telnovik.Utils.StructBuffer
             {
                 if (m_Index < 0 || m_Index >= m_Length)
                     throw new InvalidOperationException("Attempting to get current item while index is out of bounds.");
+            }
+
+            public T Current
+            {
+                get
+                {
+                    RequireIndexInBounds();
+                    return m_Elements[m_Index];
+                }
             }
         }
     }

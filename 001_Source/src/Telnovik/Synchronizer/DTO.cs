@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using Telnovik.Utils.Runtime;
+using UnityEngine;
+
+namespace Telnovik.Synchronizer
+{
+    /// <summary>
+    /// Server error codes by table, read from Resources/DTO/&lt;type name&gt;: TSV rows, code in column 0, message in column 5
+    /// </summary>
+    public static class DTO
+    {
+        public static readonly Dictionary<int, ErrorBody> data = Load((code, message) => new ErrorBody { Code = code, Message = message });
+        public static readonly Dictionary<int, ErrorValidate> validation = Load((code, message) => new ErrorValidate { Code = code, Message = message });
+
+        private static Dictionary<int, T> Load<T>(Func<int, string, T> create)
+        {
+            var table = new Dictionary<int, T>();
+            var script = Resources.Load<TextAsset>("DTO/" + typeof(T).Name);
+            if (script == null)
+                return table;
+
+            foreach (var row in TSV.Parse(script.text))
+            {
+                if (row.Length > 5 && int.TryParse(row[0], out var code))
+                    table[code] = create(code, row[5]);
+            }
+
+            return table;
+        }
+    }
+}

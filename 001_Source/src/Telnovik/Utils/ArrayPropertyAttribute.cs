@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Telnovik.Utils
+{
+	public class ArrayPropertyAttribute : PropertyAttribute
+	{
+		public int PageSize;
+	}
+}

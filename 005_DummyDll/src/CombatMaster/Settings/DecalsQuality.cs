@@ -1,0 +1,9 @@
+namespace CombatMaster.Settings
+{
+	public enum DecalsQuality
+	{
+		Off,
+		Low,
+		High
+	}
+}

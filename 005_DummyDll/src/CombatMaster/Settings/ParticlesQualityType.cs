@@ -1,0 +1,9 @@
+namespace CombatMaster.Settings
+{
+	public enum ParticlesQualityType
+	{
+		Low,
+		Medium,
+		High
+	}
+}

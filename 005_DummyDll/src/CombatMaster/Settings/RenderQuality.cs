@@ -1,0 +1,10 @@
+namespace CombatMaster.Settings
+{
+	public enum RenderQuality
+	{
+		Low,
+		Medium,
+		High,
+		Ultra
+	}
+}

@@ -1,0 +1,9 @@
+namespace CombatMaster.Settings
+{
+	public enum SensitivityStrength
+	{
+		Low,
+		Medium,
+		High
+	}
+}

@@ -1,0 +1,10 @@
+namespace CombatMaster.Settings
+{
+	public enum ShadowsQuality
+	{
+		Off,
+		Low,
+		Medium,
+		High
+	}
+}

@@ -1,0 +1,78 @@
+// The engine's part, and no more: what Unity does with the first scene file. It builds the scene's objects with
+// their serialized fields wired, runs the player loop, and passes the player's pointer presses to the UI.
+using System;
+using Telnovik.Audio;
+using UnityEngine;
+using UnityEngine.Audio;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+Engine.Log = Console.WriteLine;
+
+// Assets the scene refers to.
+var musicMixer = new AudioMixer("Music", new[] { "Master", "Master/LobbyMusic", "Master/BattleMusic", "Master/BattleLP" }, "LobbyMusicVolume", "BattleMusicVolume");
+var soundMixer = new AudioMixer("Sound", new[] { "Master", "Master/UI", "Master/Battle", "Master/BattleLP" }, "UIVolume", "BattleVolume");
+AudioClip Clip(string name, float seconds) => AudioClip.Create(name, (int)(seconds * 44100), 2, 44100, false);
+(string, object)[] ClipInfo(string name, int key, float seconds) => new (string, object)[] { ("_name", name), ("_key", key), ("_clip", Clip(name, seconds)) };
+var uiLibrary = Engine.Wire(ScriptableObject.CreateInstance<AudioLibrary>(), ("_clips", new object[]
+{
+    ClipInfo("ui_click", 1, 0.1f), ClipInfo("ui_toggle_on", 2, 0.1f), ClipInfo("ui_toggle_off", 3, 0.1f), ClipInfo("ui_slider", 4, 0.05f)
+}));
+var musicLibrary = Engine.Wire(ScriptableObject.CreateInstance<AudioLibrary>(), ("_clips", new object[] { ClipInfo("lobby_theme", 30001, 90f) }));
+AudioItem Item(AudioLibrary library, int key) => Engine.Wire(new AudioItem(), ("_library", library), ("_clip", key), ("_volume", 1f));
+
+// The first scene: the app root, the audio manager with its sources, and a settings panel's widgets.
+new GameObject("App").AddComponent<TelnovikApp>();
+
+var audio = new GameObject("Audio");
+audio.SetActive(false);
+AudioSource Source(string name, AudioMixer mixer, string group)
+{
+    var source = new GameObject(name).AddComponent<AudioSource>();
+    source.transform.SetParent(audio.transform);
+    source.outputAudioMixerGroup = mixer.FindMatchingGroups(group)[0];
+    return source;
+}
+var uiSource = Source("UISource", soundMixer, "Master/UI");
+var musicSource = Source("MusicSource", musicMixer, "Master/LobbyMusic");
+Engine.Wire(audio.AddComponent<AudioManager>(), ("_initOnEnable", true), ("_music", musicMixer), ("_sound", soundMixer), ("_uiAudioSource", uiSource),
+    ("_libs", new object[]
+    {
+        new (string, object)[] { ("Library", uiLibrary), ("Source", uiSource) },
+        new (string, object)[] { ("Library", musicLibrary), ("Source", musicSource) }
+    }));
+audio.SetActive(true);
+
+GameObject Widget<TWidget, TSound>(string name, params (string, object)[] sound) where TWidget : Component where TSound : Component
+{
+    var widget = new GameObject(name);
+    widget.SetActive(false);
+    widget.AddComponent<TWidget>();
+    Engine.Wire(widget.AddComponent<TSound>(), sound);
+    widget.SetActive(true);
+    return widget;
+}
+var button = Widget<Button, EventAudioButtonClick>("ApplyButton", ("_item", Item(uiLibrary, 1)));
+var toggle = Widget<Toggle, EventAudioToggle>("VSyncToggle", ("_itemOn", Item(uiLibrary, 2)), ("_itemOff", Item(uiLibrary, 3)));
+var slider = Widget<Slider, EventAudioSlider>("VolumeSlider", ("_item", Item(uiLibrary, 4)));
+
+// The player loop, with the player's presses as the input system would send them.
+void Press(GameObject target, Action drag = null)
+{
+    var pointer = new PointerEventData(EventSystem.current);
+    Console.WriteLine($"-- player presses {target.name}");
+    ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerDownHandler);
+    Engine.Frame();
+    drag?.Invoke();
+    ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerUpHandler);
+    ExecuteEvents.Execute(target, pointer, ExecuteEvents.pointerClickHandler);
+    Engine.Frame();
+}
+
+Engine.Run(2);
+Press(button);
+Press(toggle);
+Press(toggle);
+Press(slider, () => slider.GetComponent<Slider>().value = 0.75f);
+Engine.Run(60);
+Console.WriteLine($"frames run: {Time.frameCount}, time: {Time.time:F2}s, UI source playing: {uiSource.isPlaying}");

@@ -1,0 +1,274 @@
+// Stand-in for UnityEngine.SceneManagement, AsyncOperation and AssetBundle (Unity's engine, not rebuilt).
+// Scenes are not written: loading one makes an empty scene and raises sceneLoaded, where the code that builds
+// it (the example, or a test) adds its objects. An asset bundle file is plain text, one asset a line:
+// "name<TAB>type[<TAB>component type]" or "scene<TAB>name"; loading an asset gives a blank placeholder of that
+// type, and a prefab is a GameObject holding the component it names.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        private Action<AsyncOperation> _completed;
+        private readonly Func<bool> _step;
+
+        internal AsyncOperation(Func<bool> step = null)
+        {
+            _step = step;
+            if (step != null) Engine.AddAction(Step);
+        }
+
+        internal static AsyncOperation Done() => new() { isDone = true, progress = 1f };
+
+        public bool isDone { get; private set; }
+        public float progress { get; internal set; }
+        public bool allowSceneActivation { get; set; } = true;
+        public int priority { get; set; }
+
+        public event Action<AsyncOperation> completed
+        {
+            add
+            {
+                if (isDone) value(this);
+                else _completed += value;
+            }
+            remove => _completed -= value;
+        }
+
+        private bool Step()
+        {
+            if (!_step()) return true;
+            isDone = true;
+            progress = 1f;
+            _completed?.Invoke(this);
+            return false;
+        }
+    }
+
+    public class AssetBundleCreateRequest : AsyncOperation
+    {
+        internal AssetBundleCreateRequest(Func<bool> step) : base(step) { }
+        public AssetBundle assetBundle { get; internal set; }
+    }
+
+    public class AssetBundleRequest : AsyncOperation
+    {
+        internal AssetBundleRequest(Func<bool> step) : base(step) { }
+        public Object asset { get; internal set; }
+    }
+
+    public sealed class AssetBundle : Object
+    {
+        private static readonly List<AssetBundle> Loaded = new();
+        private readonly Dictionary<string, string[]> _assets = new(StringComparer.OrdinalIgnoreCase);
+        private readonly List<string> _scenes = new();
+
+        public static AssetBundle LoadFromFile(string path)
+        {
+            if (!File.Exists(path)) return null;
+            var bundle = new AssetBundle { name = Path.GetFileName(path) };
+            foreach (var line in File.ReadAllLines(path).Where(l => l.Trim().Length > 0))
+            {
+                var cells = line.Split('\t');
+                if (cells[0] == "scene") bundle._scenes.Add(cells[1]);
+                else bundle._assets[cells[0]] = cells;
+            }
+            Loaded.Add(bundle);
+            return bundle;
+        }
+
+        public static AssetBundleCreateRequest LoadFromFileAsync(string path)
+        {
+            AssetBundleCreateRequest request = null;
+            request = new AssetBundleCreateRequest(() =>
+            {
+                request.assetBundle = LoadFromFile(path);
+                return true;
+            });
+            return request;
+        }
+
+        public static IEnumerable<AssetBundle> GetAllLoadedAssetBundles() => Loaded.Where(b => b).ToArray();
+        public bool isStreamedSceneAssetBundle => _scenes.Count > 0;
+        public string[] GetAllAssetNames() => _assets.Keys.ToArray();
+        public string[] GetAllScenePaths() => _scenes.ToArray();
+        public bool Contains(string name) => _assets.ContainsKey(name);
+
+        public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
+        public T LoadAsset<T>(string name) where T : Object => (T)LoadAsset(name, typeof(T));
+
+        public Object LoadAsset(string name, Type type)
+        {
+            if (!_assets.TryGetValue(name, out var cells)) return null;
+            var assetType = FindType(cells[1]);
+            Object asset;
+            if (assetType == typeof(GameObject))
+            {
+                var prefab = new GameObject(name);
+                prefab.SetActive(false);
+                if (cells.Length > 2) prefab.AddComponent(FindType(cells[2]));
+                asset = prefab;
+            }
+            else asset = assetType == typeof(Texture2D) ? new Texture2D(256, 256) : (Object)Activator.CreateInstance(assetType, true);
+            asset.name = name;
+            return type.IsInstanceOfType(asset) ? asset : null;
+        }
+
+        /// <summary>The asset and the sub-assets listed under it as "name/sub-asset".</summary>
+        public Object[] LoadAssetWithSubAssets(string name) =>
+            _assets.Keys.Where(k => k.Equals(name, StringComparison.OrdinalIgnoreCase) || k.StartsWith(name + "/", StringComparison.OrdinalIgnoreCase))
+                .Select(k => LoadAsset(k, typeof(Object))).Select(o => { o.name = o.name.Split('/').Last(); return o; }).ToArray();
+
+        public AssetBundleRequest LoadAssetAsync(string name, Type type)
+        {
+            AssetBundleRequest request = null;
+            request = new AssetBundleRequest(() =>
+            {
+                request.asset = LoadAsset(name, type);
+                return true;
+            });
+            return request;
+        }
+
+        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object => LoadAssetAsync(name, typeof(T));
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            Loaded.Remove(this);
+            IsDestroyed = true;
+        }
+
+        private static Type FindType(string name) =>
+            AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null)
+            ?? throw new TypeLoadException($"No type {name} for an asset bundle entry");
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single, Additive }
+
+    public struct Scene : IEquatable<Scene>
+    {
+        internal int Handle;
+
+        public string name { get; internal set; }
+        public string path => name;
+        public bool isLoaded => Handle != 0 && SceneManager.Scenes.Contains(this);
+        public bool IsValid() => Handle != 0;
+        public int buildIndex => -1;
+        public int rootCount => GetRootGameObjects().Length;
+
+        public GameObject[] GetRootGameObjects()
+        {
+            var handle = Handle;
+            return Object.FindObjectsOfType<Transform>(true).Where(t => t.parent == null && t.gameObject.scene.Handle == handle).Select(t => t.gameObject).ToArray();
+        }
+
+        public bool Equals(Scene other) => Handle == other.Handle;
+        public override bool Equals(object obj) => obj is Scene other && Equals(other);
+        public override int GetHashCode() => Handle;
+        public static bool operator ==(Scene a, Scene b) => a.Handle == b.Handle;
+        public static bool operator !=(Scene a, Scene b) => a.Handle != b.Handle;
+    }
+
+    public static class SceneManager
+    {
+        internal static readonly List<Scene> Scenes = new();
+        internal static float LevelLoadTime;
+        private static int _lastHandle;
+        private static Scene _active;
+
+        public static event Action<Scene, LoadSceneMode> sceneLoaded;
+        public static event Action<Scene> sceneUnloaded;
+        public static event Action<Scene, Scene> activeSceneChanged;
+
+        public static int sceneCount => Scenes.Count;
+        public static Scene GetSceneAt(int index) => Scenes[index];
+        public static Scene GetSceneByName(string name) => Scenes.FirstOrDefault(s => s.name == name);
+
+        public static Scene GetActiveScene()
+        {
+            if (_active.Handle == 0) _active = Add("Main");
+            return _active;
+        }
+
+        public static bool SetActiveScene(Scene scene)
+        {
+            var previous = _active;
+            _active = scene;
+            activeSceneChanged?.Invoke(previous, scene);
+            return true;
+        }
+
+        public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) => Load(sceneName, mode);
+
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
+        {
+            AsyncOperation operation = null;
+            operation = new AsyncOperation(() =>
+            {
+                operation.progress = 0.9f;
+                if (!operation.allowSceneActivation) return false;
+                Load(sceneName, mode);
+                return true;
+            });
+            return operation;
+        }
+
+        public static AsyncOperation UnloadSceneAsync(string sceneName)
+        {
+            Unload(GetSceneByName(sceneName));
+            return AsyncOperation.Done();
+        }
+
+        public static AsyncOperation UnloadSceneAsync(Scene scene)
+        {
+            Unload(scene);
+            return AsyncOperation.Done();
+        }
+
+        private static void Load(string sceneName, LoadSceneMode mode)
+        {
+            if (mode == LoadSceneMode.Single)
+                foreach (var scene in Scenes.ToArray())
+                {
+                    foreach (var root in scene.GetRootGameObjects())
+                        if (root.KeepOnLoad) root.scene = default;
+                        else Object.DestroyImmediate(root);
+                    Unload(scene);
+                }
+            var loaded = Add(sceneName);
+            if (mode == LoadSceneMode.Single)
+            {
+                _active = loaded;
+                LevelLoadTime = Time.time;
+            }
+            sceneLoaded?.Invoke(loaded, mode);
+        }
+
+        private static Scene Add(string sceneName)
+        {
+            var scene = new Scene { Handle = ++_lastHandle, name = sceneName };
+            Scenes.Add(scene);
+            return scene;
+        }
+
+        private static void Unload(Scene scene)
+        {
+            if (!Scenes.Remove(scene)) return;
+            sceneUnloaded?.Invoke(scene);
+        }
+
+        internal static void Reset()
+        {
+            Scenes.Clear();
+            _active = default;
+            LevelLoadTime = 0f;
+        }
+    }
+}
