@@ -1,6 +1,9 @@
 // The engine's part, and no more: what Unity does with the first scene file. It builds the scene's objects with
 // their serialized fields wired, runs the player loop, and passes the player's pointer presses to the UI.
 using System;
+using System.Linq;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
 using Telnovik.Audio;
 using UnityEngine;
 using UnityEngine.Audio;
@@ -70,6 +73,15 @@ void Press(GameObject target, Action drag = null)
 }
 
 Engine.Run(2);
+var gdi = GameBins.Entities;
+Console.WriteLine("-- game data: " + string.Join(", ", new (string, GdInfoSection)[]
+{
+    ("operators", gdi.Operators), ("weapons", gdi.Weapons), ("attachments", gdi.Attachments), ("character", gdi.Character), ("resources", gdi.Resources),
+    ("loot", gdi.Loot), ("maps", gdi.Map), ("matches", gdi.Matches), ("actors", gdi.Actors), ("perks", gdi.Perks)
+}.Select(s => $"{s.Item2.Infos.Count()} {s.Item1}")));
+var ak = gdi.Get<WeaponInfo>(new EntityType(EntityType.Category.Weapon, (byte)WeaponCategory.AssaultRifles, 1));
+Console.WriteLine($"-- {ak.name} ({ak.Type}): {ak.Rarity} {ak.SubCategory}, {ak.Rpm} rpm, {ak.DefaultMagCapacity} rounds, damage {ak.Damage.Evaluate(0)}..{ak.Damage.Evaluate(50)}, " +
+                  $"reload x{ak.ReloadTypeExtension.ReloadMultiplier}, attachments {string.Join(" ", ak.Attachments.Where(a => a.Value?.Count > 0).Select(a => a.Key))}, UI prefab {ak.UiPrefab.name}");
 Press(button);
 Press(toggle);
 Press(toggle);

@@ -9,7 +9,7 @@ namespace CombatMaster.GDI
 	[CreateAssetMenu(fileName = "ReticleAttachmentInfo", menuName = "CombatMaster/GDI/ReticleAttachmentInfo")]
 	public class ReticleAttachmentInfo : TypeInfo
 	{
-		public Rarity Rarity;
+		public ItemRarity Rarity;
 
 		[SerializeField]
 		[AssetType(typeof(Sprite))]

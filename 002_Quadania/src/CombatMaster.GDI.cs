@@ -1,15 +1,16 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Telnovik.AssetBundles;
 
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[EntityTypeBinding(EntityType.Kind.Attachment)]
+	[EntityTypeBinding(EntityType.Category.Attachment)]
 	[CreateAssetMenu(fileName = "AttachmentInfo", menuName = "CombatMaster/GDI/AttachmentInfo")]
 	public class AttachmentInfo : TypeInfo
 	{
-		public AttachmentRarity Rarity;
+		public ItemRarity Rarity;
 
 		[AssetType(typeof(Sprite))]
 		[SerializeField]
@@ -48,5 +49,29 @@ namespace CombatMaster.GDI
 		public ModificationStatsInfo ModMagazineSize;
 
 		public AttachmentInfo() {}
+
+		/// <summary>
+		/// The stat changes of this attachment, in the order of its Mod fields
+		/// </summary>
+		public virtual IEnumerable<ModificationStatsInfo> EnumModificationStatsInfo()
+		{
+			yield return ModDamage;
+			yield return ModFireRate;
+			yield return ModRange;
+			yield return ModAdsTime;
+			yield return ModMovementSpeed;
+			yield return ModAdsMovementSpeed;
+			yield return ModSprintSpeed;
+			yield return ModSprintToFireTime;
+			yield return ModVerticalRecoil;
+			yield return ModHorizontalRecoil;
+			yield return ModHipFireArea;
+			yield return ModReloadTime;
+			yield return ModMagazineSize;
+		}
+
+		public virtual IEnumerable<ModificationStatsInfo> GetModificationStats() => EnumModificationStatsInfo();
+
+		public virtual IEnumerable<ModificationStatsInfo> InfoForCalculations => EnumModificationStatsInfo();
 	}
 }

@@ -1,3 +1,4 @@
+using CombatMaster.GDI;
 using Cysharp.Threading.Tasks;
 using UnityEngine;
 
@@ -14,6 +15,8 @@ public class TelnovikApp : MonoBehaviour
 	{
 		Instance = this;
 		Loader = new AppModuleLoader(transform);
+		var gdi = GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
+		Debug.Log($"[app] game data v{gdi.Version} loaded");
 		DontDestroyOnLoad(gameObject);
 	}
 

@@ -48,25 +48,57 @@ namespace UnityEngine
         public static Color ColorHSV() => Color.HSVToRGB(value, value, value);
     }
 
-    /// <summary>Files in any folder named Resources beside the program (the parts' Resources folders are copied there).</summary>
+    /// <summary>
+    /// Files in any folder named Resources beside the program (the parts' Resources folders are copied there): a
+    /// <c>.asset</c> file is a serialized asset (see AssetFile), any other file a TextAsset. Loaded once per path.
+    /// </summary>
     public static class Resources
     {
-        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
+        private static readonly System.Collections.Generic.Dictionary<string, Object[]> Loaded = new();
+
+        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
         public static Object Load(string path) => Load(path, typeof(Object));
 
         public static Object Load(string path, Type type)
         {
-            var file = Directory.EnumerateDirectories(AppContext.BaseDirectory, "Resources", SearchOption.AllDirectories)
-                .Select(dir => Path.GetDirectoryName(Path.Combine(dir, path))!).Where(Directory.Exists)
-                .SelectMany(dir => Directory.EnumerateFiles(dir, Path.GetFileName(path) + ".*"))
-                .FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileName(path));
-            if (file == null || !type.IsAssignableFrom(typeof(TextAsset))) return null;
-            return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path), Bytes = File.ReadAllBytes(file) };
+            var asset = Assets(path)?[0];
+            return asset != null && type.IsInstanceOfType(asset) ? asset : null;
         }
 
-        public static T[] LoadAll<T>(string path) where T : Object => Array.Empty<T>();
+        /// <summary>The assets of the type in the folder and its subfolders (or in the file), sub-assets included.</summary>
+        public static T[] LoadAll<T>(string path) where T : Object => LoadAll(path, typeof(T)).Cast<T>().ToArray();
+
+        public static Object[] LoadAll(string path, Type type) =>
+            Folders().Where(dir => Directory.Exists(Path.Combine(dir, path)))
+                .SelectMany(dir => Directory.EnumerateFiles(Path.Combine(dir, path), "*", SearchOption.AllDirectories)
+                    .Where(file => Path.GetExtension(file) != ".meta")
+                    .Select(file => Path.ChangeExtension(Path.GetRelativePath(dir, file), null)))
+                .Append(path).Distinct().SelectMany(file => Assets(file) ?? Array.Empty<Object>())
+                .Where(type.IsInstanceOfType).Distinct().ToArray();
+
         public static void UnloadAsset(Object assetToUnload) { }
         public static AsyncOperation UnloadUnusedAssets() => AsyncOperation.Done();
+
+        internal static void Reset() => Loaded.Clear();
+
+        // The objects of the file at the path: the main one first, then its sub-assets. Null if there is none.
+        private static Object[] Assets(string path)
+        {
+            path = path.Replace('\\', '/');
+            if (Loaded.TryGetValue(path, out var assets)) return assets;
+            var file = Folders().Select(dir => Path.GetDirectoryName(Path.Combine(dir, path))!).Where(Directory.Exists)
+                .SelectMany(dir => Directory.EnumerateFiles(dir, Path.GetFileName(path) + ".*"))
+                .FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileName(path));
+            if (file == null) return null;
+            if (Path.GetExtension(file) != ".asset")
+                return Loaded[path] = new Object[] { new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path), Bytes = File.ReadAllBytes(file) } };
+            assets = AssetFile.Read(file, created => Loaded[path] = created);
+            if (assets == null) Loaded.Remove(path);
+            return assets;
+        }
+
+        private static System.Collections.Generic.IEnumerable<string> Folders() =>
+            Directory.EnumerateDirectories(AppContext.BaseDirectory, "Resources", SearchOption.AllDirectories);
     }
 
     public class TextAsset : Object

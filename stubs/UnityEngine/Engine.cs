@@ -73,6 +73,7 @@ namespace UnityEngine
             LateActions.Clear();
             Time.Reset();
             SceneManagement.SceneManager.Reset();
+            Resources.Reset();
         }
 
         /// <summary>

@@ -9,9 +9,11 @@ namespace CombatMaster.GDI
     [CreateAssetMenu(fileName = "CamoAttachmentInfo", menuName = "CombatMaster/GDI/CamoAttachmentInfo")]
     public class CamoAttachmentInfo : TypeInfo
     {
-        public CamoType CamoType => CamoType.None;
+        public CamoType CamoType => default(CamoType);
 
-        public CamoEntity.Rarity Rarity;
+        public ItemRarity Rarity;
+        public WeaponInfo.CamoChallengeData.CamoUnlockType UnlockType;
+        public const WeaponInfo.CamoChallengeData.CamoUnlockType EmptyCamoUnlockType = WeaponInfo.CamoChallengeData.CamoUnlockType.None;
         [Header("gd data")]
         public bool       SingleProgress;
         public BattleHighlight Highlight;

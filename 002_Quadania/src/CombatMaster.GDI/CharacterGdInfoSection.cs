@@ -14,7 +14,7 @@ namespace CombatMaster.GDI
 
 		private List<WristbandInfo> wristbandInfos;
 
-		private Dictionary<TypeSubID, byte> bitsElementByCategory;
+		private Dictionary<byte, byte> bitsElementByCategory;
 
 		public List<EmblemInfo> EmblemInfos
 		{
@@ -52,7 +52,15 @@ namespace CombatMaster.GDI
 			}
 		}
 
-		public Dictionary<TypeSubID, byte> BitsElementByCategory
+		public override void FillInfo(GDInfoRuntime runtime)
+		{
+			EmblemInfos = InfosOf<EmblemInfo>();
+			CallingCardInfos = InfosOf<CallingCardInfo>();
+			WristbandInfos = InfosOf<WristbandInfo>();
+			base.FillInfo(runtime);
+		}
+
+		public Dictionary<byte, byte> BitsElementByCategory
 		{
 			get
 			{

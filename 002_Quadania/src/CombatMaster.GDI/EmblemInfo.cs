@@ -6,12 +6,12 @@ namespace CombatMaster.GDI
 {
 	[Serializable]
 	[CreateAssetMenu(fileName = "EmblemInfo", menuName = "CombatMaster/GDI/EmblemInfo")]
-	[TypeInfoEntity(EntityType.EntityKind.Character, Index = 0)]
+	[TypeInfoEntity(EntityType.Category.Character, Index = 0)]
 	public class EmblemInfo : TypeInfo
 	{
 		public byte LevelLock;
 
-		public Emblem.EmblemRarity Rarity;
+		public ItemRarity Rarity;
 
 		public bool IsSecret;
 

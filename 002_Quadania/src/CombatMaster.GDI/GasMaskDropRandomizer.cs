@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CombatMaster.GDI.DI;
 using UnityEngine;
 
 namespace CombatMaster.GDI

@@ -5,11 +5,11 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[Entity(EntityType.Kind.Resource)]
+	[Entity(EntityType.Category.Resource)]
 	[CreateAssetMenu(fileName = "ResourceInfo", menuName = "CombatMaster/GDI/ResourceInfo", order = 0)]
 	public class ResourceInfo : TypeInfo
 	{
-		public Rarity Rarity;
+		public ItemRarity Rarity;
 
 		[SerializeField, AssetType(typeof(Sprite))]
 		private AssetRef _spriteIcon;

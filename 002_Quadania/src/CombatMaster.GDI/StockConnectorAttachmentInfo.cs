@@ -26,7 +26,7 @@ namespace CombatMaster.GDI
             [Address(RVA = "0x3371100", Offset = "0x3370500", VA = "0x183371100")]
             get
             {
-                return default(AssetRef);
+                return _uiPrefab;
             }
         }
 

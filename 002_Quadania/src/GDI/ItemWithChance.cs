@@ -9,8 +9,8 @@ namespace CombatMaster.GDI
 
         public bool TryGetItem(out T item)
         {
-            item = default(T);
-            return false;
+            item = Item;
+            return global::UnityEngine.Random.Range(0, 100) < Chance;
         }
 	}
 }

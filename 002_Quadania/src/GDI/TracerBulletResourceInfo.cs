@@ -6,8 +6,13 @@ public static class TracerEffectTypeExtensions {
     private const string BlueTracerPath = "loc_tracer_blue";
     private const string DragonBreathTracerPath = "loc_tracer_dragon_breath";
     
-    public static string GetTracerResourcePath(this TracerEffectType tracerEffectType)
+    public static string GetTracerResourcePath(this TracerColor tracerEffectType)
     {
-        return null;
+    	return tracerEffectType switch
+    	{
+    	    TracerColor.Green => GreenTracerPath, TracerColor.Red => RedTracerPath, TracerColor.Purple => PurpleTracerPath,
+    	    TracerColor.Blue => BlueTracerPath, TracerColor.DragonBreath => DragonBreathTracerPath,
+    	    _ => null
+    	};
     }
 }

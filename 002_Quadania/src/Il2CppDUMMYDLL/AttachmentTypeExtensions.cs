@@ -34,14 +34,24 @@ public static class AttachmentTypeExtensions
 
 	private const string ScopeRailKey = "gd_attachment_scope_rail";
 
-	public static string GetLocalizationKey(this AttachmentType type)
+	public static string GetLocalizationKey(this AttachmentSlot type)
 	{
-		return null;
+		return type switch
+		{
+			AttachmentSlot.Trigger => TriggerKey, AttachmentSlot.Scope => ScopeKey, AttachmentSlot.Barrel => BarrelKey,
+			AttachmentSlot.Underbarrel => UnderbarrelKey, AttachmentSlot.Muzzle => MuzzleKey, AttachmentSlot.Grip => GripKey,
+			AttachmentSlot.Magazine => MagazineKey, AttachmentSlot.Stock or AttachmentSlot.StockConnector => StockKey, AttachmentSlot.Camo => CamoKey,
+			AttachmentSlot.Laser => LaserKey, AttachmentSlot.Perk => PerkKey, AttachmentSlot.Charm => CharmKey,
+			AttachmentSlot.Sticker => StickerKey, AttachmentSlot.Reticle => ReticleKey, AttachmentSlot.DetailColor => DetailColorKey,
+			AttachmentSlot.Receiver => ReceiverKey, AttachmentSlot.ScopeRail => ScopeRailKey,
+			_ => null
+		};
 	}
 
-	public static int GetOrder(this AttachmentType type)
+	public static int GetOrder(this AttachmentSlot type)
 	{
-		int result = default(int);
+		// the order the keys are listed in; a stock connector goes with the stock
+		int result = type == AttachmentSlot.StockConnector ? (int)AttachmentSlot.Stock : (int)type;
 		return result;
 	}
 }

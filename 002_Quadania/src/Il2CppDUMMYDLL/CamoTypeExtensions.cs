@@ -36,11 +36,19 @@ public static class CamoTypeExtensions
 
 	public static string GetLocalizationKey(this CamoType type)
 	{
-		return null;
+		return type switch
+		{
+			CamoType.SprayPaint => SpraypaintKey, CamoType.Woodland => WoodlandKey, CamoType.Digital => DigitalKey,
+			CamoType.Dragon => DragonKey, CamoType.Primal => PrimalKey, CamoType.Topo => TopoKey, CamoType.Maze => MazeKey,
+			CamoType.Stripes => StripesKey, CamoType.SnakeSkin => SnakeskinKey, CamoType.Masters => MastersKey,
+			CamoType.Fade => FadeKey, CamoType.Flames => FlamesKey, CamoType.Splinter => SplinterKey,
+			CamoType.Monolith => MonolithKey, CamoType.ComingSoon => ComingSoonKey,
+			_ => null
+		};
 	}
 
 	public static string GetUnlockConditionKey(this CamoType type)
 	{
-		return null;
+		return type switch { CamoType.Fade => FadeUnlockConditionKey, CamoType.Flames => FlamesUnlockConditionKey, _ => null };
 	}
 }

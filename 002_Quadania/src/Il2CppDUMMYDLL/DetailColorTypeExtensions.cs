@@ -10,8 +10,13 @@ public static class DetailColorTypeExtensions
 
 	private const string ChromeKey = "loc_detail_color_type_chrome";
 
-	public static string GetLocalizationKey(this DetailColorType type)
+	public static string GetLocalizationKey(this PaintFinish type)
 	{
-		return null;
+		return type switch
+		{
+			PaintFinish.Gloss => GlossKey, PaintFinish.Metallic => MetallicKey, PaintFinish.Matte => MatteKey,
+			PaintFinish.Candy => CandyKey, PaintFinish.Chrome => ChromeKey,
+			_ => null
+		};
 	}
 }

@@ -38,7 +38,7 @@ namespace CombatMaster.GDI
             }
         }
 
-        public HeadInfo.RarityType Rarity;
+        public ItemRarity Rarity;
         public bool IsComingSoon;
         public bool IsPremium;
     }

@@ -11,7 +11,7 @@ namespace CombatMaster.GDI
 	{
 		public byte LevelLock;
 
-		public Rarity Rarity;
+		public ItemRarity Rarity;
 
 		public bool IsSecret;
 

@@ -31,7 +31,7 @@ namespace CombatMaster.GDI
         [Il2CppDummyDll.TokenAttribute(Token = "0x400027F")]
         [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x100")]
         [Header("Magazine Modification")]
-        public BulletTrailType TracerType;
+        public TracerColor TracerType;
 
         [Il2CppDummyDll.TokenAttribute(Token = "0x4000280")]
         [Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x104")]

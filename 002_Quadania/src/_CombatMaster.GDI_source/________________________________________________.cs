@@ -7,7 +7,7 @@ public class EntityTypeInfoAttribute : Attribute
 {
 	[Token(Token = "0x4000800")]
 	[FieldOffset(Offset = "0x10")]
-	public EntityType.Group group;
+	public EntityType.Category group;
 
 	[Token(Token = "0x4000801")]
 	[FieldOffset(Offset = "0x11")]
@@ -15,7 +15,7 @@ public class EntityTypeInfoAttribute : Attribute
 
 	[Token(Token = "0x4000802")]
 	[FieldOffset(Offset = "0x14")]
-	public EntityKind kind;
+	public EntityType.Category kind;
 
 	[Token(Token = "0x4000803")]
 	[FieldOffset(Offset = "0x18")]
@@ -24,4 +24,6 @@ public class EntityTypeInfoAttribute : Attribute
 	[Token(Token = "0x4000804")]
 	[FieldOffset(Offset = "0x19")]
 	public bool isDeprecated;
+
+	public EntityTypeInfoAttribute(EntityType.Category group) => this.group = group;
 }

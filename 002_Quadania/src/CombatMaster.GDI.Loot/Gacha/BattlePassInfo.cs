@@ -7,7 +7,7 @@ using UnityEngine;
 namespace CombatMaster.GDI.Loot
 {
     [Serializable]
-    [Entity(EntityType.EntityGroup.Loot, 3)]
+    [Entity(EntityType.Category.Loot, 3)]
     [CreateAssetMenu(fileName = "BattlePassInfo", menuName = "CombatMaster/GDI/BattlePassInfo", order = 0)]
     public class BattlePassInfo : TypeInfo
     {
@@ -30,21 +30,44 @@ namespace CombatMaster.GDI.Loot
         [Serializable]
         struct OperatorPreviewSettings
         {
-            [Entity(EntityType.EntityGroup.Operators, 0)]
+            [Entity(EntityType.Category.Operators, 0)]
             public EntityType OperatorId;
-            [Entity(EntityType.EntityGroup.Weapon)]
+            [Entity(EntityType.Category.Weapon)]
             public EntityType PrimaryWeaponPreview;
-            [Entity(EntityType.EntityGroup.Weapon)]
+            [Entity(EntityType.Category.Weapon)]
             public EntityType SecondaryWeaponPreview;
-            [Entity(EntityType.EntityGroup.Character, 2, hasForce = true)]
+            [Entity(EntityType.Category.Character, 2, hasForce = true)]
             public EntityType WristbandPreview;
         }
 
         public uint TotalExp => (uint)AllBattlePassItems.Sum(x=>x.ExpForLevel);
 
+        public byte MaxLevel => LevelsBattlePassItems.Length == 0 ? (byte)0 : LevelsBattlePassItems.Max(item => item.Level);
+
+        /// <summary>
+        /// Experience that the level takes to reach
+        /// </summary>
+        public uint GetExperienceOnLevel(byte level) => (uint)LevelsBattlePassItems.Where(item => item.Level == level).Select(item => (long)item.ExpForLevel).DefaultIfEmpty(0).Max();
+
+        /// <summary>
+        /// Experience from the start up to and with the level
+        /// </summary>
+        public uint GetTotalExperience(byte level)
+        {
+            uint total = 0;
+            for (byte i = 1; i <= level && i != 0; i++)
+                total += GetExperienceOnLevel(i);
+            return total;
+        }
+
+        public override void InitWithGDInfo(GDInfoRuntime info)
+        {
+            AllBattlePassItems = InstanceBattlePassItems.Concat(LevelsBattlePassItems).Concat(ExtentBattlePassItems).ToList();
+        }
+
         public override string ToString()
         {
-            string stringValueLevels = LevelsBattlePassItems.TakeWhile(item => !item.IsPaid)
+            string stringValueLevels = LevelsBattlePassItems.Where(item => !item.IsPaid)
                 .Aggregate("Level Reward Items:", (current, item) => current +
                                                                      $"\n{item.Level}: {item.GetRewardedItemInfo().ToString()}");
 

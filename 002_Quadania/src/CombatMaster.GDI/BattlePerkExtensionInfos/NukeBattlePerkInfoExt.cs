@@ -1,5 +1,4 @@
 using Il2CppDummyDll;
-using CombatMaster.GDI.Entities;
 
 namespace CombatMaster.GDI.BattlePerkExtensionInfos;
 

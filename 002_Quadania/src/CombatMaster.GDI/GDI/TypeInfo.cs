@@ -1,3 +1,4 @@
+using Telnovik.AssetBundles;
 using UnityEngine;
 
 namespace CombatMaster.GDI
@@ -12,7 +13,21 @@ namespace CombatMaster.GDI
         protected EntityType _id;
 
         public EntityType Type => _id;
+        public uint Id => _id.Id;
+        public uint ID => Id;
         public virtual void NewType(GDInfoRuntime runtime) { }
         protected virtual void InitializeTexts() { }
+
+        /// <summary>
+        /// Called once the runtime holds every section, to take what this entity reads from the others
+        /// </summary>
+        public virtual void InitWithGDInfo(GDInfoRuntime info) { }
+
+        /// <summary>
+        /// The value a challenge on this entity counts up to; none by default
+        /// </summary>
+        public ushort GetChallengeTargetValue(bool isPrefix = false, bool isIgnorePrestige = false) => 0;
+
+        protected Sprite GetAssetOrDefault(AssetRef assetRef) => assetRef.IsNone ? null : assetRef.LoadSprite();
     }
 }

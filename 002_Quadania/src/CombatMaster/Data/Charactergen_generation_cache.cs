@@ -24,12 +24,16 @@ namespace CombatMaster.GDI
 
 		public byte GetLevelByXp(uint xp)
 		{
-			return default(byte);
+			// _xpOfLevel[i] is the experience that level i + 1 takes, counted from the start
+			var level = 0;
+			while (level < _xpOfLevel.Count && level < MaxLevel && _xpOfLevel[level] <= xp)
+				level++;
+			return (byte)Math.Max(level, 1);
 		}
 
 		public uint GetXpOfLevel(int level)
 		{
-			return default(uint);
+			return _xpOfLevel.Count == 0 ? 0 : _xpOfLevel[Math.Clamp(level - 1, 0, _xpOfLevel.Count - 1)];
 		}
 
 		public static List<EntityType> GetUnlockedEntities(int level)

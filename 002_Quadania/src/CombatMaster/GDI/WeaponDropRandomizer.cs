@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CombatMaster.GDI.Enums;
 using Telnovik.Utils;
 using Il2CppDummyDll;
 using UnityEngine;
@@ -17,7 +16,7 @@ namespace CombatMaster.GDI
     	{
     		[Token(Token = "0x4000852")]
     		[FieldOffset(Offset = "0x0")]
-    		public ArsenalCategory ArsenalCategory;
+    		public WeaponCategory ArsenalCategory;
 
     		[Token(Token = "0x4000853")]
     		[FieldOffset(Offset = "0x4")]
@@ -32,7 +31,7 @@ namespace CombatMaster.GDI
     			[Address(RVA = "0x690D10", Offset = "0x690110", VA = "0x180690D10", Slot = "4")]
     			get
     			{
-    				return default(int);
+    				return _weight;
     			}
     		}
     	}

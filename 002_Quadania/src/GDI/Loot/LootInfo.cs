@@ -1,14 +1,30 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using System.Linq;
 
 namespace CombatMaster.GDI.Loot
 {
     [Serializable]
-    [GdiEntity(EntityType.Kind.Loot)]
+    [GdiEntity(EntityType.Category.Loot)]
     [CreateAssetMenu(fileName = "LootInfo", menuName = "CombatMaster/GDI/LootInfo")]
     public class LootInfo : TypeInfo
     {
         public List<LootItem> LootItems;
+
+        public struct LevelLoot
+        {
+            public LootItem Loot;
+        }
+
+        /// <summary>
+        /// The loot given per level, first level first
+        /// </summary>
+        public LevelLoot[] PerLevelInfo => LootItems.Select(loot => new LevelLoot { Loot = loot }).ToArray();
+
+        /// <summary>
+        /// Weight of each loot type this loot rolls from (the item's value)
+        /// </summary>
+        public Dictionary<EntityType, int> Table => LootItems.ToDictionary(loot => loot.EntityType, loot => loot.Value);
     }
 }

@@ -10,7 +10,7 @@ namespace CombatMaster.GDI
 	[CreateAssetMenu(fileName = "DetailColorAttachmentInfo", menuName = "CombatMaster/GDI/DetailColorAttachmentInfo")]
 	public class DetailColorAttachmentInfo : TypeInfo
 	{
-		public DetailColorType DetailColorType => default(DetailColorType);
+		public PaintFinish DetailColorType => default(PaintFinish);
 
 		public Sprite Overlay => null;
 
@@ -18,7 +18,9 @@ namespace CombatMaster.GDI
 		[SerializeField]
 		private AssetRef _spriteOverlay;
 
-		public Rarity Rarity;
+		public ItemRarity Rarity;
+		public WeaponInfo.DetailColorChallengeData.DetailColorUnlockType UnlockType;
+		public const WeaponInfo.DetailColorChallengeData.DetailColorUnlockType NoneDetailColorUnlockType = WeaponInfo.DetailColorChallengeData.DetailColorUnlockType.None;
 
 		public Color Color;
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
     [System.Serializable]
-    [Entity(EntityType.Kind.Attachment, 0)]
+    [Entity(EntityType.Category.Attachment, 0)]
     [CreateAssetMenu(fileName = "TriggerAttachmentInfo", menuName = "CombatMaster/GDI/TriggerAttachmentInfo")]
     public class TriggerAttachmentInfo : AttachmentInfo
     {
@@ -16,7 +16,7 @@ namespace CombatMaster.GDI
 
     [System.Serializable]
     [CreateAssetMenu(fileName = "UnderbarrelAttachmentInfo", menuName = "CombatMaster/GDI/UnderbarrelAttachmentInfo")]
-    [Entity(EntityType.Kind.Attachment, 3)]
+    [Entity(EntityType.Category.Attachment, 3)]
     public class UnderbarrelAttachmentInfo : AttachmentInfo
     {
         public UnderbarrelAttachmentInfo()

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using AssetBundles;
 using Telnovik.Utils;
 using UnityEngine;
 
@@ -107,7 +106,7 @@ namespace CombatMaster.GDI
 
         [SerializeField] public float BotDropped3DWeaponPickUpRadius;
 
-        private Dictionary<SubCategory, byte> bitsElementByCategory;
+        private Dictionary<byte, byte> bitsElementByCategory;
 
         public List<OperatorInfo> OperatorInfos
         {
@@ -121,13 +120,18 @@ namespace CombatMaster.GDI
             private set { aiBrainInfos = value; }
         }
 
-        public Dictionary<SubCategory, byte> BitsElementByCategory
+        public Dictionary<byte, byte> BitsElementByCategory
         {
             get { return bitsElementByCategory; }
             private set { bitsElementByCategory = value; }
         }
 
-        public override void FillInfo(GDInfoRuntime info) { }
+        public override void FillInfo(GDInfoRuntime info)
+        {
+            OperatorInfos = InfosOf<OperatorInfo>();
+            AiBrainInfos = InfosOf<AIBrainInfo>();
+            base.FillInfo(info);
+        }
 
         [Serializable]
         public struct OperatorWeight

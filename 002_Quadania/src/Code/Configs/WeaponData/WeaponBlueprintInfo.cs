@@ -26,14 +26,14 @@ namespace CombatMaster.GDI
 		protected int _levelLock;
 
 		[SerializeField]
-		protected WeaponRarity _rarity;
+		protected ItemRarity _rarity;
 
 		[SerializeField]
-		protected TracerType _tracerType;
+		protected TracerColor _tracerType;
 
-		public Sprite Icon { get; }
+		public Sprite Icon => _spriteIcon.LoadSprite();
 
-		public Sprite Artwork { get; }
+		public Sprite Artwork => _artwork.LoadSprite();
 
 		public bool IsSecret => _isSecret;
 
@@ -43,9 +43,9 @@ namespace CombatMaster.GDI
 
 		public int LevelLock => _levelLock;
 
-		public WeaponRarity Rarity => _rarity;
+		public ItemRarity Rarity => _rarity;
 
-		public TracerType TracerType => _tracerType;
+		public TracerColor TracerType => _tracerType;
 
 		public WeaponInfo WeaponInfo { get; }
 	}

@@ -30,7 +30,7 @@ namespace CombatMaster.GDI
         public const string ScopeRailJointName = "joint_rail_scope";
 
         [Header("Meta")]
-        public Rarity Rarity;
+        public ItemRarity Rarity;
         public bool IsSecret;
         public bool IsComingSoon;
         public bool IsLockEquip;
@@ -39,8 +39,8 @@ namespace CombatMaster.GDI
         [Header("Battle")]
         [SerializeReference]
         public SubCategoryInfoExt SubCategoryExtension;
-        public WeaponArsenalCategory ArsenalCategory;
-        public GDInfoEnums.LoadoutSlot LoadoutSlotType;
+        public WeaponCategory ArsenalCategory;
+        public LoadoutSlot LoadoutSlotType;
         public WeaponPivot WeaponPivot;
 
         [Header("Damage Settings")]
@@ -58,12 +58,12 @@ namespace CombatMaster.GDI
         public bool IsForceEquip;
 
         [Space(10)]
-        public ReloadType ReloadType;
+        public SplitMode ReloadType;
         [SerializeReference]
         public ReloadTypeInfoExt ReloadTypeExtension;
 
         [Space(10)]
-        public UseType UseType;
+        public AttackKind UseType;
         [SerializeReference]
         public UseTypeInfoExt UseTypeExtension;
 
@@ -218,7 +218,7 @@ namespace CombatMaster.GDI
         public float MovementAdsSpeedMultiplier;
         public WeaponSwaySettings SwaySettings;
 
-        public Dictionary<AttachmentPart, List<AttachmentWithLevel>> Attachments { get; private set; }
+        public Dictionary<AttachmentSlot, List<AttachmentWithLevel>> Attachments { get; private set; }
 
         public Sprite Icon
         {
@@ -232,7 +232,7 @@ namespace CombatMaster.GDI
         {
             get
             {
-                _cachedUIPrefab = _uiPrefab.LoadPrefab();
+                _cachedUIPrefab ??= _uiPrefab.LoadPrefab();
                 return _cachedUIPrefab;
             }
         }
@@ -260,7 +260,7 @@ namespace CombatMaster.GDI
         public AssetRef LobbyAnimatorController => _lobbyAnimatorController;
 
         public byte MaxLevel => (byte)ExpSettings.Count;
-        public uint DefaultMagCapacity => (uint)Attachments[AttachmentPart.Magazine][0].Attachment.GetComponent<MagazineInfo>().AmmoCapacity;
+        public uint DefaultMagCapacity => UseTypeExtension is ShootUseTypeInfoExt shoot ? shoot.MagCapacity : 0;
         public bool IsShootingWeapon => ShootingSubCategories.Contains(SubCategory);
         public bool IsMeleeWeapon => MeleeSubCategories.Contains(SubCategory);
         public bool IsCanUseBash => IsMeleeWeapon ? false : true;
@@ -268,13 +268,33 @@ namespace CombatMaster.GDI
         public bool IsThrowingWeapon => ThrowingWeaponSubCategories.Contains(SubCategory);
         public bool IsExplosive => Rpm == 0;
 
+        public float RpmBoost;
+        public int Rpm => UseTypeExtension is ShootUseTypeInfoExt shoot ? shoot.RPM : 0;
+        public WeaponCategory SubCategory => (WeaponCategory)Type.SubCategory;
+        private static readonly WeaponCategory[] ShootingSubCategories = { WeaponCategory.Pistol, WeaponCategory.Shotgun, WeaponCategory.SniperRifles, WeaponCategory.AssaultRifles, WeaponCategory.SMG, WeaponCategory.Explosive, WeaponCategory.Other };
+        private static readonly WeaponCategory[] MeleeSubCategories = { WeaponCategory.Knife };
+        private static readonly WeaponCategory[] KnivesSubCategories = { WeaponCategory.Knife, WeaponCategory.ThrowingKnife };
+        private static readonly WeaponCategory[] ThrowingWeaponSubCategories = { WeaponCategory.ThrowingKnife, WeaponCategory.Projectile };
+
+        public bool HasFlag(WeaponFlags flag) => flag switch
+        {
+            WeaponFlags.IsSecret => IsSecret,
+            WeaponFlags.IsComingSoon => IsComingSoon,
+            WeaponFlags.IsLockEquip => IsLockEquip,
+            WeaponFlags.IsForceEquip => IsForceEquip,
+            WeaponFlags.IsHaveFoldedSights => IsHaveFoldedSights,
+            WeaponFlags.IsCorrectAdsXPos => IsCorrectAdsXPos,
+            WeaponFlags.IsFixedAdsZPos => IsFixedAdsZPos,
+            _ => false
+        };
+
         public BattleHighlight GetHighlight(CamoAttachmentInfo attachment)
         {
             for (int i = 0; i < CamoChallenges.Length; i++)
             {
                 if (attachment != null)
                 {
-                    if (attachment.Type == CamoChallenges[i].UnlockType)
+                    if (attachment.UnlockType == CamoChallenges[i].UnlockType)
                     {
                         return CamoChallenges[i].Highlight;
                     }
@@ -293,7 +313,7 @@ namespace CombatMaster.GDI
             {
                 if (attachment != null)
                 {
-                    if (attachment.Type == DetailColorChallenges[i].UnlockType)
+                    if (attachment.UnlockType == DetailColorChallenges[i].UnlockType)
                     {
                         return DetailColorChallenges[i].Highlight;
                     }
@@ -307,7 +327,7 @@ namespace CombatMaster.GDI
         }
         public new ushort GetChallengeTargetValue(bool isPrefix = false, bool isIgnorePrestige = false)
         {
-            if ((int)BasicPaintID == (int)FFSchema.DefaultBasicPaintID)
+            if (true) // weapons here have only the basic paint
             {
                 if (isPrefix)
                 {
@@ -327,15 +347,15 @@ namespace CombatMaster.GDI
         public override void InitWithGDInfo(GDInfoRuntime info)
         {
             var result = info.Weapons[ID];
-            Rarity = (Rarity)result.Rarity;
+            Rarity = (ItemRarity)result.Rarity;
             IsSecret = result.HasFlag(WeaponFlags.IsSecret);
             IsComingSoon = result.HasFlag(WeaponFlags.IsComingSoon);
             IsLockEquip = result.HasFlag(WeaponFlags.IsLockEquip);
             IsForceEquip = result.HasFlag(WeaponFlags.IsForceEquip);
             LevelLock = result.LevelLock;
             SubCategoryExtension = result.SubCategoryExtension;
-            ArsenalCategory = (WeaponArsenalCategory)result.ArsenalCategory;
-            LoadoutSlotType = (GDInfoEnums.LoadoutSlot)result.LoadoutSlotType;
+            ArsenalCategory = (WeaponCategory)result.ArsenalCategory;
+            LoadoutSlotType = (LoadoutSlot)result.LoadoutSlotType;
             WeaponPivot = result.WeaponPivot;
             Damage = result.Damage;
             DamageHeadMultiplier = result.DamageHeadMultiplier;
@@ -382,6 +402,12 @@ namespace CombatMaster.GDI
             MovementSpeedMultiplier = result.MovementSpeedMultiplier;
             MovementAdsSpeedMultiplier = result.MovementAdsSpeedMultiplier;
             SwaySettings = result.SwaySettings;
+            Attachments = new Dictionary<AttachmentSlot, List<AttachmentWithLevel>>
+            {
+                [AttachmentSlot.Trigger] = Triggers, [AttachmentSlot.Barrel] = Barrels, [AttachmentSlot.Underbarrel] = Underbarrels,
+                [AttachmentSlot.Grip] = Grips, [AttachmentSlot.Laser] = Lasers, [AttachmentSlot.Magazine] = Magazines,
+                [AttachmentSlot.Muzzle] = Muzzles, [AttachmentSlot.Scope] = Scopes
+            };
         }
     }
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Telnovik.AssetBundles;
-using Telnovik.Utils.Systems.GenericDataIndex.Runtime;
 using UnityEngine;
 
 namespace CombatMaster.GDI
@@ -14,7 +13,7 @@ namespace CombatMaster.GDI
         [SerializeField][AssetType(typeof(Sprite))]
         private AssetRef _akimboIcon;
 
-        private Dictionary<GdSubCategory, byte> _bitsElementByCategory;
+        private Dictionary<byte, byte> _bitsElementByCategory;
         
         public List<BattlePerkInfo> BattlePerks
         {
@@ -24,7 +23,7 @@ namespace CombatMaster.GDI
 
         public Sprite AkimboIcon => _akimboIcon.Asset<Sprite>();
 
-        public Dictionary<GdSubCategory, byte> BitsElementByCategory
+        public Dictionary<byte, byte> BitsElementByCategory
         {
             get => _bitsElementByCategory;
             private set => _bitsElementByCategory = value;
@@ -33,6 +32,7 @@ namespace CombatMaster.GDI
         public override void Initialize(GDInfoRuntime runtime)
         {
             base.Initialize(runtime);
+            BattlePerks = InfosOf<BattlePerkInfo>();
         }
     }
 }

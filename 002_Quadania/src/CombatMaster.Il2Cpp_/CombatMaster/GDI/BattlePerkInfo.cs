@@ -10,17 +10,17 @@ namespace CombatMaster.GDI
 	[CreateAssetMenu(fileName = "BattlePerkInfo", menuName = "CombatMaster/GDI/BattlePerkInfo")]
 	public class BattlePerkInfo : TypeInfo
 	{
-		public BattlePerkType PerkType;
+		public KillstreakReward PerkType;
 
 		[Header("Meta")]
-		public Rarity Rarity;
+		public ItemRarity Rarity;
 
 		public bool IsComingSoon;
 
 		public byte LevelLock;
 
 		[Space(10f)]
-		public GameModeFlags ApplicableGameModes;
+		public Quadania.GameMode ApplicableGameModes;
 
 		public BattleHighlight ApplicableHighlight;
 

@@ -35,7 +35,7 @@ namespace CombatMaster.GDI
 		public override float ReloadMultiplier
 		{
 			[Il2CppDummyDll.TokenAttribute(Token = "0x6000806")]
-			[Il2CppDummyDll.AddressAttribute(RVA = "0x5A47D0", Offset = "0x5A3BD0", VA = "0x1805A47D0", Slot = "4")] get { return default(float); }
+			[Il2CppDummyDll.AddressAttribute(RVA = "0x5A47D0", Offset = "0x5A3BD0", VA = "0x1805A47D0", Slot = "4")] get { return Multiplier; }
 		}
 
 		// Constructors

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace CombatMaster.GDI
@@ -6,8 +7,27 @@ namespace CombatMaster.GDI
     [System.Serializable, CreateAssetMenu(fileName = "GdInfoSection", menuName = "CombatMaster/GDI/Sections/GdInfoSection")]
     public class GdInfoSection : GdiScriptable
     {
+        [SerializeField] protected EntityType.Category _kind;
         [SerializeField] protected TypeInfo[] _types;
         protected Dictionary<uint, TypeInfo> _infos;
         public GdInfoSection() { }
+
+        public EntityType.Category Kind => _kind;
+        public IEnumerable<TypeInfo> Infos => _types ?? Enumerable.Empty<TypeInfo>();
+
+        /// <summary>
+        /// Builds the section's lookup, then lets the section fill its typed lists (FillInfo, then CreateInfoFromRuntime)
+        /// </summary>
+        public virtual void Initialize(GDInfoRuntime runtime)
+        {
+            _infos = Infos.ToDictionary(info => info.Id);
+            FillInfo(runtime);
+        }
+
+        public virtual void FillInfo(GDInfoRuntime runtime) => CreateInfoFromRuntime(runtime);
+
+        public virtual void CreateInfoFromRuntime(GDInfoRuntime runtime) { }
+
+        protected List<T> InfosOf<T>() where T : TypeInfo => Infos.OfType<T>().ToList();
     }
 }

@@ -8,7 +8,7 @@ namespace CombatMaster.GDI
 	[Serializable]
 	public class MapsGdInfoSection : GdInfoSection
 	{
-		public Dictionary<SubCategory, byte> BitsElementByCategory { get; private set; }
+		public Dictionary<byte, byte> BitsElementByCategory { get; private set; }
 
 		public override void CreateInfoFromRuntime(GDInfoRuntime runtime)
 		{

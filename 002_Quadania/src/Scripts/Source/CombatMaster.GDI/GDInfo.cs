@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using CombatMaster.Data;
-using CombatMaster.Data.Market;
-using CombatMaster.Data.Market.Custom;
 using CombatMaster.GDI.Actors;
 using CombatMaster.GDI.Loot;
 using Telnovik.AssetBundles;
-using Telnovik.AssetBundles.Services.Localization;
 using Telnovik.Utils;
-using Telnovik.Utils.Variants;
 using UnityEngine;
 
 namespace CombatMaster.GDI

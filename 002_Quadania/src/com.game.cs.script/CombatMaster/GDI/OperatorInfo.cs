@@ -16,7 +16,7 @@ namespace CombatMaster.GDI
 		public EntityType Fraction;
 
 		
-		public Rarity Rarity;
+		public ItemRarity Rarity;
 
 		
 		public bool IsPremium;
@@ -69,15 +69,15 @@ namespace CombatMaster.GDI
 		private AssetRef _thirdPersonView;
 
 		
-		public OperatorTemplate SoundsTemplate { get; }
+		public OperatorTemplate SoundsTemplate => _soundsTemplate.LoadAssetTypedSync<OperatorTemplate>();
 
 		
-		public AssetRef FirstPersonView { get; }
+		public AssetRef FirstPersonView => _firstPersonView;
 
 		
-		public AssetRef ThirdPersonView { get; }
+		public AssetRef ThirdPersonView => _thirdPersonView;
 
 		
-		public Sprite Icon { get; }
+		public Sprite Icon => _spriteIcon.LoadSprite();
 	}
 }

@@ -23,11 +23,11 @@ public class OperatorFractionInfo : TypeInfo
 	[SerializeField]
 	private Color _gradientColor;
 
-	public Sprite Icon => null;
+	public Sprite Icon => _spriteIcon.LoadSprite();
 
-	public Sprite Artwork => null;
+	public Sprite Artwork => _artwork.LoadSprite();
 
-	public Color BgColor => default(Color);
+	public Color BgColor => _bgColor;
 
-	public Color GradientColor => default(Color);
+	public Color GradientColor => _gradientColor;
 }

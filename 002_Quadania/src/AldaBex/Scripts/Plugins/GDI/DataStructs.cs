@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using CombatMaster.PlayerControlling;
 using UnityEngine;
 using UnityEngine.Serialization;
 using CombatMaster.GDI.Actors;
 using CombatMaster.GDI.Loot;
-using CombatMaster.Manager;
 using Telnovik.AssetBundles;
 namespace CombatMaster.GDI
 {

@@ -7,7 +7,7 @@ using UnityEngine.Serialization;
 namespace CombatMaster.GDI {
     [Serializable]
     [CreateAssetMenu(fileName = "MatchInfo", menuName = "CombatMaster/GDI/MatchInfo")]
-    [EntityGroup(EntityType.Group.Match)]
+    [EntityGroup(EntityType.Category.Match)]
     public class MatchInfo : TypeInfo {
         #region ENTITY MatchInfo
 
@@ -16,10 +16,10 @@ namespace CombatMaster.GDI {
 
         [Range(0, 100)] public int RandomizeWeight;
 
-        [EntityGroup(EntityType.Group.Map, 0)]
+        [EntityGroup(EntityType.Category.Map, 0)]
         public EntityType MapId = EntityType.Null;
 
-        public ModeInfo Mode;
+        public Quadania.GameMode Mode;
 
         [SerializeReference] public MatchInfoExt Extension;
 
@@ -30,11 +30,11 @@ namespace CombatMaster.GDI {
         [FormerlySerializedAs("PreMatchTime")]
         public float WarmUpTime = 15f;
 
-        public MatchDurationType MatchDuration;
+        public Quadania.MatchDuration MatchDuration;
 
         [Range(0, 100)] public float EnableZipLineChance = 40f;
 
-        [EntityGroup(EntityType.Group.Operators, 1)]
+        [EntityGroup(EntityType.Category.Operators, 1)]
         public EntityType AiBrainType = EntityType.Null;
 
         [Header("Rewards")]
@@ -48,7 +48,7 @@ namespace CombatMaster.GDI {
 
         public ushort ThirdPlaceExpBonus = 0;
 
-        [EntityGroup(EntityType.Group.Loot, 0, AllowNull = true)]
+        [EntityGroup(EntityType.Category.Loot, 0, AllowNull = true)]
         public EntityType LootId = EntityType.Loot;
 
         [Header("View")]

@@ -1,5 +1,4 @@
 using Telnovik.Utils;
-using GDi.Itf;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -5,7 +5,7 @@ namespace CombatMaster.GDI
 {
 	[System.Serializable] 
 	[CreateAssetMenu(fileName = "ReceiverAttachmentInfo", menuName = "CombatMaster/GDI/ReceiverAttachmentInfo")]
-	[EntityInfo(EntityType.Kind.Attachment, 16)]
+	[EntityInfo(EntityType.Category.Attachment, 16)]
 	public class ReceiverAttachmentInfo : AttachmentInfo
 	{
 		#region ----UI----

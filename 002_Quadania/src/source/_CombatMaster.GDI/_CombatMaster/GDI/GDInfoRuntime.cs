@@ -42,8 +42,42 @@ namespace CombatMaster.GDI
         public List<int> ShowRateAppPeriods;
 
         internal Dictionary<uint, TypeInfo> _infos;
-        Dictionary<EntityType.Kind, GdInfoSection> _sections;
-        Dictionary<EntityType.Kind, byte> hq;
+        Dictionary<EntityType.Category, GdInfoSection> _sections;
+        Dictionary<EntityType.Category, byte> hq;
+
+        /// <summary>
+        /// Builds the runtime data from the loaded GDInfo asset: registers every section and its infos,
+        /// then lets each info read what it needs from the others
+        /// </summary>
+        public static GDInfoRuntime Create(GDInfo source)
+        {
+            var runtime = new GDInfoRuntime
+            {
+                _version = source._version, _profileFreshData = source._profileFreshData, _battleInfo = source._battleInfo,
+                _levelsInfo = source._levelsInfo, _dailyTasksInfo = source._dailyTasksInfo, _leaderboardsInfo = source._leaderboardsInfo,
+                _deviceVibrationSettings = source._deviceVibrationSettings, _inputSettingsInfo = source._inputSettingsInfo,
+                _nickNameGenerator = source._nickNameGenerator, _operators = source._operators, _weapons = source._weapons,
+                _loot = source._loot, _character = source._character, _matches = source._matches, _maps = source._maps,
+                _actors = source._actors, _perks = source._perks, _attachments = source._attachments, _resources = source._resources,
+                ShowRateAppPeriods = source.ShowRateAppPeriods,
+                _infos = new Dictionary<uint, TypeInfo>(), _sections = new Dictionary<EntityType.Category, GdInfoSection>(),
+                hq = new Dictionary<EntityType.Category, byte>()
+            };
+            GdInfoSection[] sections = { runtime._operators, runtime._weapons, runtime._loot, runtime._character, runtime._matches,
+                runtime._maps, runtime._actors, runtime._perks, runtime._attachments, runtime._resources };
+            foreach (var section in sections)
+            {
+                if (section == null)
+                    continue;
+                runtime.AddSection(section);
+                runtime.hq[section.Kind] = 8;
+                section.Initialize(runtime);
+                runtime.RegisterInfos(section);
+            }
+            foreach (var info in runtime._infos.Values)
+                info.InitWithGDInfo(runtime);
+            return _runtime = runtime;
+        }
 
         #region Properties
 
@@ -57,7 +91,7 @@ namespace CombatMaster.GDI
             set => _version = value;
         }
 
-        Dictionary<EntityType.Kind, byte> BitsSubcategoryByKind
+        Dictionary<EntityType.Category, byte> BitsSubcategoryByKind
         {
             get => hq;
             set => hq = value;
@@ -81,9 +115,9 @@ namespace CombatMaster.GDI
 
         public ProfileFreshData ProfileFreshData => _profileFreshData;
 
-        Dictionary<EntityType.Kind, byte> GetBitsSubcategoryByKind() => BitsSubcategoryByKind;
+        Dictionary<EntityType.Category, byte> GetBitsSubcategoryByKind() => BitsSubcategoryByKind;
 
-        Dictionary<EntityType.Kind, byte> GetSubcategoryBitsMap() => BitsSubcategoryByKind;
+        Dictionary<EntityType.Category, byte> GetSubcategoryBitsMap() => BitsSubcategoryByKind;
 
         public LeaderboardsInfo GetLeaderboardsInfo() => LeaderboardsInfo;
 
@@ -191,7 +225,9 @@ namespace CombatMaster.GDI
             return TryGetInfo(type, out var info) ? info : null;
         }
 
-        public byte GetSubcategoryBits(EntityType.Kind kind)
+        public T Get<T>(EntityType type) where T : TypeInfo => FindInfo(type) as T;
+
+        public byte GetSubcategoryBits(EntityType.Category kind)
         {
             return BitsSubcategoryByKind[kind];
         }
@@ -201,13 +237,13 @@ namespace CombatMaster.GDI
             return Version;
         }
 
-        public byte GetSubcategory(EntityType.Kind kind, Enum subcategory)
+        public byte GetSubcategory(EntityType.Category kind, Enum subcategory)
         {
             var bits = BitsSubcategoryByKind[kind];
             return (byte)(Convert.ToInt32(subcategory) & ((1 << bits) - 1));
         }
 
-        public byte GetSubcategoryCode(EntityType.Kind kind, Enum subcategory)
+        public byte GetSubcategoryCode(EntityType.Category kind, Enum subcategory)
         {
             var value = Convert.ToInt32(subcategory);
             var bits = BitsSubcategoryByKind[kind];
@@ -216,7 +252,7 @@ namespace CombatMaster.GDI
             return (byte)value;
         }
 
-        public GdInfoSection GetSection(EntityType.Kind kind)
+        public GdInfoSection GetSection(EntityType.Category kind)
         {
             return _sections[kind];
         }

@@ -1,10 +1,5 @@
-using NeoFPS;
 using System;
 using System.Collections.Generic;
-using CombatMaster.Constant;
-using CombatMaster.Entity;
-using CombatMaster.RuntimeData.Resources;
-using CombatMaster.SDK.Runtime;
 using UnityEngine;
 
 namespace CombatMaster.GDI
@@ -15,12 +10,18 @@ namespace CombatMaster.GDI
     {
         public List<BulletsResourceInfo> BulletsResourceInfos { get; private set; }
 
+        public override void FillInfo(GDInfoRuntime runtime)
+        {
+            BulletsResourceInfos = InfosOf<BulletsResourceInfo>();
+            base.FillInfo(runtime);
+        }
+
         [field: SerializeField] public List<EntityType> DoubleXpTokens { get; private set; } = new();
 
-        [EntityTypeFilter(EntityType.Group.Resource, 15)]
+        [EntityTypeFilter(EntityType.Category.Resource, 15)]
         [field: SerializeField] public EntityType SelfReviveItem = EntityType.SelfReviveResource;
         [Header("Buy Station")]
-        [EntityTypeFilter(EntityType.Group.Resource, 15)]
+        [EntityTypeFilter(EntityType.Category.Resource, 15)]
         [field: SerializeField] public EntityType BuyStationGasMaskItem = EntityType.BuyStationGasMaskResource;
 
         [field: SerializeField][field: Space(10)] public int DemonSlayerArmorPlatePrice = 200;
@@ -35,6 +36,6 @@ namespace CombatMaster.GDI
         [field: SerializeField] public int SelfRevivePrice = 100;
         [field: SerializeField] public int LoadoutDropPrice = 500;
 
-        public Dictionary<EntityCategory, byte> BitsElementByCategory { get; private set; } = new();
+        public Dictionary<byte, byte> BitsElementByCategory { get; private set; } = new();
     }
 }

@@ -9,8 +9,8 @@ namespace CombatMaster.GDI
     [CreateAssetMenu(fileName = "ScopeAttachmentInfo", menuName = "CombatMaster/GDI/ScopeAttachmentInfo")]
     public class ScopeAttachmentInfo : AttachmentInfo
     {
-        public EntityType.Attachment.ReticleType ReticleType;
-        public EntityType.Attachment.AttachmentAdsZoomType AdsZoomType;
+        public SightType ReticleType;
+        public ScopeZoom AdsZoomType;
         public float ZoomFirePointVerticalOffset;
         public bool IsAim;
 

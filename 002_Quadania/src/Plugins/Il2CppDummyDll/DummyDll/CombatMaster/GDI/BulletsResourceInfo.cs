@@ -3,7 +3,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
     [System.Serializable]
-    [Entity(EntityType.Kind.Resource)]
+    [Entity(EntityType.Category.Resource)]
     [UnityEngine.CreateAssetMenuAttribute(fileName = "BulletsResourceInfo", menuName = "CombatMaster/GDI/BulletsResourceInfo", order = 0)]
     public class BulletsResourceInfo : ResourceInfo
     {
@@ -15,7 +15,7 @@ namespace CombatMaster.GDI
         }
     }
     [System.Serializable]
-    [Entity(EntityType.Kind.Resource)]
+    [Entity(EntityType.Category.Resource)]
     [CreateAssetMenu(fileName = "CashResourceInfo", menuName = "CombatMaster/GDI/CashResourceInfo", order = 0)]
     public class CashResourceInfo : ResourceInfo
     {
@@ -27,7 +27,7 @@ namespace CombatMaster.GDI
     }
     [System.Serializable]
     [CreateAssetMenu(fileName = "DoubleXpTokenInfo", menuName = "CombatMaster/GDI/DoubleXpTokenInfo", order = 0)]
-    [Entity(EntityType.Kind.Resource)]
+    [Entity(EntityType.Category.Resource)]
     public class DoubleXpTokenInfo : ResourceInfo
     {
         public XpTokenType XpTokenType;
@@ -53,24 +53,24 @@ public static class XpTokenTypeExtension
 
     public static string GetName(this XpTokenType tokenType)
     {
-        return null;
+    	return tokenType switch { XpTokenType.Profile => Key1, XpTokenType.Weapon => Key4, XpTokenType.BattlePass => Key7, _ => null };
     }
 
     public static string GetDescription(this XpTokenType tokenType)
     {
-        return null;
+    	return tokenType switch { XpTokenType.Profile => Key2, XpTokenType.Weapon => Key5, XpTokenType.BattlePass => Key8, _ => null };
     }
 
     public static string GetIcon(this XpTokenType tokenType)
     {
-        return null;
+    	return tokenType switch { XpTokenType.Profile => Key3, XpTokenType.Weapon => Key6, XpTokenType.BattlePass => Key9, _ => null };
     }
 }
 
 namespace CombatMaster.GDI {
     [System.Serializable]
     [CreateAssetMenu(fileName = "GasMaskResourceInfo", menuName = "CombatMaster/GDI/GasMaskResourceInfo", order = 0)]
-    [Entity(EntityType.Kind.Resource)]
+    [Entity(EntityType.Category.Resource)]
     public class GasMaskResourceInfo : ResourceInfo
     {
         // Fields

@@ -19,6 +19,6 @@ namespace CombatMaster.GDI.Loot
         public int Discount;
         
         public bool IsFree => BuyPrice.Value <= 0f;
-        public bool IsInApp => BuyPrice.CoinType == CoinType.Usd;
+        public bool IsInApp => BuyPrice.CoinType == PaymentCurrency.RealMoney;
     }
 }

@@ -29,6 +29,14 @@ public class LootGdInfoSection : GdInfoSection
 	[EntityTypeFilter(EntityType.Category.Loot, 4)]
 	public EntityType BattlePassXpTokensShopLootId;
 
+	public override void FillInfo(GDInfoRuntime runtime)
+	{
+		ShopLootInfos = InfosOf<ShopLootInfo>();
+		ShopBundleLootInfos = InfosOf<ShopBundleLootInfo>();
+		BattlePassInfos = InfosOf<BattlePassInfo>();
+		base.FillInfo(runtime);
+	}
+
 	public List<ShopLootInfo> ShopLootInfos
 	{
 		get

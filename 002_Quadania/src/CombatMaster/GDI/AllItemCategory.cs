@@ -1,0 +1,11 @@
+namespace CombatMaster.GDI
+{
+    public enum AllItemCategory
+    {
+        All,
+        Primary,
+        Secondary,
+        Melee,
+        Lethal
+    }
+}

@@ -1,0 +1,11 @@
+namespace CombatMaster.GDI
+{
+    public enum BulletType
+    {
+        Light,
+        Heavy,
+        Shotgun,
+        Sniper,
+        Explosive
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+
+namespace CombatMaster.GDI.Loot
+{
+    /// <summary>
+    /// A battle pass reward: the level it opens on, the experience that level takes, and whether only the paid pass gets it
+    /// </summary>
+    [Serializable]
+    public struct BattlePassItem
+    {
+        public byte Level;
+        public bool IsPaid;
+        public uint ExpForLevel;
+        public List<LootItem> LootItems;
+
+        public LootItem GetRewardedItemInfo() => LootItems is { Count: > 0 } ? LootItems[0] : default;
+    }
+}

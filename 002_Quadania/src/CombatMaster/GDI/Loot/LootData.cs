@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace CombatMaster.GDI.Loot
+{
+    /// <summary>
+    /// Values a loot item carries by name, such as the amount it rolled
+    /// </summary>
+    public class LootData
+    {
+        private readonly Dictionary<string, object> _values = new();
+
+        public void Set(string key, object value) => _values[key] = value;
+
+        public T Get<T>(string key) => _values.TryGetValue(key, out var value) ? (T)value : default;
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace CombatMaster.GDI.Loot
+{
+    [Serializable]
+    public struct Price
+    {
+        public float Value;
+        public PaymentCurrency CoinType;
+    }
+}

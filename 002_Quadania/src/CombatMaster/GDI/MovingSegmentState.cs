@@ -1,0 +1,9 @@
+namespace CombatMaster.GDI
+{
+    public enum MovingSegmentState
+    {
+        Walk,
+        Run,
+        Sprint
+    }
+}

@@ -1,0 +1,9 @@
+namespace CombatMaster.GDI
+{
+    /// <summary>
+    /// Home of the app's single managers.
+    /// </summary>
+    public static class SingletonManager
+    {
+    }
+}

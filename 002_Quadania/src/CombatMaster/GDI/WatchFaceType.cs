@@ -1,0 +1,8 @@
+namespace CombatMaster.GDI
+{
+    public enum WatchFaceType
+    {
+        Analog,
+        Digital
+    }
+}

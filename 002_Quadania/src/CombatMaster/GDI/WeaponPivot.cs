@@ -1,0 +1,11 @@
+namespace CombatMaster.GDI
+{
+    public enum WeaponPivot
+    {
+        Default,
+        Pistol,
+        Rifle,
+        Heavy,
+        Melee
+    }
+}

@@ -1,0 +1,21 @@
+namespace CombatMaster.Presentation.DataConfiguration
+{
+    /// <summary>
+    /// Names of the values a session's loot carries
+    /// </summary>
+    public static class SessionParameters
+    {
+        public static class Loot
+        {
+            public const string TargetVehicleKey = "target_vehicle";
+            public const string BulletsAmount = "bullets";
+            public const string FuelAmount = "fuel";
+            public const string GrenadeAmount = "grenades";
+            public const string XpAmount = "xp";
+            public const string Ability = "ability";
+            public const string MagazineAmount = "magazines";
+            public const string HealthAmount = "health";
+            public const string ArmorAmount = "armor";
+        }
+    }
+}

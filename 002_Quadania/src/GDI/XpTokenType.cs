@@ -1,0 +1,6 @@
+    public enum XpTokenType
+    {
+        Profile,
+        Weapon,
+        BattlePass
+    }
