@@ -59,7 +59,7 @@ namespace CombatMaster.Tests
             var weapons = _gdi.Weapons.Infos.Cast<WeaponInfo>().ToDictionary(w => w.SubCategory);
             Assert.Equal(0.8f, weapons[WeaponCategory.Shotgun].ReloadTypeExtension.ReloadMultiplier);
             Assert.Equal(1f, weapons[WeaponCategory.Knife].ReloadTypeExtension.ReloadMultiplier);
-            Assert.True(weapons[WeaponCategory.Knife].IsMeleeWeapon && weapons[WeaponCategory.Knife].IsKnife);
+            Assert.True(weapons[WeaponCategory.Knife].IsMeleeWeapon && weapons[WeaponCategory.Knife].IsKnife && !weapons[WeaponCategory.Knife].IsExplosive);
             Assert.True(weapons[WeaponCategory.Explosive].IsExplosive && weapons[WeaponCategory.Explosive].SubCategoryExtension is ExplosiveInfoExt);
             Assert.Equal(10f, ((CombatMaster.GDI.BattlePerkExtensionInfos.NukeBattlePerkInfoExt)_gdi.Perks.BattlePerks[0].BattlePerksInfoExt).TimeToExplosion);
         }

@@ -269,7 +269,7 @@ namespace CombatMaster.GDI
         public bool IsExplosive => Rpm == 0;
 
         public float RpmBoost;
-        public int Rpm => UseTypeExtension is ShootUseTypeInfoExt shoot ? shoot.RPM : 0;
+        public int Rpm => UseTypeExtension switch { ShootUseTypeInfoExt shoot => shoot.RPM, MeleeUseTypeInfoExt melee => melee.RPM, _ => 0 };
         public WeaponCategory SubCategory => (WeaponCategory)Type.SubCategory;
         private static readonly WeaponCategory[] ShootingSubCategories = { WeaponCategory.Pistol, WeaponCategory.Shotgun, WeaponCategory.SniperRifles, WeaponCategory.AssaultRifles, WeaponCategory.SMG, WeaponCategory.Explosive, WeaponCategory.Other };
         private static readonly WeaponCategory[] MeleeSubCategories = { WeaponCategory.Knife };
