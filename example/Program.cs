@@ -5,6 +5,7 @@ using System.Linq;
 using CombatMaster.GDI;
 using CombatMaster.GDI.Managers;
 using Telnovik.Audio;
+using Telnovik.UI;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.EventSystems;
@@ -59,6 +60,23 @@ var button = Widget<Button, EventAudioButtonClick>("ApplyButton", ("_item", Item
 var toggle = Widget<Toggle, EventAudioToggle>("VSyncToggle", ("_itemOn", Item(uiLibrary, 2)), ("_itemOff", Item(uiLibrary, 3)));
 var slider = Widget<Slider, EventAudioSlider>("VolumeSlider", ("_item", Item(uiLibrary, 4)));
 
+// The lobby UI: a UIManager whose desktop window opens on Awake, with the container its windows are created in.
+PrintingWindow WindowPrefab(string name)
+{
+    var prefab = new GameObject(name, typeof(RectTransform));
+    prefab.SetActive(false);
+    return prefab.AddComponent<PrintingWindow>();
+}
+var uiRoot = new GameObject("UI", typeof(RectTransform));
+uiRoot.SetActive(false);
+var windows = new GameObject("Windows", typeof(RectTransform));
+windows.transform.SetParent(uiRoot.transform);
+var ui = Engine.Wire(uiRoot.AddComponent<UIManager>(), ("_windowsContainer", windows.transform),
+    ("_desktopOpener", new (string, object)[] { ("_window", WindowPrefab("LobbyDesktop")) }));
+ui.WindowSwitch += window => Console.WriteLine($"[ui] {window.name} on top, {ui.CountOpened} open");
+uiRoot.SetActive(true);
+var settingsWindow = WindowPrefab("SettingsWindow");
+
 // The player loop, with the player's presses as the input system would send them.
 void Press(GameObject target, Action drag = null)
 {
@@ -73,6 +91,14 @@ void Press(GameObject target, Action drag = null)
 }
 
 Engine.Run(2);
+Console.WriteLine("-- player opens the settings window");
+var settings = UnityEngine.Object.Instantiate(settingsWindow, windows.transform);
+ui.Open(settings);
+Engine.Run(5);
+Console.WriteLine("-- player presses Back");
+ui.Back();
+Engine.Run(5);
+Console.WriteLine($"[ui] {settingsWindow.name} destroyed: {settings == null}");
 var gdi = GameBins.Entities;
 Console.WriteLine("-- game data: " + string.Join(", ", new (string, GdInfoSection)[]
 {
@@ -88,3 +114,10 @@ Press(toggle);
 Press(slider, () => slider.GetComponent<Slider>().value = 0.75f);
 Engine.Run(60);
 Console.WriteLine($"frames run: {Time.frameCount}, time: {Time.time:F2}s, UI source playing: {uiSource.isPlaying}");
+
+// Stands in for the lobby's windows (006, not in the build yet): prints when the manager shows or hides it.
+class PrintingWindow : UIWindow
+{
+    protected override void Show(bool fromHistory) => Console.WriteLine($"[ui] {name} shown{(fromHistory ? " again" : "")}");
+    protected override void Hide(bool toHistory) => Console.WriteLine($"[ui] {name} hidden{(toHistory ? ", stays in history" : ", closed")}");
+}

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.UI, UnityEngine.EventSystems and UnityEngine.Events (Unity's UI, not rebuilt):
 // widgets hold their state and raise their events; clicking is invoking onClick, or sending a pointer event
-// through ExecuteEvents. Nothing is drawn.
+// through ExecuteEvents. Nothing is drawn: graphics keep their values, and layout groups place their children
+// (sizes and anchored positions) once a frame, after LateUpdate, as the canvas would before drawing.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -193,5 +194,117 @@ namespace UnityEngine.UI
         }
 
         public void SetValueWithoutNotify(float input) => _value = Mathf.Clamp(input, minValue, maxValue);
+    }
+}
+
+namespace UnityEngine
+{
+    public class CanvasRenderer : Component { }
+
+    [Serializable]
+    public class RectOffset
+    {
+        public int left, right, top, bottom;
+
+        public RectOffset() { }
+        public RectOffset(int left, int right, int top, int bottom) => (this.left, this.right, this.top, this.bottom) = (left, right, top, bottom);
+        public int horizontal => left + right;
+        public int vertical => top + bottom;
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public interface ICanvasRaycastFilter
+    {
+        bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera);
+    }
+
+    /// <summary>The mesh a graphic fills; nothing is drawn, so it holds nothing.</summary>
+    public class VertexHelper
+    {
+        public void Clear() { }
+    }
+
+    public abstract class Graphic : UIBehaviour
+    {
+        protected virtual void OnPopulateMesh(VertexHelper vh) { }
+    }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite { get; set; }
+        public float alphaHitTestMinimumThreshold { get; set; }
+    }
+
+    public class Text : Graphic
+    {
+        public string text { get; set; }
+    }
+
+    public class ScrollRect : UIBehaviour
+    {
+        public Vector2 normalizedPosition { get; set; }
+    }
+
+    public class LayoutElement : UIBehaviour
+    {
+        public float minWidth { get; set; } = -1f;
+        public float minHeight { get; set; } = -1f;
+        public float preferredWidth { get; set; } = -1f;
+        public float preferredHeight { get; set; } = -1f;
+    }
+
+    public abstract class LayoutGroup : UIBehaviour
+    {
+        [SerializeField] protected RectOffset m_Padding = new();
+
+        public RectOffset padding { get => m_Padding; set => m_Padding = value; }
+        public float minWidth { get; private set; }
+        public float preferredWidth { get; private set; }
+        public float minHeight { get; private set; }
+        public float preferredHeight { get; private set; }
+        protected List<RectTransform> rectChildren { get; } = new();
+
+        /// <summary>Collects the active RectTransform children to lay out.</summary>
+        public virtual void CalculateLayoutInputHorizontal()
+        {
+            rectChildren.Clear();
+            foreach (Transform child in transform)
+                if (child is RectTransform rect && child.gameObject.activeInHierarchy) rectChildren.Add(rect);
+        }
+
+        public abstract void CalculateLayoutInputVertical();
+        public abstract void SetLayoutHorizontal();
+        public abstract void SetLayoutVertical();
+
+        protected void SetLayoutInputForAxis(float totalMin, float totalPreferred, float totalFlexible, int axis)
+        {
+            if (axis == 0) (minWidth, preferredWidth) = (totalMin, totalPreferred);
+            else (minHeight, preferredHeight) = (totalMin, totalPreferred);
+        }
+
+        protected void SetProperty<T>(ref T currentValue, T newValue) => currentValue = newValue;
+
+        /// <summary>Anchors the child to the upper left corner and sets its size and position along one axis.</summary>
+        protected void SetChildAlongAxis(RectTransform rect, int axis, float pos, float size)
+        {
+            rect.anchorMin = rect.anchorMax = Vector2.up;
+            var sizeDelta = rect.sizeDelta;
+            sizeDelta[axis] = size;
+            rect.sizeDelta = sizeDelta;
+            var position = rect.anchoredPosition;
+            position[axis] = axis == 0 ? pos + size * rect.pivot.x : -pos - size * (1f - rect.pivot.y);
+            rect.anchoredPosition = position;
+        }
+
+        // The canvas rebuilds the layout before it draws.
+        private void LateUpdate()
+        {
+            CalculateLayoutInputHorizontal();
+            SetLayoutHorizontal();
+            CalculateLayoutInputVertical();
+            SetLayoutVertical();
+        }
     }
 }

@@ -108,7 +108,7 @@ namespace Telnovik.UI
                 bool oldActive = prefab.gameObject.activeSelf;
                 prefab.gameObject.SetActive(false);
                 widget = Instantiate(prefab.gameObject, container);
-                widget.gameObject.SetActive(widget.activeSelf);
+                widget.gameObject.SetActive(oldActive);
                 prefab.gameObject.SetActive(oldActive);
             }
 

@@ -67,7 +67,7 @@ namespace Telnovik.UI
                 bool oldActive = prefab.gameObject.activeSelf;
                 prefab.gameObject.SetActive(false);
                 widget = Object.Instantiate(prefab.gameObject, container);
-                widget.gameObject.SetActive(widget.activeSelf);
+                widget.gameObject.SetActive(oldActive);
                 prefab.gameObject.SetActive(oldActive);
             }
 

@@ -50,7 +50,6 @@ namespace Telnovik.UI
 
         private void OnDisable()
         {
-            Toggle = null!;
         }
     }
 }

@@ -31,6 +31,7 @@ namespace Telnovik.UI
         {
             Helper.Assert(goToggle.ToggleGroupIndex >= 0, "goToggle.ToggleGroupIndex >= 0");
             SwitchTo(goToggle.ToggleGroupIndex);
+            _setter?.Invoke(goToggle.ToggleGroupIndex);
         }
 
         public void SwitchTo(int index)
@@ -38,7 +39,7 @@ namespace Telnovik.UI
             for (int i = 0; i < _toggles.Count; i++)
             {
                 var toggle = _toggles[i];
-                toggle.SetState(i == index);
+                toggle.SetState(toggle.ToggleGroupIndex == index);
             }
         }
 
@@ -48,12 +49,12 @@ namespace Telnovik.UI
             _getter = My.Getter<int>(transform);
 
             SetupGetters(_getter);
-            SetupSetter(_setter);
+            SetupSetter<int>(SwitchTo);
         }
 
         private void Awake()
         {
-            _setter(_getter());
+            if (_getter != null) _setter?.Invoke(_getter());
         }
     }
 }

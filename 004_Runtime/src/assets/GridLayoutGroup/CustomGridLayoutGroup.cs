@@ -137,7 +137,7 @@ namespace Telnovik.UI
 
             int minColumns = 0;
             int preferredColumns = 0;
-            var padding = this.padding;
+            var padding = new RectOffset(this.padding.left, this.padding.right, this.padding.top, this.padding.bottom);
 
             if (!BorderSpacing)
             {
@@ -185,7 +185,7 @@ namespace Telnovik.UI
         public override void CalculateLayoutInputVertical()
         {
             int minRows = 0;
-            var padding = this.padding;
+            var padding = new RectOffset(this.padding.left, this.padding.right, this.padding.top, this.padding.bottom);
 
             if (!BorderSpacing)
             {
@@ -243,7 +243,7 @@ namespace Telnovik.UI
 
         private void SetCellsAlongAxis(int axis)
         {
-            var padding = this.padding;
+            var padding = new RectOffset(this.padding.left, this.padding.right, this.padding.top, this.padding.bottom);
 
             if (!BorderSpacing)
             {
@@ -259,6 +259,10 @@ namespace Telnovik.UI
                 padding.top += (int)(spacing.y);
                 padding.bottom -= (int)(spacing.y);
             }
+
+            int cellsX = m_Constraint == Constraint.FixedColumnCount ? m_ConstraintCount
+                : m_Constraint == Constraint.FixedRowCount ? Mathf.CeilToInt(rectChildren.Count / (float)m_ConstraintCount - 0.001f)
+                : Mathf.Max(1, Mathf.FloorToInt((((UnityEngine.RectTransform)transform).rect.width - padding.horizontal + spacing.x + 0.001f) / (cellSize.x + spacing.x)));
 
             if (axis == 0)
             {
@@ -276,7 +280,7 @@ namespace Telnovik.UI
                         RectTransform rect = rectChildren[i];
 
                         if ((int)m_Constraint == (int)Constraint.FixedColumnCount)
-                            if ((int)i / m_ConstraintCount % m_ConstraintCount == m_ConstraintCount - 1)
+                            if (i % cellsX == cellsX - 1)
                             {
                                 rect.GetComponent<LayoutElement>().minWidth = cellSize.x + GetComponent<RectTransform>().rect.width % ((cellSize.x + spacing.x) * m_ConstraintCount - spacing.x);
                                 rect.GetComponent<LayoutElement>().preferredWidth = cellSize.x + GetComponent<RectTransform>().rect.width % ((cellSize.x + spacing.x) * m_ConstraintCount - spacing.x);
@@ -309,7 +313,7 @@ namespace Telnovik.UI
                     {
                         RectTransform rect = rectChildren[i];
                         if ((int)m_Constraint == (int)Constraint.FixedRowCount)
-                            if ((int)i / m_ConstraintCount % m_ConstraintCount == m_ConstraintCount - 1)
+                            if (i / cellsX == m_ConstraintCount - 1)
                             {
                                 rect.GetComponent<LayoutElement>().minHeight = cellSize.y + GetComponent<RectTransform>().rect.height % ((cellSize.y + spacing.y) * m_ConstraintCount - spacing.y);
                                 rect.GetComponent<LayoutElement>().preferredHeight = cellSize.y + GetComponent<RectTransform>().rect.height % ((cellSize.y + spacing.y) * m_ConstraintCount - spacing.y);
@@ -325,6 +329,14 @@ namespace Telnovik.UI
                             rect.GetComponent<LayoutElement>().preferredHeight = cellSize.y;
                         }
                     }
+
+                // place the cells row by row from the upper left corner, each at the size set above
+                for (int i = 0; i < rectChildren.Count; i++)
+                {
+                    LayoutElement element = rectChildren[i].GetComponent<LayoutElement>();
+                    SetChildAlongAxis(rectChildren[i], 0, padding.left + (cellSize.x + spacing.x) * (i % cellsX), element.preferredWidth);
+                    SetChildAlongAxis(rectChildren[i], 1, padding.top + (cellSize.y + spacing.y) * (i / cellsX), element.preferredHeight);
+                }
             }
         }
     }

@@ -39,7 +39,7 @@ namespace Telnovik.UI {
       private UIWindow WindowPrefab => _window;
 
       private UIWindow GetInstance() {
-        return _window != null ? Instantiate(_window) : null;
+        return _window != null ? Instantiate(_window, _uiManager_TempStatic._windowsContainer) : null;
       }
     }
   }

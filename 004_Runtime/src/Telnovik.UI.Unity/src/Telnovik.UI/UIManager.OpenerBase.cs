@@ -2,7 +2,6 @@ using System;
 using Cysharp.Threading.Tasks;
 using Telnovik.AssetBundles;
 using Telnovik.Binding;
-using Telnovik.UI.Attributes;
 using UnityEngine;
 
 
@@ -22,16 +21,16 @@ namespace Telnovik.UI {
       /// It is not stored at own pack dictionary of windows.
       /// </summary>
       internal static TWindow InstantiateWindowPrefab(TWindow wnd) {
-        return Instantiate(wnd) as TWindow;
+        return wnd ? Instantiate(wnd, _uiManager_TempStatic._windowsContainer) as TWindow : null;
       }
       
       protected UIWindow GetInstance() {
         if (UIManager == null)
           return null;
 
-        if (!CachedPrefabWindows.TryGetValue(_windowRef, out var wnd)) {
+        if (!CachedPrefabWindows.TryGetValue(_windowRef, out var wnd) || wnd == null) {
           wnd = AssetBundlesManager.LoadComponentAsync<TWindow>(_windowRef).WaitForResult();
-          CachedPrefabWindows[wnd.assetRef] = wnd;
+          CachedPrefabWindows[_windowRef] = wnd;
         }
 
         return wnd;
@@ -48,7 +47,7 @@ namespace Telnovik.UI {
       }
 
       public override async UniTask PrepareWindowPrefab() {
-        await AssetBundlesManager.LoadComponentAsync<TWindow>(_windowRef);
+        CachedPrefabWindows[_windowRef] = await AssetBundlesManager.LoadComponentAsync<TWindow>(_windowRef);
       }
 
       public void Close() {
@@ -74,7 +73,7 @@ namespace Telnovik.UI {
 
 
       public void RebindAll()
-        => _windowInstance?.GetComponentsOnHierarchy<IBindableBase>().BindAll((IBindablePropertyHolder)this);
+        => _windowInstance?.GetComponentsOnHierarchy<IBindableBase>().BindAll(_windowInstance);
 
       private TWindow LoadWindowPrefab() {
         if (UIManager == null) {
@@ -82,9 +81,9 @@ namespace Telnovik.UI {
           return null;
         }
 
-        if (!CachedPrefabWindows.TryGetValue(_windowRef, out var wnd)) {
+        if (!CachedPrefabWindows.TryGetValue(_windowRef, out var wnd) || wnd == null) {
           wnd = AssetBundlesManager.LoadComponentAsync<TWindow>(_windowRef).WaitForResult();
-          CachedPrefabWindows[wnd.assetRef] = wnd;
+          CachedPrefabWindows[_windowRef] = wnd;
         }
 
         return wnd as TWindow;

@@ -1,6 +1,5 @@
 using System;
 using Cysharp.Threading.Tasks;
-using Telnovik.Utils.Attributes;
 using UnityEngine;
 
 

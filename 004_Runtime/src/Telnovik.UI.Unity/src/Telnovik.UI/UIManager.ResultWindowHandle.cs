@@ -24,7 +24,7 @@ namespace Telnovik.UI {
           throw new InvalidOperationException($"Window '{wnd.GetType().Name}' must be implements interface IUiWindowWithResult<{typeof(TResult).Name}>.");
         }
 
-        await wnd.WaitClose();
+        await Hwnd.WaitClose();
 
         return wndWithResult.GetResult();
       }

@@ -15,7 +15,7 @@ namespace Telnovik.UI {
         _uid = uid;
       }
 
-      public bool IsOpened => _window.Handle() == this && _window.IsOpened;
+      public bool IsOpened => _window != null && _window.Handle() == this && _window.IsOpened;
 
 
       /// <summary>
@@ -43,7 +43,7 @@ namespace Telnovik.UI {
       /// </summary>
       public UniTask WaitClose() {
         var self = this;
-        return UniTask.WaitUntil(() => self._window.Handle() != self || !self._window.IsOpened);
+        return UniTask.WaitUntil(() => self._window.Handle() != self || !self._window.IsReady);
       }
 
       /// <summary>
@@ -51,14 +51,14 @@ namespace Telnovik.UI {
       /// </summary>
       public UniTask WaitCloseView() {
         var self = this;
-        return UniTask.WaitUntil(() => self._window.Handle() != self || !self._window.IsReady);
+        return UniTask.WaitUntil(() => self._window.Handle() != self || !self._window.IsOpened);
       }
 
       /// <summary>
       /// Close this window (call manager API).
       /// </summary>
       public WindowHandle Close() {
-        return _window.UiManager.Close(this);
+        return _window.Manager.Close(this);
       }
 
 

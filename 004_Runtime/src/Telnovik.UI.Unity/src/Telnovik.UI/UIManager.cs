@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Cysharp.Threading.Tasks;
 using Telnovik.AssetBundles;
 using Telnovik.Binding;
-using Telnovik.UI.Attributes;
 using Telnovik.Utils;
 using Telnovik.Utils.ReadOnlyWrappers;
 using UnityEngine;
@@ -158,6 +157,7 @@ namespace Telnovik.UI {
 
 
     protected virtual void Awake() {
+      OpenerRoot.SetThisCallManager(this);
       if (_desktopOpener != null && _desktopWindow == null) {
         _windowOpeners.Add(_desktopOpener);
         _desktopOpener.Open(this);
@@ -180,6 +180,9 @@ namespace Telnovik.UI {
           uiWindow == null)
         return default(WindowHandle);
 
+      if (uiWindow.GameObject == null)
+        uiWindow.Create(this);
+
       var queueItem = new HistoryItem(uiWindow, ++_uidCounter, data);
 
       if (queueItem.Uid > 1) // pass if after increment counts <= 1 (after overflow)
@@ -187,10 +190,11 @@ namespace Telnovik.UI {
           queueItem = new HistoryItem(uiWindow, short.MinValue, data);
           _uidCounter = -32767;
         }
+      UIWindow.Internal.SetHistory(uiWindow, queueItem.Uid, data);
 
       switch (openType) {
         case EOpenType.ScheduleFirst: {
-          _stackQueue.Insert(_currentIndex, queueItem);
+          _stackQueue.Insert(_currentIndex + 1, queueItem);
           break;
         }
         case EOpenType.Schedule: {
@@ -213,7 +217,7 @@ namespace Telnovik.UI {
         }
       }
 
-      if (openType is not EOpenType.Schedule) {
+      if (openType is not (EOpenType.Schedule or EOpenType.ScheduleFirst)) {
         SwitchWindowsViews();
       }
 
@@ -229,7 +233,7 @@ namespace Telnovik.UI {
     /// will be treated as different processes.
     /// </param>
     public WindowHandle Close(WindowHandle handle, bool useQueue = false) {
-      if (CountOpened == 0 ||
+      if (CountOpened == 0 || _stackQueue[_currentIndex].Window == _desktopWindow ||
           (!useQueue && (_preventionLoopOpening && (_switchWindowsTask.Status == UniTaskStatus.Pending || _switchHalfwayDone))))
         return default(WindowHandle);
 
@@ -246,11 +250,11 @@ namespace Telnovik.UI {
 
       if (window != null && _currentViewWindow != null && _currentWindow != null) {
         var disablingWnd = handle.IsOpened ? _currentWindow : _currentViewWindow;
-        _currentIndex--;
+        if (CountOpened == CountAll) // else the window scheduled above comes next
+          _currentIndex--;
         SwitchWindowsViews(true);
         _stackQueue.RemoveAll(item => item.Handle == disablingWnd.Handle());
         disablingWnd.OnHistoryItemRemove(_currentIndex + 1);
-        disablingWnd.Destroy();
       }
 
       return handle;
@@ -274,10 +278,13 @@ namespace Telnovik.UI {
         foreach (var hItem in _stackQueue) {
           var wnd = hItem.Window;
 
-          if (wnd.GameObject != null) {
+          if (wnd.GameObject != null && wnd != _desktopWindow) {
             wnd.Destroy();
           }
         }
+
+        _stackQueue.RemoveAll(item => item.Window != _desktopWindow);
+        _currentIndex = (sbyte)(_stackQueue.Count - 1);
 
         _switchWindowsTask = SwitchWindowsAsync(_switchWindowsTask, false);
       }
@@ -305,6 +312,7 @@ namespace Telnovik.UI {
 
       if (newDesktop != null && newDesktop.GameObject == null) {
         newDesktop.Create(this);
+        Open(newDesktop);
       }
 
       if (desktopWnd != null && desktopWnd.GameObject != null) {
@@ -341,16 +349,6 @@ namespace Telnovik.UI {
       var openedWnd = _stackQueue[_currentIndex];
       var newViewWindow = openedWnd.Window;
 
-      // close opened window
-      if (HasOpenedUI) {
-        var wnd = _stackQueue[_currentIndex].Window;
-
-        if (closeWindow || newViewWindow.Handle() == _currentWindow.Handle()) {
-          wnd.Destroy();
-          _stackQueue.RemoveAt(_currentIndex);
-        }
-      }
-
       var newWindow = _stackQueue.Count > _currentIndex && _currentIndex >= 0
           ? _stackQueue[_currentIndex].Window
           : null;
@@ -364,6 +362,8 @@ namespace Telnovik.UI {
         await UniTask.WaitUntil(() => newViewWindow.IsReady);
         await prevView.RawSetActive(false, newViewWindow.TransparencyMask | (newWindow != null ? newWindow.TransparencyMask : 0));
         _switchHalfwayDone = true;
+        if (closeWindow)
+          prevView.Destroy();
 
         var maskVal = newViewWindow != null ? newViewWindow.TransparencyMask : 0;
 
@@ -384,7 +384,7 @@ namespace Telnovik.UI {
           newWindow.TransparencyMask |
           (newViewWindow != null ? newViewWindow.TransparencyMask : 0));
 
-        var isViewCanUI = false;
+        var isViewCanUI = !newWindow.IsGasMasked || _currentIndex + 1 >= _stackQueue.Count;
         
         // does the current window overlaps the full screen?
         // if so, continue to show windows on top of it until there is an overlay by the last of
@@ -407,6 +407,7 @@ namespace Telnovik.UI {
             }
 
             OnShow(_currentViewWindow, !isPrevWindowFromStack);
+            WindowSwitch?.Invoke(_currentWindow);
             break;
           }
           default: {
@@ -416,6 +417,8 @@ namespace Telnovik.UI {
           }
         }
       }
+
+      _switchHalfwayDone = false;
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using Cysharp.Threading.Tasks;
 using Telnovik.Binding;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -11,18 +12,40 @@ namespace Telnovik.UI
         private UIManager _manager;
         [SerializeField]
         protected GameObject _defaultSelected;
+        [SerializeField, Tooltip("Non-zero: the windows below stay visible under this one")]
+        private int _transparencyMask;
+        [SerializeField, Tooltip("Shown on the way to the window scheduled above it, which the manager shows next")]
+        private bool _isGasMasked;
+        protected ILogger _log;
 
         private short _uid;
         private object _historyData;
         private GameObject _lastSelected;
+        private GameObject _gameObject;
+        private bool _wasShown;
+        private bool _inHistory;
 
-        public UIManager.WindowHandle Handle
+        public UIManager.WindowHandle Handle()
         {
-            get => new UIManager.WindowHandle(_uid);
+            return new UIManager.WindowHandle(this, _uid);
         }
+        internal short uid => _uid;
         public UIManager Manager => _manager;
         public object HistoryData => _historyData;
-        public bool IsOpened => _manager.IsWindowOpened(_uid);
+        /// <summary>Shown by the manager (until hidden under another window or closed).</summary>
+        public bool IsOpened { get; private set; }
+        /// <summary>Shown and taking the user's input (the top window).</summary>
+        public bool IsCanUI { get; set; }
+        /// <summary>Created in a manager and not destroyed: it can be shown.</summary>
+        public bool IsReady => GameObject != null;
+        public bool IsGasMasked => _isGasMasked;
+        public int TransparencyMask => _transparencyMask;
+        /// <summary>The window's object once created in a manager; null before, and once destroyed.</summary>
+        public GameObject GameObject => _gameObject;
+        public virtual bool IsFullscreen { get; set; }
+        public virtual GameObject ExclusiveGameObject => null;
+        public virtual GameObject DefaultFocused => GetDefaultSelected;
+        public virtual GameObject FirstSelectedObject => DefaultFocused;
         public virtual GameObject GetDefaultSelected => _defaultSelected;
         public GameObject GetLastSelected { get => _lastSelected; protected set => _lastSelected = value; }
         protected virtual void Show(bool fromHistory) { }
@@ -35,7 +58,7 @@ namespace Telnovik.UI
         [Telnovik.Binding.Callable]
         public void Close()
         {
-            _manager.Close(this);
+            _manager.Close(Handle());
         }
         protected virtual void Awake()
         {
@@ -53,6 +76,79 @@ namespace Telnovik.UI
         public virtual float AnimateShow()
         {
             return 0;
+        }
+
+        public void Create(UIManager manager)
+        {
+            _manager = manager;
+            _gameObject = gameObject;
+            gameObject.SetActive(false);
+        }
+
+        public void Destroy()
+        {
+            Destroy(gameObject);
+            _gameObject = null;
+            IsOpened = IsCanUI = false;
+        }
+
+        /// <summary>
+        /// Shows the window (Show, then its show animation), or hides it (Hide, its hide animation) and lets it
+        /// stay visible only if the window over it shows through (<paramref name="mask"/> non-zero).
+        /// </summary>
+        public async UniTask<WindowShowResult> RawSetActive(bool active, int mask)
+        {
+            if (GameObject == null)
+                return WindowShowResult.Failed;
+            if (IsOpened == active)
+                return WindowShowResult.Success;
+            if (active)
+            {
+                gameObject.SetActive(true);
+                Show(_wasShown);
+            }
+            else
+                Hide(_inHistory);
+            _wasShown = true;
+            var seconds = active ? AnimateShow() : AnimateHide();
+            if (seconds > 0)
+                await UniTask.Delay(System.TimeSpan.FromSeconds(seconds));
+            IsOpened = active;
+            if (!active)
+            {
+                if (IsCanUI)
+                {
+                    IsCanUI = false;
+                    SetActiveOperationalState(false);
+                }
+                if (GameObject != null)
+                    gameObject.SetActive(mask != 0);
+            }
+            return WindowShowResult.Success;
+        }
+
+        /// <summary>Gives the window the user's input (selecting its last or first selected object), or takes it away.</summary>
+        public virtual void SetActiveOperationalState(bool allowOperate)
+        {
+            var events = EventSystem.current;
+            if (events == null)
+                return;
+            if (allowOperate)
+                events.SetSelectedGameObject(GetLastSelected ? GetLastSelected : FirstSelectedObject);
+            else
+                GetLastSelected = events.currentSelectedGameObject;
+        }
+
+        internal void OnHistoryItemRemove(int index)
+        {
+            _inHistory = false;
+            RemoveFromHistory();
+        }
+
+        public enum WindowShowResult
+        {
+            Success,
+            Failed
         }
 
         public override string ToString()
@@ -75,6 +171,14 @@ namespace Telnovik.UI
             internal static void RemoveFromHistory(UIWindow owner)
             {
                 owner.RemoveFromHistory();
+            }
+
+            internal static void SetHistory(UIWindow owner, short uid, object data)
+            {
+                owner._uid = uid;
+                owner._historyData = data;
+                owner._wasShown = false;
+                owner._inHistory = true;
             }
 
             public static void SetManager(UIWindow windowInstance, UIManager uiManager)

@@ -1,0 +1,20 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Telnovik.Binding
+{
+    /// <summary>The items a list binder shows (view models or data), a list the view model may change in place.</summary>
+    public class Collection
+    {
+        public Collection(IEnumerable items) => Items = items == null ? new List<object>() : items.Cast<object>().ToList();
+
+        public List<object> Items { get; }
+
+        public int Length => Items.Count;
+
+        public object this[int index] => Items[index];
+
+        public List<T> ToList<T>() => Items.OfType<T>().ToList();
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Telnovik.Binding
+{
+    /// <summary>Shows the bound value in the Text beside it.</summary>
+    [BindTo(typeof(string)), RequireComponent(typeof(Text))]
+    public class TextBinder : ABinder
+    {
+        protected override void Bind(bool unbind)
+        {
+            SetupGetters(My.Getter<string>(transform));
+            SetupSetter<string>(value => GetComponent<Text>().text = value);
+        }
+    }
+}
