@@ -108,6 +108,15 @@ Console.WriteLine("-- game data: " + string.Join(", ", new (string, GdInfoSectio
 var ak = gdi.Get<WeaponInfo>(new EntityType(EntityType.Category.Weapon, (byte)WeaponCategory.AssaultRifles, 1));
 Console.WriteLine($"-- {ak.name} ({ak.Type}): {ak.Rarity} {ak.SubCategory}, {ak.Rpm} rpm, {ak.DefaultMagCapacity} rounds, damage {ak.Damage.Evaluate(0)}..{ak.Damage.Evaluate(50)}, " +
                   $"reload x{ak.ReloadTypeExtension.ReloadMultiplier}, attachments {string.Join(" ", ak.Attachments.Where(a => a.Value?.Count > 0).Select(a => a.Key))}, UI prefab {ak.UiPrefab.name}");
+// The local player's profile: a new one made from the game data, saved to JSON and loaded back.
+var profileJson = await ProfileStorage.NewProfile(null).Save();
+var profile = await ProfileStorage.Load(profileJson);
+var favourite = profile.Arsenal.FavoriteLoadout;
+string NameOf(EntityType id) => gdi.FindInfo(id)?.name ?? id.ToString();
+Console.WriteLine($"-- profile: {profileJson.Length} chars of JSON saved, loaded back {(await profile.Save() == profileJson ? "equal" : "different")}; " +
+                  $"{profile.Resources.Hard} hard, weapons {string.Join(", ", profile.Arsenal.GetOwnedWeapons().Select(NameOf))}, " +
+                  $"loadout {profile.Arsenal.FavoriteLoadoutIndex + 1}: {NameOf(favourite[Quadania.LoadoutSlot.Primary].Item)} + {NameOf(favourite[Quadania.LoadoutSlot.Secondary].Item)}, " +
+                  $"daily challenges {string.Join(" ", profile.Quests.GetDailyChallenges().Tasks.Select(task => $"{task.CounterValue}/{task.TargetValue}"))}");
 Press(button);
 Press(toggle);
 Press(toggle);

@@ -1,6 +1,7 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using CombatMaster.Client.Profile.Store;
 using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 
@@ -16,4 +17,13 @@ public struct LootData
   internal List<EntityType> _boughtShopBundles;
   [JsonProperty]
   internal List<BattlePassData> _battlePassDatas;
+
+  /// <summary>
+  /// The loot of a new player: no shop bundle bought, the game data's current battle pass not bought, at its start
+  /// </summary>
+  public LootData InitNewLoot() => new LootData
+  {
+    Version = ProfileStorage.VERSION, _boughtShopBundles = new List<EntityType>(),
+    _battlePassDatas = new List<BattlePassData> { new BattlePassData(GameBins.Entities.Loot.CurrentBattlePass) }
+  };
 }

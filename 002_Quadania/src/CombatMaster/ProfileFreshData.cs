@@ -33,6 +33,8 @@ namespace CombatMaster.GDI
         [EntityTypeFilter(EntityType.Category.Character, 2)]
         public EntityType Wristband;
 
+        public LoadoutData[] WeaponLoadouts => new[] { _weaponLoadout1, _weaponLoadout2, _weaponLoadout3 };
+
         public ProfileFreshData() { }
 
         [System.Serializable]

@@ -26,6 +26,7 @@ namespace CombatMaster.Client.Integrations
 		{
 			set
 			{
+				UserCode = value;
 			}
 		}
 
@@ -34,6 +35,7 @@ namespace CombatMaster.Client.Integrations
 		{
 			set
 			{
+				VerificationUrl = value;
 			}
 		}
 	}

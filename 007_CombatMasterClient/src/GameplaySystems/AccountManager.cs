@@ -3,23 +3,10 @@ using System.Collections.Generic;
 using UnityEngine;
 using Newtonsoft.Json;
 using PlayFab;
-using PlayFab.ClientModels;
-using PlayFab.Json;
-using PlayFab.MultiplayerModels;
 using CombatMaster.GDI;
-using PlayFab.DataModels;
-using CombatMaster.Battle;
-using PlayFab.ProfilesModels;
-using AppleAuth;
-using AppleAuth.Native;
-using AppleAuth.Interfaces;
-using AppleAuth.Extensions;
-using AppleAuth.Enums;
 using Photon.Chat;
-using CombatMaster.GDI.Arena;
 using Cysharp.Threading.Tasks;
 using System.Diagnostics.CodeAnalysis;
-using UnityEngine.Networking;
 
 public partial class AccountManager
 {

@@ -29,7 +29,7 @@ namespace CombatMaster.Client.Integrations
 		{
 			get
 			{
-				decimal c = TypeExtensions.ToDecimal(this.price, CultureInfo.InvariantCulture).Value / 100m;
+				decimal c = TypeExtensions.ToDecimal(this.price, CultureInfo.InvariantCulture).GetValueOrDefault() / 100m;
 				double num;
 				if (c >= 1000000m)
 				{

@@ -1,20 +1,13 @@
-using _CombatMaster.Battle;
-using _CombatMaster.GDI.Currencies;
-using _CombatMaster.Purchase;
-using _CombatMaster.Quests;
-using _CombatMaster.Storage;
+using CombatMaster;
+using CombatMaster.Client.Profile.Data;
+using CombatMaster.Client.Profile.Store;
 using Cysharp.Threading.Tasks;
 using Newtonsoft.Json;
-using PlayFab.AdminModels;
-using PlayFab.ClientModels;
 using System;
 using System.Threading.Tasks;
 using UnityEngine;
-using File = UnityEngine.Windows.File;
-#if !DEVELOPMENT_BUILD && !UNITY_EDITOR
-using Steamworks;
-#endif
 
+[JsonObject(MemberSerialization.OptIn)]
 public partial class ProfileStorage
 {
     public const string KEY = "ProfileStorage";
@@ -127,6 +120,10 @@ public partial class ProfileStorage
     {
         get { return ref _quests; }
     }
+
+    public UniTask<string> Save() => SerializeProfileAsync();
+
+    private ProfileStorage HessianClone() => (ProfileStorage)MemberwiseClone();
 
     private async UniTask<string> SerializeProfileAsync()
     {

@@ -3,6 +3,12 @@ using System;
 // Token: 0x02000029 RID: 41
 public class ClientEvents
 {
+	public ClientEvents()
+	{
+		foreach (var field in typeof(ClientEvents).GetFields())
+			field.SetValue(this, Activator.CreateInstance(field.FieldType));
+	}
+
 	// Token: 0x0400010E RID: 270
 	public readonly Signal Initialized;
 

@@ -1,6 +1,7 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using System.Collections.Generic;
 using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
 using Newtonsoft.Json;
 
 namespace CombatMaster
@@ -18,5 +19,21 @@ namespace CombatMaster
         [JsonProperty] internal List<EntityType> _boughtWristband;
         [JsonProperty] internal EntityType _equippedWristband;
         [JsonProperty] internal WatchFaceData _watchFaceData;
+
+        /// <summary>
+        /// The character of a new player: the game data's fresh emblem, calling card, operator and wristband, owned and equipped
+        /// </summary>
+        public CharacterData InitNewCharacter()
+        {
+            var fresh = GameBins.Entities.ProfileFreshData;
+            return new CharacterData
+            {
+                Version = ProfileStorage.VERSION,
+                _boughtEmblems = new List<EntityType> { fresh.Emblem }, _equippedEmblem = fresh.Emblem,
+                _boughtCallingCards = new List<EntityType> { fresh.CallingCard }, _equippedCallingCard = fresh.CallingCard,
+                _boughtOperators = new List<EntityType> { fresh.Operator }, _equippedOperator = fresh.Operator,
+                _boughtWristband = new List<EntityType> { fresh.Wristband }, _equippedWristband = fresh.Wristband
+            };
+        }
     }
 }

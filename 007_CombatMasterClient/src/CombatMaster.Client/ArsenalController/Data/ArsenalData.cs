@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using CodeStage.AntiCheat.ObscuredTypes;
 using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
 using Telnovik.Utils.StructBuffer;
 using Newtonsoft.Json;
+using ReticleType = Quadania.SightType;
 
 [JsonObject(MemberSerialization.OptIn)]
 public struct ArsenalData
@@ -30,6 +33,28 @@ public struct ArsenalData
     internal StructArray10<ObscuredUShort> _masterCamoCounters;
 
     private static AttachmentSlot[] _attachmentSlots;
+
+    /// <summary>
+    /// The arsenal of a new player: the game data's fresh loadouts, their weapons owned, its battle perk equipped
+    /// </summary>
+    public ArsenalData InitNewArsenal()
+    {
+        var fresh = GameBins.Entities.ProfileFreshData;
+        var arsenal = new ArsenalData { Version = ProfileStorage.VERSION, _weapons = new List<ProfileWeaponInfo>() };
+        arsenal._equippedBattlePerks = new StructArray3<EntityType>(new EntityType[] { fresh.BattlePerk, EntityType.Null, EntityType.Null });
+        var loadouts = fresh.WeaponLoadouts;
+        for (byte i = 0; i < StructArray3<WeaponLoadout>.Length; i++)
+        {
+            arsenal._loadouts[i] = new WeaponLoadout { Name = loadouts[i].LoadoutName.ToString() };
+            foreach (var (slot, weapon) in new[] { (LoadoutSlot.Primary, loadouts[i].PrimaryWeapon), (LoadoutSlot.Secondary, loadouts[i].SecondaryWeapon), (LoadoutSlot.Lethal, loadouts[i].LethalWeapon) })
+            {
+                if (weapon == EntityType.Null) continue;
+                arsenal.AddWeapon(weapon);
+                arsenal.EquipItem(i, slot, weapon);
+            }
+        }
+        return arsenal;
+    }
     
     public readonly bool IsReticleMaxed(ReticleType reticle)
     {
@@ -83,7 +108,8 @@ public struct ArsenalData
 
     internal bool CanEquip(byte loadoutIndex, LoadoutSlot slot, EntityType attachment)
     {
-        return false;
+        var weapon = loadoutIndex < _loadouts.Capacity ? _loadouts[loadoutIndex][slot].Item : default;
+        return weapon != EntityType.Null && HasItem(weapon, attachment);
     }
 
     internal void EquipCamo(byte loadoutIndex, LoadoutSlot slot, EntityType camo)
@@ -113,7 +139,7 @@ public struct ArsenalData
 
     public readonly bool IsAttachmentSlotUnlocked(EntityType weapon, AttachmentSlot attachmentSlot)
     {
-        return false;
+        return IsAttachmentSlotUnlocked(WeaponInfo(weapon), attachmentSlot);
     }
 
     public static Dictionary<WeaponCategory, List<EntityType>> CreateWeaponsShopSummaryData(in ArsenalData arsenalData, in ArsenalData calculatedCachedArsenalData)
@@ -128,18 +154,18 @@ public struct ArsenalData
 
     public List<EntityType> GetOwnedWeapons()
     {
-        return null;
+        return (_weapons ?? new List<ProfileWeaponInfo>()).Select(info => info.Weapon).ToList();
     }
 
     internal void AddWeapon(EntityType entity)
     {
-
+        GetOrAddWeaponInfo(entity, out _);
     }
 
     [OnDeserialized]
     internal void ConfirmVersionDate(StreamingContext context)
     {
-
+        _weapons ??= new List<ProfileWeaponInfo>();
     }
 
     internal void ApplyBattleResult(BattleResult result, BattleHighlight highlight, out List<EntityType> unlocked)
@@ -149,7 +175,9 @@ public struct ArsenalData
 
     internal void EquipItem(byte loadoutIndex, LoadoutSlot slot, EntityType item)
     {
-
+        var loadout = _loadouts[loadoutIndex];
+        loadout[slot] = new LoadoutItem { Item = item, Attachments = new List<EntityType>() };
+        _loadouts[loadoutIndex] = loadout;
     }
 
     public bool TryEquipCamo(byte loadoutIndex, LoadoutSlot slot, EntityType camo)
@@ -174,7 +202,11 @@ public struct ArsenalData
 
     public bool CanEquipItem(byte loadoutIndex, LoadoutSlot slot, LoadoutItem loadoutItem)
     {
-        return false;
+        var weapon = loadoutItem.Item;
+        var arsenal = this;
+        var info = GameBins.Entities.Get<global::CombatMaster.GDI.WeaponInfo>(weapon);
+        return loadoutIndex < _loadouts.Capacity && info != null && (info.LoadoutSlotType & slot) != 0 && IsWeaponOwned(weapon)
+               && (loadoutItem.Attachments ?? new List<EntityType>()).All(attachment => arsenal.HasItem(weapon, attachment));
     }
 
     public readonly bool WeaponContainsReticle(EntityType weapon, EntityType reticle)
@@ -184,7 +216,7 @@ public struct ArsenalData
 
     public readonly bool IsAttachmentEquipped(byte loadoutIndex, LoadoutSlot slot, EntityType attachment)
     {
-        return false;
+        return _loadouts[loadoutIndex][slot].Attachments?.Contains(attachment) == true;
     }
 
     public readonly bool IsCamoAttachmentUnlocked(EntityType camoReticle)
@@ -224,7 +256,7 @@ public struct ArsenalData
 
     public readonly StructArray3<EntityType> EquippedBattlePerks
     {
-        get { return default; }
+        get { return _equippedBattlePerks; }
     }
     
     public static Dictionary<WeaponCategory, List<EntityType>> CreateWeaponsShopData(in ArsenalData arsenalData, in ArsenalData calculatedCachedArsenalData)
@@ -234,13 +266,13 @@ public struct ArsenalData
 
     public bool MeetsUnlockCondition(EntityType weapon, UnlockCondition condition)
     {
-        return false;
+        return IsUnlockConditionMet(weapon, condition);
     }
 
     internal readonly ProfileWeaponInfo WeaponInfo(EntityType weapon, out int index)
     {
-        index = 0;
-        return default;
+        index = _weapons?.FindIndex(info => info.Weapon == weapon) ?? -1;
+        return index < 0 ? default : _weapons[index];
     }
 
     private static AttachmentSlot[] AttachmentSlots
@@ -250,7 +282,8 @@ public struct ArsenalData
 
     internal void SetFavoriteLoadoutIndex(byte index)
     {
-        
+        _loadouts.RequireIndexInBounds(index);
+        _favoriteLoadoutIndex = index;
     }
 
     public readonly List<EntityType> GetUnlockedAttachments(EntityType weapon, EntityType attachment)
@@ -260,7 +293,7 @@ public struct ArsenalData
 
     public readonly bool HasItem(EntityType weapon, EntityType item)
     {
-        return false;
+        return HasItem(WeaponInfo(weapon), item);
     }
 
     public readonly bool IsCamoAttachmentOwned(EntityType camoReticle)
@@ -270,7 +303,17 @@ public struct ArsenalData
 
     public bool TryEquipLoadoutItem(byte loadoutIndex, LoadoutSlot slot, LoadoutItem loadoutItem)
     {
-        return false;
+        if (!CanEquipItem(loadoutIndex, slot, loadoutItem))
+        {
+            return false;
+        }
+
+        EquipItem(loadoutIndex, slot, loadoutItem.Item);
+        foreach (var attachment in loadoutItem.Attachments ?? new List<EntityType>())
+        {
+            EquipAttachment(loadoutIndex, slot, attachment, loadoutItem.Item);
+        }
+        return true;
     }
 
     private ushort CalculateCamoProgress(in ProfileWeaponInfo weaponStoreData, CamoAttachmentInfo camoInfo)
@@ -290,7 +333,10 @@ public struct ArsenalData
 
     private readonly bool IsAttachmentSlotUnlocked(in ProfileWeaponInfo weaponStoreData, AttachmentSlot attachmentSlot)
     {
-        return false;
+        var attachments = GameBins.Entities.Get<global::CombatMaster.GDI.WeaponInfo>(weaponStoreData.Weapon)?.Attachments;
+        var level = weaponStoreData.Level;
+        return attachments != null && attachments.TryGetValue(attachmentSlot, out var list) && list != null
+               && list.Any(attachment => level >= attachment.RequiredLevel);
     }
 
     private readonly ushort GetCamoProgress(in ProfileWeaponInfo weaponStoreData, CamoAttachmentInfo camoInfo)
@@ -325,12 +371,12 @@ public struct ArsenalData
 
     public readonly WeaponLoadout FavoriteLoadout
     {
-        get { return default; }
+        get { return _loadouts[FavoriteLoadoutIndex]; }
     }
 
     public readonly StructArray3<WeaponLoadout> Loadouts
     {
-        get { return default; }
+        get { return _loadouts; }
     }
 
     internal void UnequipItem(byte loadoutIndex, LoadoutSlot slot, EntityType item)
@@ -340,7 +386,7 @@ public struct ArsenalData
 
     public readonly byte FavoriteLoadoutIndex
     {
-        get { return 0; }
+        get { return _favoriteLoadoutIndex; }
     }
 
     internal void UnequipCamo(byte loadoutIndex, LoadoutSlot slot, EntityType camo)
@@ -350,17 +396,24 @@ public struct ArsenalData
 
     internal void EquipAttachment(byte loadoutIndex, LoadoutSlot slot, EntityType attachment, EntityType entity)
     {
-
+        var item = _loadouts[loadoutIndex][slot];
+        if (item.Item != entity) return;
+        item.Attachments ??= new List<EntityType>();
+        item.Attachments.RemoveAll(equipped => equipped.SubCategory == attachment.SubCategory);
+        item.Attachments.Add(attachment);
+        var loadout = _loadouts[loadoutIndex];
+        loadout[slot] = item;
+        _loadouts[loadoutIndex] = loadout;
     }
 
     internal void SetWeaponInfo(int index, ProfileWeaponInfo weaponStoreData)
     {
-
+        _weapons[index] = weaponStoreData;
     }
 
     public readonly bool IsUnlockConditionMet(EntityType weapon, UnlockCondition condition)
     {
-        return false;
+        return IsUnlockConditionMet(WeaponInfo(weapon), condition);
     }
 
     internal void ResetLoadoutSlot(byte loadoutIndex, LoadoutSlot slot)
@@ -386,12 +439,20 @@ public struct ArsenalData
     [OnSerializing]
     internal void SetTheVersionDate(StreamingContext context)
     {
-
+        Version = ProfileStorage.VERSION;
     }
 
     public readonly bool HasItem(in ProfileWeaponInfo weaponStoreData, EntityType item)
     {
-        return false;
+        if (weaponStoreData.Items?.Contains(item) == true)
+        {
+            return true;
+        }
+
+        var attachments = GameBins.Entities.Get<global::CombatMaster.GDI.WeaponInfo>(weaponStoreData.Weapon)?.Attachments;
+        var withLevel = item.Kind == EntityType.Category.Attachment && attachments != null && attachments.TryGetValue((AttachmentSlot)item.SubCategory, out var list) && list != null
+            ? list.FirstOrDefault(attachment => attachment.Id == item) : default;
+        return withLevel.Id == item && IsUnlockConditionMet(weaponStoreData, new UnlockCondition { RequiredLevel = withLevel.RequiredLevel });
     }
 
     private ushort GetCamoUnlockProgress(in ProfileWeaponInfo weaponStoreData, CamoAttachmentInfo camoInfo)
@@ -401,7 +462,13 @@ public struct ArsenalData
 
     public bool TryEquipAttachment(byte loadoutIndex, LoadoutSlot slot, EntityType attachment)
     {
-        return false;
+        if (!CanEquip(loadoutIndex, slot, attachment))
+        {
+            return false;
+        }
+
+        EquipAttachment(loadoutIndex, slot, attachment, _loadouts[loadoutIndex][slot].Item);
+        return true;
     }
 
     public readonly bool IsCamoUnlocked(EntityType camo)
@@ -446,24 +513,27 @@ public struct ArsenalData
 
     internal ProfileWeaponInfo GetOrAddWeaponInfo(EntityType weapon, out int index)
     {
-        index = 0;
-        return default;
+        var info = WeaponInfo(weapon, out index);
+        return index < 0 ? AddWeaponInfo(weapon, out index) : info;
     }
 
     private readonly bool IsUnlockConditionMet(in ProfileWeaponInfo weaponStoreData, UnlockCondition condition)
     {
-        return false;
+        return weaponStoreData.Weapon != EntityType.Null && weaponStoreData.Level >= condition.RequiredLevel;
     }
 
     internal ProfileWeaponInfo AddWeaponInfo(EntityType weapon, out int index)
     {
-        index = 0;
-        return default;
+        var info = new ProfileWeaponInfo { Weapon = weapon, Level = 1, Items = new List<EntityType>() };
+        _weapons ??= new List<ProfileWeaponInfo>();
+        _weapons.Add(info);
+        index = _weapons.Count - 1;
+        return info;
     }
 
     public readonly bool IsItemEquipped(byte loadoutIndex, LoadoutSlot slot, EntityType item)
     {
-        return false;
+        return _loadouts[loadoutIndex][slot].Item == item;
     }
 
     public bool TryUnlockCamoAttachment(EntityType camoReticle)
@@ -473,17 +543,20 @@ public struct ArsenalData
 
     public readonly bool IsEntityOwned(EntityType entity)
     {
-        return false;
+        var arsenal = this;
+        return entity.Kind == EntityType.Category.Weapon ? arsenal.IsWeaponOwned(entity)
+            : entity.Kind == EntityType.Category.Attachment && (_weapons ?? new List<ProfileWeaponInfo>()).Any(weapon => arsenal.HasItem(weapon, entity));
     }
 
     public readonly ProfileWeaponInfo WeaponInfo(EntityType weapon)
     {
-        return default;
+        return WeaponInfo(weapon, out _);
     }
 
     public bool IsWeaponOwned(EntityType weapon)
     {
-        return false;
+        WeaponInfo(weapon, out var index);
+        return index >= 0;
     }
 
     public readonly bool IsReticleEquipped(byte loadoutIndex, LoadoutSlot slot, EntityType reticle)

@@ -11,10 +11,11 @@ namespace CombatMaster.Client.Profile.Store
 		{
 			get
 			{
-				return false;
+				return _isClaimed;
 			}
 			internal set
 			{
+				_isClaimed = value;
 			}
 		}
 
@@ -22,7 +23,7 @@ namespace CombatMaster.Client.Profile.Store
 		{
 			get
 			{
-				return default(bool);
+				return CounterValue >= TargetValue;
 			}
 		}
 
@@ -43,12 +44,13 @@ namespace CombatMaster.Client.Profile.Store
 
 		public override int GetHashCode()
 		{
-			return default(int);
+			return HashCode.Combine(Index, Highlight, TargetValue, CounterValue, _isClaimed);
 		}
 
 		public override bool Equals(object obj)
 		{
-			return default(bool);
+			return obj is DailyChallengeTaskData other && Index == other.Index && Highlight.Equals(other.Highlight) && TargetValue == other.TargetValue
+			       && CounterValue == other.CounterValue && _isClaimed == other._isClaimed;
 		}
 	}
 }

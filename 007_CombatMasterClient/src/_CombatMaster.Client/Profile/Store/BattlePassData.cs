@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 
 namespace CombatMaster.Client.Profile.Store
 {
-    [Serializable]
+    [Serializable, JsonObject(MemberSerialization.OptIn)]
     public struct BattlePassData
     {
         public byte MaxLevel
@@ -21,7 +21,7 @@ namespace CombatMaster.Client.Profile.Store
         {
             get
             {
-                return BattlePassInfo.GetExperienceOnLevel(Level);
+                return BattlePassInfo.GetExperienceOnLevel((byte)(Level + 1));
             }
         }
         public float ExperiencePercent
@@ -51,6 +51,15 @@ namespace CombatMaster.Client.Profile.Store
             get
             {
                 return BattlePassInfo.GetTotalExperience(Level) + ExperienceOnLevel;
+            }
+            set
+            {
+                var info = BattlePassInfo;
+                byte level = 0;
+                while (level < info.MaxLevel && value >= info.GetExperienceOnLevel((byte)(level + 1)))
+                    value -= info.GetExperienceOnLevel(++level);
+                Level = level;
+                ExperienceOnLevel = value;
             }
         }
 

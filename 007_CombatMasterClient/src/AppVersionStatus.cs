@@ -1,0 +1,6 @@
+public enum AppVersionStatus
+{
+    Correct,
+    UpdateAvailable,
+    UpdateRequired
+}

@@ -1,0 +1,6 @@
+public enum BattleResult
+{
+    Defeat,
+    Victory,
+    Draw
+}

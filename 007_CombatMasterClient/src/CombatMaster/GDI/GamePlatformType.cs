@@ -1,0 +1,10 @@
+namespace CombatMaster.GDI
+{
+    public enum GamePlatformType
+    {
+        Unknown,
+        PC,
+        Android,
+        IOS
+    }
+}

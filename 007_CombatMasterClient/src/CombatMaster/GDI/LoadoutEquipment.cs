@@ -1,0 +1,9 @@
+namespace CombatMaster.GDI
+{
+    /// <summary>
+    /// Equipment put in a loadout slot as a whole
+    /// </summary>
+    public struct LoadoutEquipment
+    {
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A friend as the friends storage keeps it
+/// </summary>
+public struct FriendData
+{
+}

@@ -1,0 +1,9 @@
+public class FriendsService
+{
+    /// <summary>
+    /// A friend whose status changed
+    /// </summary>
+    public struct FriendInfo
+    {
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Where a profile is kept
+/// </summary>
+public interface IStorage
+{
+}

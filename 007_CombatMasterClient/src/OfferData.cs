@@ -1,0 +1,6 @@
+/// <summary>
+/// A store offer the client receives
+/// </summary>
+public struct OfferData
+{
+}

@@ -1,0 +1,8 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using Newtonsoft.Json;
+
+[JsonObject(MemberSerialization.Fields)]
+public struct StatData
+{
+    [JsonProperty] internal ObscuredUShort Version;
+}

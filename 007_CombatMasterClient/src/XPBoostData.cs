@@ -1,0 +1,6 @@
+/// <summary>
+/// An XP boost the title data announces
+/// </summary>
+public struct XPBoostData
+{
+}
