@@ -5,7 +5,10 @@ using System.Linq;
 using CombatMaster.GDI;
 using CombatMaster.GDI.Managers;
 using Telnovik.Audio;
-using Telnovik.UI;
+using CombatMaster.View.UI;
+using CombatMaster.View.UI.Windows;
+using Telnovik.AssetBundles;
+using Telnovik.Binding;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.EventSystems;
@@ -60,22 +63,27 @@ var button = Widget<Button, EventAudioButtonClick>("ApplyButton", ("_item", Item
 var toggle = Widget<Toggle, EventAudioToggle>("VSyncToggle", ("_itemOn", Item(uiLibrary, 2)), ("_itemOff", Item(uiLibrary, 3)));
 var slider = Widget<Slider, EventAudioSlider>("VolumeSlider", ("_item", Item(uiLibrary, 4)));
 
-// The lobby UI: a UIManager whose desktop window opens on Awake, with the container its windows are created in.
-PrintingWindow WindowPrefab(string name)
-{
-    var prefab = new GameObject(name, typeof(RectTransform));
-    prefab.SetActive(false);
-    return prefab.AddComponent<PrintingWindow>();
-}
-var uiRoot = new GameObject("UI", typeof(RectTransform));
+// The lobby UI (006): the LobbyUIManager with its windows and popups registries, whose desktop window opens on
+// Awake; the desktop's Friends button calls the desktop through its binder. Windows load from the asset bundles.
+var uiRoot = new GameObject("LobbyUI", typeof(RectTransform));
 uiRoot.SetActive(false);
 var windows = new GameObject("Windows", typeof(RectTransform));
+var popups = new GameObject("Popups", typeof(RectTransform));
 windows.transform.SetParent(uiRoot.transform);
-var ui = Engine.Wire(uiRoot.AddComponent<UIManager>(), ("_windowsContainer", windows.transform),
-    ("_desktopOpener", new (string, object)[] { ("_window", WindowPrefab("LobbyDesktop")) }));
-ui.WindowSwitch += window => Console.WriteLine($"[ui] {window.name} on top, {ui.CountOpened} open");
+popups.transform.SetParent(uiRoot.transform);
+(string, object) Asset(string field, string key, string name) => (field, new (string, object)[] { (key, new AssetRef(name)) });
+var uiWindows = Engine.Wire(ScriptableObject.CreateInstance<UIWindows>(), Asset("FriendsWindow", "_windowRef", "ui/windows/friends"),
+    Asset("SettingsWindow", "_windowRef", "ui/windows/settings"), Asset("LeaderboardsWindow", "_windowRef", "ui/windows/leaderboards"));
+var uiPopups = Engine.Wire(ScriptableObject.CreateInstance<UIPopups>(), Asset("_QuitOnDesktopPopup", "_popupRef", "ui/popups/QuitOnDesktopPopup"));
+var desktopPrefab = new GameObject("LobbyDesktop", typeof(RectTransform));
+desktopPrefab.SetActive(false);
+var friendsButton = new GameObject("FriendsButton", typeof(RectTransform), typeof(Button));
+friendsButton.transform.SetParent(desktopPrefab.transform);
+Engine.Wire(friendsButton.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", "OpenFriendsWindow") }));
+var ui = Engine.Wire(uiRoot.AddComponent<LobbyUIManager>(), ("_windowsContainer", windows.transform), ("_popupsContainer", popups.transform),
+    ("_windows", uiWindows), ("_popups", uiPopups), ("_desktopOpener", new (string, object)[] { ("_window", desktopPrefab.AddComponent<LobbyDesktopWindow>()) }));
+ui.WindowSwitch += window => Console.WriteLine($"[ui] {window.GetType().Name} on top, {ui.CountOpened} open");
 uiRoot.SetActive(true);
-var settingsWindow = WindowPrefab("SettingsWindow");
 
 // The player loop, with the player's presses as the input system would send them.
 void Press(GameObject target, Action drag = null)
@@ -90,15 +98,12 @@ void Press(GameObject target, Action drag = null)
     Engine.Frame();
 }
 
-Engine.Run(2);
-Console.WriteLine("-- player opens the settings window");
-var settings = UnityEngine.Object.Instantiate(settingsWindow, windows.transform);
-ui.Open(settings);
+Engine.Run(5);
+Press(ui.DesktopWindow.transform.Find("FriendsButton").gameObject);
 Engine.Run(5);
 Console.WriteLine("-- player presses Back");
 ui.Back();
 Engine.Run(5);
-Console.WriteLine($"[ui] {settingsWindow.name} destroyed: {settings == null}");
 var gdi = GameBins.Entities;
 Console.WriteLine("-- game data: " + string.Join(", ", new (string, GdInfoSection)[]
 {
@@ -123,10 +128,3 @@ Press(toggle);
 Press(slider, () => slider.GetComponent<Slider>().value = 0.75f);
 Engine.Run(60);
 Console.WriteLine($"frames run: {Time.frameCount}, time: {Time.time:F2}s, UI source playing: {uiSource.isPlaying}");
-
-// Stands in for the lobby's windows (006, not in the build yet): prints when the manager shows or hides it.
-class PrintingWindow : UIWindow
-{
-    protected override void Show(bool fromHistory) => Console.WriteLine($"[ui] {name} shown{(fromHistory ? " again" : "")}");
-    protected override void Hide(bool toHistory) => Console.WriteLine($"[ui] {name} hidden{(toHistory ? ", stays in history" : ", closed")}");
-}

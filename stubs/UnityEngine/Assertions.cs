@@ -4,6 +4,7 @@ namespace UnityEngine.Assertions
 {
     public static class Assert
     {
+        public static void IsNotNull(object value, string message = null) => Debug.Assert(value != null, message ?? "Assertion failed: value was Null");
         public static void IsTrue(bool condition, string message = null) => Debug.Assert(condition, message ?? "Assertion failed: value was False");
     }
 }

@@ -56,6 +56,10 @@ namespace UnityEngine.EventSystems
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
     public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
     public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
+    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+    public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
 
     public class BaseEventData
     {
@@ -81,6 +85,11 @@ namespace UnityEngine.EventSystems
     public class UIBehaviour : MonoBehaviour
     {
         public virtual bool IsActive() => isActiveAndEnabled;
+        protected virtual void Awake() { }
+        protected virtual void OnEnable() { }
+        protected virtual void Start() { }
+        protected virtual void OnDisable() { }
+        protected virtual void OnDestroy() { }
     }
 
     public class EventSystem : UIBehaviour
@@ -89,9 +98,26 @@ namespace UnityEngine.EventSystems
         public GameObject currentSelectedGameObject { get; private set; }
         public GameObject firstSelectedGameObject { get; set; }
         public bool sendNavigationEvents { get; set; } = true;
-        public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
+        public int pixelDragThreshold { get; set; } = 10;
+
+        /// <summary>Selects the object and sends OnSelect to its select handlers.</summary>
+        public void SetSelectedGameObject(GameObject selected)
+        {
+            currentSelectedGameObject = selected;
+            if (selected != null)
+                foreach (var handler in selected.GetComponents<ISelectHandler>()) handler.OnSelect(new BaseEventData(this));
+        }
+
         public bool IsPointerOverGameObject() => false;
-        protected virtual void OnEnable() => current ??= this;
+        protected override void OnEnable()
+        {
+            if (current == null) current = this;
+        }
+
+        protected override void OnDisable()
+        {
+            if (current == this) current = null;
+        }
     }
 
     public static class ExecuteEvents
@@ -121,15 +147,36 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.UI
 {
-    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
+    public struct Navigation
     {
+        public enum Mode { None = 0, Horizontal = 1, Vertical = 2, Automatic = 3, Explicit = 4 }
+
+        public Mode mode { get; set; }
+        public bool wrapAround { get; set; }
+        public Selectable selectOnUp { get; set; }
+        public Selectable selectOnDown { get; set; }
+        public Selectable selectOnLeft { get; set; }
+        public Selectable selectOnRight { get; set; }
+    }
+
+    /// <summary>A widget the pointer and the selection move over; its state goes through DoStateTransition.</summary>
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler, ISelectHandler
+    {
+        protected enum SelectionState { Normal, Highlighted, Pressed, Selected, Disabled }
+
+        private bool _isPointerInside;
         public bool interactable { get; set; } = true;
+        public Navigation navigation { get; set; } = new() { mode = Navigation.Mode.Automatic };
+        protected SelectionState currentSelectionState { get; private set; }
         public virtual bool IsInteractable() => interactable && isActiveAndEnabled;
         public virtual void Select() => EventSystem.current?.SetSelectedGameObject(gameObject);
+        protected bool IsHighlighted() => _isPointerInside && IsInteractable();
+        protected virtual void DoStateTransition(SelectionState state, bool instant) => currentSelectionState = state;
+        public virtual void OnSelect(BaseEventData eventData) => DoStateTransition(IsInteractable() ? SelectionState.Selected : SelectionState.Disabled, false);
         public virtual void OnPointerDown(PointerEventData eventData) { }
         public virtual void OnPointerUp(PointerEventData eventData) { }
-        public virtual void OnPointerEnter(PointerEventData eventData) { }
-        public virtual void OnPointerExit(PointerEventData eventData) { }
+        public virtual void OnPointerEnter(PointerEventData eventData) => _isPointerInside = true;
+        public virtual void OnPointerExit(PointerEventData eventData) => _isPointerInside = false;
     }
 
     public class Button : Selectable, IPointerClickHandler
@@ -149,7 +196,20 @@ namespace UnityEngine.UI
         [Serializable] public class ToggleEvent : UnityEvent<bool> { }
 
         private bool _isOn;
+        private ToggleGroup _group;
         public ToggleEvent onValueChanged { get; set; } = new();
+
+        /// <summary>The group in which at most one toggle is on.</summary>
+        public ToggleGroup group
+        {
+            get => _group;
+            set
+            {
+                _group?.Toggles.Remove(this);
+                _group = value;
+                _group?.Toggles.Add(this);
+            }
+        }
 
         public bool isOn
         {
@@ -158,6 +218,8 @@ namespace UnityEngine.UI
             {
                 if (_isOn == value) return;
                 _isOn = value;
+                if (value && _group != null)
+                    foreach (var other in _group.Toggles.ToArray()) if (other != this) other.isOn = false;
                 onValueChanged.Invoke(value);
             }
         }
@@ -195,11 +257,30 @@ namespace UnityEngine.UI
 
         public void SetValueWithoutNotify(float input) => _value = Mathf.Clamp(input, minValue, maxValue);
     }
+
+    public class ToggleGroup : UIBehaviour
+    {
+        internal readonly List<Toggle> Toggles = new();
+    }
+
+    /// <summary>Scales a canvas to the screen; the canvas draws nothing, so the scale is all it keeps.</summary>
+    public class CanvasScaler : UIBehaviour
+    {
+        protected virtual void HandleScaleWithScreenSize() { }
+    }
 }
 
 namespace UnityEngine
 {
     public class CanvasRenderer : Component { }
+
+    /// <summary>The alpha and input switches of a group of UI objects.</summary>
+    public class CanvasGroup : Behaviour
+    {
+        public float alpha { get; set; } = 1f;
+        public bool interactable { get; set; } = true;
+        public bool blocksRaycasts { get; set; } = true;
+    }
 
     [Serializable]
     public class RectOffset
@@ -228,6 +309,7 @@ namespace UnityEngine.UI
 
     public abstract class Graphic : UIBehaviour
     {
+        public Color color { get; set; } = Color.white;
         protected virtual void OnPopulateMesh(VertexHelper vh) { }
     }
 
@@ -245,6 +327,7 @@ namespace UnityEngine.UI
     public class ScrollRect : UIBehaviour
     {
         public Vector2 normalizedPosition { get; set; }
+        public float verticalNormalizedPosition { get => normalizedPosition.y; set => normalizedPosition = new Vector2(normalizedPosition.x, Mathf.Clamp01(value)); }
     }
 
     public class LayoutElement : UIBehaviour
@@ -305,6 +388,28 @@ namespace UnityEngine.UI
             SetLayoutHorizontal();
             CalculateLayoutInputVertical();
             SetLayoutVertical();
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    /// <summary>Places its children left to right after the left padding, each keeping its size.</summary>
+    public class HorizontalLayoutGroup : LayoutGroup
+    {
+        public float spacing { get; set; }
+
+        public override void CalculateLayoutInputVertical() { }
+        public override void SetLayoutVertical() { }
+
+        public override void SetLayoutHorizontal()
+        {
+            var x = (float)padding.left;
+            foreach (var child in rectChildren)
+            {
+                SetChildAlongAxis(child, 0, x, child.sizeDelta.x);
+                x += child.sizeDelta.x + spacing;
+            }
         }
     }
 }

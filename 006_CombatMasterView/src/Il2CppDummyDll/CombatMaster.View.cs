@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
+using Rarity = ItemRarity;
 namespace CombatMaster.View.UI.UIInfo
 {
 	[CreateAssetMenu(fileName = "ThemeUIInfo", menuName = "CombatMaster/UI/ThemeUIInfo")]
@@ -73,7 +74,7 @@ namespace CombatMaster.View.UI.UIInfo
 
 		public Color GetRarityVerticalGradient(Rarity rarity) { return default; }
 
-		public ThemeUIInfo.ImageStyleUIInfo GetImageStyle(ImageStyleType style) { return default; }
+		public ThemeUIInfo.ImageStyleUIInfo GetImageStyle(ImageStyleType style) { return _imageStyles?.Find(s => s.Style == style) ?? default; }
 
 		public Sprite GetRarityImage(Rarity rarity) { return default; }
 

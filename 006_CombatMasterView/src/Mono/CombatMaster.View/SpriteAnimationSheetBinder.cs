@@ -4,8 +4,6 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using Telnovik.UI.Components.Layouts;
-using Telnovik.UI.Components.ScrollView;
 
 namespace CombatMaster.View.Binders {
     [BindTo(typeof(Sprite[]))]

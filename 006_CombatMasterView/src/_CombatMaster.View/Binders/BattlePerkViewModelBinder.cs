@@ -55,6 +55,11 @@ namespace CombatMaster.View.Binders
 
         }
 
+        private void OnBattleTurnBonusChange()
+        {
+
+        }
+
         private void OnBattleTurnDoubleChange()
         {
 

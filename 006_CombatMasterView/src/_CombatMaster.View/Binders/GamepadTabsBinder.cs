@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.InputSystem;
 using UnityEngine.UI;
 
 namespace CombatMaster.View.Binders
@@ -12,10 +13,14 @@ namespace CombatMaster.View.Binders
 
         private HorizontalLayoutGroup _layoutGroup;
 
-        private readonly List<Transform> _tabs;
+        private readonly List<Transform> _tabs = new();
+
+        private int _index;
 
         private void SelectTab(int index)
         {
+            if (_tabs.Count > 0)
+                MoveToTab(Mathf.Clamp(index, 0, _tabs.Count - 1));
         }
 
         private void OnTabSelected(int index)
@@ -24,6 +29,8 @@ namespace CombatMaster.View.Binders
 
         private void MoveToTab(int index)
         {
+            _index = index;
+            SetTabActive(index);
         }
 
         private void RefreshTabs()
@@ -32,6 +39,7 @@ namespace CombatMaster.View.Binders
 
         private void SetTabActive(int index)
         {
+            _tabs[index].GetComponent<Button>()?.onClick.Invoke();
         }
 
         private void UpdateShoulders(int index)
@@ -40,6 +48,10 @@ namespace CombatMaster.View.Binders
 
         private void CollectTabs()
         {
+            ClearTabs();
+            foreach (Transform tab in transform)
+                if (tab.gameObject.activeSelf)
+                    _tabs.Add(tab);
         }
 
         private void ScrollToTab(int index)
@@ -48,14 +60,31 @@ namespace CombatMaster.View.Binders
 
         private void ShowShoulders()
         {
+            _shoulders.SetActive(true);
+            ApplyPadding();
         }
 
+        // The pad's shoulders move to the previous or next tab; their prompts show while a pad is connected.
         private void Update()
         {
+            if (Gamepad.current == null)
+            {
+                HideShoulders();
+                return;
+            }
+            ShowShoulders();
+            if (_isBlockMove)
+                return;
+            if (Gamepad.current.leftShoulder.wasPressedThisFrame)
+                OnPreviousPressed();
+            else if (Gamepad.current.rightShoulder.wasPressedThisFrame)
+                OnNextPressed();
         }
 
         private void HideShoulders()
         {
+            _shoulders.SetActive(false);
+            ApplyPadding();
         }
 
         private void UpdateLayout()
@@ -68,10 +97,12 @@ namespace CombatMaster.View.Binders
 
         private void SelectPreviousTab()
         {
+            SelectTab(_index - 1);
         }
 
         private void SelectNextTab()
         {
+            SelectTab(_index + 1);
         }
 
         private void Subscribe()
@@ -84,6 +115,8 @@ namespace CombatMaster.View.Binders
 
         private void Awake()
         {
+            _layoutGroup = GetComponent<HorizontalLayoutGroup>();
+            CollectTabs();
         }
 
         private void OnDeviceChanged()
@@ -92,14 +125,18 @@ namespace CombatMaster.View.Binders
 
         private void OnPreviousPressed()
         {
+            SelectPreviousTab();
         }
 
         private void OnNextPressed()
         {
+            SelectNextTab();
         }
 
         private void ApplyPadding()
         {
+            if (_layoutGroup != null)
+                _layoutGroup.padding.left = _layoutGroup.padding.right = _shoulders.activeSelf ? _padding : 0;
         }
 
         private void ResetSelection()
@@ -112,6 +149,7 @@ namespace CombatMaster.View.Binders
 
         private void ClearTabs()
         {
+            _tabs.Clear();
         }
     }
 }

@@ -69,6 +69,15 @@ namespace CombatMaster.View.DOTweenAnim
             _isPlaying = true;
             
             var token = CancellationTokenSource?.Token ?? CancellationToken.None;
+            try
+            {
+                foreach (Transform child in transform) child.gameObject.SetActive(_enabledFrom);
+                await UniTask.Delay(TimeSpan.FromSeconds(_delay), cancellationToken: token);
+                foreach (Transform child in transform) child.gameObject.SetActive(_enabledTo);
+            }
+            catch (OperationCanceledException)
+            {
+            }
 
             _isPlaying = false;
         }

@@ -39,9 +39,12 @@ public class LocalizationAsset : ScriptableObject
 		[global::Il2CppDummyDll.Address(RVA = "0x574F40", Offset = "0x574340", VA = "0x180574F40")]
 		get
 		{
-			return null;
+			return _code;
 		}
 	}
+
+	/// <summary>The culture of the asset's language code.</summary>
+	public System.Globalization.CultureInfo Locale => System.Globalization.CultureInfo.GetCultureInfo(_code);
 
 	[global::Il2CppDummyDll.Token(Token = "0x170006DA")]
 	public Pair[] Strings

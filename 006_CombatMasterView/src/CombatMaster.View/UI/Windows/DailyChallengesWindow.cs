@@ -16,6 +16,6 @@ namespace CombatMaster.View.UI.Windows
 		{
 		}
 
-		public override GameObject 㐙㐙㐙㐚㐙㐚㐙㐚㐙㐙㐙㐚㐚㐚㐚㐚㐙㐙㐙㐚㐙㐙㐙㐙㐙㐚㐙㐚㐚㐙㐙㐚㐚㐙㐙㐚㐚㐙㐙㐚㐚㐚㐙㐙㐚㐙㐚 => null;
+		public override GameObject ExclusiveGameObject => null;
 	}
 }

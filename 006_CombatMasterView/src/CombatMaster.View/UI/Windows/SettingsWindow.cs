@@ -6,6 +6,11 @@ using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
 using TMPro;
 using CombatMaster.View.UI.PopUps;
+using System.Globalization;
+using System.Linq;
+using CombatMaster.View.Localization;
+using Telnovik.Audio;
+using UnityEngine.InputSystem;
 
 namespace CombatMaster.View.UI.Windows
 {
@@ -34,6 +39,12 @@ namespace CombatMaster.View.UI.Windows
 
         [SerializeField] private CanvasGroup _rebindAnnouncer;
 
+        [SerializeField] Button m_btnFullScreen;
+        [SerializeField] LocalizationInfo _localizationInfo;
+        [SerializeField] InputActionAsset _inputActions;
+
+        const string ClientRegionKey = "ClientRegion";
+
         readonly List<SystemLanguage> _languages = new List<SystemLanguage>();
         GameObject _resetButton;
         GameObject _reconnectToServerButton;
@@ -59,7 +70,65 @@ namespace CombatMaster.View.UI.Windows
         static readonly DefaultValues _defaults;
 
         [Bindable] [BindableGroup("Audio")]
-        private int OverallVolume { get; set; }
+        private int OverallVolume
+        {
+            get => _lastOverallVolume;
+            set
+            {
+                _lastOverallVolume = value;
+                AudioManager.Ref?.SetOverallVolume(value / 100f);
+            }
+        }
+
+        protected override void Awake()
+        {
+            base.Awake();
+            if (m_btnFullScreen != null)
+                m_btnFullScreen.onClick.AddListener(() => ToggleFullScreen().Forget());
+        }
+
+        protected override void Show(bool fromHistory)
+        {
+            base.Show(fromHistory);
+            SetOptions(_clientRegionDropdown, new[] { loc_ui_id_best_region, loc_ui_id_america, loc_ui_id_europe, loc_ui_id_asia }, PlayerPrefs.GetInt(ClientRegionKey));
+            if (_localizationInfo != null)
+                SetOptions(_dropdownLanguage, _localizationInfo.LocalizationAssets.Select(l => l.Code), _localizationInfo.LocalizationAssets.ToList().IndexOf(_localizationInfo.CurrentLocale));
+            SetOptions(_dropdownDisplayResolution, Screen.resolutions.Select(r => r.ToString()),
+                System.Array.FindIndex(Screen.resolutions, r => r.width == Screen.width && r.height == Screen.height));
+        }
+
+        static void SetOptions(TMP_Dropdown dropdown, IEnumerable<string> options, int value)
+        {
+            if (dropdown == null)
+                return;
+            dropdown.ClearOptions();
+            dropdown.AddOptions(options.ToList());
+            dropdown.SetValueWithoutNotify(value);
+        }
+
+        public void OnChangeLanguage(int index)
+        {
+            CultureInfo.CurrentCulture = _localizationInfo.LocalizationAssets.ElementAt(index).Locale;
+        }
+
+        private async UniTask ApplyDisplayModeAsync()
+        {
+            Screen.fullScreenMode = Screen.fullScreenMode == FullScreenMode.Windowed ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed;
+            await UniTask.NextFrame();
+        }
+
+        private void ResetBindingsAfterConfirm(string group)
+        {
+            _bindingsResetConfirmPopUp.Show(yes =>
+            {
+                if (!yes)
+                    return;
+                foreach (var action in _inputActions)
+                    for (var i = 0; i < action.bindings.Count; i++)
+                        if (action.bindings[i].groups == group)
+                            action.RemoveBindingOverride(i);
+            });
+        }
 
         [Bindable] private string Rebind_FromAction { get; set; }
 
@@ -67,7 +136,8 @@ namespace CombatMaster.View.UI.Windows
 
         public void OnChangeDisplayResolution(int index)
         {
-         
+            var resolution = Screen.resolutions[index];
+            Screen.SetResolution(resolution.width, resolution.height, Screen.fullScreenMode);
         }
 
         public async UniTask Rebind_DisplayAnnauncer(string text, string subText, string topText)
@@ -81,6 +151,7 @@ namespace CombatMaster.View.UI.Windows
         [Callable]
         private void ClearBindingOverrides_Gamepad()
         {
+            ResetBindingsAfterConfirm("Gamepad");
         }
 
         [Bindable]
@@ -92,6 +163,7 @@ namespace CombatMaster.View.UI.Windows
         [Callable]
         private void ClearBindingOverrides_Keyboard()
         {
+            ResetBindingsAfterConfirm("Keyboard&Mouse");
         }
 
         [Bindable]
@@ -107,6 +179,7 @@ namespace CombatMaster.View.UI.Windows
 
         public void OnChangeClientRegion(int index)
         {
+            PlayerPrefs.SetInt(ClientRegionKey, index);
         }
 
         [Bindable]

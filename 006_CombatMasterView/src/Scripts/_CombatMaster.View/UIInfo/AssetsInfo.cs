@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Resource = Quadania.ResourceType;
 
 namespace CombatMaster.View.UI.UIInfo
 {

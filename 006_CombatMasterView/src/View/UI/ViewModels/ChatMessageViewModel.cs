@@ -6,7 +6,6 @@ namespace CombatMaster.View.UI.ViewModels
     using Telnovik.Binding;
     using TMPro;
     using UnityEngine;
-    using Data.Models;
     using System.Runtime.InteropServices;
 
     public class ChatMessageViewModel : APropertyBindableBehaviour, IEnhancedWidgetSize
@@ -108,6 +107,8 @@ namespace CombatMaster.View.UI.ViewModels
         public async UniTask ExpandAnimation()
         {
         }
+
+        public float Size(object data) => GetSize(data);
 
         private float GetSize(object data)
         {

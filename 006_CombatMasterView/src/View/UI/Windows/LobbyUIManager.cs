@@ -1,35 +1,28 @@
 using System.Runtime.InteropServices;
 using CombatMaster.GDI;
 using Cysharp.Threading.Tasks;
-using EnhancedScrollerDemos.CellViewsWithPrefabs;
 using Telnovik.Audio;
 using Telnovik.Binding;
 using Telnovik.UI;
 using Telnovik.Utils;
-using CombatMaster.View.Lobby;
 using CombatMaster.View.UI.Lobby;
 using UnityEngine;
-using SingletonManager= CombatMaster.GDI.SingletonManager;
-using CombatMaster.View.UI.PopUps.ProfilePopUps;
 using CombatMaster.View.UI.Windows;
-using CombatMaster.View.UI.PopUps.BattlePassPurchasedPopup;
+using CombatMaster.View.UI.PopUps;
 using Newtonsoft.Json;
 using Telnovik.AssetBundles;
 using UnityEngine.SceneManagement;
+using ModeType = Quadania.GameMode;
 
 namespace CombatMaster.View.UI 
 {
-    public class LobbyUIManager : UIManager {
+    public partial class LobbyUIManager : UIManager {
         [SerializeField, Header("Popups")] private UIPopups _popups;
         [SerializeField] private Transform _popupsContainer;
+        [SerializeField] private UIWindows _windows;
 
         private UIPopups PopupsInner;
         
-        [Header("LobbyObjects")] 
-        public WeaponGunsmithPreview WeaponGunsmith;
-        public OperatorPreview OperatorPreview;
-        public OrbitPreview OrbitPreview;
-        public CameraController CameraController;
         public LobbyGlobalChat LobbyGlobalChat;
 
         [SerializeField] private Telnovik.Audio.AudioPlaylist _lobbyMusic;
@@ -47,9 +40,9 @@ namespace CombatMaster.View.UI
 #endif
             if (updateParser != null) 
             {
-                var ao = Application.LoadLevelAsync("Update");
+                var ao = SceneManager.LoadSceneAsync("Update");
                 ao.completed += b => {
-                    Popups().Update(updateParser.GetSectionInfos());
+                    Popups().NewVersionUpdate.Show(null);
                 };
                 await ao;
             }
@@ -69,6 +62,7 @@ namespace CombatMaster.View.UI
 
         public void TryStartSearchMatch(LeagueType matchLeague, ModeType matchMode, [Optional] MatchInfo forceMatch)
         {
+            LoggingUtils.Debug($"[lobby] search match: {matchMode}, league {matchLeague}{(forceMatch != null ? ", match " + forceMatch.name : "")}");
         }
         
         public void TryStartSearchMatch(LeagueType matchLeague, SpawnRegion spawnRegion)
@@ -104,6 +98,7 @@ namespace CombatMaster.View.UI
         }
         protected override void Awake() 
         {
+            Popups().Container = _popupsContainer;
             Popups().HideImmediate();
             
             base.Awake();
@@ -117,5 +112,7 @@ namespace CombatMaster.View.UI
         public UIPopups Popups() {
             return _popups;
         }
+
+        public UIWindows Windows() => _windows;
     }
 }

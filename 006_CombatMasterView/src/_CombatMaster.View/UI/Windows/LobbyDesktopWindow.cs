@@ -1,7 +1,10 @@
 using Telnovik.UI;
 using UnityEngine;
 using Telnovik.Binding;
+using System.Linq;
 using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
+using MatchLeague = CombatMaster.View.UI.LeagueType;
 
 namespace CombatMaster.View.UI.Windows
 {
@@ -22,9 +25,12 @@ namespace CombatMaster.View.UI.Windows
 
 		private static MatchInfo _pendingMatchInfo;
 
+		private LobbyUIManager LobbyManager => (LobbyUIManager)Manager;
+
 		[Callable]
 		private void OpenLeaderboardsWindow()
 		{
+			LobbyManager.Windows().LeaderboardsWindow.Open();
 		}
 
 		[Bindable]
@@ -71,6 +77,7 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void WorkoutPlay()
 		{
+			Play(Quadania.GameMode.Workout);
 		}
 
 		private void RefreshPlayButtons()
@@ -80,6 +87,7 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void OpenCustomGame()
 		{
+			LobbyManager.Windows().CustomGameWindow.Open();
 		}
 
 		[Bindable]
@@ -103,6 +111,7 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void OpenDailyChallengesWindow()
 		{
+			LobbyManager.Windows().DailyChallengesWindow.Open();
 		}
 
 		private bool IsQuickPlayGameModeActive(QuickPlayGameMode gameMode)
@@ -208,6 +217,8 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void SelectMatchLeague(MatchLeague matchLeague)
 		{
+			SelectedMatchLeague = matchLeague;
+			OnPropertyChanged();
 		}
 
 		public static bool GetIsReturningFromMatch()
@@ -252,16 +263,18 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				return null;
+				return _pendingMatchInfo;
 			}
 			private set
 			{
+				_pendingMatchInfo = value;
 			}
 		}
 
 		[Callable]
 		private void QuickPlay()
 		{
+			Play((Quadania.GameMode)CurrentQuickPlayGameMode);
 		}
 
 		protected override void Hide(bool instant)
@@ -284,9 +297,7 @@ namespace CombatMaster.View.UI.Windows
 		[Bindable]
 		private bool IsMatchLeagueSelected(MatchLeague matchLeague)
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return SelectedMatchLeague == matchLeague;
 		}
 
 		private bool GetIsMultiplayerMatchMaking()
@@ -304,18 +315,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 		}
 
-		public static bool IsMatchMakingRequested
-		{
-			get
-			{
-				bool b;
-				b = default(bool);
-				return b;
-			}
-			private set
-			{
-			}
-		}
+		public static bool IsMatchMakingRequested { get; private set; }
 
 		[Callable]
 		private void LeaveCustomGame()
@@ -325,18 +325,10 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void OpenSettingsWindow()
 		{
+			LobbyManager.Windows().SettingsWindow.Open();
 		}
 
-		public static CombatZoneGameMode SelectedCombatZoneGameMode
-		{
-			get
-			{
-				return default(CombatZoneGameMode);
-			}
-			set
-			{
-			}
-		}
+		public static CombatZoneGameMode SelectedCombatZoneGameMode { get; set; }
 
 		private bool GetIsCombatZoneMenuOpen()
 		{
@@ -393,11 +385,14 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void BattleRoyalePlay()
 		{
+			Play(Quadania.GameMode.BattleRoyale);
 		}
 
 		[Callable]
 		private void SelectCombatZoneGameMode(CombatZoneGameMode gameMode)
 		{
+			ApplyCombatZoneGameMode(gameMode);
+			Play((Quadania.GameMode)gameMode);
 		}
 
 		[Bindable]
@@ -412,6 +407,7 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void SearchAndDestroyPlay()
 		{
+			Play(Quadania.GameMode.SearchAndDestroy);
 		}
 
 		private void OnTeamsChanged()
@@ -452,16 +448,7 @@ namespace CombatMaster.View.UI.Windows
 			}
 		}
 
-		public static MatchLeague SelectedMatchLeague
-		{
-			get
-			{
-				return default(MatchLeague);
-			}
-			set
-			{
-			}
-		}
+		public static MatchLeague SelectedMatchLeague { get; set; }
 
 		[Bindable]
 		private object[] ConnectedPlayersCount
@@ -475,11 +462,14 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void OpenFriendsWindow()
 		{
+			LobbyManager.Windows().FriendsWindow.Open();
 		}
 
 		[Callable]
 		private void SelectQuickPlayGameMode(QuickPlayGameMode gameMode)
 		{
+			CurrentQuickPlayGameMode = gameMode;
+			OnPropertyChanged();
 		}
 
 		private void OnMatchMakingStateChanged()
@@ -489,6 +479,7 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void OpenCombatMasterHubWindow()
 		{
+			LobbyManager.Windows().CombatMasterHubWindow.Open();
 		}
 
 		[Bindable]
@@ -543,6 +534,7 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void CombatMasterPlay()
 		{
+			Play(Quadania.GameMode.CombatMaster);
 		}
 
 		[Bindable]
@@ -574,16 +566,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 		}
 
-		public static QuickPlayGameMode CurrentQuickPlayGameMode
-		{
-			get
-			{
-				return default(QuickPlayGameMode);
-			}
-			set
-			{
-			}
-		}
+		public static QuickPlayGameMode CurrentQuickPlayGameMode { get; set; } = QuickPlayGameMode.TeamDeathMatch;
 
 		private void OnMatchInfoUpdated()
 		{
@@ -608,6 +591,7 @@ namespace CombatMaster.View.UI.Windows
 
 		protected override void Show(bool instant)
 		{
+			OnPropertyChanged();
 		}
 
 		private void SubscribeEvents()
@@ -617,14 +601,26 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void CombatMasterCaribbeanPlay()
 		{
+			Play(Quadania.GameMode.CombatMaster, "Caribbean");
 		}
 
 		private void UnsubscribeEvents()
 		{
 		}
 
-		private void StartMatchMaking()
+		// The match of the mode (on the named map, if any) from the game data, searched in the selected league.
+		private void Play(Quadania.GameMode mode, string map = null)
 		{
+			CurrentMatchInfo = GameBins.Entities.Matches.Infos.OfType<MatchInfo>().FirstOrDefault(m =>
+				m.Mode == mode && (map == null || GameBins.Entities.TryGetInfo(m.MapId, out var info) && info.name.Contains(map)));
+			StartMatchMaking(mode);
+		}
+
+		private void StartMatchMaking(Quadania.GameMode mode)
+		{
+			IsMatchMakingRequested = true;
+			LobbyManager.TryStartSearchMatch(SelectedMatchLeague, mode, CurrentMatchInfo);
+			OnPropertyChanged();
 		}
 
 		private void CancelMatchMaking()
@@ -633,11 +629,13 @@ namespace CombatMaster.View.UI.Windows
 
 		private void ApplyCombatZoneGameMode(CombatZoneGameMode gameMode)
 		{
+			SelectedCombatZoneGameMode = gameMode;
 		}
 
 		[Callable]
 		private void DemonSlayerCaribbeanNightPlay()
 		{
+			Play(Quadania.GameMode.DemonSlayer, "Caribbean");
 		}
 
 		[Bindable]
@@ -651,6 +649,7 @@ namespace CombatMaster.View.UI.Windows
 
 		public override void MakeBindReadyAndRebindAll()
 		{
+			base.MakeBindReadyAndRebindAll();
 		}
 
 		public static void UpdateMatchLeague(MatchLeague value)
@@ -672,6 +671,11 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void QuitOnDesktop()
 		{
+			LobbyManager.Popups().QuitOnDesktopPopup.Show(quit =>
+			{
+				if (quit)
+					Application.Quit();
+			});
 		}
 
 		private void OnDestroy()
@@ -690,6 +694,7 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void ArmsRacePlay()
 		{
+			Play(Quadania.GameMode.ArmsRace);
 		}
 
 		private enum PromoVideoKind

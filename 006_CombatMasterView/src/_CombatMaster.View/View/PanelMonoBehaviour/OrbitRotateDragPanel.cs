@@ -21,6 +21,9 @@ namespace CombatMaster.View
 
         public Transform OrbitTransform { get => _orbitTransform; set => _orbitTransform = value; }
 
+        /// <summary>Degrees a second the panel turns its orbit by itself while no one drags it (0: it doesn't).</summary>
+        public float AutoRotationSpeed { get; set; }
+
         public void ChangeRangeZ(float min, float max) 
         {
             _rangeZ = new Vector2(min, max);
@@ -42,7 +45,7 @@ namespace CombatMaster.View
             _orbitTransform.localRotation *= Quaternion.Euler(0, -_currentYaw, 0);
             if (eventData.delta.y <= 0)
             {
-                if (_orbitTransform.localRotation.eulerAngles.z >= _rangeZ.x || _orbitTransform.localRotation.eulerAngles.z <= 360.0f + _rangeZ.x)
+                if (_orbitTransform.localRotation.eulerAngles.z >= 360.0f + _rangeZ.x || _orbitTransform.localRotation.eulerAngles.z <= 180.0f)
                     _orbitTransform.localRotation *= Quaternion.Euler(0, 0, -_currentZaw);
             }
             else
@@ -70,6 +73,8 @@ namespace CombatMaster.View
 
         private void Update()
         {
+            if (!_isDragging && AutoRotationSpeed != 0f)
+                _orbitTransform.localRotation *= Quaternion.Euler(0, AutoRotationSpeed * Time.deltaTime, 0);
             if (Gamepad.current == null) return;
             if (_isDragging) return;
             
@@ -85,7 +90,7 @@ namespace CombatMaster.View
             _orbitTransform.localRotation *= Quaternion.Euler(0, -_currentYaw, 0);
             if (stickY >= 0)
             {
-                if (_orbitTransform.localRotation.eulerAngles.z >= _rangeZ.x || _orbitTransform.localRotation.eulerAngles.z <= 360.0f + _rangeZ.x)
+                if (_orbitTransform.localRotation.eulerAngles.z >= 360.0f + _rangeZ.x || _orbitTransform.localRotation.eulerAngles.z <= 180.0f)
                     _orbitTransform.localRotation *= Quaternion.Euler(0, 0, -_currentZaw);
             }
             else 

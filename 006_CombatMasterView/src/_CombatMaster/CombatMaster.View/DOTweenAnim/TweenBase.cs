@@ -54,16 +54,17 @@ namespace CombatMaster.View.DOTweenAnim
 
 		private void OnEnable()
 		{
+			OnEnabledInternal();
 		}
 
 		public bool IsRunning()
 		{
-			return false;
+			return playing;
 		}
 
 		private bool CanPlay()
 		{
-			return false;
+			return initialized && isActiveAndEnabled && !playing;
 		}
 
 		private bool CanPlayToBase()
@@ -71,14 +72,35 @@ namespace CombatMaster.View.DOTweenAnim
 			return false;
 		}
 
-		public UniTaskVoid Play(float timeOut = 0f, Action onSuccess = null)
+		public async UniTaskVoid Play(float timeOut = 0f, Action onSuccess = null)
 		{
-			return default(UniTaskVoid);
+			if (!CanPlay())
+				return;
+			ResetCancellation();
+			SetRunning(true);
+			try
+			{
+				if (timeOut > 0f)
+					await UniTask.Delay(TimeSpan.FromSeconds(timeOut), cancellationToken: ct);
+				do
+					await PlaySequence();
+				while (CanLoop());
+				playCount++;
+				onSuccess?.Invoke();
+			}
+			catch (OperationCanceledException)
+			{
+			}
+			finally
+			{
+				SetRunning(false);
+			}
 		}
 
-		protected virtual UniTask PlaySequence()
+		protected virtual async UniTask PlaySequence()
 		{
-			return default(UniTask);
+			await MoveToOffset();
+			await MoveToBase();
 		}
 
 		protected virtual UniTaskVoid RunLoop()
@@ -86,9 +108,12 @@ namespace CombatMaster.View.DOTweenAnim
 			return default(UniTaskVoid);
 		}
 
-		protected virtual UniTask MoveToOffset()
+		protected virtual async UniTask MoveToOffset()
 		{
-			return default(UniTask);
+			await UniTask.Delay(TimeSpan.FromSeconds(_delayToOffset + _timeToOffset), cancellationToken: ct);
+			ApplyOffset();
+			ToOffsetEvent?.Invoke();
+			OnToOffsetComplete();
 		}
 
 		protected virtual UniTaskVoid MoveToOffsetAndForget()
@@ -96,18 +121,25 @@ namespace CombatMaster.View.DOTweenAnim
 			return default(UniTaskVoid);
 		}
 
-		protected virtual UniTask MoveToBase()
+		protected virtual async UniTask MoveToBase()
 		{
-			return default(UniTask);
+			await UniTask.Delay(TimeSpan.FromSeconds(_delayToBase + _timeToBase), cancellationToken: ct);
+			ApplyBase();
+			ToBaseEvent?.Invoke();
+			OnToBaseComplete();
 		}
 
 		private void ResetCancellation()
 		{
+			DisposeCancellation();
+			localCts = new CancellationTokenSource();
+			linkedCts = CancellationTokenSource.CreateLinkedTokenSource(localCts.Token, this.GetCancellationTokenOnDestroy());
+			ct = linkedCts.Token;
 		}
 
 		private bool CanLoop()
 		{
-			return false;
+			return _loop && !ct.IsCancellationRequested;
 		}
 
 		protected virtual UniTaskVoid WaitAndPlay()
@@ -117,18 +149,26 @@ namespace CombatMaster.View.DOTweenAnim
 
 		private void DisposeCancellation()
 		{
+			localCts?.Cancel();
+			localCts?.Dispose();
+			linkedCts?.Dispose();
+			localCts = linkedCts = null;
 		}
 
 		private void OnEnabledInternal()
 		{
+			if (_onEnable)
+				Play().Forget();
 		}
 
 		private void OnDisable()
 		{
+			CancelPlaying();
 		}
 
 		private void CancelPlaying()
 		{
+			DisposeCancellation();
 		}
 
 		protected virtual UniTask MoveToBaseFromOffset()
@@ -136,16 +176,7 @@ namespace CombatMaster.View.DOTweenAnim
 			return default(UniTask);
 		}
 
-		public bool IsAtOffset
-		{
-			get
-			{
-				return false;
-			}
-			private set
-			{
-			}
-		}
+		public bool IsAtOffset { get; private set; }
 
 		private bool IsInterrupted()
 		{
@@ -154,22 +185,30 @@ namespace CombatMaster.View.DOTweenAnim
 
 		public void SetOffset()
 		{
+			CancelPlaying();
+			ApplyOffset();
 		}
 
 		private void ApplyOffset()
 		{
+			IsAtOffset = true;
 		}
 
 		public void SetBase()
 		{
+			CancelPlaying();
+			ApplyBase();
 		}
 
 		private void ApplyBase()
 		{
+			IsAtOffset = false;
 		}
 
 		public void Restart()
 		{
+			SetBase();
+			Play().Forget();
 		}
 
 		protected virtual void SaveBaseState()
@@ -178,6 +217,8 @@ namespace CombatMaster.View.DOTweenAnim
 
 		protected virtual void Awake()
 		{
+			SaveBaseState();
+			initialized = true;
 		}
 
 		private void Update()
@@ -186,6 +227,7 @@ namespace CombatMaster.View.DOTweenAnim
 
 		public void InvokePlay()
 		{
+			Play().Forget();
 		}
 
 		private void PlayInternal()
@@ -199,6 +241,7 @@ namespace CombatMaster.View.DOTweenAnim
 
 		public void Stop()
 		{
+			CancelPlaying();
 		}
 
 		protected virtual void OnToOffsetComplete()
@@ -211,6 +254,7 @@ namespace CombatMaster.View.DOTweenAnim
 
 		private void SetRunning(bool value)
 		{
+			playing = value;
 		}
 
 		private void SetInterrupted(bool value)

@@ -93,10 +93,12 @@ namespace CombatMaster.View.UI.Windows
 
         protected override void Hide(bool instant)
         {
+            StopCalibration();
         }
 
         protected override void Show(bool instant)
         {
+            RefreshDeviceInfo();
         }
 
         public override bool AllowBack()
@@ -121,16 +123,20 @@ namespace CombatMaster.View.UI.Windows
         [Callable]
         private void StartCalibration()
         {
+            if (!_isCalibrating && Gamepad.current != null)
+                CalibrateControlsAsync().Forget();
         }
 
         [Callable]
         private void StopCalibration()
         {
+            _isCalibrating = false;
         }
 
         [Callable]
         private void SkipControlBinding()
         {
+            _isSkipping = true;
         }
 
         private void OnControlBound(string boundBits)
@@ -139,6 +145,8 @@ namespace CombatMaster.View.UI.Windows
 
         private void SetCurrentControl(string controlName)
         {
+            CurrentlyClibratingInputControlName = controlName;
+            OnPropertyChanged();
         }
 
         private void OnDeviceChanged(InputDevice device)
@@ -147,15 +155,64 @@ namespace CombatMaster.View.UI.Windows
 
         private void RefreshDeviceInfo()
         {
+            var device = Gamepad.current;
+            DeviceName = device?.name;
+            DeviceLayout = device?.layout;
+            DeviceType = device?.GetType().Name;
+            OnPropertyChanged();
         }
 
-        private UniTask CalibrateControlsAsync()
+        // Each control of the layout, in order, is bound to the bits of the raw report that change from the report
+        // the pad sent at rest when the player presses it (or to the byte that moves, for an axis).
+        private async UniTask CalibrateControlsAsync()
         {
-            return default;
+            _isCalibrating = true;
+            _calibrationStep = 0;
+            _layout = default;
+            _mocks = new HashSet<BoundControl>();
+            _buffLow = (byte[])Gamepad.current.RawReport.Clone();
+            var steps = typeof(ControllerLayout).GetFields();
+            while (_isCalibrating && _calibrationStep < steps.Length)
+                await CalibrateNextAsync();
+            _isCalibrating = false;
+            SetCurrentControl(null);
         }
 
         private async UniTask CalibrateNextAsync()
         {
+            var step = typeof(ControllerLayout).GetFields()[_calibrationStep];
+            SetCurrentControl(step.Name);
+            var control = await GetBoundControl(step.Name);
+            _isSkipping = false;
+            if (!_isCalibrating)
+                return;
+            object layout = _layout;
+            step.SetValue(layout, control);
+            _layout = (ControllerLayout)layout;
+            _mocks.Add(control);
+            _calibrationStep++;
+            OnPropertyChanged();
+        }
+
+        private bool TryFindChange(bool isAnalog, out BoundControl found)
+        {
+            _buffHigh = Gamepad.current?.RawReport ?? _buffLow;
+            for (var i = 0; i < _buffLow.Length; i++)
+            {
+                var bound = 0;
+                foreach (var control in _mocks)
+                    if (control.Index == i)
+                        bound |= control.Mask;
+                var bits = (_buffLow[i] ^ _buffHigh[i]) & ~bound;
+                if (bits == 0 || (isAnalog && bound != 0))
+                    continue;
+                found = isAnalog
+                    ? new BoundControl { Index = (byte)i, Mask = 0xFF, Min = Math.Min(_buffLow[i], _buffHigh[i]), Max = Math.Max(_buffLow[i], _buffHigh[i]), IsAnalog = true }
+                    : new BoundControl { Index = (byte)i, Mask = (byte)bits };
+                return true;
+            }
+            found = default;
+            return false;
         }
 
         private async UniTask AnimateAnnouncerAsync()
@@ -169,17 +226,21 @@ namespace CombatMaster.View.UI.Windows
 
         private async UniTask<BoundControl> GetBoundControl(string title)
         {
-            return default;
+            return title.EndsWith("Byte") ? await GetAxisControl(title) : await GetButtonControl(title);
         }
 
         private async UniTask<BoundControl> GetButtonControl(string title)
         {
-            return default;
+            var found = default(BoundControl);
+            await UniTask.WaitUntil(() => _isSkipping || !_isCalibrating || TryFindChange(false, out found));
+            return found;
         }
 
         private async UniTask<BoundControl> GetAxisControl(string title)
         {
-            return default;
+            var found = default(BoundControl);
+            await UniTask.WaitUntil(() => _isSkipping || !_isCalibrating || TryFindChange(true, out found));
+            return found;
         }
 
         private struct BoundControl
@@ -190,11 +251,11 @@ namespace CombatMaster.View.UI.Windows
             public byte Max;
             public bool IsAnalog;
 
-            public bool IsAssigned => false;
+            public bool IsAssigned => Mask != 0;
 
             public override string ToString()
             {
-                return null;
+                return !IsAssigned ? "-" : IsAnalog ? $"[{Index}] {Min}..{Max}" : $"[{Index}] 0x{Mask:X2}";
             }
         }
 

@@ -18,31 +18,25 @@ namespace CombatMaster.View.DOTweenAnim
         {
             base.Awake();
 
-            _initialSize = rectTransform.localScale;
+            _initialSize = transform.localScale;
             _scaledSize = _initialSize + _offset;
         }
 
-        protected override async UniTask KillTask()
+        protected override async UniTask PlaySequence()
         {
             _largeTween?.Kill();
             _smallTween?.Kill();
 
-            _largeTween = rectTransform.DOScale(_scaledSize, _duration)
-                .SetEase(_curveEase)
-                .SetLoops(_timesLoop
-                    , _loopCyrlceType)
-                .SetUpdate(_ignorTime)
-                .SetDelay(_delayTime);
+            _largeTween = transform.DOScale(_scaledSize, _timeToOffset)
+                .SetEase(_easeToOffset)
+                .SetDelay(_delayToOffset);
 
             await _largeTween.ToUniTask();
             _largeTween = null;
 
-            _smallTween = rectTransform.DOScale(_initialSize, _duration)
-                .SetEase(_curveEase)
-                .SetLoops(_timesLoop
-                    , _loopCyrlceType)
-                .SetUpdate(_ignorTime)
-                .SetDelay(_delayTime);
+            _smallTween = transform.DOScale(_initialSize, _timeToBase)
+                .SetEase(_easeToBase)
+                .SetDelay(_delayToBase);
 
             await _smallTween.ToUniTask();
             _smallTween = null;

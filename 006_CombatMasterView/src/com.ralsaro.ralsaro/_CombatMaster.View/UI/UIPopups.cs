@@ -177,6 +177,13 @@ namespace CombatMaster.View.UI.Windows
             return assets;
         }
         
+        /// <summary>Hides the popups under the container at once.</summary>
+        public void HideImmediate()
+        {
+            foreach (Transform popup in Container)
+                popup.gameObject.SetActive(false);
+        }
+
         public HackerDetectedPopUp HackerDetectedPopUp => _HackerDetectedPopUp.Get(Container);
         
         public GameObject JoinRoomWithDifferentVersion => _JoinRoomWithDifferentVersion.Get(Container);
@@ -261,10 +268,10 @@ namespace CombatMaster.View.UI.Windows
 
             internal static T Load(AssetRef assetRef)
             {
-                if (CachedPrefabPopups.TryGetValue(assetRef, out var cached))
+                if (CachedPrefabPopups.TryGetValue(assetRef, out var cached) && cached != null)
                     return cached as T;
 
-                var prefab = assetRef.Asset as T;
+                var prefab = assetRef.Asset is GameObject go && typeof(T) != typeof(GameObject) ? go.GetComponent(typeof(T)) as T : assetRef.Asset as T;
                 if (prefab != null)
                     CachedPrefabPopups[assetRef] = prefab;
 

@@ -34,7 +34,20 @@ namespace CombatMaster.View.Binders
         #region ABinder implementation
         protected override void Bind(bool reverse)
         {
+            _collectionGetter = My.Getter<Collection>(transform);
+            SetupGetters(_collectionGetter);
+            SetupSetter<Collection>(Reload);
+        }
 
+        // A new or changed collection: the scroller builds its cells again.
+        private void Reload(Collection collection)
+        {
+            _collection = collection;
+            TotalCount = collection?.Length ?? 0;
+            if (!_useCache)
+                _heightCache.Clear();
+            _scroller.Delegate = this;
+            _scroller.ReloadData(_reloadScrollPositionFactor);
         }
         #endregion
 

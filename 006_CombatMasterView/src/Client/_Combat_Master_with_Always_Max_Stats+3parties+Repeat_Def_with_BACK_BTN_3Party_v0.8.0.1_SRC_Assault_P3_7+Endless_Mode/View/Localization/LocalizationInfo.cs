@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using CombatMaster.View.Characters;
 using UnityEngine;
 
 namespace CombatMaster.View.Localization

@@ -23,30 +23,37 @@ namespace CombatMaster.View.UI.PopUps
 
 		private void UpdateObjects()
 		{
+			_content.SetActive(!_videoPlayer.isPlaying);
+			OnPropertyChanged();
 		}
 		
 		[Bindable]
-		private BattlePassPurchasedPopup.EState PurchasedType
+		private BattlePassPurchasedPopup.EState CurrentState
 		{
 			get
 			{
-				return default(BattlePassPurchasedPopup.EState);
+				return ane;
 			}
 			set
 			{
+				ane = value;
 			}
 		}
 
 		private void PlayVideo()
 		{
+			_videoPlayer.Play();
 		}
 
 		private void StopVideo()
 		{
+			_videoPlayer.Stop();
 		}
 
 		public void Close()
 		{
+			StopVideo();
+			Hide();
 		}
 
 		public void CloseSilently()
@@ -59,10 +66,13 @@ namespace CombatMaster.View.UI.PopUps
 
 		public void Skip()
 		{
+			StopVideo();
+			UpdateObjects();
 		}
 
 		public void Hide()
 		{
+			gameObject.SetActive(false);
 		}
 
 		public void HideNoAnimation()
@@ -100,6 +110,9 @@ namespace CombatMaster.View.UI.PopUps
 
 		public void Show(BattlePassPurchasedPopup.EState state)
 		{
+			gameObject.SetActive(true);
+			PlayVideo();
+			ShowState(state);
 		}
 
 		private void SetPendingState(BattlePassPurchasedPopup.EState value)
@@ -112,6 +125,8 @@ namespace CombatMaster.View.UI.PopUps
 
 		public void ShowState(BattlePassPurchasedPopup.EState state)
 		{
+			CurrentState = state;
+			UpdateObjects();
 		}
 
 		public void Prepare()
@@ -144,6 +159,13 @@ namespace CombatMaster.View.UI.PopUps
 		private BattlePassPurchasedPopup.EState GetUnlockLevelsState()
 		{
 			return default(BattlePassPurchasedPopup.EState);
+		}
+
+		public enum PurchasedType
+		{
+			SmallBattlePass = 0,
+			MediumBattlePass = 1,
+			TheBiggestBattlePass = 2
 		}
 
 		public enum EState

@@ -2,6 +2,7 @@ using CombatMaster.View.UI.PopUps;
 using Telnovik.Binding;
 using Telnovik.UI;
 using UnityEngine;
+using HubTabs = CombatMaster.View.UI.UIInfo.CarouselType;
 
 namespace CombatMaster.View.UI.Windows
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
-using Telnovik.AssetBundles.Client;
 using Telnovik.UI;
 using TMPro;
 using UnityEngine;

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace CombatMaster.View
+{
+    /// <summary>Where a gamepad-navigable element sits on screen.</summary>
+    public interface INavigationElement
+    {
+        Vector2 position { get; }
+        Vector2 size { get; }
+        Vector2 extends { get; }
+        Vector2 pivot { get; }
+    }
+}

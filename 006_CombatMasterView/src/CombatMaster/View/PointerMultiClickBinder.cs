@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace CombatMaster.View
+{
+    public class PointerMultiClickBinder : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace CombatMaster.View.UI
+{
+    public class AAReportDailyChallengesTab : MonoBehaviour
+    {
+    }
+}

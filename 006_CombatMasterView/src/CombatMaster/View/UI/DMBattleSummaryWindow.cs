@@ -1,0 +1,8 @@
+using Telnovik.UI;
+
+namespace CombatMaster.View.UI
+{
+    public class DMBattleSummaryWindow : SimpleOpenUIWindow<DMBattleSummaryWindow>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Telnovik.UI;
+
+namespace CombatMaster.View.UI.Gameplay
+{
+    public class BRIntroWindow : SimpleOpenUIWindow<BRIntroWindow>
+    {
+    }
+}

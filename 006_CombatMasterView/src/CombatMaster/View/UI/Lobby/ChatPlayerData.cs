@@ -1,0 +1,6 @@
+namespace CombatMaster.View.UI.Lobby
+{
+    public class ChatPlayerData
+    {
+    }
+}

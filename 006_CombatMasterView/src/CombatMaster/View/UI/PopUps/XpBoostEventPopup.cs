@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace CombatMaster.View.UI.PopUps
+{
+    public class XpBoostEventPopup : MonoBehaviour
+    {
+    }
+}

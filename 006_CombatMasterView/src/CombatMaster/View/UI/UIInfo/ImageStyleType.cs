@@ -1,0 +1,10 @@
+namespace CombatMaster.View.UI.UIInfo
+{
+    public enum ImageStyleType
+    {
+        None,
+        Background,
+        Panel,
+        Accent
+    }
+}

@@ -1,0 +1,9 @@
+namespace CombatMaster.View.UI.UIInfo
+{
+    public enum TextStyleType
+    {
+        None,
+        Header,
+        Body
+    }
+}

@@ -1,0 +1,8 @@
+namespace CombatMaster.View.UI.UIInfo
+{
+    public enum Theme
+    {
+        Dark,
+        Light
+    }
+}

@@ -1,0 +1,8 @@
+using Telnovik.Binding;
+
+namespace CombatMaster.View.UI.ViewModels
+{
+    public class BattlePerkViewModel : APropertyBindableBehaviour
+    {
+    }
+}

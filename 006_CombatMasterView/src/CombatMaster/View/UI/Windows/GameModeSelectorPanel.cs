@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace CombatMaster.View.UI.Windows
+{
+    public class GameModeSelectorPanel : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CombatMaster.View.UI.Windows
+{
+    public class LobbyEventData
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Telnovik.UI;
+
+namespace CombatMaster.View.UI.Windows
+{
+    public class ReticleSelectWindow : SimpleOpenUIWindow<ReticleSelectWindow>
+    {
+    }
+}

@@ -1,0 +1,188 @@
+using System.Globalization;
+using System.Linq;
+using CombatMaster.View;
+using CombatMaster.View.Localization;
+using CombatMaster.View.UI.PopUps;
+using CombatMaster.View.UI.UIInfo;
+using CombatMaster.View.UI.Windows;
+using Telnovik.Audio;
+using Telnovik.Binding;
+using Telnovik.UI;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Audio;
+using UnityEngine.EventSystems;
+using UnityEngine.InputSystem;
+using UnityEngine.UI;
+using UnityEngine.Video;
+using Xunit;
+using static CombatMaster.Tests.LobbyTests;
+
+namespace CombatMaster.Tests
+{
+    public class LobbyWindowsTests : EngineTest
+    {
+        private static T Part<T>(GameObject parent, string name) where T : Component
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            go.transform.SetParent(parent.transform);
+            return go.AddComponent<T>();
+        }
+
+        /// <summary>A window object under a plain UI manager, wired by the test, then opened.</summary>
+        private static T Open<T>(params (string, object)[] fields) where T : UIWindow
+        {
+            var root = new GameObject("UI", typeof(RectTransform));
+            root.SetActive(false);
+            var manager = Engine.Wire(root.AddComponent<UIManager>(), ("_windowsContainer", root.transform));
+            root.SetActive(true);
+            var go = new GameObject(typeof(T).Name, typeof(RectTransform));
+            go.SetActive(false);
+            go.transform.SetParent(root.transform);
+            var window = go.AddComponent<T>();
+            foreach (var (field, value) in fields)
+                Engine.Wire(window, (field, value is System.Func<GameObject, object> make ? make(go) : value));
+            manager.Open(window);
+            Engine.Run(5);
+            Assert.True(window.IsOpened);
+            return window;
+        }
+
+        private static System.Func<GameObject, object> Make<T>(string name) where T : Component => go => Part<T>(go, name);
+
+        [Fact]
+        public void SettingsChangeVolumeRegionLanguageDisplayAndResolutionAndResetBindingsOnlyWhenConfirmed()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            new GameObject("Audio").AddComponent<AudioManager>();
+            LocalizationAsset Locale(string code) => Engine.Wire(ScriptableObject.CreateInstance<LocalizationAsset>(), ("_code", code));
+            var locales = Engine.Wire(ScriptableObject.CreateInstance<LocalizationInfo>(), ("_de", Locale("de")), ("_en", Locale("en")), ("_es", Locale("es")),
+                ("_fr", Locale("fr")), ("_pt", Locale("pt")), ("_ru", Locale("ru")), ("_th", Locale("th")), ("_tr", Locale("tr")), ("_ua", Locale("uk")));
+            var jump = new InputAction("Jump");
+            jump.AddBinding("<Keyboard>/space", "Keyboard&Mouse");
+            jump.AddBinding("<Gamepad>/buttonSouth", "Gamepad");
+            jump.ApplyBindingOverride(0, "<Keyboard>/f");
+            jump.ApplyBindingOverride(1, "<Gamepad>/buttonEast");
+            var settings = Open<SettingsWindow>(("_clientRegionDropdown", Make<TMP_Dropdown>("Region")), ("_dropdownLanguage", Make<TMP_Dropdown>("Language")),
+                ("_dropdownDisplayResolution", Make<TMP_Dropdown>("Resolution")), ("m_btnFullScreen", Make<Button>("FullScreen")),
+                ("_bindingsResetConfirmPopUp", Make<ChooseDialogPopup>("ResetConfirm")), ("_localizationInfo", locales),
+                ("_inputActions", new InputActionAsset { jump }));
+            var dropdowns = settings.GetComponentsInChildren<TMP_Dropdown>();
+            // the scene hands each dropdown's changes to the window
+            dropdowns[0].onValueChanged.AddListener(settings.OnChangeClientRegion);
+            dropdowns[1].onValueChanged.AddListener(settings.OnChangeLanguage);
+            dropdowns[2].onValueChanged.AddListener(settings.OnChangeDisplayResolution);
+            try
+            {
+                PropertyContext.GetSetFunc<int>(settings, "OverallVolume")(40);
+                Assert.Equal(0.4f, AudioListener.volume, 3);
+                Assert.Equal(4, dropdowns[0].options.Count);
+                dropdowns[0].value = 2;
+                Assert.Equal(2, PlayerPrefs.GetInt("ClientRegion"));
+                dropdowns[1].value = 0;
+                Assert.Equal("de", locales.CurrentLocale.Code);
+                dropdowns[2].value = 0;
+                Assert.Equal((1280, 720), (Screen.width, Screen.height));
+
+                var mode = Screen.fullScreenMode;
+                settings.GetComponentInChildren<Button>().OnPointerClick(null);
+                Assert.False(settings.GetComponentInChildren<Button>().interactable);
+                Engine.Run(2);
+                Assert.NotEqual(mode, Screen.fullScreenMode);
+                Assert.True(settings.GetComponentInChildren<Button>().interactable);
+
+                var confirm = settings.GetComponentInChildren<ChooseDialogPopup>(true);
+                Click(settings, "ClearBindingOverrides_Keyboard");
+                Assert.True(confirm.gameObject.activeSelf);
+                Click(confirm, "Choose(False)");
+                Assert.Equal("<Keyboard>/f", jump.bindings[0].effectivePath);
+                Click(settings, "ClearBindingOverrides_Keyboard");
+                Click(confirm, "Choose(True)");
+                Assert.Equal(new[] { "<Keyboard>/space", "<Gamepad>/buttonEast" }, jump.bindings.Select(b => b.effectivePath));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void CalibrationBindsEachControlToTheBitsItChangesAndSkipsLeaveOneUnbound()
+        {
+            var pad = Gamepad.current = new Gamepad { name = "Wireless Controller", layout = "HID" };
+            try
+            {
+                var window = Open<ControllerCalibrationWindow>();
+                string Bind(string control) => PropertyContext.GetGetFunc<string>(window, "Bind" + control)();
+                Assert.Equal("Wireless Controller", PropertyContext.GetGetFunc<string>(window, "DeviceName")());
+                Click(window, "StartCalibration");
+                Assert.Equal("A", PropertyContext.GetGetFunc<string>(window, "CurrentlyClibratingInputControlName")());
+                pad.RawReport[5] = 0x01;
+                Engine.Run(2);
+                pad.RawReport[5] = 0x03;
+                Engine.Run(2);
+                Click(window, "SkipControlBinding");
+                pad.RawReport[5] = 0x00;
+                pad.RawReport[6] = 0x10;
+                Engine.Run(2);
+                Assert.Equal(("[5] 0x01", "[5] 0x02", "-", "[6] 0x10"), (Bind("A"), Bind("B"), Bind("X"), Bind("Y")));
+                Click(window, "StopCalibration");
+                pad.RawReport[7] = 0x01;
+                Engine.Run(2);
+                Assert.Equal("-", Bind("Menu"));
+            }
+            finally
+            {
+                Gamepad.current = null;
+            }
+        }
+
+        [Fact]
+        public void CheatsMuteTheMasterMixerSetTheDragThresholdAndTheTpsMode()
+        {
+            var mixer = new AudioMixer("Master", new[] { "Master" }, "MasterVolume");
+            Engine.Wire(new GameObject("SR").AddComponent<SRMixers>(), ("_masterMixer", mixer));
+            new GameObject("EventSystem").AddComponent<EventSystem>();
+            var cheats = SRViewCheats.Instance;
+            cheats.Mute = true;
+            Assert.True(cheats.Mute && mixer.GetFloat("MasterVolume", out var volume) && volume <= -80f);
+            cheats.Mute = false;
+            Assert.False(cheats.Mute);
+            cheats.PixelDragThreshold = 25;
+            cheats.PixelDragThreshold = 0;
+            Assert.Equal(25, EventSystem.current.pixelDragThreshold);
+            cheats.EnableTpsMode = true;
+            Assert.True(SRInput.EnableTpsMode);
+            cheats.EnableTpsMode = false;
+        }
+
+        [Fact]
+        public void LeaderboardsSwitchTheirTabs()
+        {
+            var leaderboards = Open<LeaderboardsWindow>();
+            Assert.True(PropertyContext.GetGetFunc<bool>(leaderboards, "IsTabActive(0)")());
+            Click(leaderboards, "SelectTab(3)");
+            Assert.Equal((false, true), (PropertyContext.GetGetFunc<bool>(leaderboards, "IsTabActive(0)")(), PropertyContext.GetGetFunc<bool>(leaderboards, "IsTabActive(3)")()));
+        }
+
+        [Fact]
+        public void TheHubSwitchesTabsClosesItsVideoAndReloads()
+        {
+            VideoPlayer player = null;
+            var hub = Open<CombatMasterHubWindow>(("_browserHubScreen", Make<BrowserHubScreen>("Browser")));
+            var browser = hub.GetComponentInChildren<BrowserHubScreen>();
+            player = Part<VideoPlayer>(browser.gameObject, "Video");
+            player.clip = new VideoClip { length = 60 };
+            Engine.Wire(browser, ("_videoPlayer", player), ("infoContainer", Part<RectTransform>(browser.gameObject, "Info")));
+            Click(hub, "OpenTab(News)");
+            Assert.True(PropertyContext.GetGetFunc<bool>(hub, "IsTabActive(News)")());
+            Assert.False(PropertyContext.GetGetFunc<bool>(hub, "IsTabActive(Videos)")());
+            player.Play();
+            browser.infoContainer.gameObject.SetActive(false);
+            Click(hub, "CloseVideoPlayer");
+            Assert.False(player.isPlaying || player.gameObject.activeSelf);
+            Click(hub, "Reload");
+            Assert.True(browser.infoContainer.gameObject.activeSelf);
+        }
+    }
+}
