@@ -128,3 +128,39 @@ Press(toggle);
 Press(slider, () => slider.GetComponent<Slider>().value = 0.75f);
 Engine.Run(60);
 Console.WriteLine($"frames run: {Time.frameCount}, time: {Time.time:F2}s, UI source playing: {uiSource.isPlaying}");
+
+// A battle, as the battle scene holds it: a map with team spawn points, the player prefab, and the game mode's entity
+// that the server attaches. The server starts in this process (Bolt's stand-in), loads the match's scene and a guest joins.
+var battleMap = new GameObject("Map");
+battleMap.SetActive(false);
+var teamSpawns = new GameObject("TeamSpawns").transform;
+teamSpawns.SetParent(battleMap.transform);
+foreach (var (x, team) in new[] { (-20f, 1), (20f, 2) })
+{
+    var spawn = new GameObject($"Spawn{team}");
+    spawn.transform.SetParent(teamSpawns);
+    spawn.transform.position = new Vector3(x, 0, 0);
+    Engine.Wire(spawn.AddComponent<CombatMaster.Battle.PlayerSpawnPoint>(), ("TeamId", team));
+}
+Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", teamSpawns), ("_playersDeathMatchSpawnPointsGroup", teamSpawns));
+battleMap.SetActive(true);
+var playerPrefab = new GameObject("PlayerPrefab");
+playerPrefab.SetActive(false);
+var eye = new GameObject("Camera").transform;
+eye.SetParent(playerPrefab.transform);
+Engine.Wire(playerPrefab.AddComponent<CombatMaster.Battle.Gameplay.Player.PlayerRoot>(), ("_lockRoot", eye));
+var modePrefab = new GameObject("TeamDeathmatch");
+modePrefab.SetActive(false);
+Engine.Wire(modePrefab.AddComponent<CombatMaster.Battle.GameSession.TDMGameModeSystem>(), ("_playerPrefab", playerPrefab));
+Photon.Bolt.BoltLauncher.StartServer();
+var mode = Photon.Bolt.BoltNetwork.Instantiate(modePrefab, null, Vector3.zero, Quaternion.identity).GetComponent<CombatMaster.Battle.GameSession.TDMGameModeSystem>();
+Photon.Bolt.BoltNetwork.LoadScene("Warehouse", new Photon.Bolt.BoltMapToken { mapName = "Warehouse", MatchId = EntityType.Parse("Match:0:1") });
+Photon.Bolt.BoltNetwork.Connect(new UdpKit.UdpEndPoint(0x7F000001, 40001), new CombatMaster.Battle.GameSession.PlayerConnectData { PlayerId = 1, PlayerName = "Guest" });
+foreach (var player in mode.Players) Console.WriteLine($"[battle] {player} on team {player.TeamId} at {player.Root.transform.position}");
+var lastPhase = (CombatMaster.Battle.RoundPhase)(-1);
+Engine.RunUntil(() =>
+{
+    var state = (Photon.Bolt.ITDMGameModeDataState)Photon.Bolt.BoltNetwork.SessionToken;
+    if (state != null && state.Phase != lastPhase) Console.WriteLine($"[battle] t={Time.time:F0}s {state.Mode} {(lastPhase = state.Phase)}, {state.TimeLeft:F0}s left");
+    return lastPhase == CombatMaster.Battle.RoundPhase.Done;
+}, 30000);

@@ -1,9 +1,6 @@
 using System.Runtime.InteropServices;
 using UdpKit;
-using Photon.Bolt.Utils;
-using Photon.Bolt.Collections;
 using UnityEngine;
-using Photon.Bolt.Dissection;
 
 #pragma warning disable 0109
 namespace Photon.Bolt
@@ -72,6 +69,9 @@ namespace Photon.Bolt
 		[Il2CppDummyDll.AddressAttribute(RVA = "0x3690EA0", Offset = "0x36902A0", VA = "0x183690EA0", Slot = "4")]
 		public void Read(UdpPacket udpPacket)
 		{
+			EntityId = new NetworkId(udpPacket.ReadULong());
+			Position = udpPacket.ReadVector3();
+			Rotation = udpPacket.ReadQuaternion();
 		}
 
 		[Il2CppDummyDll.TokenAttribute(Token = "0x600092B")]
@@ -150,6 +150,9 @@ namespace Photon.Bolt
 		[Il2CppDummyDll.AddressAttribute(RVA = "0x3696290", Offset = "0x3695690", VA = "0x183696290", Slot = "5")]
 		public void Write(UdpPacket udpPacket)
 		{
+			udpPacket.WriteULong(EntityId.PackedValue);
+			udpPacket.WriteVector3(Position);
+			udpPacket.WriteQuaternion(Rotation);
 		}
 
 		[Il2CppDummyDll.TokenAttribute(Token = "0x6000939")]

@@ -84,6 +84,6 @@ namespace CombatMaster.Battle
         
 		/// <summary>Determines whether the point is on the zone</summary>
 		public bool IsIntersectZone(Vector3 p)
-			=> Center.DistanceTo(p) < IntersectDistance;
+			=> Vector3.Distance(Center, p) < IntersectDistance;
 	}
 }

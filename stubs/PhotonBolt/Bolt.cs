@@ -30,7 +30,6 @@ namespace Photon.Bolt
         public override int GetHashCode() => PackedValue.GetHashCode();
         public static bool operator ==(NetworkId a, NetworkId b) => a.Equals(b);
         public static bool operator !=(NetworkId a, NetworkId b) => !a.Equals(b);
-        public override string ToString() => $"[NetworkId {PackedValue}]";
     }
 
     /// <summary>Bolt's part of a networked object. This process owns every entity; a connection may be given control.</summary>
@@ -39,7 +38,6 @@ namespace Photon.Bolt
         public NetworkId NetworkId { get; internal set; }
         public bool IsAttached { get; internal set; }
         public bool IsOwner => IsAttached;
-        public IProtocolToken AttachToken { get; internal set; }
         public BoltConnection Controller { get; private set; }
         public bool HasControl => IsAttached && Controller == null;
 
@@ -48,11 +46,8 @@ namespace Photon.Bolt
 
     public class BoltConnection
     {
-        private static uint _lastId;
-
         internal BoltConnection(UdpEndPoint endPoint, IProtocolToken token) => (RemoteEndPoint, ConnectToken) = (endPoint, token);
 
-        public uint ConnectionId { get; } = ++_lastId;
         public UdpEndPoint RemoteEndPoint { get; }
         public IProtocolToken ConnectToken { get; }
         public bool IsConnected { get; private set; } = true;
@@ -63,15 +58,12 @@ namespace Photon.Bolt
             IsConnected = false;
             BoltNetwork.Call("OnDisconnected", this);
         }
-
-        public override string ToString() => $"[Connection {ConnectionId} {RemoteEndPoint}]";
     }
 
     public abstract class EntityBehaviour : MonoBehaviour
     {
         public BoltEntity entity => GetComponent<BoltEntity>();
         public virtual void Attached() { }
-        public virtual void Detached() { }
         public virtual void SimulateController() { }
     }
 
@@ -126,7 +118,6 @@ namespace Photon.Bolt
 
         public static bool IsRunning { get; internal set; }
         public static bool IsServer => IsRunning;
-        public static bool IsClient => IsRunning;
         public static IProtocolToken SessionToken { get; private set; }
 
         public static void RegisterTokenClass<T>() where T : IProtocolToken, new()
@@ -173,16 +164,15 @@ namespace Photon.Bolt
         public static BoltEntity Instantiate(GameObject prefab, IProtocolToken token, Vector3 position, Quaternion rotation)
         {
             var go = Object.Instantiate(prefab, position, rotation);
+            go.SetActive(true); // a prefab is kept inactive, as an asset; its instances live
             var entity = go.GetComponent<BoltEntity>() ?? go.AddComponent<BoltEntity>();
             entity.NetworkId = new NetworkId(++_lastEntityId);
-            entity.AttachToken = Transfer(token);
+            Transfer(token);
             entity.IsAttached = true;
             Entities.Add(entity);
             foreach (var behaviour in go.GetComponents<EntityBehaviour>()) behaviour.Attached();
             return entity;
         }
-
-        public static BoltEntity FindEntity(NetworkId id) => Entities.FirstOrDefault(e => e && e.NetworkId == id);
 
         public static void Destroy(GameObject go)
         {
@@ -190,7 +180,6 @@ namespace Photon.Bolt
             if (entity == null || !entity.IsAttached) return;
             entity.IsAttached = false;
             Entities.Remove(entity);
-            foreach (var behaviour in go.GetComponents<EntityBehaviour>()) behaviour.Detached();
             Object.Destroy(go);
         }
 
@@ -222,4 +211,10 @@ namespace Photon.Bolt
 namespace Photon.Bolt.LagCompensation
 {
     public enum BoltHitboxType { Unknown, Body, Head, Limb }
+
+    /// <summary>Marks a collider of an entity as a hitbox of the given type.</summary>
+    public class BoltHitbox : MonoBehaviour
+    {
+        public BoltHitboxType hitboxType = BoltHitboxType.Body;
+    }
 }

@@ -12,7 +12,6 @@ namespace UdpKit
         private BinaryReader Reader => new(_stream, System.Text.Encoding.UTF8, true);
 
         public int Position { get => (int)_stream.Position; set => _stream.Position = value; }
-        public int Size => (int)_stream.Length;
 
         public void WriteBool(bool value) => Writer.Write(value);
         public bool ReadBool() => Reader.ReadBoolean();
@@ -51,8 +50,6 @@ namespace UdpKit
         public readonly ushort Port;
 
         public UdpEndPoint(uint address, ushort port) => (Address, Port) = (address, port);
-
-        public override string ToString() => $"{Address >> 24}.{(Address >> 16) & 255}.{(Address >> 8) & 255}.{Address & 255}:{Port}";
     }
 }
 

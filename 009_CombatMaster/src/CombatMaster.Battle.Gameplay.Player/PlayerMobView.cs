@@ -90,7 +90,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _rKneeTransform;
             }
         }
 
@@ -103,7 +103,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _weaponPivotL;
             }
         }
 
@@ -111,7 +111,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _skinnedMeshRenderers;
             }
             private set
             {
@@ -122,7 +122,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _neckTransform;
             }
         }
 
@@ -135,7 +135,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _spineTransform;
             }
         }
 
@@ -156,7 +156,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _animator;
             }
         }
 
@@ -172,6 +172,8 @@ namespace CombatMaster.Battle.Gameplay.Player
 
         private void CollectRenderers()
         {
+            _renderers = new List<Renderer>(GetComponentsInChildren<Renderer>(true));
+            _skinnedMeshRenderers = new List<SkinnedMeshRenderer>(GetComponentsInChildren<SkinnedMeshRenderer>(true));
         }
 
         private void OnDestroy()
@@ -191,7 +193,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _lKneeTransform;
             }
         }
 
@@ -223,7 +225,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _renderers;
             }
             private set
             {
@@ -237,13 +239,15 @@ namespace CombatMaster.Battle.Gameplay.Player
 
         public void SetViewLayer(PlayerViewLayer viewLayer = PlayerViewLayer.None, bool force = false)
         {
+            if (viewLayer != PlayerViewLayer.None || force)
+                ApplyViewLayer(viewLayer, force);
         }
 
         public Transform WeaponPivotF
         {
             get
             {
-                return null;
+                return _weaponPivotF;
             }
         }
 
@@ -251,7 +255,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _chestTransform;
             }
         }
 
@@ -269,7 +273,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _trailController;
             }
         }
 
@@ -287,7 +291,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _gasMaskPoint;
             }
         }
 
@@ -295,7 +299,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _wristbandPivot;
             }
         }
 
@@ -303,7 +307,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _flappingClothMasks;
             }
         }
 
@@ -316,7 +320,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _zipLineAttachView;
             }
         }
 
@@ -324,7 +328,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _playerRagdoll;
             }
         }
 
@@ -347,7 +351,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _weaponPivotR;
             }
         }
 
@@ -375,12 +379,15 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _headTransform;
             }
         }
 
+        /// <summary>The hands are seen in first person only, the body in third person only.</summary>
         public void ApplyViewLayer(PlayerViewLayer viewLayer = PlayerViewLayer.None, bool force = false)
         {
+            foreach (var renderer in _renderers)
+                renderer.enabled = (viewLayer == PlayerViewLayer.FirstPerson) == _isHands;
         }
 
         public Bounds GetBodyBounds()
@@ -400,6 +407,10 @@ namespace CombatMaster.Battle.Gameplay.Player
 
         public void Initialize(PlayerViewLayer viewLayer = PlayerViewLayer.None, bool force = false)
         {
+            CollectRenderers();
+            SetViewLayer(viewLayer, force);
+            if (_playerRagdoll != null)
+                _playerRagdoll.Initialize();
         }
 
         private void SetupLods()
@@ -415,7 +426,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                return null;
+                return _tagCamera;
             }
         }
 
@@ -434,7 +445,7 @@ namespace CombatMaster.Battle.Gameplay.Player
             get
             {
                 bool result;
-                result = default(bool);
+                result = _isHands;
                 return result;
             }
         }

@@ -1,6 +1,5 @@
-using Code.Scripts.CombatMaster.Battle;
-using Telnovik.Debug;
-using Pathfinding;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Serialization;
 
@@ -75,5 +74,38 @@ namespace CombatMaster.Battle
         private PatrolZone[] _patrolZonesTeam1;
         private PatrolZone[] _patrolZonesTeam2;
         private Light _fpsLight;
+
+        public static MapLevelDesign Instance => _instance;
+        public BRMapLevelDesign BRMapLevelDesign => _brMapLevelDesign;
+        public SNDMapLevelDesign SNDMapLevelDesign => _sndMapLevelDesign;
+        public PlayerSpawnPoint[] WorkoutSpawnPoints => _playersWorkoutSpawnPointsGroup.GetComponentsInChildren<PlayerSpawnPoint>(true);
+
+        private void Awake()
+        {
+            _instance = this;
+            _playersTdmSpawnPoints = _playersTdmSpawnPointsGroup.GetComponentsInChildren<PlayerSpawnPoint>(true);
+            _playersTdmSpawnPointsTeam1 = _playersTdmSpawnPoints.Where(p => p.TeamId == 1).ToArray();
+            _playersTdmSpawnPointsTeam2 = _playersTdmSpawnPoints.Where(p => p.TeamId == 2).ToArray();
+            _playersDeathMatchSpawnPoints = _playersDeathMatchSpawnPointsGroup.GetComponentsInChildren<PlayerSpawnPoint>(true);
+            if (_sndMapLevelDesign != null)
+                _sndMapLevelDesign.Init();
+            if (_brMapLevelDesign != null)
+                _brMapLevelDesign.Init();
+        }
+
+        /// <summary>A spawn point of the team (0: every player for himself) for a player entering the fight.</summary>
+        public PlayerSpawnPoint ChooseSpawnPoint(int teamId, IReadOnlyCollection<Vector3> enemies, bool usePriorityPoints) =>
+            ChooseSpawnPoint(teamId switch { 0 => _playersDeathMatchSpawnPoints, 1 => _playersTdmSpawnPointsTeam1, 2 => _playersTdmSpawnPointsTeam2, _ => _playersTdmSpawnPoints },
+                enemies, usePriorityPoints);
+
+        /// <summary>
+        /// The point farthest from the nearest enemy, among the priority points when asked and there are some (the
+        /// first of them when there is no enemy).
+        /// </summary>
+        public static PlayerSpawnPoint ChooseSpawnPoint(PlayerSpawnPoint[] points, IReadOnlyCollection<Vector3> enemies, bool usePriorityPoints)
+        {
+            var candidates = usePriorityPoints && points.Any(p => p.FirstSpawnPriority) ? points.Where(p => p.FirstSpawnPriority) : points;
+            return candidates.OrderByDescending(p => enemies.Count == 0 ? 0f : enemies.Min(e => Vector3.Distance(e, p.transform.position))).FirstOrDefault();
+        }
     }
 }

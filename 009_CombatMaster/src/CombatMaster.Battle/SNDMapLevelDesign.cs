@@ -21,11 +21,15 @@ namespace CombatMaster.Battle
 
         public GameObject ExplosionParticle;
 
-        public void Init() {}
+        public void Init()
+        {
+            FirstTeamSpawnPoints = PlayersTdmSpawnPoints(1);
+            SecondTeamSpawnPoints = PlayersTdmSpawnPoints(2);
+        }
 
         public PlayerSpawnPoint[] PlayersTdmSpawnPoints(int zoneID)
         {
-            return null;
+            return System.Array.FindAll(_playersTdmSpawnPointsGroup.GetComponentsInChildren<PlayerSpawnPoint>(true), p => p.TeamId == zoneID);
         }
     }
 }

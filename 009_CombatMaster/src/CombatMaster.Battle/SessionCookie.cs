@@ -1,7 +1,5 @@
 using CombatMaster.GDI;
-using GDI;
 using Newtonsoft.Json;
-using Player;
 
 namespace CombatMaster.Battle
 {
@@ -10,21 +8,21 @@ namespace CombatMaster.Battle
 	{
 		private uint _matchRawId;
 
-		private CrossPlatformInputManager.SupportedPlatforms _platform;
+		private MatchPlatform _platform;
 
-		private MatchLeagueManager.MatchLeague _matchLeague;
+		private MatchLeagueType _matchLeague;
 
 		private bool _isCustomGame;
 
-		public EntityType MatchId { get; set; }
+		public EntityType MatchId { get => _matchRawId; set => _matchRawId = value; }
 
-		public CrossPlatformInputManager.SupportedPlatforms Platform
+		public MatchPlatform Platform
 		{
 			get { return _platform; }
 			set { _platform = value; }
 		}
 
-		public MatchLeagueManager.MatchLeague MatchLeague
+		public MatchLeagueType MatchLeague
 		{
 			get { return _matchLeague; }
 			set { _matchLeague = value; }

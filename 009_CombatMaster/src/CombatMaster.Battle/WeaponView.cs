@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CombatMaster.GDI;
 using Cysharp.Threading.Tasks;
 using UnityEngine;
@@ -44,42 +45,47 @@ namespace CombatMaster.Battle
     private bool _needsRefreshMaterials;
     private static readonly List<Material> _blpsListT;
     private static readonly List<Material> _camoListT;
+    protected WeaponData _weaponData;
     public abstract UniTask UpdateWeaponData(WeaponData weaponData, WeaponUpdateFlags flags = WeaponUpdateFlags.None, bool force = false);
     public abstract UniTask UpdateBlueprints(WeaponData weaponData, WeaponUpdateFlags flags = WeaponUpdateFlags.None, bool force = false);
 
     public EntityType WeaponId
     {
-      get => default;
+      get => _weaponId;
       set
       {
+        _weaponId = value;
       }
     }
 
-    public Animator Animator => null;
-    public Transform HorizontalGunsmithPoint => null;
-    public Transform VerticalGunsmithPoint => null;
+    public Animator Animator => _animator;
+    public Transform HorizontalGunsmithPoint => _horizontalGunsmithPoint;
+    public Transform VerticalGunsmithPoint => _verticalGunsmithPoint;
 
     public List<Renderer> Renderers
     {
-      get => null;
+      get => _renderers;
       private set
       {
+        _renderers = value;
       }
     }
 
     public List<GameObject> Items
     {
-      get => null;
+      get => _items;
       private set
       {
+        _items = value;
       }
     }
 
     public List<LODGroup> LodGroups
     {
-      get => null;
+      get => _lodGroups;
       private set
       {
+        _lodGroups = value;
       }
     }
 
@@ -87,18 +93,25 @@ namespace CombatMaster.Battle
 
     public bool IsVisible
     {
-      get => default;
+      get => _renderers != null && _renderers.Any(r => r.enabled);
       set
       {
+        foreach (var renderer in _renderers)
+          renderer.enabled = value;
       }
     }
 
     public virtual void Initialize()
     {
+      if (_isInitialized)
+        return;
+      RefreshRenderers();
+      _isInitialized = true;
     }
 
     protected virtual void OnEnable()
     {
+      Initialize();
     }
 
     private void OnDisable()
@@ -111,32 +124,78 @@ namespace CombatMaster.Battle
 
     private void Update()
     {
+      if (_needsRefreshMaterials && _weaponData != null)
+        ApplyBlueprints();
     }
 
     protected void RefreshRenderers()
     {
+      Renderers = GetComponentsInChildren<Renderer>(true).ToList();
+      Items = Renderers.Select(r => r.gameObject).Distinct().ToList();
+      LodGroups = GetComponentsInChildren<LODGroup>(true).ToList();
+      _needsRefreshBounds = _needsRefreshMaterials = true;
     }
 
     public void SetForceLod0(bool value)
     {
+      _forceLod0 = value;
+      SetLodState(value ? LodState.ForceLod0 : LodState.Auto);
     }
 
-    public Bounds GetRendererBounds() => default;
+    /// <summary>The bounds of the weapon's renderers, leaving out those its bounds ignore.</summary>
+    public Bounds GetRendererBounds()
+    {
+      _renderersBuffer.Clear();
+      _renderersBuffer.AddRange(_renderers.Except(_boundsIgnoreRenderers ?? DefaultBoundsIgnoreRenderers ?? new List<Renderer>()));
+      if (_renderersBuffer.Count == 0)
+        return new Bounds(transform.position, Vector3.zero);
+      var bounds = _renderersBuffer[0].bounds;
+      foreach (var renderer in _renderersBuffer)
+        bounds.Encapsulate(renderer.bounds);
+      _needsRefreshBounds = false;
+      return bounds;
+    }
 
     protected void ApplyCamo()
     {
     }
 
+    /// <summary>Colours the detail mask of every material with the weapon's detail colour (white without one).</summary>
     protected void ApplyBlueprints()
     {
+      var detailColor = GDI.Managers.GameBins.Entities?.Get<DetailColorAttachmentInfo>(_weaponData.GetAttachment(AttachmentSlot.DetailColor));
+      _blpsListT.Clear();
+      foreach (var renderer in _renderers)
+        _blpsListT.AddRange(renderer.materials);
+      foreach (var material in _blpsListT)
+        material.SetColor(DetailMaskColorProp, detailColor != null ? detailColor.Color : Color.white);
+      _needsRefreshMaterials = false;
     }
 
     private void SetLodState(LodState state)
     {
+      foreach (var lodGroup in _lodGroups)
+        lodGroup.ForceLOD(state == LodState.ForceLod0 ? 0 : -1);
     }
 
     static WeaponView()
     {
+      _renderersBuffer = new List<Renderer>();
+      _blpsListT = new List<Material>();
+      _camoListT = new List<Material>();
+      AlbedoProp = Shader.PropertyToID("_Albedo");
+      AlbedoColorProp = Shader.PropertyToID("_AlbedoColor");
+      NormalProp = Shader.PropertyToID("_Normal");
+      MetallicProp = Shader.PropertyToID("_Metallic");
+      SmoothnessProp = Shader.PropertyToID("_Smoothness");
+      CamoProp = Shader.PropertyToID("_Camo");
+      DetailMaskColorProp = Shader.PropertyToID("_DetailMaskColor");
+      CamoRotationSpeedProp = Shader.PropertyToID("_CamoRotationSpeed");
+      CamoOffsetXSpeedProp = Shader.PropertyToID("_CamoOffsetXSpeed");
+      CamoOffsetYSpeedProp = Shader.PropertyToID("_CamoOffsetYSpeed");
+      InvertCamoMaskProp = Shader.PropertyToID("_InvertCamoMask");
+      InvertDetailMaskColorProp = Shader.PropertyToID("_InvertDetailMaskColor");
+      TintCamoProp = Shader.PropertyToID("_TintCamo");
     }
   }
 }

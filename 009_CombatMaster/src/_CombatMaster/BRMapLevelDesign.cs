@@ -84,10 +84,16 @@ namespace CombatMaster.Battle
 		public float MapHeight1 { get; private set; }
 		public void Init()
 		{
+			FindSpawnPoints();
 		}
 
 		private void FindSpawnPoints()
 		{
+			T[] In<T>(Transform group) => group != null ? group.GetComponentsInChildren<T>(true) : System.Array.Empty<T>();
+			LoadoutDropSpawnPoints = In<LoadoutDropSpawnPoint>(_loadoutDropSpawnPointGroup);
+			PlayersGulagWaitSpawnPoints = In<PlayerSpawnPoint>(_playersGulagWaitSpawnPointsGroup);
+			PlayersGulagBattleSpawnPoints = In<PlayerSpawnPoint>(_playersGulagBattleSpawnPointsGroup);
+			GulagPatrolZones = In<PatrolZone>(_gulagPatrolZonesParent);
 		}
 
 		private void Update()

@@ -15,12 +15,17 @@ namespace CombatMaster.View.Battle
 
 			public IEnumerable<Renderer> Renderers => this._renderers;
 
+			public MaterialData(Material defaultMaterial, List<Renderer> renderers) => (_defaultMaterial, _renderers) = (defaultMaterial, renderers);
+
 			public void RestoreDefaultMaterial()
 			{
+				SetMaterial(_defaultMaterial);
 			}
 
 			public void SetMaterial(Material material)
 			{
+				foreach (var renderer in _renderers)
+					renderer.sharedMaterial = material;
 			}
 
 			public Material GetDefaultMaterial()
@@ -167,16 +172,41 @@ namespace CombatMaster.View.Battle
 
 		public Bounds GetRenderBounds()
 		{
-			return default(Bounds);
+			var bounds = new Bounds(transform.position, Vector3.zero);
+			foreach (var renderer in Renderers)
+				bounds.Encapsulate(renderer.bounds);
+			return bounds;
 		}
 
+		/// <summary>The joint of the name (the weapon's joint names) that holds an attachment: the wired one, else a child so named.</summary>
 		public virtual Transform GetCachedJoint(EntityType entityType, string jointName)
 		{
-			return null;
+			var joint = jointName switch
+			{
+				WeaponInfo.ReceiverJointName => _receiverJoint,
+				WeaponInfo.TriggerJointName => _triggerJoint,
+				WeaponInfo.BarrelJointName => _barrelJoint,
+				WeaponInfo.ScopeJointName => _scopeJoint,
+				WeaponInfo.StockJointName => _stockJoint,
+				WeaponInfo.GripJointName => _gripJoint,
+				WeaponInfo.LaserJointName => _laserJoint,
+				WeaponInfo.MagazineJointName => _magazineJoint,
+				WeaponInfo.MuzzleJointName => _muzzleJoint,
+				WeaponInfo.HandguardMuzzleJointName => _handguardMuzzleJoint,
+				WeaponInfo.UnderbarrelJointName => _underbarrelJoint,
+				WeaponInfo.IronsightJointFront => _ironsightFrontJoint,
+				WeaponInfo.IronsightTriangleJointFront => _ironsightTriangleFront,
+				WeaponInfo.IronsightJointBack => _ironsightBackJoint,
+				WeaponInfo.ScopeRailJointName => _scopeRailJoint,
+				_ => null
+			};
+			return joint != null ? joint : FindJointRecursive(entityType, jointName);
 		}
 
 		public void SetDefaultMaterials()
 		{
+			foreach (var data in MaterialDataList)
+				data.RestoreDefaultMaterial();
 		}
 
 		public IEnumerable<Renderer> Renderers => MaterialDataList.SelectMany(x => x.Renderers);
@@ -198,6 +228,7 @@ namespace CombatMaster.View.Battle
 
 		public virtual void Initialize()
 		{
+			CacheLoDsAndMaterials();
 		}
 
 		public virtual void ResetView()
@@ -338,6 +369,15 @@ namespace CombatMaster.View.Battle
 
 		public virtual void CacheLoDsAndMaterials()
 		{
+			CacheMaterials(GetComponentsInChildren<Renderer>(true));
+		}
+
+		/// <summary>Groups the renderers by the material they have, which is their default one.</summary>
+		protected void CacheMaterials(IEnumerable<Renderer> renderers)
+		{
+			MaterialDataList.Clear();
+			foreach (var group in renderers.GroupBy(r => r.sharedMaterial))
+				MaterialDataList.Add(new MaterialData(group.Key, group.ToList()));
 		}
 
 		public virtual Transform GetJointByName(EntityType entityType, string jointName)
@@ -360,7 +400,7 @@ namespace CombatMaster.View.Battle
 
 		public virtual Transform FindJointRecursive(EntityType entityType, string jointName)
 		{
-			return null;
+			return GetComponentsInChildren<Transform>(true).FirstOrDefault(t => t.name == jointName);
 		}
 
 		public virtual Transform GetJointOrDefault(EntityType entityType, string jointName)

@@ -1,7 +1,5 @@
 using CombatMaster.Battle;
-using CombatMaster.部隊管理;
 using UnityEngine;
-using CombatMaster.Extentions;
 
 namespace CombatMaster.View.Battle
 {
@@ -58,6 +56,7 @@ namespace CombatMaster.View.Battle
 		/// </summary>
 		private void LateUpdate()
 		{
+			SetCustomL_PR();
 		}
 
 	}

@@ -3,7 +3,7 @@ using Photon.Bolt;
 using UdpKit;
 using UnityEngine;
 
-public class EntitySpawnToken : IProtocolToken
+public partial class EntitySpawnToken : IProtocolToken
 {
 	public void ReadVariant01(UdpPacket packet)
 	{
@@ -59,6 +59,13 @@ public class EntitySpawnToken : IProtocolToken
 
 	public void Read(UdpPacket packet)
 	{
+		EntityKind = packet.ReadUInt();
+		Position = packet.ReadVector3();
+		Direction = packet.ReadVector3();
+		SourceId = new NetworkId(packet.ReadULong());
+		Index = packet.ReadInt();
+		rotation = packet.ReadQuaternion();
+		amount = packet.ReadFloat();
 	}
 
 	public void WriteVariant07(UdpPacket packet)
@@ -99,6 +106,13 @@ public class EntitySpawnToken : IProtocolToken
 
 	public void Write(UdpPacket packet)
 	{
+		packet.WriteUInt(EntityKind);
+		packet.WriteVector3(Position);
+		packet.WriteVector3(Direction);
+		packet.WriteULong(SourceId.PackedValue);
+		packet.WriteInt(Index);
+		packet.WriteQuaternion(rotation);
+		packet.WriteFloat(amount);
 	}
 
 	public void ReadVariant13(UdpPacket packet)

@@ -53,6 +53,12 @@ public class BattleUnitState : IProtocolToken, IUnitStateToken {
     }
 
     public void Write(UdpPacket packet) {
+        packet.WriteVector3(Position);
+        packet.WriteVector3(Direction);
+        packet.WriteFloat(Amount);
+        packet.WriteULong(EntityId.PackedValue);
+        packet.WriteInt(Index);
+        packet.WriteInt((int)Kind);
     }
 
     public UnitStateKind GetKind5() {
@@ -88,7 +94,7 @@ public class BattleUnitState : IProtocolToken, IUnitStateToken {
     }
 
     public UnitStateKind TokenKind
-        => default;
+        => Kind;
 
     public void ReadExtra8(UdpPacket packet) {
     }
@@ -98,6 +104,12 @@ public class BattleUnitState : IProtocolToken, IUnitStateToken {
     }
 
     public void Read(UdpPacket packet) {
+        Position = packet.ReadVector3();
+        Direction = packet.ReadVector3();
+        Amount = packet.ReadFloat();
+        EntityId = new NetworkId(packet.ReadULong());
+        Index = packet.ReadInt();
+        Kind = (UnitStateKind)packet.ReadInt();
     }
 
     public void ReadExtra9(UdpPacket packet) {

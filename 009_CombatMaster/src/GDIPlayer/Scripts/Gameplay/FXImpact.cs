@@ -17,28 +17,48 @@ namespace CombatMaster.Battle.Gameplay
 
         private void Awake()
         {
+            PrepareAll();
         }
 
+        /// <summary>Stops every impact so that each plays from its start.</summary>
         public void PrepareAll()
         {
+            foreach (var impact in _surfaceImpactTypes)
+                impact.Impact.Stop();
+            foreach (var impact in _bulletImpactTypes)
+                impact.Impact.Stop();
+            if (_antidoteImpact != null)
+                _antidoteImpact.Stop();
         }
 
         public void PlayAntidoteImpact()
         {
+            _antidoteImpact.Play();
         }
 
-        public void PlayBulletImpact(TracerType tracerType)
+        public void PlayBulletImpact(TracerColor tracerType)
         {
+            System.Array.Find(_bulletImpactTypes, impact => impact.TracerType == tracerType)?.Impact.Play();
         }
 
+        /// <summary>Plays the surface's impact, and one of its sounds unless the surface is silent (flag).</summary>
         public void PlaySurfaceImpact(HittableSurface.SurfaceType surfaceType, bool flag)
         {
+            var impact = System.Array.Find(_surfaceImpactTypes, surface => surface.Type == surfaceType);
+            if (impact == null)
+                return;
+            impact.Impact.Play();
+            if (!flag && impact.Sounds.Length > 0)
+            {
+                var sound = impact.Sounds[Random.Range(0, impact.Sounds.Length)];
+                _source.PlayOneShot(sound.AudioClip, sound.Volume);
+            }
         }
 
         [System.Serializable]
         public class BulletImpactType
         {
-            public TracerType TracerType;
+            public TracerColor TracerType;
             public ParticlesController Impact;
         }
 

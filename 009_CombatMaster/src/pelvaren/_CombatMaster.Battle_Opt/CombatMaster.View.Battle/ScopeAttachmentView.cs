@@ -30,10 +30,11 @@ namespace CombatMaster.View.Battle
 		private DualScopeReticle _dualScopeReticle;
 		
 		private static readonly int _propertyId;
+		private EntityType _weaponType;
 		
 		private bool MatchesWeapon(CameraWeaponOffset offset)
 		{
-			return default(bool);
+			return offset.Weapon == _weaponType;
 		}
 		
 		
@@ -44,12 +45,13 @@ namespace CombatMaster.View.Battle
 		
 		public void ApplyWeapon(EntityType weapon)
 		{
+			_weaponType = weapon;
 		}
 		
 		
 		private bool MatchesCategory(CameraCategoryOffset offset)
 		{
-			return default(bool);
+			return offset.WeaponCategory == (WeaponCategory)_weaponType.SubCategory;
 		}
 		
 		public Vector3 GetAimVector()
@@ -89,9 +91,14 @@ namespace CombatMaster.View.Battle
 		{
 		}
 		
+		/// <summary>How far the camera moves in to aim: the weapon's own offset, else its category's, else the scope's.</summary>
 		public float GetCameraZoomOffset()
 		{
-			float result = default(float);
+			float result = _defaultCameraZoomOffset;
+			if (_cameraWeaponOffsets.Exists(MatchesWeapon))
+				result = _cameraWeaponOffsets.Find(MatchesWeapon).Offset;
+			else if (_cameraCategoryOffsets.Exists(MatchesCategory))
+				result = _cameraCategoryOffsets.Find(MatchesCategory).Offset;
 			return result;
 		}
 		
@@ -137,6 +144,7 @@ namespace CombatMaster.View.Battle
 		
 		public void DestroyLensHole()
 		{
+			Destroy(LensHole);
 		}
 		
 		private bool MatchesWeapon2(CameraWeaponOffset offset)
@@ -214,7 +222,7 @@ namespace CombatMaster.View.Battle
 		{
 			get
 			{
-				return default(Vector3);
+				return Aim.forward;
 			}
 		}
 		

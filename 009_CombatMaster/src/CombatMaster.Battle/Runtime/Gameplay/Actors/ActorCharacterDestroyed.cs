@@ -1,7 +1,5 @@
 using Telnovik.Audio;
 using UnityEngine;
-using _CombatMaster;
-using _CombatMaster.GDI;
 using Cysharp.Threading.Tasks;
 
 namespace CombatMaster.Battle.Gameplay.Actors

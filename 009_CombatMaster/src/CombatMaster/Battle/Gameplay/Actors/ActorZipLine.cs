@@ -30,19 +30,35 @@ namespace CombatMaster.Battle.Gameplay.Actors
         private UnityEngine.Vector3 _cachedStart;
         private UnityEngine.Vector3 _cachedEnd;
 
-        private void RefreshSegment() { }
+        private void RefreshSegment()
+        {
+            _cachedStart = _startPos.position;
+            _cachedEnd = _endPos.position;
+            _segment = new Dest.Math.Segment3(_cachedStart, _cachedEnd);
+        }
 
         private void RefreshView() { }
 
-        private void OnEnable() { }
+        private void OnEnable()
+        {
+            RefreshSegment();
+            AddToList();
+        }
 
-        private void AddToList() { }
+        private void AddToList()
+        {
+            if (!AllZipLines.Contains(this))
+                AllZipLines.Add(this);
+        }
 
         static ActorZipLine()
         {
         }
 
-        private void RemoveFromList() { }
+        private void RemoveFromList()
+        {
+            AllZipLines.Remove(this);
+        }
 
         public Dest.Math.Segment3 GetForwardSegment(
             UnityEngine.Vector3 position,
@@ -75,7 +91,7 @@ namespace CombatMaster.Battle.Gameplay.Actors
 
         public float DistanceToZipLine(UnityEngine.Vector3 position)
         {
-            float p = default;
+            float p = UnityEngine.Vector3.Distance(position, _segment.Project(position));
             return p;
         }
 
@@ -83,15 +99,16 @@ namespace CombatMaster.Battle.Gameplay.Actors
 
         private void ApplyOffset() { }
 
+        /// <summary>The part of the line to ride from its point nearest to the position, toward the end the direction faces.</summary>
         public Dest.Math.Segment3 GetClosestSegment(
             UnityEngine.Vector3 position,
             UnityEngine.Vector3 direction,
             out UnityEngine.Vector3 closestPoint,
             out float distance)
         {
-            closestPoint = default(UnityEngine.Vector3);
-            distance = default(float);
-            return default(Dest.Math.Segment3);
+            closestPoint = _segment.Project(position);
+            distance = UnityEngine.Vector3.Distance(position, closestPoint);
+            return new Dest.Math.Segment3(closestPoint, UnityEngine.Vector3.Dot(direction, _segment.Direction) >= 0f ? _segment.P1 : _segment.P0);
         }
 
         public float DistanceToSegment(UnityEngine.Vector3 position)
@@ -104,7 +121,10 @@ namespace CombatMaster.Battle.Gameplay.Actors
 
         private void UpdateViewRotation() { }
 
-        private void OnDisable() { }
+        private void OnDisable()
+        {
+            RemoveFromList();
+        }
 
         private void UpdateViewPosition() { }
 

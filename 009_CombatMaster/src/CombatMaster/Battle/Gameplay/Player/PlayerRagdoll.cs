@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
 using Cysharp.Threading.Tasks;
 using Photon.Bolt.LagCompensation;
 using UnityEngine;
@@ -11,11 +12,25 @@ namespace CombatMaster.Battle.Gameplay.Player
 	{
 		public void ApplyHit(EntityType entityType, BoltHitboxType hitboxType, Vector3 direction)
 		{
-
+			if (!_root.activeSelf)
+				AddHit(entityType, hitboxType, direction);
+			else if (WeaponOf(entityType)?.IsExplosive == true)
+				ApplyExplosionHit(entityType, hitboxType, direction);
+			else if (hitboxType == BoltHitboxType.Head)
+				ApplyHeadHit(entityType, hitboxType, direction);
+			else if (hitboxType == BoltHitboxType.Body)
+				ApplySpineHit(entityType, hitboxType, direction);
+			else
+				ApplyLimbHit(entityType, hitboxType, direction);
 		}
+
+		private static WeaponInfo WeaponOf(EntityType entityType) => GameBins.Entities?.Get<WeaponInfo>(entityType);
+
+		private static Vector3 Force(EntityType entityType, Vector3 direction) => direction.normalized * (WeaponOf(entityType)?.RigidbodyPower ?? 0f);
 
 		private void CollectRigidbodies()
 		{
+			_rigidbodies = new List<Rigidbody>(_root.GetComponentsInChildren<Rigidbody>(true));
 		}
 
 		public void SyncPoseFrom(PlayerRagdoll other)
@@ -24,10 +39,17 @@ namespace CombatMaster.Battle.Gameplay.Player
 
 		private void EnablePhysics()
 		{
+			foreach (var body in _rigidbodies)
+				body.isKinematic = false;
 		}
 
 		private void DisablePhysics()
 		{
+			foreach (var body in _rigidbodies)
+			{
+				body.isKinematic = true;
+				body.velocity = Vector3.zero;
+			}
 		}
 
 		private void ResetPose()
@@ -40,6 +62,8 @@ namespace CombatMaster.Battle.Gameplay.Player
 
 		private void ClearHits()
 		{
+			_hits.Clear();
+			_hitCount = 0;
 		}
 
 		private UniTask WaitForSettleAsync()
@@ -49,15 +73,23 @@ namespace CombatMaster.Battle.Gameplay.Player
 
 		private UniTask WaitForDropAsync()
 		{
-			return default(UniTask);
+			return UniTask.Delay(TimeSpan.FromSeconds(0.5f), cancellationToken: this.GetCancellationTokenOnDestroy());
 		}
 
 		public void Activate()
 		{
+			_root.SetActive(true);
+			CopyJoints();
+			EnablePhysics();
+			ApplyStoredHits();
+			DelayedDropAsync().Forget();
 		}
 
 		private void ApplyStoredHits()
 		{
+			foreach (var hit in _hits)
+				ApplyHit(hit.Weapon, hit.HitboxType, hit.Point);
+			ClearHits();
 		}
 
 		private void SetKinematic()
@@ -70,14 +102,19 @@ namespace CombatMaster.Battle.Gameplay.Player
 
 		public void ApplyHeadHit(EntityType entityType, BoltHitboxType hitboxType, Vector3 direction)
 		{
+			_headRigidbody.AddForce(Force(entityType, direction));
 		}
 
 		public void ApplySpineHit(EntityType entityType, BoltHitboxType hitboxType, Vector3 direction)
 		{
+			_spineRigidbody.AddForce(Force(entityType, direction));
 		}
 
 		public void ApplyLimbHit(EntityType entityType, BoltHitboxType hitboxType, Vector3 direction)
 		{
+			var limbs = _rigidbodies.FindAll(body => body != _headRigidbody && body != _spineRigidbody);
+			foreach (var limb in limbs)
+				limb.AddForce(Force(entityType, direction) / limbs.Count);
 		}
 
 		private void RestoreInitialPose()
@@ -86,19 +123,26 @@ namespace CombatMaster.Battle.Gameplay.Player
 
 		private void CopyJoints()
 		{
+			foreach (var pair in _transformPairs)
+				pair.RagdollJoint.SetPositionAndRotation(pair.Joint.position, pair.Joint.rotation);
 		}
 
 		public void Initialize()
 		{
+			_playerRoot = GetComponentInParent<PlayerRoot>();
+			_hits ??= new List<HitRecord>();
+			CollectRigidbodies();
+			Deactivate();
 		}
 
 		private void OnDisable()
 		{
 		}
 
-		private UniTask DelayedDropAsync()
+		private async UniTask DelayedDropAsync()
 		{
-			return default(UniTask);
+			await WaitForDropAsync();
+			RaiseBodyDrop();
 		}
 
 		public void CopyFrom(PlayerRagdoll other)
@@ -107,6 +151,10 @@ namespace CombatMaster.Battle.Gameplay.Player
 
 		private void RaiseBodyDrop()
 		{
+			var position = _spineRigidbody.transform.position;
+			var surface = Physics.Raycast(new Ray(position, Vector3.down), out var hit) && hit.collider.GetComponent<HittableSurface>() is { } hittable
+				? hittable.Type : HittableSurface.SurfaceType.Ground;
+			OnBodyDrop.Raise((surface, position, _spineRigidbody.velocity.magnitude));
 		}
 
 		private void UpdateJoints()
@@ -115,6 +163,8 @@ namespace CombatMaster.Battle.Gameplay.Player
 
 		public void ApplyExplosionHit(EntityType entityType, BoltHitboxType hitboxType, Vector3 direction)
 		{
+			foreach (var body in _rigidbodies)
+				body.AddForce(Force(entityType, direction));
 		}
 
 		private void SnapToRoot()
@@ -132,6 +182,9 @@ namespace CombatMaster.Battle.Gameplay.Player
 
 		public void Deactivate()
 		{
+			DisablePhysics();
+			_root.SetActive(false);
+			ClearHits();
 		}
 
 		private void ResetHits()
@@ -144,6 +197,8 @@ namespace CombatMaster.Battle.Gameplay.Player
 
 		public void AddHit(EntityType entityType, BoltHitboxType hitboxType, Vector3 direction)
 		{
+			_hits.Add(new HitRecord { Time = UnityEngine.Time.time, HitboxType = hitboxType, Point = direction, Weapon = entityType });
+			_hitCount++;
 		}
 
 		[SerializeField]
@@ -166,7 +221,7 @@ namespace CombatMaster.Battle.Gameplay.Player
 		private List<PlayerRagdoll.HitRecord> _hits;
 		private List<Rigidbody> _rigidbodies;
 
-		public readonly Signal<(HittableSurface.SurfaceKind, Vector3, float)> OnBodyDrop;
+		public readonly Signal<(HittableSurface.SurfaceType, Vector3, float)> OnBodyDrop = new();
 
 
 		[Serializable]
@@ -181,6 +236,8 @@ namespace CombatMaster.Battle.Gameplay.Player
 			public float Time;
 			public BoltHitboxType HitboxType;
 			public Vector3 Point;
+
+			public EntityType Weapon;
 		}
 	}
 }

@@ -9,6 +9,7 @@ namespace CombatMaster.Battle.Gameplay
         private Material[] _materials;
         private void Awake()
         {
+            RandomizeMaterial();
         }
         public void PublicAction01()
         {
@@ -51,6 +52,7 @@ namespace CombatMaster.Battle.Gameplay
         }
         public void RandomizeMaterial()
         {
+            _renderer.material = _materials[Random.Range(0, _materials.Length)];
         }
         private void PrivateAction06()
         {

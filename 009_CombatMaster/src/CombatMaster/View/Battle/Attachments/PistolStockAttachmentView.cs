@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using CombatMaster.GDI;
 using UnityEngine;
 namespace CombatMaster.View.Battle{
 public class PistolStockAttachmentView:AttachmentView{
@@ -7,11 +8,14 @@ bool _attachToBarrel;
 
 public PistolStockAttachmentView(){}
 
-void Start(){}
+void Start(){
+var owner=transform.parent!=null?transform.parent.GetComponentInParent<AttachmentView>():null;
+if(_attachToBarrel&&owner!=null)transform.SetParent(owner.GetCachedJoint(default,WeaponInfo.BarrelJointName),false);
+}
 }
 public class ReceiverAttachmentView:AttachmentView{
 [SerializeField]
 List<Renderer>_renderers;
-public override void CacheLoDsAndMaterials(){}
+public override void CacheLoDsAndMaterials(){CacheMaterials(_renderers);}
 public ReceiverAttachmentView():base(){}
 }}

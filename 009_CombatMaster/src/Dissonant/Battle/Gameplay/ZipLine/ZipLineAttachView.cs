@@ -41,14 +41,22 @@ namespace CombatMaster.Battle.Gameplay
 
         private void UpdateAnimation()
         {
+            _animationPercent = Mathf.MoveTowards(_animationPercent, 1f, _animateSpeed * Time.deltaTime);
+            _lineView.localScale = new Vector3(1f, 1f, _animationPercent);
         }
 
         private void UpdateMainViewWiggle()
         {
+            _mainViewWiggleTime += Time.deltaTime * _mainViewWiggleSpeed;
+            _mainView.localPosition = _mainPosition.localPosition + Vector3.up * (Mathf.Sin(_mainViewWiggleTime) * _mainViewWigglePower);
         }
 
         private void UpdateCarabineWiggle()
         {
+            _carabineWiggleTimeY += Time.deltaTime * _carabineWiggleSpeedY;
+            _carabineWiggleTimeZ += Time.deltaTime * _carabineWiggleSpeedZ;
+            _carabineView.localPosition = _carabinePosition.localPosition +
+                new Vector3(0f, Mathf.Sin(_carabineWiggleTimeY) * _carabineWigglePowerY, Mathf.Sin(_carabineWiggleTimeZ) * _carabineWigglePowerZ);
         }
 
         public void SetActiveVariant3(bool active, PlayerRoot player)
@@ -97,6 +105,11 @@ namespace CombatMaster.Battle.Gameplay
 
         private void Update()
         {
+            if (_playerRoot == null)
+                return;
+            UpdateAnimation();
+            UpdateMainViewWiggle();
+            UpdateCarabineWiggle();
         }
 
         private void UpdateViews()
@@ -143,8 +156,15 @@ namespace CombatMaster.Battle.Gameplay
         {
         }
 
+        /// <summary>Hooks the carabiner on the line for the player riding it (the line grows from its start), or takes it off.</summary>
         public void SetActive(bool active, PlayerRoot player)
         {
+            _playerRoot = active ? player : null;
+            _animationPercent = _animateStartPercent;
+            _mainViewWiggleTime = _carabineWiggleTimeY = _carabineWiggleTimeZ = 0f;
+            _mainView.gameObject.SetActive(active);
+            _lineView.gameObject.SetActive(active);
+            _carabineView.gameObject.SetActive(active);
         }
 
         private void StartAnimation()

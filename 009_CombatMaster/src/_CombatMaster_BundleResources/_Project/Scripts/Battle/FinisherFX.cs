@@ -3,11 +3,11 @@ using CombatMaster.GDI.Actors;
 using UdpKit;
 using UnityEngine;
 
-public class EntitySpawnToken : Photon.Bolt.IProtocolToken
+public partial class EntitySpawnToken : Photon.Bolt.IProtocolToken
 {
     private const int TokenSize = 655;
-    public EntityType entityType;
-    public Vector3 position;
+    public EntityType entityType { get => EntityKind; set => EntityKind = value; }
+    public Vector3 position { get => Position; set => Position = value; }
     public Quaternion rotation;
     public float amount;
 
@@ -58,10 +58,6 @@ public class EntitySpawnToken : Photon.Bolt.IProtocolToken
     public WeaponBoxInfo WeaponBox { get { return null; } }
 
     public void HandlePacket7(UdpPacket packet)
-    {
-    }
-
-    public void Read(UdpPacket packet)
     {
     }
 
@@ -131,9 +127,5 @@ public class EntitySpawnToken : Photon.Bolt.IProtocolToken
     public WeaponBoxInfo GetWeaponBox8()
     {
         return null;
-    }
-
-    public void Write(UdpPacket packet)
-    {
     }
 }

@@ -11,6 +11,7 @@ namespace CombatMaster.Battle
 		[Address(RVA = "0x3671E20", Offset = "0x3671220", VA = "0x183671E20")]
 		private void OnDisable()
 		{
+			RestoreInitialPose();
 		}
 
 		[Token(Token = "0x6000705")]
@@ -23,6 +24,10 @@ namespace CombatMaster.Battle
 		[Address(RVA = "0x3672C20", Offset = "0x3672020", VA = "0x183672C20")]
 		private void UpdatePosition()
 		{
+			_positionTime += Time.deltaTime;
+			transform.localPosition = Vector3.Lerp(_startPosition, _targetPosition, _positionCurve.Evaluate(_positionTime / _positionDuration));
+			if (_positionTime >= _positionDuration)
+				PickNextPositionTarget();
 		}
 
 		[Token(Token = "0x6000707")]
@@ -35,6 +40,8 @@ namespace CombatMaster.Battle
 		[Address(RVA = "0x3671F00", Offset = "0x3671300", VA = "0x183671F00")]
 		private void CaptureInitialTransform()
 		{
+			_initialPosition = _startPosition = _targetPosition = transform.localPosition;
+			_initialRotation = _targetRotation = transform.localRotation;
 		}
 
 		[Token(Token = "0x6000709")]
@@ -66,12 +73,17 @@ namespace CombatMaster.Battle
 		[Address(RVA = "0x3671F00", Offset = "0x3671300", VA = "0x183671F00")]
 		private void OnEnable()
 		{
+			CaptureInitialTransform();
+			PickNextPositionTarget();
+			PickNextRotationTarget();
 		}
 
 		[Token(Token = "0x600070F")]
 		[Address(RVA = "0x36742C0", Offset = "0x36736C0", VA = "0x1836742C0")]
 		private void Update()
 		{
+			UpdatePosition();
+			UpdateRotation();
 		}
 
 		[Token(Token = "0x6000710")]
@@ -125,6 +137,10 @@ namespace CombatMaster.Battle
 		[Address(RVA = "0x3672120", Offset = "0x3671520", VA = "0x183672120")]
 		private void PickNextPositionTarget()
 		{
+			_startPosition = _targetPosition;
+			_targetPosition = _initialPosition + UnityEngine.Random.insideUnitSphere * _positionRange;
+			_positionTime = 0f;
+			_positionDuration = 1f / _positionSpeed;
 		}
 
 		[Token(Token = "0x6000718")]
@@ -138,6 +154,10 @@ namespace CombatMaster.Battle
 		[Address(RVA = "0x3672610", Offset = "0x3671A10", VA = "0x183672610")]
 		private void PickNextRotationTarget()
 		{
+			_rotationTargetEuler = UnityEngine.Random.insideUnitSphere * _rotationRange;
+			_targetRotation = _initialRotation * Quaternion.Euler(_rotationTargetEuler);
+			_rotationTime = 0f;
+			_rotationDuration = 1f / _rotationSpeed;
 		}
 
 		[Token(Token = "0x600071A")]
@@ -156,12 +176,18 @@ namespace CombatMaster.Battle
 		[Address(RVA = "0x3673BA0", Offset = "0x3672FA0", VA = "0x183673BA0")]
 		private void UpdateRotation()
 		{
+			_rotationTime += Time.deltaTime;
+			transform.localRotation = Quaternion.Slerp(transform.localRotation, _targetRotation, _rotationCurve.Evaluate(_rotationTime / _rotationDuration));
+			if (_rotationTime >= _rotationDuration)
+				PickNextRotationTarget();
 		}
 
 		[Token(Token = "0x600071D")]
 		[Address(RVA = "0x3671E20", Offset = "0x3671220", VA = "0x183671E20")]
 		private void RestoreInitialPose()
 		{
+			transform.localPosition = _initialPosition;
+			transform.localRotation = _initialRotation;
 		}
 
 		[Token(Token = "0x600071E")]

@@ -26,14 +26,14 @@ namespace CombatMaster.View.Battle
 
         protected override async UniTask OnEquip(CancellationToken ct,bool immediate = false)
         {
-            await base.OnEquip(ct);
+            await base.OnEquip(ct, immediate);
             
             _audioSource.PlayOneShot(_activateAudio.AudioClip);
         }
 
         protected override async UniTask OnUnequip(bool immediate = false)
         {
-            await base.OnUnequip();
+            await base.OnUnequip(immediate);
             
         }
     }

@@ -8,9 +8,12 @@ namespace CombatMaster.View.Battle
 	{
 
 		public List<EntityType> _compositeMuzzles;
+		/// <summary>A composite muzzle sits on the handguard's muzzle joint.</summary>
 		public override Transform GetCachedJoint(EntityType itemType, string level)
 		{
-			return null;
+			if (level == WeaponInfo.MuzzleJointName && _compositeMuzzles.Contains(itemType))
+				level = WeaponInfo.HandguardMuzzleJointName;
+			return base.GetCachedJoint(itemType, level);
 		}
 	}
 }

@@ -6,6 +6,7 @@ namespace CombatMaster.View.Battle
 
 		public override void CacheLoDsAndMaterials()
 		{
+			base.CacheLoDsAndMaterials();
 		}
 	}
 }

@@ -74,7 +74,7 @@ namespace CombatMaster.View.Battle
 		[SerializeField] private TransformLink _barrelSlide;
 		
 		public Transform Slide
-		{get{ return null;}}
+		{get{ return _barrelSlide != null ? _barrelSlide.Origin : null;}}
 		
 		
 		private void CheckCounterForInjection()

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CombatMaster.GDI;
 using DG.Tweening;
 using DG.Tweening.Core;
@@ -7,7 +8,7 @@ using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;
 
-namespace CombatMaster.Battle.Gameplay.Player.CameraController
+namespace CombatMaster.Battle.Gameplay.Player
 {
     public class CameraController : MonoBehaviour
     {
@@ -138,10 +139,17 @@ namespace CombatMaster.Battle.Gameplay.Player.CameraController
 
         private void SelectSpectatorTarget(int index)
         {
+            _spectatorTargetIndex = index;
         }
 
         private void UpdateSpectator()
         {
+            var players = FindObjectsOfType<PlayerRoot>().Where(p => !p.IsDead).ToArray();
+            if (players.Length == 0)
+                return;
+            var target = players[_spectatorTargetIndex % players.Length].LockRoot;
+            _followPosition = target.position - target.forward * _spectatorDistance;
+            _cameraTransform.rotation = Quaternion.LookRotation(target.position - _followPosition);
         }
 
         private void HandleSpectatorInput()
@@ -158,6 +166,14 @@ namespace CombatMaster.Battle.Gameplay.Player.CameraController
 
         private void OnEnable()
         {
+            PlayerRoot.LocalPlayerSpawned += OnLocalPlayerSpawned;
+        }
+
+        private void OnLocalPlayerSpawned(PlayerRoot player)
+        {
+            _playerRoot = player;
+            _playerMobView = player.MobView;
+            IsInitialized = true;
         }
 
         private void InitializeRendererFeatures()
@@ -166,25 +182,59 @@ namespace CombatMaster.Battle.Gameplay.Player.CameraController
 
         public void SetSpectatorMode(bool state)
         {
+            _spectatorMode = state;
+            _spectatorDistance = _spectatorZoomMinMax.x;
         }
 
         private void CollectRendererFeatures(UniversalRenderPipelineAsset pipelineAsset)
         {
         }
 
-        public bool GetIsInitialized() { return default; }
+        public bool GetIsInitialized()
+        {
+            return IsInitialized;
+        }
 
         public bool IsInitialized { get; private set; }
 
-        private void UpdateCameraState() {}
+        private void UpdateCameraState()
+        {
+            if (_spectatorMode)
+            {
+                UpdateSpectator();
+                return;
+            }
+            SetThirdPersonState(_playerRoot.IsDowned || _playerRoot.IsGrappling);
+            if (_playerRoot.IsDead)
+                UpdateDeathCamera();
+            else if (IsThirdPerson)
+                UpdateThirdPerson();
+            else if (_isBodyCamActive)
+                UpdateBodyCam();
+            else
+                UpdateFollowTarget();
+        }
 
-        private void UpdateDamageShake() {}
+        private void UpdateDamageShake()
+        {
+            _followPosition += Random.insideUnitSphere * _shakeStrength;
+        }
 
         private void LateUpdate()
         {
+            if (!IsInitialized)
+                return;
+            UpdateCameraState();
+            UpdateDamageShake();
+            ApplyCameraTransform();
+            ApplyFieldOfView(_isBodyCamActive ? _bodyCamFieldOfView : _currentFieldOfView);
         }
 
-        private void UpdateFollowTarget() {}
+        private void UpdateFollowTarget()
+        {
+            _followPosition = _playerRoot.LockRoot.position;
+            _cameraTransform.rotation = _playerRoot.LockRoot.rotation;
+        }
 
         private Vector3 CalculateFollowPosition() { return default; }
 
@@ -192,15 +242,22 @@ namespace CombatMaster.Battle.Gameplay.Player.CameraController
 
         private void UpdateFollowDeath() {}
 
-        public void SetBodyCamMode(bool state) {}
+        public void SetBodyCamMode(bool state)
+        {
+            _isBodyCamActive = state;
+        }
 
         private float GetBodyCamClampMagnitude() { return default; }
 
         private float GetAdsClampMagnitude() { return default; }
 
-        public Vector3 CameraPosition { get; }
+        public Vector3 CameraPosition { get; private set; }
 
-        private void UpdateBodyCam() {}
+        private void UpdateBodyCam()
+        {
+            _followPosition = _playerMobView.ChestTransform.position + _playerRoot.LockRoot.rotation * _bodyCamChestOffset;
+            _cameraTransform.rotation = _playerRoot.LockRoot.rotation;
+        }
 
         public void SetActiveStateOutlineFxFeature(bool state) {}
 
@@ -212,27 +269,47 @@ namespace CombatMaster.Battle.Gameplay.Player.CameraController
 
         private void OnDisable()
         {
+            PlayerRoot.LocalPlayerSpawned -= OnLocalPlayerSpawned;
         }
 
         private void OnDestroy()
         {
+            StopDamageShake();
         }
 
         private void Awake()
         {
+            _cameraTransform = _renderCamera.transform;
+            _currentFieldOfView = _renderCamera.fieldOfView;
         }
 
-        public void PlayDamageShakeAnimation(float strength, float duration) {}
+        public void PlayDamageShakeAnimation(float strength, float duration)
+        {
+            StopDamageShake();
+            _shakeStrength = strength;
+            _shakeDuration = duration;
+            _damageShakeTween = DOTween.To(() => _shakeStrength, value => _shakeStrength = value, 0f, duration);
+        }
 
-        private void StopDamageShake() { }
+        private void StopDamageShake()
+        {
+            _damageShakeTween?.Kill();
+            _shakeStrength = 0f;
+        }
 
-        public Vector3 GetCameraPosition() { return default; }
+        public Vector3 GetCameraPosition()
+        {
+            return CameraPosition;
+        }
 
         public void SetActiveStateRadialBlurFeature(bool state) {}
 
         private void SetAdsZoomIndex(int index) {}
 
-        private void ApplyFieldOfView(float value) {}
+        private void ApplyFieldOfView(float value)
+        {
+            _renderCamera.fieldOfView = value;
+        }
 
         private Vector3 GetBodyCamChestPosition() { return default; }
 
@@ -266,27 +343,52 @@ namespace CombatMaster.Battle.Gameplay.Player.CameraController
 
         private Vector2 GetRotateSpeed() { return default; }
 
-        private void UpdateThirdPerson() {}
+        private void UpdateThirdPerson()
+        {
+            _followPosition = _playerRoot.LockRoot.position + _playerRoot.LockRoot.rotation * _offsetTps;
+            _cameraTransform.rotation = _playerRoot.LockRoot.rotation;
+            UpdateWallCollision();
+        }
 
-        private void UpdateDeathCamera() {}
+        private void UpdateDeathCamera()
+        {
+            _followPosition = _playerRoot.transform.position + _offsetDeath;
+            _cameraTransform.rotation = Quaternion.LookRotation(_playerRoot.transform.position - _followPosition);
+        }
 
-        private void UpdateWallCollision() {}
+        private void UpdateWallCollision()
+        {
+            var pivot = _playerRoot.LockRoot.position;
+            var offset = _followPosition - pivot;
+            if (Physics.Raycast(new Ray(pivot, offset), out var hit, offset.magnitude))
+                _followPosition = pivot + offset.normalized * Mathf.Max(0f, hit.distance - _minDistanceToWall);
+        }
 
         private void ChangeSpectatorModeType(int direction) {}
 
-        public bool IsThirdPerson { get; }
+        public bool IsThirdPerson { get; private set; }
 
-        private void SetThirdPersonState(bool state) {}
+        private void SetThirdPersonState(bool state)
+        {
+            IsThirdPerson = state;
+        }
 
         private void UpdateThirdPersonPosition() {}
 
         private float GetCurrentClampMagnitude() { return default; }
 
-        public bool GetIsThirdPerson() { return default; }
+        public bool GetIsThirdPerson()
+        {
+            return IsThirdPerson;
+        }
 
         private void UpdateDeathPosition() {}
 
-        private void ApplyCameraTransform() {}
+        private void ApplyCameraTransform()
+        {
+            _cameraTransform.position = _followPosition;
+            CameraPosition = _followPosition;
+        }
 
         private struct SpectatorState
         {

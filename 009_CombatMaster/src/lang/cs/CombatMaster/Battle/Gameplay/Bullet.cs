@@ -40,14 +40,27 @@ public class Bullet : MonoBehaviour
 
     public void Launch(Vector3 origin, Vector3 target)
     {
+        _startPosition = origin;
+        _targetPosition = target;
+        _distance = Vector3.Distance(origin, target);
+        _traveled = 0f;
+        transform.position = origin;
+        UpdateRotation();
+        gameObject.SetActive(true);
+        ShowMesh();
+        UpdateTrailTime();
+        EnableTrail();
+        _isMoving = true;
     }
 
     private void ShowMesh()
     {
+        _bulletMesh.enabled = true;
     }
 
     private void HideMesh()
     {
+        _bulletMesh.enabled = false;
     }
 
     private void PlayParticle()
@@ -64,6 +77,7 @@ public class Bullet : MonoBehaviour
 
     private void UpdateTrailTime()
     {
+        _bulletTrail.time = Mathf.Clamp(_distance / _speed, _minTrailTime, _maxTrailTime);
     }
 
     public void LaunchWithTrail(Vector3 origin, Vector3 target)
@@ -72,6 +86,8 @@ public class Bullet : MonoBehaviour
 
     private void EnableTrail()
     {
+        _bulletTrail.Clear();
+        _bulletTrail.emitting = true;
     }
 
     private void Awake()
@@ -92,18 +108,27 @@ public class Bullet : MonoBehaviour
 
     private void UpdatePosition()
     {
+        _traveled = Mathf.Min(_traveled + _speed * Time.deltaTime, _distance);
+        transform.position = Vector3.Lerp(_startPosition, _targetPosition, _distance > 0f ? _traveled / _distance : 1f);
     }
 
     private void UpdateRotation()
     {
+        if (_distance > 0f)
+            transform.rotation = Quaternion.LookRotation(_targetPosition - _startPosition);
     }
 
     private void CheckArrival()
     {
+        if (_traveled >= _distance)
+            FinishMove();
     }
 
     private void FinishMove()
     {
+        _isMoving = false;
+        HideMesh();
+        Deactivate();
     }
 
     public void MoveInstant(Vector3 origin, Vector3 target)
@@ -144,9 +169,14 @@ public class Bullet : MonoBehaviour
 
     private void Update()
     {
+        if (!_isMoving)
+            return;
+        UpdatePosition();
+        CheckArrival();
     }
 
     private void Deactivate()
     {
+        gameObject.SetActive(false);
     }
 }

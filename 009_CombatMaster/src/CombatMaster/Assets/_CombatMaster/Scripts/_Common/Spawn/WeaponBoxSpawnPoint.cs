@@ -1,12 +1,11 @@
 using UnityEngine;
-using Bolt;
 
 #pragma warning disable CS0108
 namespace CombatMaster.Battle
 {
   public class WeaponBoxSpawnPoint : SpawnPoint
   {
-    [EntityTypeFilter(GDI.EntityType.Kind.WeaponBox, 2, AllowNone = true)] 
+    [EntityTypeFilter(GDI.EntityType.Category.WeaponBox, 2, AllowNone = true)] 
     public GDI.EntityType WeaponBox;
     public bool FirstSpawnPriority;
   }

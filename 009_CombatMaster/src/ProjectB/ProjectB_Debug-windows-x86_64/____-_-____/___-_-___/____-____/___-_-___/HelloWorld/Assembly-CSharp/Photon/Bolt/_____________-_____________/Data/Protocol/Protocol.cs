@@ -44,6 +44,7 @@ public class BoltStartDone : Photon.Bolt.IProtocolToken
 
 	public void Read(UdpKit.UdpPacket packet)
 	{
+		Done = packet.ReadBool();
 	}
 
 	public void ProcessPacket11(UdpKit.UdpPacket packet)
@@ -64,6 +65,7 @@ public class BoltStartDone : Photon.Bolt.IProtocolToken
 
 	public void Write(UdpKit.UdpPacket packet)
 	{
+		packet.WriteBool(Done);
 	}
 
 	public void ProcessPacket15(UdpKit.UdpPacket packet)

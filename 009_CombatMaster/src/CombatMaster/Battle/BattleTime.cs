@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+namespace CombatMaster.Battle
+{
+    /// <summary>
+    /// A moment of the battle, in seconds of game time
+    /// </summary>
+    public readonly struct BattleTime : IComparable<BattleTime>
+    {
+        public readonly float Seconds;
+
+        public BattleTime(float seconds) => Seconds = seconds;
+
+        public static BattleTime Now => new(Time.time);
+
+        public bool HasPassed => Now.Seconds >= Seconds;
+
+        public static BattleTime operator +(BattleTime time, float seconds) => new(time.Seconds + seconds);
+
+        public int CompareTo(BattleTime other) => Seconds.CompareTo(other.Seconds);
+    }
+}

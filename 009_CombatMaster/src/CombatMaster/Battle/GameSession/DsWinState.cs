@@ -1,0 +1,10 @@
+namespace CombatMaster.Battle.GameSession
+{
+    public enum DsWinState
+    {
+        None,
+        Slayers,
+        Demons,
+        Draw
+    }
+}

@@ -1,0 +1,13 @@
+namespace CombatMaster.Battle.GameSession
+{
+    /// <summary>
+    /// A game mode's tunable values
+    /// </summary>
+    public class GameModeCvars
+    {
+        public int MinPlayersToStart = 1;
+        public float RoundEndDelay = 3f;
+        public int ScoreLimit = 30;
+        public int RoundsToWin = 1;
+    }
+}

@@ -1,0 +1,32 @@
+using Photon.Bolt;
+using UdpKit;
+
+namespace CombatMaster.Battle.GameSession
+{
+    /// <summary>
+    /// The part of every mode's session token that all modes share
+    /// </summary>
+    public abstract class GameModeState : IBaseGameModeState
+    {
+        public Quadania.GameMode Mode { get; set; }
+        public RoundPhase Phase { get; set; }
+        public float TimeLeft { get; set; }
+        public int PlayersCount { get; set; }
+
+        public virtual void Read(UdpPacket packet)
+        {
+            Mode = (Quadania.GameMode)packet.ReadInt();
+            Phase = (RoundPhase)packet.ReadInt();
+            TimeLeft = packet.ReadFloat();
+            PlayersCount = packet.ReadInt();
+        }
+
+        public virtual void Write(UdpPacket packet)
+        {
+            packet.WriteInt((int)Mode);
+            packet.WriteInt((int)Phase);
+            packet.WriteFloat(TimeLeft);
+            packet.WriteInt(PlayersCount);
+        }
+    }
+}

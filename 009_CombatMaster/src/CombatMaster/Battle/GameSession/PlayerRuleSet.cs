@@ -1,0 +1,14 @@
+namespace CombatMaster.Battle.GameSession
+{
+    /// <summary>
+    /// The rules a game mode puts on its players' bodies
+    /// </summary>
+    public class PlayerRuleSet
+    {
+        public int MaxHealth = 100;
+        public bool CanBeDowned;
+        public int DownedHealth = 30;
+        public bool CanRespawn = true;
+        public float RespawnDelay = 3f;
+    }
+}

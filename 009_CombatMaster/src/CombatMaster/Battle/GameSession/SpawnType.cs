@@ -1,0 +1,9 @@
+namespace CombatMaster.Battle.GameSession
+{
+    public enum SpawnType
+    {
+        First,
+        Respawn,
+        RoundReset
+    }
+}

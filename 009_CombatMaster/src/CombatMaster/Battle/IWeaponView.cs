@@ -1,0 +1,6 @@
+namespace CombatMaster.Battle
+{
+    public interface IWeaponView
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace CombatMaster.Battle
+{
+    public enum InputSourceKind
+    {
+        Keyboard,
+        Gamepad,
+        Touch,
+        Bot
+    }
+}

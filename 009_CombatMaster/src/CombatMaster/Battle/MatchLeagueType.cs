@@ -1,0 +1,11 @@
+namespace CombatMaster.Battle
+{
+    public enum MatchLeagueType
+    {
+        None,
+        Bronze,
+        Silver,
+        Gold,
+        Master
+    }
+}

@@ -1,0 +1,10 @@
+namespace CombatMaster.Battle
+{
+    public enum MatchPlatform
+    {
+        Any,
+        Pc,
+        Mobile,
+        Console
+    }
+}

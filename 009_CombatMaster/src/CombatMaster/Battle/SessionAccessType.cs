@@ -1,0 +1,8 @@
+namespace CombatMaster.Battle
+{
+    public enum SessionAccessType
+    {
+        Public,
+        Private
+    }
+}

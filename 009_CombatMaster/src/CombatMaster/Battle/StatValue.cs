@@ -1,0 +1,13 @@
+namespace CombatMaster.Battle
+{
+    /// <summary>
+    /// A named stat and its value
+    /// </summary>
+    public readonly struct StatValue
+    {
+        public readonly string Name;
+        public readonly float Value;
+
+        public StatValue(string name, float value) => (Name, Value) = (name, value);
+    }
+}

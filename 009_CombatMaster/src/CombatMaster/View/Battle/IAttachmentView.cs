@@ -1,0 +1,6 @@
+namespace CombatMaster.View.Battle
+{
+    public interface IAttachmentView
+    {
+    }
+}

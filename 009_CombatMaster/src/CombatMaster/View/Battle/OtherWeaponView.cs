@@ -1,0 +1,38 @@
+using CombatMaster.Battle;
+using Cysharp.Threading.Tasks;
+using UnityEngine;
+
+namespace CombatMaster.View.Battle
+{
+    /// <summary>
+    /// The view of a weapon that is not a firearm (the second blade of dual swords, the bomb)
+    /// </summary>
+    public class OtherWeaponView : WeaponView
+    {
+        private WeaponBase _owner;
+
+        public WeaponBase Owner => _owner;
+
+        public void Initialize(WeaponBase owner, Vector3 localPosition, Vector3 localRotation, Transform parent)
+        {
+            _owner = owner;
+            transform.SetParent(parent, false);
+            transform.localPosition = localPosition;
+            transform.localRotation = Quaternion.Euler(localRotation);
+            Initialize();
+        }
+
+        public override UniTask UpdateWeaponData(WeaponData weaponData, WeaponUpdateFlags flags = WeaponUpdateFlags.None, bool force = false)
+        {
+            WeaponId = weaponData.Id;
+            return UpdateBlueprints(weaponData, flags, force);
+        }
+
+        public override UniTask UpdateBlueprints(WeaponData weaponData, WeaponUpdateFlags flags = WeaponUpdateFlags.None, bool force = false)
+        {
+            _weaponData = weaponData;
+            ApplyBlueprints();
+            return UniTask.CompletedTask;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace CombatMaster.View.Battle.Projectiles
+{
+    public enum ProjectileType
+    {
+        Bullet,
+        Grenade,
+        Rocket
+    }
+}

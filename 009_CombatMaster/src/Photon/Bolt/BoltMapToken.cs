@@ -1,0 +1,26 @@
+using CombatMaster.GDI;
+using UdpKit;
+
+namespace Photon.Bolt
+{
+    /// <summary>
+    /// The token a battle scene loads with: the map's scene and the match played on it
+    /// </summary>
+    public class BoltMapToken : IProtocolToken
+    {
+        public string mapName;
+        public EntityType MatchId;
+
+        public void Read(UdpPacket packet)
+        {
+            mapName = packet.ReadString();
+            MatchId = packet.ReadUInt();
+        }
+
+        public void Write(UdpPacket packet)
+        {
+            packet.WriteString(mapName);
+            packet.WriteUInt(MatchId);
+        }
+    }
+}

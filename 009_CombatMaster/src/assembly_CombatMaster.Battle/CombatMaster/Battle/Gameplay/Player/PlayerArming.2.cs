@@ -1,0 +1,105 @@
+using System;
+using System.Threading;
+using CombatMaster.GDI;
+using CombatMaster.View.Battle;
+using Cysharp.Threading.Tasks;
+using Photon.Bolt;
+using UnityEngine;
+
+namespace CombatMaster.Battle.Gameplay.Player
+{
+    public partial class PlayerArming
+    {
+        public WeaponBase CurrentWeapon => _cachedCurrentWeapon;
+
+        public bool IsReloading => _isReloading;
+
+        public override void Attached()
+        {
+            Root = Player;
+            _isAlive = true;
+        }
+
+        /// <summary>Takes the weapon into the slot of its loadout (a melee weapon into the melee slot).</summary>
+        public void PickUpWeapon(WeaponBase weapon)
+        {
+            _weapons[weapon.Type] = weapon;
+            if (weapon is MeleeWeapon)
+                _meleeWeapon = weapon;
+            else if (weapon.Info?.LoadoutSlotType == LoadoutSlot.Secondary)
+                _secondaryWeapon = weapon;
+            else
+                _primaryWeapon = weapon;
+            OnPickUpWeapon.Raise();
+        }
+
+        /// <summary>Puts the weapon in hand away and takes out the one of the type, if the player has it.</summary>
+        public async UniTask EquipWeapon(EntityType type)
+        {
+            if (!_weapons.TryGetValue(type, out var weapon) || weapon == _cachedCurrentWeapon)
+                return;
+            _taskTokenSource?.Cancel();
+            _taskTokenSource = new CancellationTokenSource();
+            _reloadTokenSource?.Cancel();
+            var previous = _cachedCurrentWeapon;
+            (_previousWeaponType, _currentWeaponType, _cachedCurrentWeapon) = (_currentWeaponType, type, weapon);
+            if (previous != null)
+            {
+                _isUnEquipping = true;
+                OnUnEquip.Raise(false);
+                await previous.Unequip();
+                _isUnEquipping = false;
+            }
+            await weapon.Equip(_taskTokenSource.Token);
+        }
+
+        /// <summary>
+        /// Fires the weapon in hand when its rate of fire allows: a round is spent and the shot cast (OnUseWeapon),
+        /// or nothing fires from an empty magazine (OnDryFire).
+        /// </summary>
+        public bool UseWeapon()
+        {
+            var weapon = _cachedCurrentWeapon;
+            if (weapon == null || !weapon.IsEquipped || _isReloading || BattleTime.Now.CompareTo(_nextFireTime) < 0)
+                return false;
+            if (weapon.Ammo == 0)
+            {
+                OnDryFire.Raise();
+                return false;
+            }
+            weapon.Ammo--;
+            _lastFireTime = BattleTime.Now;
+            _nextFireTime = _lastFireTime + 60f / Mathf.Max(1, weapon.Info.Rpm);
+            ActionCounter++;
+            OnUseWeapon.Raise();
+            var aim = Root.LockRoot;
+            var shot = new ShotInfo { Origin = aim.position, Direction = aim.forward, Index = ActionCounter };
+            var hit = RaycastManager.Cast(entity, weapon.Data, shot, DamageType.Shoot, out var hitInfo, out var target);
+            weapon.PlayShotEffects(shot, hit, hitInfo);
+            if (target != null)
+                OnHit.Raise(target.isDeath);
+            return true;
+        }
+
+        /// <summary>Fills the magazine of the weapon in hand after its reload time (OnStartReload as it starts).</summary>
+        public async UniTask Reload()
+        {
+            var weapon = _cachedCurrentWeapon;
+            if (weapon == null || _isReloading || weapon.Ammo >= weapon.Info.DefaultMagCapacity)
+                return;
+            _isReloading = true;
+            _reloadTokenSource = new CancellationTokenSource();
+            OnStartReload.Raise();
+            var duration = weapon.Info.ReloadTypeExtension is FullReloadInfoExt full ? (weapon.Ammo == 0 ? full.EmptyDuration : full.Duration) : 1f;
+            try
+            {
+                await UniTask.Delay(TimeSpan.FromSeconds(duration), cancellationToken: _reloadTokenSource.Token);
+                weapon.Ammo = weapon.Info.DefaultMagCapacity;
+            }
+            finally
+            {
+                _isReloading = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using CombatMaster.Battle.GameSession;
+using CombatMaster.Battle.Gameplay;
+using CombatMaster.Battle.Gameplay.Player;
+using CombatMaster.View.Battle;
+using Cysharp.Threading.Tasks;
+using Photon.Bolt;
+using Photon.Bolt.LagCompensation;
+using UnityEngine;
+using Xunit;
+using static CombatMaster.Tests.BattleScene;
+
+namespace CombatMaster.Tests
+{
+    public class BattlePlayerTests : EngineTest
+    {
+        /// <summary>A rifle as the player's loadout gives it: the AK with the standard magazine, held at the root.</summary>
+        internal static WeaponBase Rifle(PlayerRoot player)
+        {
+            var rifle = new GameObject("AK").AddComponent<WeaponBase>();
+            rifle.Initialize(new WeaponInitializeParameter { Data = new WeaponData { Id = Ak, Attachments = { CombatMaster.GDI.EntityType.Parse("Attachment:6:1") } }, Parent = player.transform });
+            player.Arming.PickUpWeapon(rifle);
+            player.Arming.EquipWeapon(Ak).Forget();
+            Engine.Frame();
+            return rifle;
+        }
+
+        [Fact]
+        public void PlayerTurnsArmsAndFiresThenDiesIntoItsRagdoll()
+        {
+            var tdm = StartMatch<TDMGameModeSystem>();
+            Join(1, "Guest");
+            RunToBattle();
+            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+            Assert.Equal((PlayerStateType.Normal, 1f), (host.PlayerState, host.Health.GetHealthPercent()));
+
+            var turn = host.transform.Find("CameraSpace");
+            host.Movement.RootMotionDirVel = Vector3.right;
+            Engine.Frame();
+            Assert.Equal(6f, Quaternion.Angle(Quaternion.identity, turn.rotation), 2);
+            host.Movement.LockRotation = Quaternion.Euler(0, 90, 0);
+            Engine.Frame();
+            Assert.Equal(Quaternion.Euler(0, 90, 0), host.body.rotation);
+
+            var events = new List<string>();
+            host.Arming.OnPickUpWeapon.Subscribe(() => events.Add("pick up"));
+            host.Arming.OnUseWeapon.Subscribe(() => events.Add("use"));
+            host.Arming.OnStartReload.Subscribe(() => events.Add("reload"));
+            var rifle = Rifle(host);
+            Assert.True(host.Arming.UseWeapon());
+            Assert.False(host.Arming.UseWeapon());
+            host.Arming.Reload().Forget();
+            Assert.Equal(new[] { "pick up", "use", "reload" }, events);
+            Assert.True(Engine.RunUntil(() => !host.Arming.IsReloading));
+            Assert.Equal(30u, rifle.Ammo);
+
+            var ragdoll = guest.MobView.PlayerRagdoll;
+            var head = guest.GetComponentInChildren<PlayerRagdoll>().transform.Find("Ragdoll/Head").GetComponent<Rigidbody>();
+            Assert.False(head.gameObject.activeInHierarchy);
+            var dropped = false;
+            ragdoll.OnBodyDrop.Subscribe(_ => dropped = true);
+            guest.TakeDamage(host.entity, rifle.Data, BoltHitboxType.Head, new HitInfo { Direction = Vector3.forward }, Quadania.DamageType.Shoot, default, 100);
+            Assert.True(guest.IsDead && head.gameObject.activeInHierarchy && !head.isKinematic);
+            Assert.Equal(Vector3.forward * 5, head.velocity);
+            Assert.Equal(new Vector3(0, 1.8f, 0) + guest.transform.position, head.transform.position);
+            Assert.True(Engine.RunUntil(() => dropped, 60));
+        }
+    }
+}
