@@ -122,6 +122,44 @@ Console.WriteLine($"-- profile: {profileJson.Length} chars of JSON saved, loaded
                   $"{profile.Resources.Hard} hard, weapons {string.Join(", ", profile.Arsenal.GetOwnedWeapons().Select(NameOf))}, " +
                   $"loadout {profile.Arsenal.FavoriteLoadoutIndex + 1}: {NameOf(favourite[Quadania.LoadoutSlot.Primary].Item)} + {NameOf(favourite[Quadania.LoadoutSlot.Secondary].Item)}, " +
                   $"daily challenges {string.Join(" ", profile.Quests.GetDailyChallenges().Tasks.Select(task => $"{task.CounterValue}/{task.TargetValue}"))}");
+// The lobby's store and weapon select windows (006), as their prefabs hold them, opened over the desktop.
+CombatMaster.View.Player.Profile = profile;
+new GameObject("EventSystem").AddComponent<EventSystem>();
+T Part<T>(Component parent) where T : Component
+{
+    var part = new GameObject(typeof(T).Name, typeof(RectTransform));
+    part.transform.SetParent(parent.transform);
+    return part.AddComponent<T>();
+}
+T Inactive<T>() where T : Component
+{
+    var part = new GameObject(typeof(T).Name, typeof(RectTransform));
+    part.SetActive(false);
+    return part.AddComponent<T>();
+}
+TValue Bound<TValue>(object viewModel, string path) => Telnovik.Binding.PropertyContext.GetGetFunc<TValue>(viewModel, path)();
+Console.WriteLine("-- player opens the store's bundles");
+var store = Inactive<CombatMaster.View.UI.Windows.StoreWindow>();
+Engine.Wire(store, ("_scrollRect", Part<EnhancedUI.EnhancedScroller.EnhancedScroller>(store)), ("_previewSelectedBundle", Part<CombatMaster.View.UI.ViewModels.ShopBundleViewModel>(store)));
+ui.Open(store, new EntityType(EntityType.Category.Loot, 5, 0));
+Engine.Run(5);
+foreach (var bundle in Bound<Telnovik.Binding.Collection>(store, "Bundles").ToList<CombatMaster.View.UI.ViewModels.ShopBundleViewModel>())
+    Console.WriteLine($"[store] {Bound<string>(bundle, "Description")}: {Bound<string>(bundle, "PriceFormatted")} ({Bound<string>(bundle, "Label")}), " +
+                      string.Join(", ", Bound<Telnovik.Binding.Collection>(bundle, "ItemList").ToList<CombatMaster.GDI.Loot.LootItem>().Select(item => NameOf(item.EntityType))));
+ui.Back();
+Engine.Run(5);
+Console.WriteLine("-- player opens the weapon select for loadout 1's primary slot");
+var cell = Inactive<CombatMaster.View.UI.ViewModels.WeaponViewModel>();
+Engine.Wire(cell, ("_itemButton", cell.gameObject.AddComponent<Button>()));
+var weaponSelect = Inactive<CombatMaster.View.UI.Windows.WeaponSelectWindow>();
+Engine.Wire(weaponSelect, ("_weaponStatsViewModel", Part<CombatMaster.View.UI.ViewModels.WeaponStatsViewModel>(weaponSelect)), ("_weaponPrefab", cell),
+    ("_weaponsScrollRect", Part<ScrollRect>(weaponSelect)), ("_lethalWeaponsScrollRect", Part<ScrollRect>(weaponSelect)));
+ui.Open(weaponSelect, ((byte)0, Quadania.LoadoutSlot.Primary));
+Engine.Run(5);
+Console.WriteLine("[weapons] main: " + string.Join(", ", Bound<Telnovik.Binding.Collection>(weaponSelect, "Weapons").ToList<CombatMaster.View.UI.ViewModels.WeaponViewModel>()
+    .Select(weapon => $"{Bound<string>(weapon, "Name")} {weapon.RateOfFire} rpm")));
+ui.Back();
+Engine.Run(5);
 Press(button);
 Press(toggle);
 Press(toggle);

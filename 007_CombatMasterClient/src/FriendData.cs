@@ -3,4 +3,10 @@
 /// </summary>
 public struct FriendData
 {
+    /// <summary>The player's id (their PlayFab id, and their chat user id)</summary>
+    public string Id;
+
+    public string Name;
+
+    public FriendRequestStatus Status;
 }

@@ -1,6 +1,8 @@
 using System.Globalization;
 using System.Linq;
 using CombatMaster.View;
+using CombatMaster.View.UI;
+using CombatMaster.View.UI.ViewModels;
 using CombatMaster.View.Localization;
 using CombatMaster.View.UI.PopUps;
 using CombatMaster.View.UI.UIInfo;
@@ -16,6 +18,7 @@ using UnityEngine.InputSystem;
 using UnityEngine.UI;
 using UnityEngine.Video;
 using Xunit;
+using static CombatMaster.Tests.AccountTests;
 using static CombatMaster.Tests.LobbyTests;
 
 namespace CombatMaster.Tests
@@ -163,6 +166,37 @@ namespace CombatMaster.Tests
             Assert.True(PropertyContext.GetGetFunc<bool>(leaderboards, "IsTabActive(0)")());
             Click(leaderboards, "SelectTab(3)");
             Assert.Equal((false, true), (PropertyContext.GetGetFunc<bool>(leaderboards, "IsTabActive(0)")(), PropertyContext.GetGetFunc<bool>(leaderboards, "IsTabActive(3)")()));
+        }
+
+        [Fact]
+        public void ALeagueTabListsItsPlayersInPlaceAndTheLeagueProgressShowsThePlayersOwn()
+        {
+            CombatMaster.GDI.GDInfoRuntime.Create(Resources.Load<CombatMaster.GDI.GDInfo>("GDI/GDInfo"));
+            Account("Dan", ("Premier", 900), ("Experience", 2600), ("Platform", 1));
+            Account("Eve", ("Premier", 1500));
+            SignIn("Fay", ("Premier", 1200));
+            var row = new GameObject("Row", typeof(RectTransform)).AddComponent<LeaderboardPlayerViewModel>();
+            row.gameObject.SetActive(false);
+            var leaderboards = Open<LeaderboardsWindow>(("_premierLeaderboard", (System.Func<GameObject, object>)(go =>
+            {
+                var tab = Part<LeaderboardTab>(go, "Premier");
+                return Engine.Wire(tab, ("_league", LeagueType.Premier), ("_playerPrefab", row), ("_content", tab.transform));
+            })));
+            T Get<T>(APropertyBindableBehaviour viewModel, string path) => PropertyContext.GetGetFunc<T>(viewModel, path)();
+            Assert.Equal(new[] { (1, "Eve", 1500, false, 1), (2, "Fay", 1200, true, 1), (3, "Dan", 900, false, 3) },
+                leaderboards.GetComponentInChildren<LeaderboardTab>().Players.Select(p => (Get<int>(p, "Position"), Get<string>(p, "Nickname"), Get<int>(p, "Score"),
+                    Get<bool>(p, "IsLocalPlayer"), Get<int>(p, "Level"))));
+
+            var league = new GameObject("League").AddComponent<CombatMaster.View.UI.LeagueProgressViewModel>();
+            league.Setup(LeagueType.Premier);
+            Engine.Run(3);
+            Assert.Equal((2, 3, "67%", "Active"), (Get<int>(league, "MyPosition"), Get<int>(league, "TotalPlayers"), Get<string>(league, "PercentStr"), Get<string>(league, "ViewState")));
+            league.Setup(LeagueType.Masters);
+            Engine.Run(3);
+            Assert.Equal("NoActive", Get<string>(league, "ViewState"));
+            PlayFab.PlayFabClientAPI.ForgetAllCredentials();
+            league.Setup(LeagueType.Premier);
+            Assert.Equal("Offline", Get<string>(league, "ViewState"));
         }
 
         [Fact]

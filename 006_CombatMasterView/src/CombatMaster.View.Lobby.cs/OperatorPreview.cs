@@ -7,15 +7,11 @@ using Cysharp.Threading.Tasks;
 using Telnovik.Binding;
 using UnityEngine;
 using CombatMaster.Battle.Gameplay.Player;
-using CombatMaster.Battle.UI;
-using CombatMaster.Client.Client;
-using CombatMaster.Client.Local;
-using CombatMaster.Client.RPC.Response;
+using CombatMaster.Client.WebApiControllers.Features.Profile;
 using CombatMaster.GDI;
 using CombatMaster.GDI.Loot;
+using CombatMaster.GDI.Managers;
 using Photon.Bolt;
-using UnityEngine.Animations;
-using static CombatMaster.Battle.UI.LootItem;
 
 namespace CombatMaster.View.Lobby
 {
@@ -120,14 +116,14 @@ namespace CombatMaster.View.Lobby
 
                 var operatorView = _operatorSpawns[0].GetComponentInChildren<PlayerMobView>();
                     
-                ResetView(operatorView._animator);
+                ResetView(operatorView.Animator);
                 
                 SetNextDelayedAnimation();
 
                 await UniTask.Delay(TimeSpan.FromMilliseconds(500),
                     cancellationToken: cancellationToken);
                     
-                PlayDelayedAnimation(operatorView._animator);
+                PlayDelayedAnimation(operatorView.Animator);
                 
                 foreach (var executeAnimations in GameObject.FindGameObjectsWithTag("ExecuteAnimation"))
                 {
@@ -190,7 +186,7 @@ namespace CombatMaster.View.Lobby
                 .Where(x => x.State == PlayerState.Normal)
                 .Take(_operatorSpawns.Length))
             {
-                await ShowOperatorLeaderboard(player.Profile);
+                await ShowOperatorLeaderboard();
             }
         }
 
@@ -206,9 +202,7 @@ namespace CombatMaster.View.Lobby
             CancellationToken token)
         {
             if (id == EntityType.Empty ||
-                _operatorInfo is null ||
-                _operatorInfo.Weapons is null ||
-                !_operatorInfo.Weapons.Any(x => (EntityType)x.WeaponData.Id == id)
+                _operatorInfo is null
                 )
                 return;
 
@@ -274,9 +268,7 @@ namespace CombatMaster.View.Lobby
             CancellationToken token)
         {
             if (id == EntityType.Empty ||
-                _operatorInfo is null ||
-                _operatorInfo.Weapons is null ||
-                !_operatorInfo.Weapons.Any(x => (EntityType)x.WeaponData.Id == id)
+                _operatorInfo is null
                )
                 return;
 
@@ -315,6 +307,13 @@ namespace CombatMaster.View.Lobby
             float startTime,
             CancellationToken token)
         {
+            _operatorInfo = GameBins.Entities.Get<OperatorInfo>(operatorId);
+            var fraction = GameBins.Entities.Get<OperatorFractionInfo>(_operatorInfo.Fraction);
+            (FractionBackColor, FractionGradColor, FractionIcon, FractionArtwork) = (fraction.BgColor, fraction.GradientColor, fraction.Icon, fraction.Artwork);
+            OnPropertyChanged();
+            var prefab = await _operatorInfo.ThirdPersonView.LoadPrefabAsyncUniTask();
+            var view = prefab ? Instantiate(prefab, spawnPoint) : null;
+            view?.SetActive(true);
             spawnPoint.localPosition = new Vector3();
             spawnPoint.localScale = new Vector3(3f, 3f, 3f);
             spawnPoint.localRotation = Quaternion.Euler(0, (307 - 360) , 0);
@@ -322,8 +321,10 @@ namespace CombatMaster.View.Lobby
             await LoadPrimaryWeapon(primaryWeapon.Id, spawnPoint.transform, startTime, token);
             await LoadSecondaryWeapon(secondaryWeapon.Id, spawnPoint.transform, token);
 
-            return null;
+            return view;
         }
+
+        private CancellationToken destroyCancellationToken => this.GetCancellationTokenOnDestroy();
 
         private void OnDestroy()
         {            

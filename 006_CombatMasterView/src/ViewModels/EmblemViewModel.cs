@@ -40,29 +40,29 @@ namespace CombatMaster.View.UI.ViewModels
 				private bool IsAvailable => _isAvailable;
 
         [Bindable]
-				private Sprite RarityIcon => _emblemInfo?.Rarity.Icon;
+				private Sprite RarityIcon => _emblemInfo != null ? ThemeManager.Instance.Theme?.GetRarityIcon(_emblemInfo.Rarity) : null;
 		
 				[Bindable]
-				private string RarityName => _emblemInfo?.Rarity.LangKey;
+				private string RarityName => _emblemInfo?.Rarity.GetLocalizationKey();
 		
 				[Bindable]
-				private Color RarityColor => _emblemInfo?.Rarity.Color ?? Color.white;
+				private Color RarityColor => _emblemInfo != null && ThemeManager.Instance.Theme != null ? ThemeManager.Instance.Theme.GetRarityColor(_emblemInfo.Rarity) : Color.white;
 
         [Bindable]
-				private string Name => _emblemInfo?.Name;
+				private string Name => _emblemInfo?.name;
 				
         [Bindable]
-        private int LevelLockEmblem => _emblemInfo?.LevelLockEmblem ?? 0;
+        private int LevelLockEmblem => _emblemInfo?.LevelLock ?? 0;
 
         [Bindable]
-				private Sprite[] IconSheet => _emblemInfo?.IconSheet;
+				private Sprite[] IconSheet => _emblemInfo?.SpriteSheet;
 
         [Bindable]
-        private bool IsSecret => _emblemInfo?.Rarity.IsSecret ?? false;
+        private bool IsSecret => _emblemInfo?.IsSecret ?? false;
 
 		
 		    [Bindable]
-		    private float IconSpeed => _emblemInfo?.Icon_speed ?? 1f;
+		    private float IconSpeed => _emblemInfo?.SpriteAnimationSpeed ?? 1f;
 
         [Bindable]
 				public bool IsNew 
@@ -72,13 +72,13 @@ namespace CombatMaster.View.UI.ViewModels
 				}
 
         [Bindable]
-        private int IconState => _emblemInfo?.Icon_state ?? 0;
+        private int IconState => _iconState;
 				
 		    [Bindable]
-        private int EquipState => _emblemInfo?.Icon_state ?? 0;
+        private int EquipState => _isEquipped ? 1 : 0;
 				
         [Bindable]
-        private int Flag => _emblemInfo?.Flag ?? 0;
+        private int Flag => _emblemInfo?.IsPremium == true ? 1 : 0;
 
 
 
@@ -105,6 +105,8 @@ namespace CombatMaster.View.UI.ViewModels
         [Callable]
         private async void Equip()
         {
+            if (!_isAvailable)
+                return;
             SetEquipmentEmblemInfo();
             _isEquipped = true;
             SetIconState();
@@ -114,13 +116,16 @@ namespace CombatMaster.View.UI.ViewModels
         [Callable]
         public void SelectEmblem()
         {
-            EquipmentEmblemViewModel.Instance.EmblemInfo.RefreshBinding(_(nameof(IsSelected), true));
+            IsSelected = true;
+            CurrentEquipmentRowSelected = _shopBundle;
+            OnPropertyChanged(nameof(IsSelected));
+            if (EquipmentEmblemViewModel.Instance)
+                EquipmentEmblemViewModel.Instance.EmblemInfo.RefreshBinding(_shopBundle);
         }
 
         [Callable]
         private void OpenPreviewPopup()
         {
-            InternalLocators.VFXController.Locate().PlaySound(Sounds.ui_click);
             PopupSystem.PushPopup("emblem_preview", this);
         }
 
@@ -133,27 +138,26 @@ namespace CombatMaster.View.UI.ViewModels
                 return;
             }
 
-            InternalLocators.VFXController.Locate().PlaySound(Sounds.ui_click);
             PopupSystem.PushPopup("bundle_preview", bundleData);        
         }
     
         [Callable]
         private void OpenBattlePass()
         {
-            InternalLocators.VFXController.Locate().PlaySound(Sounds.ui_click);
             NavigationSystem.PushView("battlepass", _shopBundle.GetBattlepass());
         }
         
         [Callable]
         private void OpenDailyChallenges()
         {
-            InternalLocators.VFXController.Locate().PlaySound(Sounds.ui_click);
             PopupSystem.Clear();
             NavigationSystem.PushView("dailychallenges", _shopBundle.GetBattlepass());
         }
 
         private void SetIconState()
         {
+            _iconState = _isEquipped ? 2 : _isAvailable ? 1 : 0;
+            OnPropertyChanged();
         }
     }
 }

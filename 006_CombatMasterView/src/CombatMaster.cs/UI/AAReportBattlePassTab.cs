@@ -7,6 +7,7 @@ using Telnovik.Audio;
 using Telnovik.Binding;
 using CombatMaster.GDI;
 using CombatMaster.GDI.Loot;
+using CombatMaster.GDI.Managers;
 using CombatMaster.Client.Profile.Store;
 using CombatMaster.View.UI.ViewModels;
 using CombatMaster.View.DOTweenAnim;
@@ -17,16 +18,22 @@ namespace CombatMaster.View.UI
 	{
 		public void Show(EntityType selectedLootId = default, bool animated = false, bool instant = false)
 		{
+			_battlePassInfo = GameBins.Entities.Get<BattlePassInfo>(GameBins.Entities.Loot.CurrentBattlePass);
+			gameObject.SetActive(true);
+			Refresh();
 		}
 
 		[Callable]
 		private void BuyBattlePass()
 		{
+			m_buyRequested = true;
+			InAAPManage.Buy(InAAPManage.GetProduct(_battlePassInfo.PremiumEnterStoreKey, _battlePassInfo.Type, ProductType.NonConsumable, default), OnBattlePassPurchased);
 		}
 
 		[Callable]
 		private void BuyBattlePassLevels()
 		{
+			InAAPManage.Buy(InAAPManage.GetProduct(_battlePassInfo.AddLevelsStoreKey, _battlePassInfo.Type, ProductType.Consumable, default), OnBattlePassLevelsPurchased);
 		}
 
 		[SerializeField]
@@ -95,7 +102,12 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				return default(BattlePassData);
+				return GetShownBattlePassData();
+			}
+			set
+			{
+				var passes = Player.Profile.Loot._battlePassDatas;
+				passes[passes.FindIndex(pass => pass.BattlePassId == value.BattlePassId)] = value;
 			}
 		}
 
@@ -106,10 +118,19 @@ namespace CombatMaster.View.UI
 
 		public void Hide()
 		{
+			gameObject.SetActive(false);
 		}
 
 		private void OnBattlePassPurchased(ValueTuple<bool, Product> result)
 		{
+			m_buyRequested = false;
+			if (!result.Item1)
+				return;
+			var data = ShownBattlePassData;
+			data.IsBought = true;
+			ShownBattlePassData = data;
+			SetRealLevel((uint)Math.Min(RealLevel + _battlePassInfo.PremiumEnterAdditionLevels, _battlePassInfo.MaxLevel));
+			Refresh();
 		}
 
 		private bool IsDoubleXpActive()
@@ -124,7 +145,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				return null;
+				return GetTimeToEnd();
 			}
 		}
 
@@ -152,13 +173,14 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				return null;
+				return new Collection(_battlePassInfo?.AllBattlePassItems);
 			}
 		}
 
 		public void Refresh
 			()
 		{
+			OnPropertyChanged();
 		}
 
 		[Bindable]
@@ -167,10 +189,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				BattlePassBuyButtonState
-					b;
-				b = default(BattlePassBuyButtonState);
-				return b;
+				return GetBuyButtonState();
 			}
 		}
 
@@ -187,7 +206,8 @@ namespace CombatMaster.View.UI
 
 		private object[] GetTimeToEnd()
 		{
-			return null;
+			var left = (DateTime)_battlePassInfo.DateTimeEnd - AccountManager.PreciseTime;
+			return left > TimeSpan.Zero ? new object[] { left.Days, left.Hours } : new object[] { 0, 0 };
 		}
 
 		private uint GetTargetLevel()
@@ -203,9 +223,9 @@ namespace CombatMaster.View.UI
 
 		private BattlePassBuyButtonState GetBuyButtonState()
 		{
-			BattlePassBuyButtonState b;
-			b = default(BattlePassBuyButtonState);
-			return b;
+			return (DateTime)_battlePassInfo.DateTimeEnd <= AccountManager.PreciseTime ? BattlePassBuyButtonState.Ended
+				: !IsBoughtBattlePass ? BattlePassBuyButtonState.Buy
+				: RealLevel >= _battlePassInfo.MaxLevel ? BattlePassBuyButtonState.Complete : BattlePassBuyButtonState.BuyLevels;
 		}
 
 		[Bindable]
@@ -245,17 +265,22 @@ namespace CombatMaster.View.UI
 
 		private int GetRealLevel()
 		{
-			int b;
-			b = default(int);
-			return b;
+			return ShownBattlePassData.Level;
 		}
 
 		private void SetRealLevel(uint level)
 		{
+			var data = ShownBattlePassData;
+			data.TotalExperience = Math.Max(data.TotalExperience, _battlePassInfo.GetTotalExperience((byte)level));
+			ShownBattlePassData = data;
 		}
 
 		private void OnBattlePassLevelsPurchased(ValueTuple<bool, Product> result)
 		{
+			if (!result.Item1)
+				return;
+			SetRealLevel((uint)Math.Min(RealLevel + _battlePassInfo.BuyLevelsAmount, _battlePassInfo.MaxLevel));
+			Refresh();
 		}
 
 		private bool IsInfinity()
@@ -270,9 +295,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				int b;
-				b = default(int);
-				return b;
+				return GetRealLevel();
 			}
 		}
 
@@ -306,9 +329,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return ShownBattlePassData.IsBought;
 			}
 		}
 
@@ -340,9 +361,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				int b;
-				b = default(int);
-				return b;
+				return GetRealLevel();
 			}
 		}
 
@@ -379,7 +398,7 @@ namespace CombatMaster.View.UI
 
 		private BattlePassData GetShownBattlePassData()
 		{
-			return default(BattlePassData);
+			return Player.Profile.Loot._battlePassDatas.Find(pass => pass.BattlePassId == _battlePassInfo.Type);
 		}
 
 		public UniTask AnimateProgress(BattlePassData fromData, float delay = 0f, bool forceSelectFirst = false)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Telnovik.Binding;
 using Telnovik.UI;
-using CombatMaster.Battle.Models;
 using CombatMaster.GDI;
 using CombatMaster.View.UI.Commands;
 using CombatMaster.View.UI.ViewModels;
@@ -24,6 +23,8 @@ namespace CombatMaster.View.UI.Windows
         private WeaponViewModel _selectedWeaponViewModel;
         [SerializeField]
         private WeaponStatsViewModel _weaponStatsViewModel;
+        [SerializeField]
+        private WeaponViewModel _weaponPrefab;
         
         [SerializeField]
         private ScrollRect _weaponsScrollRect;
@@ -34,7 +35,7 @@ namespace CombatMaster.View.UI.Windows
 
         private byte _slotIndex;
 
-        private WeaponSlot _loadoutSlot;
+        private LoadoutSlot _loadoutSlot;
 
         private WeaponData _selectedWeapon;
 
@@ -43,10 +44,10 @@ namespace CombatMaster.View.UI.Windows
         private List<WeaponData> _weapons;
         
         [Bindable]
-        private Collection Weapons { get; }
+        private Collection Weapons => new Collection(_weaponViewModels?.Where(x => x.WeaponCategory == CurrentTab));
         
         [Bindable]
-        private WeaponSlot LoadoutSlot
+        private LoadoutSlot LoadoutSlot
         {
             get => _loadoutSlot;
             set => _loadoutSlot = value;
@@ -73,6 +74,20 @@ namespace CombatMaster.View.UI.Windows
         protected override void Show(bool immediately)
         {
             base.Show(immediately);
+            if (HistoryData is ValueTuple<byte, LoadoutSlot> slot)
+                (_slotIndex, LoadoutSlot) = slot;
+            var arsenal = Player.Profile.Arsenal;
+            var slots = new[] { LoadoutSlot.Primary, LoadoutSlot.Secondary, LoadoutSlot.Lethal, LoadoutSlot.Special };
+            _weapons = arsenal.GetOwnedWeapons().Select(id => new WeaponData { Id = id,
+                IsNewWeapon = !Enumerable.Range(0, 3).Any(i => slots.Any(loadoutSlot => arsenal.IsItemEquipped((byte)i, loadoutSlot, id))) }).ToList();
+            _weaponViewModels = _weapons.Select(weapon => Instantiate(_weaponPrefab)).ToList();
+            for (var i = 0; i < _weapons.Count; i++)
+            {
+                _weaponViewModels[i].Setup(_weapons[i]);
+                _weaponViewModels[i].transform.SetParent((_weaponViewModels[i].WeaponCategory == WeaponSelectTabs.Lethal ? _lethalWeaponsScrollRect : _weaponsScrollRect).transform);
+            }
+            _weaponViewModels.ForEach(SetWeapon);
+            OnPropertyChanged();
 
             if (CurrentTab == WeaponSelectTabs.Lethal)
             {
@@ -83,6 +98,7 @@ namespace CombatMaster.View.UI.Windows
 
         protected override void Hide(bool immediately)
         {
+            _weaponViewModels?.ForEach(x => Destroy(x.gameObject));
             _weaponViewModels = null;
             if(CurrentTab != WeaponSelectTabs.Lethal)
                 CurrentTab = WeaponSelectTabs.Lethal;
@@ -141,11 +157,14 @@ namespace CombatMaster.View.UI.Windows
             {
                 weaponViewModel.UpdateInventoryInfo();
             }
+            OnPropertyChanged();
         }
 
         private void OnSelect(WeaponViewModel weaponViewModel)
         {
             _selectedWeaponViewModel = weaponViewModel;
+            _selectedWeapon = weaponViewModel.Weapon;
+            Player.Profile.Arsenal.TryEquipLoadoutItem(_slotIndex, LoadoutSlot, new LoadoutItem { Item = _selectedWeapon.Id });
             
             _weaponStatsViewModel.DamageBonusPercentage50 = weaponViewModel.DamageBonusPercentage50;
             _weaponStatsViewModel.DamageBonusPercentage70 = weaponViewModel.DamageBonusPercentage70;

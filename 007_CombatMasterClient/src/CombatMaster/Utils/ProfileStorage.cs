@@ -96,6 +96,15 @@ public partial class ProfileStorage
         get { return ref _info; }
     }
 
+    /// <summary>
+    /// The player's name, as the profile's info keeps it
+    /// </summary>
+    public string Nickname
+    {
+        get => _info._name;
+        set => _info._name = value;
+    }
+
     public ref ArsenalData Arsenal
     {
         get { return ref _arsenal; }

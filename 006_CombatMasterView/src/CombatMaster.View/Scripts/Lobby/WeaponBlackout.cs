@@ -1,3 +1,4 @@
+using CombatMaster.Battle.Gameplay.Player;
 using Telnovik.Binding;
 using UnityEngine;
 using UnityEngine.UI;
@@ -21,15 +22,24 @@ public class WeaponBlackout : APropertyBindableBehaviour
 	{
 		get
 		{
-			return 0f;
+			return _fadeValue;
 		}
 		set
 		{
-			return;
+			_fadeValue = value;
 		}
 	}
 
+	// Blacks the view out as the camera comes closer to the previewed weapon than the fade distance.
 	private void Update()
 	{
+		if (!_orbitPreview) _orbitPreview = FindObjectOfType<OrbitPreview>();
+		if (!_cameraController) _cameraController = FindObjectOfType<CameraController>();
+		if (!_orbitPreview || !_cameraController || _minDistanceToFade <= 0f) return;
+		var distance = Vector3.Distance(_cameraController.transform.position, _orbitPreview.transform.position);
+		var alpha = 1f - Mathf.Clamp01(distance / _minDistanceToFade);
+		if (alpha == CanvasGroupAlpha) return;
+		CanvasGroupAlpha = alpha;
+		OnPropertyChanged(nameof(CanvasGroupAlpha));
 	}
 }

@@ -2,6 +2,10 @@ using CombatMaster.Client.Profile.Store;
 using CombatMaster.GDI.Loot;
 using Telnovik.Binding;
 using System;
+using System.Linq;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
+using UnityEngine;
 
 namespace CombatMaster.View.UI.ViewModels
 {
@@ -24,13 +28,13 @@ namespace CombatMaster.View.UI.ViewModels
 		{
 			get
 			{
-				return default(TaskProgressState);
+				return GetProgressState();
 			}
 		}
 
 		private LootItem GetRewardItem()
 		{
-			return null;
+			return default;
 		}
 
 		public void Initialize(DailyChallengesData data, int taskIndex, Action onClaimed)
@@ -43,7 +47,7 @@ namespace CombatMaster.View.UI.ViewModels
 
 		private LootItem GetClaimReward()
 		{
-			return null;
+			return default;
 		}
 
 		private bool GetIsClaimed()
@@ -61,13 +65,19 @@ namespace CombatMaster.View.UI.ViewModels
 		{
 			get
 			{
-				return 0;
+				return _task.TargetValue;
 			}
 		}
 
 		[Callable]
 		private void ClaimReward()
 		{
+			if (!_data.Claim(_taskIndex))
+				return;
+			Player.Grant(Reward);
+			_task = _data.Tasks[_taskIndex];
+			OnPropertyChanged();
+			_onClaimed?.Invoke();
 		}
 
 		private bool GetIsComplete()
@@ -80,7 +90,7 @@ namespace CombatMaster.View.UI.ViewModels
 		{
 			get
 			{
-				return false;
+				return _task.IsCompleted;
 			}
 		}
 
@@ -98,7 +108,7 @@ namespace CombatMaster.View.UI.ViewModels
 		{
 			get
 			{
-				return 0f;
+				return Mathf.Clamp01((float)_task.CounterValue / _task.TargetValue);
 			}
 		}
 
@@ -107,7 +117,8 @@ namespace CombatMaster.View.UI.ViewModels
 		{
 			get
 			{
-				return null;
+				var info = GameBins.Entities.DailyTasksInfo;
+				return new[] { info.Task1Reward, info.Task2Reward, info.Task3Reward }[_task.Index];
 			}
 		}
 
@@ -130,7 +141,7 @@ namespace CombatMaster.View.UI.ViewModels
 		{
 			get
 			{
-				return 0;
+				return Math.Min(_task.CounterValue, _task.TargetValue);
 			}
 		}
 
@@ -146,7 +157,7 @@ namespace CombatMaster.View.UI.ViewModels
 
 		private LootItem GetTaskReward()
 		{
-			return null;
+			return default;
 		}
 
 		private bool CheckIsActive()
@@ -166,7 +177,7 @@ namespace CombatMaster.View.UI.ViewModels
 
 		private LootItem GetDisplayReward()
 		{
-			return null;
+			return default;
 		}
 
 		[Bindable]
@@ -183,7 +194,7 @@ namespace CombatMaster.View.UI.ViewModels
 		{
 			get
 			{
-				return null;
+				return typeof(BattleHighlight).GetFields().FirstOrDefault(constant => constant.IsLiteral && new BattleHighlight((long)constant.GetValue(null)).Equals(_task.Highlight))?.Name + " x" + _task.TargetValue;
 			}
 		}
 
@@ -198,6 +209,8 @@ namespace CombatMaster.View.UI.ViewModels
 
 		public void Setup(DailyChallengesData data, int taskIndex, Action onClaimed)
 		{
+			(_data, _taskIndex, _task, _onClaimed) = (data, taskIndex, data.Tasks[taskIndex], onClaimed);
+			OnPropertyChanged();
 		}
 
 		private float GetProgressFraction()
@@ -207,7 +220,7 @@ namespace CombatMaster.View.UI.ViewModels
 
 		private TaskProgressState GetProgressState()
 		{
-			return default(TaskProgressState);
+			return _task.IsClaimed ? TaskProgressState.Claimed : _task.IsCompleted ? TaskProgressState.Completed : TaskProgressState.InProgress;
 		}
 
 		[Bindable]
@@ -215,7 +228,7 @@ namespace CombatMaster.View.UI.ViewModels
 		{
 			get
 			{
-				return false;
+				return _task.IsClaimed;
 			}
 		}
 

@@ -4,10 +4,9 @@ using CombatMaster.View.Local;
 using Cysharp.Threading.Tasks;
 using EnhancedUI.EnhancedScroller;
 using Telnovik.Binding;
-using LightBattle.Core;
-using LightBattle.Core.ScriptableObjects;
 using PlayFab.ClientModels;
 using UnityEngine;
+using PlatformType = CombatMaster.GDI.GamePlatformType;
 
 namespace CombatMaster.View.UI.ViewModels
 {
@@ -36,7 +35,7 @@ namespace CombatMaster.View.UI.ViewModels
         
         [Bindable]
         private Sprite LevelIcon =>
-            PlayerEntry?.GetLevel().GetData<LevelData>().Badge;
+            PlayerEntry?.GetLevel().Icon;
         
         [Bindable]
         private int Level =>

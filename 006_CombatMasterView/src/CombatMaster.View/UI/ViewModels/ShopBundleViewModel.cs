@@ -5,16 +5,12 @@ using UnityEngine.Purchasing;
 
 using Cysharp.Threading.Tasks;
 
-using CombatMaster.EDI;
 using CombatMaster.GDI;
-using CombatMaster.GDI.Extension;
-using CombatMaster.GDI.QuestPowers;
 using CombatMaster.GDI.Loot;
-using CombatMaster.Client.BSS;
 using CombatMaster.View.DOTweenAnim;
 
 using Telnovik.Binding;
-using Telnovik.Binding.Extension;
+using static CombatMaster.View.UI.Windows.ViewWindow;
 
 using Billing = UnityEngine.Purchasing;
 using UnityEngine.Video;
@@ -41,9 +37,9 @@ namespace CombatMaster.View.UI.ViewModels {
         [Bindable]
         private bool IsBought => BundleProduct.hasReceipt && BundleProduct.receipt!.Contains("\"PurchaseState\":0");
         [Bindable]
-        private bool IsFree => BundleInfo.Data.IsFree;
+        private bool IsFree => BundleInfo.IsFree;
         [Bindable]
-        private bool IsNew => BundleInfo.Data.IsNew;
+        private bool IsNew => BundleInfo.IsNew;
         [Bindable]
         private InteractionState Label {
             get {
@@ -54,17 +50,17 @@ namespace CombatMaster.View.UI.ViewModels {
             }
         }
         [Bindable]
-        private string? Description => BundleInfo.Data.Description.ToUpperFirstLetter();
+        private string? Description => BundleInfo.name;
         [Bindable]
-        private bool IsComingSoon => BundleInfo.Data.IsComingSoon;
+        private bool IsComingSoon => BundleInfo.IsComingSoon;
         [Bindable]
-        private Sprite? TitleArtwork => BundleInfo.Data.TitleArtwork;
+        private Sprite? TitleArtwork => BundleInfo.TitleArtwork;
         [Bindable]
-        private Sprite? BillboardArtwork => BundleInfo.Data.BillboardArtwork;
+        private Sprite? BillboardArtwork => BundleInfo.BillboardArtwork;
         [Bindable]
         private string? PriceFormatted => BundleProduct.metadata.localizedPriceString;
         [Bindable]
-        private bool HasPromoVideo => BundleInfo.PromoVideoSample != null || BundleInfo.Data.PromoVideoPath.IsNotNullEmpty();
+        private bool HasPromoVideo => BundleInfo.HasPromoVideo;
 
         [Bindable]
         private InteractionState EquipState { 
@@ -77,12 +73,11 @@ namespace CombatMaster.View.UI.ViewModels {
         }
 
         [Bindable]
-        private Collection? ItemList => new Collection(BundleInfo.ItemList.Where( x => x.Item.ItemType != ItemType.Gold && x.Item.ItemType != ItemType.Food));
+        private Collection? ItemList => new Collection(BundleInfo.LootItems.Where( x => x.Reward != Quadania.RewardItemType.Resource));
 
         private async UniTask GetPromoVideoClipAsync()
         {
-            var addr = BundleInfo.Data.PromoVideoPath;
-            _promoBundleVideoPlayer.clip = await AssetDataLibrary.GetBundledAssetAsync(addr).Base.LoadAssetAsync<VideoClip>();
+            _promoBundleVideoPlayer.clip = await BundleInfo.PromoVideo;
         }
 
         private void OnEnable()
@@ -96,7 +91,7 @@ namespace CombatMaster.View.UI.ViewModels {
             OnSelected = callback ;
             BundleInfo = ShopProduct.Library.GetLootInfoByEntityType(type);
             BundleProduct = InAAPManage.GetProductByEntityType(Type)!;
-            if ( BundleInfo.Data.PromoVideoPath.IsNotNullEmpty())
+            if ( BundleInfo.HasPromoVideo)
             {
                 GetPromoVideoClipAsync().Forget();
             }
@@ -105,6 +100,15 @@ namespace CombatMaster.View.UI.ViewModels {
         private void OnDisable()
         {
             UpdateSelected -= UpdateIsSelected;
+        }
+
+        public bool withComingSoon { get; set; }
+
+        /// <summary>Shows the bundle as a store list item; selecting it calls back with its type.</summary>
+        public ShopBundleViewModel Apply(ShopBundleLootInfo info, Player.LootStore bankStore, Player.LootStore playerStore, Action<EntityType, bool> onSelect, bool isLast)
+        {
+            Setup(info.Type, type => onSelect(type, false));
+            return this;
         }
 
 
@@ -121,11 +125,11 @@ namespace CombatMaster.View.UI.ViewModels {
         [Callable]
         private void ShowBundlePromo()
         {
-           if (BundleInfo.PromoVideoSample != null)
+           if (BundleInfo.PromoVideoSync != null)
             {
                 Windows.ViewWindow.OpenWindow_asOverlay("BundlePromoModal",()=> 
                 { 
-                    _promoBundleVideoPlayer.clip = BundleInfo.PromoVideoSample;
+                    _promoBundleVideoPlayer.clip = BundleInfo.PromoVideoSync;
                     _promoBundleVideoPlayer.Play();
                     CloseOverlayWithConfirmation(true);
                 }, 
@@ -136,10 +140,10 @@ namespace CombatMaster.View.UI.ViewModels {
                 });
             }
 
-            if ( BundleInfo.Data.PromoVideoPath.IsNotNullEmpty() )
+            else if ( BundleInfo.HasPromoVideo )
                 Windows.ViewWindow.OpenWindow_asOverlay("BundlePromoModal", async () =>
                 {
-                    _promoBundleVideoPlayer.clip = await AssetDataLibrary.GetBundledAssetAsync(BundleInfo.Data.PromoVideoPath).Base.LoadAssetAsync<VideoClip>();
+                    _promoBundleVideoPlayer.clip = await BundleInfo.PromoVideo;
                     _promoBundleVideoPlayer.Play();
                     CloseOverlayWithConfirmation(true);
                 },
@@ -172,11 +176,11 @@ namespace CombatMaster.View.UI.ViewModels {
         private async UniTask OpenBundlePreviewAsync(bool? isBuyable = true)
         {
             var rewards = BundleProduct.definition.type is ProductType.Consumable ? 
-                           BundleInfo.Bundle.RewardItemList.Select(l => (l.Category, l.Item)).ToArray() : 
-                           BundleInfo.ItemList.Select(l => (l.Category, l.Item)).ToArray();
+                           BundleInfo.LootItems.Select(l => (l.Reward, l)).ToArray() : 
+                           ItemList!.ToList<LootItem>().Select(l => (l.Reward, l)).ToArray();
 
             await Windows.ViewWindow.OpenWindow_asOverlayAsync<PurchaseResultView,bool>(WindowName.PurchaseResult, view => 
-                            view.Setup( new PurchaseResult(new Bundle(Type.ToBundle()), rewards)
+                            view.Setup( new PurchaseResult(Type, rewards)
                             {
                                 BundleProduct = BundleProduct,
                                 BundleInfo = BundleInfo,

@@ -22,6 +22,7 @@ namespace CombatMaster.View.UI.Windows {
         }
 
         protected override void Hide(bool instant) {
+            _aarBattlePassTab.Hide();
         }
 
         private void OnProductResult01(System.ValueTuple<bool, Product> result) {
@@ -49,6 +50,7 @@ namespace CombatMaster.View.UI.Windows {
         }
 
         protected override void Show(bool instant) {
+            _aarBattlePassTab.Show(HistoryData is EntityType selected ? selected : default);
         }
 
         private void OnProductResult05(System.ValueTuple<bool, Product> result) {
@@ -63,7 +65,7 @@ namespace CombatMaster.View.UI.Windows {
         private void SetFlag02(bool value) {
         }
 
-        public override GameObject 㐙㐙㐙㐚㐙㐚㐙㐚㐙㐙㐙㐚㐚㐚㐚㐚㐙㐙㐙㐚㐙㐙㐙㐙㐙㐚㐙㐚㐚㐙㐙㐚㐚㐙㐙㐚㐚㐙㐙㐚㐚㐚㐙㐙㐚㐙㐚 {
+        public override GameObject ExclusiveGameObject {
             get {
                 return null;
             }

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CombatMaster.GDI;
-using CombatMaster.View.Battle.ObjectSelection;
+using CombatMaster.GDI.Managers;
+using CombatMaster.Master;
 using CombatMaster.View.Lobby;
 using CombatMaster.View.UI.ViewModels;
 using Cysharp.Threading.Tasks;
@@ -30,7 +31,7 @@ namespace CombatMaster.View.UI.Windows
 
         async UniTaskVoid PrepareAsync()
         {
-            await UniTask.WaitUntil(_weaponViewModel.IsPrepared);
+            await UniTask.WaitUntil(() => _weaponViewModel == null || _weaponViewModel.IsPrepared());
 
             OrbitPreview orbitPreview;
             orbitPreview = InstantiateOrbitPreview<OrbitCameraPreview>();
@@ -67,7 +68,7 @@ namespace CombatMaster.View.UI.Windows
                 UniTask.WhenAll(tasks),
                 UniTask.Delay(TimeSpan.FromSeconds(5.0)));
 
-            if (winner != 0) _log.Wrn("Price calculator canceled!");
+            if (winner != 0) Debug.LogWarning("Price calculator canceled!");
             for (int index = 0; index < camoCategories.Count; index++)
                 camoCategories[index].ApplyPriceData();
 
@@ -80,7 +81,7 @@ namespace CombatMaster.View.UI.Windows
 
             _weaponViewModel.SetVisible(true);
             _weaponViewModel.BindEvents();
-            OrbitRotatePanel.Instance.ResetRotationIfWindowActive(false);
+            _dragRotatePanel.ResetRotationToDefault();
         }
 
         protected override void Show(bool instant)
@@ -102,10 +103,10 @@ namespace CombatMaster.View.UI.Windows
         }
 
         [Bindable]
-        int UnlockedCamoCount => ActiveInventory.Camouflages.Count<InventoryCamouflage>(
-            c => c.UnlockedAt.HasValue);
+        int UnlockedCamoCount => GameBins.Entities.Attachments.Infos.OfType<CamoAttachmentInfo>().Count(
+            c => Player.Profile.Arsenal.HasItem(User.Weapon, c.Type));
 
-        [Bindable] int AllCamoCount => GlobalDataInfo.GetCamos().Count;
+        [Bindable] int AllCamoCount => GameBins.Entities.Attachments.Infos.OfType<CamoAttachmentInfo>().Count();
 
         [Bindable]
         Collection CamoCategories
@@ -123,8 +124,8 @@ namespace CombatMaster.View.UI.Windows
         {
             if (CamoCategoryViewModel.Equipped != null && category != null)
             {
-                CamouflageIds? id = CamoCategoryViewModel.Equipped.Id;
-                CamouflageIds type = category.Type;
+                CamoType? id = CamoCategoryViewModel.Equipped.Id;
+                CamoType type = category.Type;
                 if (id == type)
                     return true;
             }
@@ -133,5 +134,8 @@ namespace CombatMaster.View.UI.Windows
         }
 
         protected override void Hide(bool instant) { }
+
+        /// <summary>A new orbit preview of the type, where the window's weapon is shown.</summary>
+        T InstantiateOrbitPreview<T>() where T : OrbitPreview => new GameObject(typeof(T).Name).AddComponent<T>();
     }
 }

@@ -10,6 +10,8 @@ namespace CombatMaster.View.UI.Windows
 
 		protected override void Show(bool immediate)
 		{
+			if (_aarDailyChallengesTabTab)
+				_aarDailyChallengesTabTab.Show();
 		}
 
 		protected override void Hide(bool immediate)

@@ -1,16 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using _CombatMaster.Scripts.GDI.GDIData;
 using UnityEngine;
 using CombatMaster.GDI;
 using CombatMaster.GDI.Loot;
+using CombatMaster.GDI.Managers;
 using Telnovik.Binding;
 using Telnovik.UI;
 using CombatMaster.View.Binders;
 using CombatMaster.View.UI.ViewModels;
 using EnhancedUI.EnhancedScroller;
 using JetBrains.Annotations;
+using UnityEngine.Purchasing;
 
 namespace CombatMaster.View.UI.Windows
 {
@@ -30,17 +31,24 @@ namespace CombatMaster.View.UI.Windows
 
         private void CreateNewBundle(EntityType entityType, bool offAllOthers = false)
         {
+            selectedBundle = ShopProduct.Library.GetLootInfoByEntityType(entityType);
+            _previewSelectedBundle.Setup(entityType);
+            if (offAllOthers)
+                ShopBundleViewModel.UpdateSelected?.Invoke(entityType);
         }
         
         private void ApplyWindowArgs()
         {
+            if (HistoryData is EntityType category)
+                selectedCategory = category;
         }
         
         public static List<ShopBundleLootInfo> GetAllAvailableBundles(bool withComingSoon = true)
         {
             using (var playerLootStore = new Player().Wallet.GetLootStore())
             {
-                return null;
+                return GameBins.Entities.Loot.ShopBundleLootInfos.FindAll(x => (withComingSoon || !x.IsComingSoon) &&
+                    (x.ProductType == ProductType.Consumable || !playerLootStore.Contains(x.Type)));
             }
         }
 
@@ -49,7 +57,7 @@ namespace CombatMaster.View.UI.Windows
             using (var playerLootStore = new Player().Wallet.GetLootStore())
             {
                 var bundles = GetAllAvailableBundles(false)
-                    .FindAll(x => x.LootEntityType == entityTypeGroup).OrderBy(x => x.CurrencyType).ToList();
+                    .FindAll(x => new EntityType(x.Type.Kind, x.Type.SubCategory, 0) == entityTypeGroup).OrderBy(x => x.BuyPrice.CoinType).ToList();
 
                 if (bundles.Count == 0)
                     return;
@@ -69,7 +77,7 @@ namespace CombatMaster.View.UI.Windows
 
                 for (int index = 0; index < items.Count; index++)
                 {
-                    items[index].withComingSoon = bundles[index].withComingSoon;
+                    items[index].withComingSoon = bundles[index].IsComingSoon;
                 }
                 
                 
@@ -80,22 +88,21 @@ namespace CombatMaster.View.UI.Windows
         public override GameObject ExclusiveGameObject => _scrollRect.gameObject;
 
         [Bindable]
-        private Collection Bundles => _enhancedCollectionBinder.Collection;
+        private Collection Bundles { get; } = new Collection(null);
 
         private void OnSelect(EntityType entityType, bool group = false)
         {
             if(group)
                 SelectEntityGroup(entityType);
-            
+            else
+                CreateNewBundle(entityType, true);
         }
 
         protected override void Show(bool instant)
         {
-        }
-
-        private void Update()
-        {
-            SelectEntityGroup(EntityType.Box);
+            ApplyWindowArgs();
+            SelectEntityGroup(selectedCategory);
+            OnPropertyChanged(nameof(Bundles));
         }
 
         [Serializable]

@@ -1,4 +1,7 @@
+using CombatMaster.View.Local;
 using Cysharp.Threading.Tasks;
+using PlayFab;
+using PlayFab.ClientModels;
 using Telnovik.Binding;
 using UnityEngine;
 
@@ -19,12 +22,23 @@ namespace CombatMaster.View.UI
 
     private CombatMaster.GDI.Loot.LootItem FindLootItem(int place) => default;
 
-    private UniTask RefreshAsync() => default;
+    private async UniTask RefreshAsync()
+    {
+      if (IsOnline)
+      {
+        IsLoading = true;
+        OnPropertyChanged();
+        await LoadLeaderboardAsync();
+        await LoadTotalAsync();
+        IsLoading = false;
+      }
+      OnPropertyChanged();
+    }
 
     /// <summary>
     /// Прогресс в процентах
     /// </summary>
-    [Bindable] private string PercentStr => null;
+    [Bindable] private string PercentStr => $"{Mathf.CeilToInt(Percent * 100)}%";
 
     private void Update()
     {
@@ -37,17 +51,17 @@ namespace CombatMaster.View.UI
     /// <summary>
     /// Текущая позиция
     /// </summary>
-    [Bindable] private int MyPosition => default;
+    [Bindable] private int MyPosition => MyEntry?.Position + 1 ?? 0;
 
     /// <summary>
     /// Прогресс в текущей лиге
     /// </summary>
-    [Bindable] private float Percent => default;
+    [Bindable] private float Percent => CalculatePercent();
 
     [Bindable]
-    private LeagueType MatchLeague => default;
+    private LeagueType MatchLeague => _league;
 
-    private PlayFab.ClientModels.PlayerLeaderboardEntry MyEntry => null;
+    private PlayFab.ClientModels.PlayerLeaderboardEntry MyEntry => _currentResult?.Leaderboard?.Find(entry => entry.IsLocal());
 
     [Bindable]
     private CombatMaster.GDI.Loot.LootItem GetRewardLootItem(int place) => default;
@@ -59,7 +73,7 @@ namespace CombatMaster.View.UI
     /// <summary>
     /// В сети?
     /// </summary>
-    [Bindable] private bool IsOnline => default;
+    [Bindable] private bool IsOnline => PlayFabClientAPI.IsClientLoggedIn();
 
     private bool HasActiveLeaderBoard() => default;
 
@@ -82,7 +96,7 @@ namespace CombatMaster.View.UI
     /// <summary>
     /// Количество игроков
     /// </summary>
-    [Bindable] private int TotalPlayers => default;
+    [Bindable] private int TotalPlayers => _totalPlayers;
 
     private UniTask UpdateLeaderboardAsync() => default;
 
@@ -108,6 +122,7 @@ namespace CombatMaster.View.UI
     /// </summary>
     public void Setup(LeagueType league)
     {
+      SetLeague(league);
     }
 
     private void OnRewardClicked()
@@ -138,9 +153,16 @@ namespace CombatMaster.View.UI
     /// <summary>
     /// Состояние лидерборда
     /// </summary>
-    [Bindable] private bool IsActiveLeaderBoard => default;
+    [Bindable] private bool IsActiveLeaderBoard => MyEntry != null;
 
-    private UniTask LoadLeaderboardAsync() => default;
+    // The board around the player: their own row, when they are placed in the league.
+    private UniTask LoadLeaderboardAsync()
+    {
+      var done = false;
+      PlayFabClientAPI.GetLeaderboardAroundPlayer(new GetLeaderboardAroundPlayerRequest { StatisticName = LeaderboardTab.StatisticOf(_league), MaxResultsCount = 1 },
+        result => (_currentResult, done) = (result, true), _ => (_currentResult, done) = (null, true));
+      return UniTask.WaitUntil(() => done);
+    }
 
     /// <summary>
     /// Формат вывода призовых мест
@@ -151,35 +173,41 @@ namespace CombatMaster.View.UI
     private UniTask LoadRewardsAsync() => default;
 
     [Bindable]
-    private State ViewState => default;
+    private State ViewState => GetViewState();
 
     public void SetLeague(LeagueType league)
     {
+      _league = league;
+      RefreshAsync().Forget();
     }
 
     [Bindable]
     private bool IsDeltaPositive => default;
 
-    private UniTask LoadTotalAsync() => default;
+    private UniTask LoadTotalAsync()
+    {
+      var done = false;
+      PlayFabClientAPI.GetLeaderboard(new GetLeaderboardRequest { StatisticName = LeaderboardTab.StatisticOf(_league), MaxResultsCount = LeaderboardTab.MaxPlayers },
+        result => (_totalPlayers, done) = (result.Leaderboard.Count, true), _ => (_totalPlayers, done) = (0, true));
+      return UniTask.WaitUntil(() => done);
+    }
 
     /// <summary>
     /// Версия лидерборда
     /// </summary>
     [Bindable] private int LeaderboardVersion => default;
 
-    private float CalculatePercent() => default;
+    // The share of the league's players placed as high as the player or higher: 0.25 for the top quarter.
+    private float CalculatePercent() => _totalPlayers == 0 || MyEntry == null ? 0f : (float)MyPosition / _totalPlayers;
 
     /// <summary>
     /// Загружаем данные?
     /// </summary>
     [Bindable]
-    private bool IsLoading
-    {
-      get => default;
-      set { }
-    }
+    private bool IsLoading { get; set; }
 
-    private State GetViewState() => default;
+    private State GetViewState() =>
+      !IsOnline ? State.Offline : IsLoading ? State.Loading : !IsActiveLeaderBoard ? State.NoActive : State.Active;
 
     private UniTask ReloadAsync() => default;
 

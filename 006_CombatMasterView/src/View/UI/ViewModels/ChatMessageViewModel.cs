@@ -24,17 +24,11 @@ namespace CombatMaster.View.UI.ViewModels
 
         private Action<ChatMessage> back;
 
-        private string MessageText {
-            get;
-        } = null;
+        private string MessageText => _message?.Text;
 
-        private string SenderName {
-            get;
-        } = null;
+        private string SenderName => _message?.SenderName;
 
-        private string TimeText {
-            get;
-        } = null;
+        private string TimeText => _message?.Time.ToString("HH:mm");
 
         private void Initialize()
         {
@@ -45,6 +39,9 @@ namespace CombatMaster.View.UI.ViewModels
             [Optional] Action<ChatMessage> lol
         )
         {
+            _message = chatMessage;
+            back = lol;
+            Refresh();
         }
 
         public void SetMessage(ChatMessage chatMessage, [Optional] Action<ChatMessage> callback)
@@ -66,6 +63,7 @@ namespace CombatMaster.View.UI.ViewModels
         [Callable]
         private void OptionsClick()
         {
+            back?.Invoke(_message);
         }
 
         public async UniTask DoSizeAnimation()
@@ -146,6 +144,9 @@ namespace CombatMaster.View.UI.ViewModels
 
         private void Refresh()
         {
+            UpdateText();
+            UpdateFriendInfo();
+            OnPropertyChanged();
         }
 
         private void OnHidden()
@@ -154,10 +155,14 @@ namespace CombatMaster.View.UI.ViewModels
 
         private void UpdateText()
         {
+            if (_textMeshProUGUI)
+                _textMeshProUGUI.text = MessageText;
         }
 
         private void UpdateFriendInfo()
         {
+            if (_friendInfoViewModel)
+                _friendInfoViewModel.Setup(new FriendData { Id = _message?.SenderId, Name = SenderName });
         }
 
         private void OnAnimationStarted()

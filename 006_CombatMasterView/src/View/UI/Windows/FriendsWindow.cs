@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Cysharp.Threading.Tasks;
 using EnhancedUI.EnhancedScroller;
 using Telnovik.Binding;
 using Telnovik.UI;
 using PlayFab;
+using PlayFab.ClientModels;
 using CombatMaster.Client;
 using CombatMaster.View.UI.ViewModels;
 using TMPro;
@@ -48,8 +50,13 @@ namespace CombatMaster.View.UI.Windows
         private FriendSearchState _friendFoundState;
         private string _filterKeyWord;
 
+        private static FriendsStorage Storage => FriendsStorage.Instance;
+
+        // The players of that status; none before the player signs in.
+        private static IEnumerable<FriendData> Listed(FriendRequestStatus status) => Storage?.Friends(status) ?? Enumerable.Empty<FriendData>();
+
         [Bindable]
-        private bool IsFriendFoundState(FriendSearchState state) => false;
+        private bool IsFriendFoundState(FriendSearchState state) => _friendFoundState == state;
 
         private bool IsFoundState(FriendSearchState state) => false;
 
@@ -58,8 +65,12 @@ namespace CombatMaster.View.UI.Windows
         [Bindable]
         private FriendSearchState FriendFoundState
         {
-            get => default;
-            set { }
+            get => _friendFoundState;
+            set
+            {
+                _friendFoundState = value;
+                UpdateFriendFoundStateInfo();
+            }
         }
 
         private FriendSearchState GetFriendFoundState() => default;
@@ -70,17 +81,10 @@ namespace CombatMaster.View.UI.Windows
 
         private FriendSearchState GetSearchState() => default;
 
-        private static HashSet<string> ShowedFriends
-        {
-            get => null;
-            set { }
-        }
+        // The friends and the requests the player has seen listed (this session).
+        private static HashSet<string> ShowedFriends { get; set; } = new HashSet<string>();
 
-        private static HashSet<string> ShowedFriendRequests
-        {
-            get => null;
-            set { }
-        }
+        private static HashSet<string> ShowedFriendRequests { get; set; } = new HashSet<string>();
 
         private static HashSet<string> GetShowedFriendRequests() => null;
 
@@ -96,18 +100,22 @@ namespace CombatMaster.View.UI.Windows
 
         private void UpdateFriendFoundStateInfo()
         {
+            OnPropertyChanged(nameof(FriendFoundState));
+            OnPropertyChanged(nameof(IsFriendFoundState));
         }
 
         [Callable]
         private void InviteFoundedFriend()
         {
+            if (_foundedFriend is { } friend && _friendFoundState == FriendSearchState.Founded)
+                RequestFriend(friend.Id).Forget();
         }
 
-        public static bool IsFriendRequestNew(string guid) => false;
+        public static bool IsFriendRequestNew(string guid) => !IsFriendRequestShowed(guid);
 
-        public static bool IsFriendShowed(string guid) => false;
+        public static bool IsFriendShowed(string guid) => ShowedFriends.Contains(guid);
 
-        public static bool IsFriendRequestShowed(string guid) => false;
+        public static bool IsFriendRequestShowed(string guid) => ShowedFriendRequests.Contains(guid);
 
         public static bool IsFriendApproved(string guid) => false;
 
@@ -115,21 +123,21 @@ namespace CombatMaster.View.UI.Windows
 
         public static bool IsOutgoingRequest(string guid) => false;
 
-        public static bool IsFriendNew(string guid) => false;
+        public static bool IsFriendNew(string guid) => !IsFriendShowed(guid);
 
-        public static bool IsHaveNewIncomingFriends() => false;
+        public static bool IsHaveNewIncomingFriends() => Listed(FriendRequestStatus.Incoming).Any(friend => IsFriendRequestNew(friend.Id));
 
-        public static bool IsHaveNewFriends() => false;
+        public static bool IsHaveNewFriends() => IsHaveNewIncomingFriends() || IsHaveNewApprovedFriends();
 
-        public static bool IsHaveNewApprovedFriends() => false;
+        public static bool IsHaveNewApprovedFriends() => Listed(FriendRequestStatus.Approved).Any(friend => IsFriendNew(friend.Id));
 
         [Bindable]
-        private bool IsHaveNewApprovedFriend => false;
+        private bool IsHaveNewApprovedFriend => IsHaveNewApprovedFriends();
 
         private bool GetIsHaveNewApprovedFriend() => false;
 
         [Bindable]
-        private Collection FriendsList => null;
+        private Collection FriendsList => new Collection(_friends);
 
         private Collection GetFriendsCollection() => null;
 
@@ -137,17 +145,20 @@ namespace CombatMaster.View.UI.Windows
 
         public void ApplyFilter(string filterText)
         {
+            _filterKeyWord = filterText?.Trim();
+            OnTabChanged(CurrentTab);
         }
 
         public void SetFilter(string filterText)
         {
+            ApplyFilter(filterText);
         }
 
         [Bindable]
         private string FilterText
         {
-            get => null;
-            set { }
+            get => _filterKeyWord;
+            set => ApplyFilter(value);
         }
 
         private string GetFilterKeyWord() => null;
@@ -164,18 +175,40 @@ namespace CombatMaster.View.UI.Windows
 
         protected override void Show(bool force)
         {
+            base.Show(force);
+            if (Storage != null)
+                Storage.FriendsChanged += UpdateIsFriend;
+            OnTabChanged(CurrentTab);
         }
 
         public void FindPlayerCall(string filter)
         {
+            FindPlayer(filter);
         }
 
+        // The player of that display name: found, already a friend (or asked, or oneself), or not found.
         public void FindPlayer(string filter)
         {
+            filter = filter?.Trim();
+            _foundedFriend = null;
+            if (string.IsNullOrEmpty(filter))
+            {
+                FriendFoundState = FriendSearchState.None;
+                return;
+            }
+            FriendFoundState = FriendSearchState.Searching;
+            PlayFabClientAPI.GetAccountInfo(new GetAccountInfoRequest { TitleDisplayName = filter }, result =>
+            {
+                _foundedFriend = new FriendData { Id = result.AccountInfo.PlayFabId, Name = result.AccountInfo.TitleInfo.DisplayName };
+                if (_foundedFriendViewModel)
+                    _foundedFriendViewModel.Setup(_foundedFriend.Value);
+                UpdateIsFriend();
+            }, _ => FriendFoundState = FriendSearchState.NotFound);
         }
 
         public void SearchFriend(string filter)
         {
+            FindPlayer(filter);
         }
 
         private void Update()
@@ -184,17 +217,25 @@ namespace CombatMaster.View.UI.Windows
 
         protected override void Hide(bool force)
         {
+            if (Storage != null)
+                Storage.FriendsChanged -= UpdateIsFriend;
+            base.Hide(force);
         }
 
         [Bindable]
-        private bool IsHaveNewIncomingFriend => false;
+        private bool IsHaveNewIncomingFriend => IsHaveNewIncomingFriends();
 
         private bool GetIsHaveNewIncomingFriend() => false;
 
         private bool GetHasNewIncoming() => false;
         
+        // The friends changed: the player found may be one now, and the tab lists again.
         private void UpdateIsFriend()
         {
+            if (_foundedFriend is { } found)
+                FriendFoundState = Storage?.CachedFriends.ContainsKey(found.Id) == true || found.Id == PlayFabSettings.staticPlayer.PlayFabId
+                    ? FriendSearchState.AlreadyAdded : FriendSearchState.Founded;
+            OnTabChanged(CurrentTab);
         }
 
         private void SetIndex(int index)
@@ -211,50 +252,73 @@ namespace CombatMaster.View.UI.Windows
         {
         }
 
-        private bool IsFriendMatchFilter(FriendData friend) => false;
+        private bool IsFriendMatchFilter(FriendData friend) =>
+            string.IsNullOrEmpty(_filterKeyWord) || friend.Name?.IndexOf(_filterKeyWord, StringComparison.OrdinalIgnoreCase) >= 0;
 
         private void OnFillItem(GameObject item, object data, int index)
         {
+            var friend = (FriendData)data;
+            var isNew = friend.Status == FriendRequestStatus.Incoming ? IsFriendRequestNew(friend.Id) : friend.Status == FriendRequestStatus.Approved && IsFriendNew(friend.Id);
+            item.GetComponent<FriendInfoViewModel>().Setup(friend, isNew, accepted => AcceptFriend(accepted.Id).Forget());
         }
 
-        private UniTask RequestFriend(string targetId) => default;
+        private UniTask RequestFriend(string targetId)
+        {
+            Storage?.RequestFriend(targetId, _foundedFriend?.Name);
+            return UniTask.CompletedTask;
+        }
 
-        private UniTask AcceptFriend(string identifier) => default;
+        private UniTask AcceptFriend(string identifier)
+        {
+            Storage?.AcceptFriend(identifier);
+            return UniTask.CompletedTask;
+        }
 
         #region Properties
 
         [Bindable]
-        private int MyFriendsCount => 0;
+        private int MyFriendsCount => Listed(FriendRequestStatus.Approved).Count();
 
         private int GetMyFriendsCount() => 0;
 
         [Bindable]
-        private int IncomingFriendsCount => 0;
+        private int IncomingFriendsCount => Listed(FriendRequestStatus.Incoming).Count();
 
         [Bindable]
-        private int OutGoingFriendsCount => 0;
+        private int OutGoingFriendsCount => Listed(FriendRequestStatus.OutGoing).Count();
 
+        // 0 my friends, 1 incoming requests, 2 outgoing requests
         [Bindable]
-        private int CurrentTab
-        {
-            get => 0;
-            set { }
-        }
+        private int CurrentTab { get; set; }
 
         private int GetCurrentTab() => 0;
         
         [Bindable]
-        private bool IsTabActive(int tab) => false;
+        private bool IsTabActive(int tab) => CurrentTab == tab;
 
         private bool IsTabSelected(int tab) => false;
 
         [Callable]
         private void SelectTab(int tab)
         {
+            CurrentTab = tab;
+            OnTabChanged(tab);
         }
 
+        // The tab lists its players (those new to the player marked), and what it lists is seen from then on.
         private void OnTabChanged(int tab)
         {
+            var incoming = tab == 1;
+            var status = incoming ? FriendRequestStatus.Incoming : tab == 2 ? FriendRequestStatus.OutGoing : FriendRequestStatus.Approved;
+            _friends = Listed(status).Where(IsFriendMatchFilter).OrderBy(friend => friend.Name).ToList();
+            OnPropertyChanged();
+            if (_scrollRect)
+                foreach (var cell in _scrollRect.Cells)
+                    OnFillItem(cell.gameObject, cell.data, cell.dataIndex);
+            if (tab != 2)
+                (incoming ? ShowedFriendRequests : ShowedFriends).UnionWith(_friends.Select(friend => friend.Id));
+            OnPropertyChanged(nameof(IsHaveNewIncomingFriend));
+            OnPropertyChanged(nameof(IsHaveNewApprovedFriend));
         }
     }
 

@@ -106,6 +106,7 @@ namespace CombatMaster.View.UI
 
         protected override void Update()
         {
+            FriendsStorage.Instance?.Service();
         }
         
 
@@ -114,5 +115,12 @@ namespace CombatMaster.View.UI
         }
 
         public UIWindows Windows() => _windows;
+
+        public void OpenAccountWindow() => Windows().AccountMainWindow.Open();
+
+        public void OpenLevelUpBoostPopup() => Popups().XpBoostEventPopup.gameObject.SetActive(true);
+
+        // The operators' screen, until the operator preview window (OperatorPreviewWindow) is in the build.
+        public void OpenOperatorPreviewPopup() => Windows().OperatorsWindow.Open();
     }
 }

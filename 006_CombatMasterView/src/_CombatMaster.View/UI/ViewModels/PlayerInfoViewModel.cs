@@ -2,9 +2,6 @@ using System;
 using CombatMaster.Client.WebApiControllers.Features.Profile;
 using CombatMaster.GDI;
 using CombatMaster.GDI.Configuration;
-using CombatMaster.GDI.Controllers;
-using CombatMaster.View.Audio.KeyAssets;
-using Telnovik.AssetBundles.Processor;
 using Telnovik.Binding;
 using Telnovik.Utils;
 using UnityEngine;
@@ -57,10 +54,10 @@ namespace CombatMaster.View.UI.ViewModels
             {
                 var currentLevel = _localProfileController.Profile.Sure().Level.Property.Value;
                 
-                var nextLevelExp = (double)_gameConfiguration.LevelInfo[currentLevel + 1].Exp;
+                var nextLevelExp = (double)_gameConfiguration.LevelInfo[Math.Min(currentLevel + 1, _gameConfiguration.MaxLevel.Value)].Exp;
                 var currentXp = _localProfileController.Profile.Sure().ExperiencePoints.Property.Value;
                 
-                return $"{Math.Round(nextLevelExp - currentXp)} / {Math.Round(nextLevelExp)}";
+                return $"{Math.Round(Math.Max(0, nextLevelExp - currentXp))} / {Math.Round(nextLevelExp)}";
             }
         }
         

@@ -126,5 +126,27 @@ namespace CombatMaster.View
                 _orbitTransform.localRotation = Quaternion.Euler(x, currentRot.y, y);
             }
         }
+            // copy-only patch (issue 7 needs these of issue 6's panel)
+        public bool IsAutoRotating { get; private set; }
+        public bool DraggingX => _isDragging;
+        public bool DraggingY => _isDragging;
+        public float DelayStart { get; set; }
+        public float AutoRotationRange { get; set; }
+        public float RotationDuration { get; set; }
+        public float RotationSpeed { get; set; }
+        public float RotationTo { get; set; }
+        public async Cysharp.Threading.Tasks.UniTask StartAutoRotation()
+        {
+            IsAutoRotating = true;
+            var from = _orbitTransform.localEulerAngles.y;
+            for (var t = 0f; t < RotationDuration && !_isDragging; t += Time.deltaTime)
+            {
+                SetYRotation(Mathf.LerpAngle(from, RotationTo, t / RotationDuration));
+                await Cysharp.Threading.Tasks.UniTask.Yield();
+            }
+            IsAutoRotating = false;
+        }
+        public void SetDragRotatable(Component target) => _orbitTransform = target.transform;
+        public void SetScroll(UnityEngine.UI.ScrollRect scroll) { }
     }
 }

@@ -42,24 +42,37 @@ namespace CombatMaster.View.UI.Windows
             }
             public void OpenWithWristband(EntityType itemType)
             {
-                base.Open(new List<object>{itemType, false, false});
+                base.Open(new List<object>{itemType, false, true});
             }
             
             public void OpenWithWristband(PreviewArgs previewArgs, bool previewing = false)
             {
-                var data = new List<object> { previewArgs, previewing };
+                var data = new List<object> { previewArgs, previewing, true };
                 base.Open(data);
             }
         }
         
         protected override void Show(bool fromHistory)
         {
-            
+            var args = (List<object>)HistoryData;
+            _previewArgs = args[0] as PreviewArgs ?? new PreviewArgs { Item = (EntityType)args[0] };
+            var isWristband = args.Count > 2 && (bool)args[2];
+            _weaponViewModel.gameObject.SetActive(!isWristband);
+            _wristbandViewModel.gameObject.SetActive(isWristband);
+            AttachmentButtonsVisible = !isWristband;
+            if (isWristband)
+                _wristbandViewModel.Setup(_previewArgs.Item);
+            else
+            {
+                _weaponViewModel.Setup(new WeaponData { Id = _previewArgs.Item });
+                _weaponViewModel.PreviewEquipmentAsync(false).Forget();
+            }
+            OnPropertyChanged();
         }
         
         protected override void Hide(bool instant)
         {
-            
+            StopShowcase();
         }
 
         [Callable]
@@ -126,7 +139,7 @@ namespace CombatMaster.View.UI.Windows
         {
             get
             {
-                return null;
+                return _weaponViewModel.Name;
             }
         }
 

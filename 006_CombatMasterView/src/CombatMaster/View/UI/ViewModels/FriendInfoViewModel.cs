@@ -1,9 +1,29 @@
+using System;
 using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.ViewModels
 {
+    /// <summary>A player in the friends list, or a chat message's sender: their name, new to the player or not, and a request to accept.</summary>
     public class FriendInfoViewModel : APropertyBindableBehaviour
     {
+        private FriendData _friend;
+        private Action<FriendData> _onAccept;
+
         public bool IsBanned { get; private set; }
+
+        [Bindable] private string Nickname => _friend.Name;
+
+        [Bindable] public bool IsNew { get; private set; }
+
+        [Bindable] private bool IsIncoming => _friend.Status == FriendRequestStatus.Incoming;
+
+        public void Setup(FriendData friend, bool isNew = false, Action<FriendData> onAccept = null)
+        {
+            (_friend, IsNew, _onAccept) = (friend, isNew, onAccept);
+            OnPropertyChanged();
+        }
+
+        [Callable]
+        private void Accept() => _onAccept?.Invoke(_friend);
     }
 }

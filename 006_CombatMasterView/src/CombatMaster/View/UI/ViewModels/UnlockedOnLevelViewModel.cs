@@ -1,5 +1,8 @@
 using System;
 using UnityEngine;
+using System.Linq;
+using CombatMaster.Client.Profile.Store;
+using CombatMaster.GDI.Managers;
 using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.ViewModels
@@ -10,7 +13,7 @@ namespace CombatMaster.View.UI.ViewModels
         private int level;
         private Action<int> onSelect;
 
-        [Bindable] private AccessState LevelAccess { get; }
+        [Bindable] private AccessState LevelAccess => Pass.Level > level ? AccessState.Passed : Pass.Level == level ? AccessState.InProcess : AccessState.Locked;
 
         private void SetHighlighted(bool value)
         {
@@ -25,7 +28,7 @@ namespace CombatMaster.View.UI.ViewModels
             default(int);
 
         private float GetPercent() =>
-            default(float);
+            LevelAccess == AccessState.Passed ? 1f : LevelAccess == AccessState.InProcess ? Pass.ExperiencePercent : 0f;
 
         private void OnDisable()
         {
@@ -37,11 +40,12 @@ namespace CombatMaster.View.UI.ViewModels
 
         [Bindable]
         private bool IsLevelAccess(AccessState access) => 
-            default(bool);
+            LevelAccess == access;
 
         [Callable]
         public void Select()
         {
+            onSelect?.Invoke(level);
         }
 
         private void SetLocked(bool value)
@@ -49,7 +53,7 @@ namespace CombatMaster.View.UI.ViewModels
         }
 
         [Bindable]
-        private int Level { get; }
+        private int Level => level;
 
         [Bindable]
         private UnityEngine.Sprite LevelIcon => default(UnityEngine.Sprite);
@@ -60,26 +64,30 @@ namespace CombatMaster.View.UI.ViewModels
 
         public void Setup(int levelId, Action<int> action = null)
         {
+            (level, onSelect) = (levelId, action);
+            OnPropertyChanged();
         }
 
         [Bindable]
         private bool IsGamepadInput { get; }
 
         [Bindable()]
-        private string ExpToNextLevel { get; }
+        private string ExpToNextLevel => LevelAccess == AccessState.InProcess ? $"{Pass.MaxExperienceOnLevel - Pass.ExperienceOnLevel} XP" : string.Empty;
 
         private void ResetState()
         {
         }
 
         [Bindable()]
-        private Telnovik.Binding.Collection UnlockedItems { get; }
+        private Telnovik.Binding.Collection UnlockedItems => new Collection(Pass.BattlePassInfo.AllBattlePassItems.Where(item => item.Level == level).SelectMany(item => item.LootItems));
 
         private bool IsAccess(AccessState access) =>
             default(bool);
 
         [Bindable]
-        private float Percent { get; }
+        private float Percent => GetPercent();
+
+        private BattlePassData Pass => Player.Profile.Loot._battlePassDatas.Find(pass => pass.BattlePassId == GameBins.Entities.Loot.CurrentBattlePass);
 
         public bool GetIsSelected() =>
             default(bool);
@@ -103,6 +111,8 @@ namespace CombatMaster.View.UI.ViewModels
 
         public void UpdateIsSelected(int levelId)
         {
+            IsSelected = levelId == level;
+            OnPropertyChanged(nameof(IsSelected));
         }
 
         public void Deselect()

@@ -28,14 +28,28 @@ namespace CombatMaster.View.UI.PopUps
         private Ease _fadeOutEase;
         private bool _isPlaying;
 
-        public UniTask PlayShopBundleProp(ShopBundleLootInfo shopBundleLootInfo)
+        /// <summary>Fades to black, plays the bundle's promo video over the screen until it ends or is closed.</summary>
+        public async UniTask PlayShopBundleProp(ShopBundleLootInfo shopBundleLootInfo)
 		{
-            return default(UniTask);
+            _isPlaying = true;
+            _blackScreen.SetActive(true);
+            await Fade(1f, _fadeInDuration, _fadeInEase);
+            _videoPlayer.clip = await shopBundleLootInfo.PromoVideo;
+            _videoPlayer.Play();
+            await Fade(0f, _fadeOutDuration, _fadeOutEase);
+            await UniTask.WaitWhile(() => _isPlaying && _videoPlayer.isPlaying);
+            Close();
 		}
 
         [Telnovik.Binding.Callable]
         private void Close()
 		{
+            _isPlaying = false;
+            _videoPlayer.Stop();
+            _blackScreen.SetActive(false);
 		}
+
+        private UniTask Fade(float alpha, float duration, Ease ease) =>
+            DOTween.To(() => _fadeBlack.color.a, value => _fadeBlack.color = new Color(0f, 0f, 0f, value), alpha, duration).SetEase(ease).ToUniTask();
 	}
 }

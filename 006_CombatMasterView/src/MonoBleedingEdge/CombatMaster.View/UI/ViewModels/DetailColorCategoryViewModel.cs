@@ -1,6 +1,7 @@
 using CombatMaster.GDI;
 using Telnovik.Binding;
 using System;
+using System.Linq;
 using UnityEngine;
 
 namespace CombatMaster.View.UI.ViewModels;
@@ -18,6 +19,8 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     private DetailColorAttachmentInfo _attachmentInfo;
 
     private Action<DetailColorCategory> _onPressed;
+
+    private WeaponColorsProgress _progress;
 
     private DetailColorEquipState GetEquipStateValue()
     {
@@ -41,8 +44,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            int _ = default;
-            return _;
+            return _category.Colors.Count;
         }
     }
 
@@ -57,8 +59,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            int _ = default;
-            return _;
+            return _parameters.UnlockedAtWeaponLevel;
         }
     }
 
@@ -67,8 +68,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            int _ = default;
-            return _;
+            return _category.Colors.Count(color => _progress.Unlocked.Contains(color.Type));
         }
     }
 
@@ -77,8 +77,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            bool _ = default;
-            return _;
+            return _category.Colors.Any(color => color.Type == _progress.Equipped);
         }
     }
 
@@ -96,7 +95,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            return null;
+            return $"{UnlockedColorsCount}/{ColorsCount}";
         }
     }
 
@@ -133,8 +132,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            DetailColorEquipState _ = default;
-            return _;
+            return IsEquipped ? DetailColorEquipState.Equipped : DetailColorEquipState.None;
         }
     }
 
@@ -147,6 +145,8 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     public void Setup(DetailColorCategory category, byte index, DetailColorCategoryParameters parameters, WeaponColorsProgress progress, Action<DetailColorCategory> onPressed = null)
     {
+        (_category, _index, _parameters, _progress, _onPressed) = (category, index, parameters, progress, onPressed);
+        OnPropertyChanged();
     }
 
     private void UpdateView()
@@ -171,6 +171,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     [Callable]
     private void Press()
     {
+        _onPressed?.Invoke(_category);
     }
 
     private UnityEngine.Color GetColorValue()
@@ -233,8 +234,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            DetailColorFlag _ = default;
-            return _;
+            return !IsAvailable ? DetailColorFlag.Category : UnlockedColorsCount < ColorsCount ? DetailColorFlag.Challenge : DetailColorFlag.None;
         }
     }
 
@@ -255,8 +255,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            bool _ = default;
-            return _;
+            return _progress.WeaponLevel >= UnlockedAtWeaponLevel;
         }
     }
 
@@ -265,7 +264,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            return null;
+            return _category.Finish.ToString();
         }
     }
 
@@ -274,7 +273,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            return default(UnityEngine.Color);
+            return _category.Colors.FirstOrDefault()?.Color ?? UnityEngine.Color.white;
         }
     }
 

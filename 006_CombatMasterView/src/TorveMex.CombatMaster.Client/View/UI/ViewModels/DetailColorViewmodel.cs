@@ -1,4 +1,3 @@
-using _CombatMaster;
 using CombatMaster.GDI;
 using Telnovik.Binding;
 using System;
@@ -41,7 +40,7 @@ namespace CombatMaster.View.UI.ViewModels
         private string CategoryName =>
             Info switch
             {
-                Color color => L.Get(color.category.ToString() + "_Desc3"),
+                DetailColorAttachmentInfo color => L.Get(color.DetailColorType.ToString() + "_Desc3"),
                 _ => null
             };
 
@@ -52,10 +51,10 @@ namespace CombatMaster.View.UI.ViewModels
         public bool IsNew { get; set; }
 
         [Bindable]
-        private Sprite Overlay => Info.image;
+        private Sprite Overlay => Info.Overlay;
 
         [Bindable]
-        private bool IsNone => Info is None;
+        private bool IsNone => Info is null;
 
         [Bindable]
         private bool IsAvailable => CombatMaster.Master.User
@@ -65,9 +64,7 @@ namespace CombatMaster.View.UI.ViewModels
         private UnityEngine.Color Color =>
             Info switch
             {
-                Color color => DetailColorAttachmentInfoMaster.Instance
-                                   .GetColor(color.category,
-                                             color.index),
+                DetailColorAttachmentInfo color => color.Color,
                 _ => UnityEngine.Color.white
             };
 
@@ -79,8 +76,8 @@ namespace CombatMaster.View.UI.ViewModels
         [Bindable]
         private bool IsShowChallengeInfo =>
             IsCategoryAvailable ||
-            (CombatMaster.Master.User.IsUpgradePossible(Info.upgrade)
-            && !CombatMaster.Master.User.HasUnlocked(Info.upgrade));
+            (CombatMaster.Master.User.IsUpgradePossible(Info)
+            && !CombatMaster.Master.User.HasUnlocked(Info));
 
         [Bindable]
         private DetailColorFlag Flag =>
@@ -89,8 +86,8 @@ namespace CombatMaster.View.UI.ViewModels
             : DetailColorFlag.None;
         
         private bool IsChallenge => 
-            CombatMaster.Master.User.IsUpgradePossible(Info.upgrade) &&
-            !CombatMaster.Master.User.HasUnlocked(Info.upgrade);
+            CombatMaster.Master.User.IsUpgradePossible(Info) &&
+            !CombatMaster.Master.User.HasUnlocked(Info);
 
         [Bindable]
         private string ChallengeValueText =>
@@ -103,18 +100,18 @@ namespace CombatMaster.View.UI.ViewModels
         private string ColorCategoryAndName =>
             Info switch
             {
-                Color color => L.Get(
-                    color.category.ToString() + "_Desc3")
+                DetailColorAttachmentInfo color => L.Get(
+                    color.DetailColorType.ToString() + "_Desc3")
                     + "「"
-                    + L.Get(color.nameKey)
+                    + L.Get(color.name)
                     + "」",
                 _ => ""
             };
         
         [Bindable]
         private string ColorName =>
-            Info is Color color
-                ? L.Get(color.nameKey)
+            Info is DetailColorAttachmentInfo color
+                ? L.Get(color.name)
                 : L.Get("Unknown_Desc3");
         
         public void Setup(EntityType value,
@@ -146,8 +143,7 @@ namespace CombatMaster.View.UI.ViewModels
             {
                 CombatMaster.Master.User
                     .EquipDetailColor(EntityType,
-                                      DetailColorAttachmentInfoMaster.Instance
-                                          .none);
+                                      null);
             }
             else
             {

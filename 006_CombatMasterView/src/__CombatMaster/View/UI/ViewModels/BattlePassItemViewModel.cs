@@ -67,7 +67,7 @@ namespace CombatMaster.View.UI.ViewModels
         #endregion
 
         [Bindable, UsedImplicitly]
-        private bool IsFreeItem => !_battlePassItem.IsRegularItem;
+        private bool IsFreeItem => !_battlePassItem.IsPaid;
 
         [Bindable, UsedImplicitly]
         private int Level => _battlePassItem.Level;
@@ -79,26 +79,26 @@ namespace CombatMaster.View.UI.ViewModels
         private float Percent => 1f * Level / MaxLevel;
 
         [Bindable, UsedImplicitly]
-        private bool IsSelected => _battlePassData.CurrentBattlePassLevel == _battlePassItem.Level;
+        private bool IsSelected => _battlePassData.Level == _battlePassItem.Level;
 
         [Bindable, UsedImplicitly]
-        private BattlePassItemRewardType ItemRewardType => _battlePassItem.ItemRewardType;
+        private Quadania.RewardItemType ItemRewardType => _battlePassItem.GetRewardedItemInfo().Reward;
 
         [Bindable, UsedImplicitly]
-        private bool IsBattlePassBought => _battlePassData.IsPurchased;
+        private bool IsBattlePassBought => _battlePassData.IsBought;
 
         [Bindable, UsedImplicitly]
         private bool IsItemPassed => LevelAccess == BattlePassItemStatus.Passed;
 
         [Bindable, UsedImplicitly]
-        private bool IsFreeOrInstant => _battlePassItem.IsFreeOrRewardInstant;
+        private bool IsFreeOrInstant => !_battlePassItem.IsPaid || _battlePassItem.Level == 0;
 
         [Bindable, UsedImplicitly]
         private BattlePassItemStatus LevelAccess
         {
             get
             {
-                var currentLevel = _battlePassData.CurrentBattlePassLevel;
+                var currentLevel = _battlePassData.Level;
 
                 if (Level < currentLevel)
                 {
@@ -163,7 +163,7 @@ namespace CombatMaster.View.UI.ViewModels
         private bool IsLevelAccess(BattlePassItemStatus access) => LevelAccess == access;
 
         [Bindable, UsedImplicitly]
-        private bool IsItemRewardType(BattlePassItemRewardType type) => ItemRewardType == type;
+        private bool IsItemRewardType(Quadania.RewardItemType type) => ItemRewardType == type;
 
         #endregion
     }

@@ -5,7 +5,6 @@ namespace CombatMaster.View.UI.Windows;
 // The openers of the windows whose files come into the build with the store, arsenal, battle pass and battle screens.
 public partial class UIWindows
 {
-    public SimpleOpenUIWindow<AccountMainWindow>.Opener AccountMainWindow;
     public WeaponSelectWindow.Opener WeaponSelectWindow;
     public ItemPreviewWindow.Opener ItemPreviewWindow;
     public CamoCategorySelectWindow.Opener CamoCategorySelectWindow;

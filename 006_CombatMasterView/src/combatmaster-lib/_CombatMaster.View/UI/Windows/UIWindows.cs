@@ -15,6 +15,7 @@ public partial class UIWindows : ScriptableObject, IDynamicSource
     [Header("Common")]
     public SimpleOpenUIWindow<SettingsWindow>.Opener SettingsWindow;
     public SimpleOpenUIWindow<ControllerCalibrationWindow>.Opener ControllerCalibrationWindow;
+    public SimpleOpenUIWindow<AccountMainWindow>.Opener AccountMainWindow;
     public SimpleOpenUIWindow<AccountWeaponProgressWindow>.Opener AccountWeaponProgressWindow;
     public SimpleOpenUIWindow<AccountStatsWindow>.Opener AccountStatsWindow;
     public SimpleOpenUIWindow<AccountLevelsWindow>.Opener AccountLevelsWindow;

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using CombatMaster.Client.WebApiControllers.Features.Profile;
+using CombatMaster.View.UI.ViewModels;
 using EnhancedUI.EnhancedScroller;
 using Telnovik.Binding;
 using Telnovik.UI;
@@ -42,13 +46,45 @@ namespace CombatMaster.View.UI.Lobby
 
         private GameObject _selectedMessageObject;
 
-        private void Initialize() { }
+        private readonly List<ChatMessage> _globalMessages = new List<ChatMessage>();
 
-        private void UnsubscribeEvents() { }
+        private readonly List<ChatMessage> _friendsMessages = new List<ChatMessage>();
+
+        // What the message field holds.
+        private string _message;
+
+        // Joins a chat channel per tab, and takes the messages that come to them.
+        private void Initialize()
+        {
+            if (_isSubscribed || FriendsStorage.Instance == null)
+                return;
+            FriendsStorage.Instance.MessageReceived += OnChatMessage;
+            FriendsStorage.Instance.Subscribe(Enum.GetNames(typeof(ChatChannel)));
+            _isSubscribed = true;
+        }
+
+        private void UnsubscribeEvents()
+        {
+            if (_isSubscribed && FriendsStorage.Instance != null)
+                FriendsStorage.Instance.MessageReceived -= OnChatMessage;
+            _isSubscribed = false;
+        }
+
+        // A message as the chat sends it: the sender's name and the text.
+        private void OnChatMessage(string channel, string sender, object message)
+        {
+            if (message is not string[] { Length: 2 } text)
+                return;
+            var chatMessage = new ChatMessage { SenderId = sender, SenderName = text[0], Text = text[1], Time = AccountManager.PreciseTime };
+            if (channel == nameof(ChatChannel.Friends))
+                OnFriendMessageReceived(chatMessage);
+            else
+                OnGlobalMessageReceived(chatMessage);
+        }
 
         private void SetChannel(ChatChannel value) { }
 
-        private void OnDestroy() { }
+        private void OnDestroy() => UnsubscribeEvents();
 
         private ChatChannel GetChannel()
         {
@@ -62,6 +98,7 @@ namespace CombatMaster.View.UI.Lobby
             object data,
             int index)
         {
+            cell.GetComponent<ChatMessageViewModel>().Setup((ChatMessage)data);
         }
 
         private bool HasUnreadMessages(ChatChannel channel)
@@ -76,14 +113,21 @@ namespace CombatMaster.View.UI.Lobby
         {
             get
             {
-                ChatChannel b;
-                b = default;
-                return b;
+                return _selectedChannel;
             }
-            set { }
+            set { SelectChannel(value); }
         }
 
-        private void RefreshMessages() { }
+        // The two lists show their messages again, a cell each.
+        private void RefreshMessages()
+        {
+            OnPropertyChanged(nameof(GlobalMessages));
+            OnPropertyChanged(nameof(FriendsMessages));
+            foreach (var (scroller, fill) in new (EnhancedScroller, Action<GameObject, object, int>)[] { (_globalScroller, OnGlobalCellCreated), (_friendsScroller, OnFriendsCellCreated) })
+                if (scroller)
+                    foreach (var cell in scroller.Cells)
+                        fill(cell.gameObject, cell.data, cell.dataIndex);
+        }
 
         [Callable]
         private void OpenDiscord() { }
@@ -102,12 +146,12 @@ namespace CombatMaster.View.UI.Lobby
 
         private void Update() { }
 
-        private void Start() { }
+        private void Start() => Initialize();
 
         [Bindable]
         private Collection GlobalMessages
         {
-            get { return default; }
+            get { return GetGlobalMessages(); }
         }
 
         [Bindable]
@@ -129,21 +173,26 @@ namespace CombatMaster.View.UI.Lobby
             object data,
             int index)
         {
+            cell.GetComponent<ChatMessageViewModel>().Setup((ChatMessage)data);
         }
 
         private void OnGlobalMessageReceived(ChatMessage message)
         {
+            _globalMessages.Add(message);
+            RefreshMessages();
         }
 
         private Collection GetGlobalMessages()
         {
-            return null;
+            return new Collection(_globalMessages);
         }
 
         private void ScrollToBottom() { }
 
         private void OnFriendMessageReceived(ChatMessage message)
         {
+            _friendsMessages.Add(message);
+            RefreshMessages();
         }
 
         private float GetMessageListHeight()
@@ -156,7 +205,7 @@ namespace CombatMaster.View.UI.Lobby
         [Bindable]
         private Collection FriendsMessages
         {
-            get { return default; }
+            get { return GetFriendsMessages(); }
         }
 
         private ChatChannel GetSelectedChannel()
@@ -184,13 +233,18 @@ namespace CombatMaster.View.UI.Lobby
         {
         }
 
+        // To the selected tab's channel, under the player's name.
         private void SendChatMessage(string text)
         {
+            if (string.IsNullOrWhiteSpace(text))
+                return;
+            var nickname = LocalProfileController.Instance.Profile.Sure().Raw.Nickname;
+            FriendsStorage.Instance?.ChatClient?.PublishMessage(_selectedChannel.ToString(), new[] { nickname, text.Trim() });
         }
 
         private Collection GetFriendsMessages()
         {
-            return null;
+            return new Collection(_friendsMessages);
         }
 
         private Collection BuildFriendsMessages()
@@ -211,6 +265,8 @@ namespace CombatMaster.View.UI.Lobby
 
         private void SelectChannel(ChatChannel channel)
         {
+            _selectedChannel = channel;
+            OnPropertyChanged();
         }
 
         private void UpdateVisibility() { }
@@ -231,7 +287,7 @@ namespace CombatMaster.View.UI.Lobby
         }
 
         [Callable]
-        private void TabClick(ChatChannel channel) { }
+        private void TabClick(ChatChannel channel) => SelectChannel(channel);
 
         private bool IsChannelUnread(ChatChannel channel)
         {
@@ -253,13 +309,13 @@ namespace CombatMaster.View.UI.Lobby
         [Bindable]
         private bool IsChannelSelected(ChatChannel channel)
         {
-            bool result;
-            result = default;
-            return result;
+            return _selectedChannel == channel;
         }
 
         private void OnSubmit()
         {
+            SendChatMessage(_message);
+            _message = null;
         }
 
         private void UpdateRaycastArea() { }
@@ -274,6 +330,7 @@ namespace CombatMaster.View.UI.Lobby
 
         private void OnInputValueChanged(string value)
         {
+            _message = value;
         }
 
         private enum ChatChannel : int

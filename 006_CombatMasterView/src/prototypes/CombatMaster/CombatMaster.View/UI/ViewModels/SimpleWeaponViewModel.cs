@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 
 using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
 
 using Telnovik.Binding;
 
@@ -11,20 +12,21 @@ namespace CombatMaster.View.UI.ViewModels
     public class SimpleWeaponViewModel : APropertyBindableBehaviour
     {
         [Bindable]
-        private string Name { get => _info.Name.Value; }
+        private string Name { get => _info.name; }
         [Bindable]
-        private Color RarityColor { get => _info.Rarity.Value.RarityColor; }
+        private Color RarityColor { get => _theme.GetRarityColor(_info.Rarity); }
         [Bindable]
-        private Sprite Icon { get => _info.Icon.Sprite; }
+        private Sprite Icon { get => _info.Icon; }
         [Bindable]
-        private string Description { get => _info.Description; }
+        private string Description { get => _info.ArsenalCategory.ToString(); }
         [Bindable]
-        private Sprite RarityIcon { get => _info.Rarity.Value.RarityIcon; }
+        private Sprite RarityIcon { get => _theme.GetRarityIcon(_info.Rarity); }
         [Bindable]
-        private Color RarityHighLightColor { get => _info.Rarity.Value.RarityHighLightColor; }
+        private Color RarityHighLightColor { get => _theme.GetRarityTopColor(_info.Rarity); }
         [Bindable]
-        private string RarityName { get => _info.Rarity.Value.RarityName; }
+        private string RarityName { get => _info.Rarity.ToString(); }
 
+        [SerializeField] private UIInfo.ThemeUIInfo _theme;
         private EntityType _entityType;
         private WeaponInfo _info;
 
@@ -32,7 +34,7 @@ namespace CombatMaster.View.UI.ViewModels
         public void Setup(EntityType entityPrism)
         {
             _entityType = entityPrism;
-            _info = _entityType.Get<WeaponInfo>().First();
+            _info = GameBins.Entities.Get<WeaponInfo>(_entityType);
 
             this.RaisePropertyChangedEvent(nameof(Name));
             this.RaisePropertyChangedEvent(nameof(RarityColor));

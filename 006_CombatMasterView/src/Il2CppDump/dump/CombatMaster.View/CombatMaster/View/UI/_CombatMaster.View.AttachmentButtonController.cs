@@ -1,3 +1,4 @@
+using System.Linq;
 using CombatMaster.View.Battle;
 using DG.Tweening;
 using UnityEngine;
@@ -16,7 +17,7 @@ public class AttachmentButtonController : MonoBehaviour
 	private CanvasGroup _buttonCanvasGroup;
 
 	[SerializeField]
-	private AttachmentSubCategory _attachmentSubCategory;
+	private AttachmentSlot _attachmentSubCategory;
 
 	[SerializeField]
 	private bool _isButtonFadeWithLines;
@@ -47,19 +48,24 @@ public class AttachmentButtonController : MonoBehaviour
 
 	private void RefreshAttachmentView()
 	{
+		_attachmentView = FindObjectsOfType<AttachmentView>().FirstOrDefault(view => view.name.Contains(_attachmentSubCategory.ToString()));
 	}
 
 	private Vector2 GetAttachmentScreenPosition()
 	{
-		return default(Vector2);
+		return WorldToCanvasPosition(_attachmentView.transform.position);
 	}
 
 	private void UpdateLine()
 	{
+		SetLineStart(GetLineStartPosition());
+		SetLineEnd(GetLineEndPosition());
+		RotateLine(GetLineEndPosition());
 	}
 
 	private void OnEnable()
 	{
+		RefreshAttachmentView();
 	}
 
 	private void SubscribeEvents()
@@ -68,32 +74,45 @@ public class AttachmentButtonController : MonoBehaviour
 
 	private Vector2 GetButtonScreenPosition()
 	{
-		return default(Vector2);
+		return ((RectTransform)_buttonCanvasGroup.transform).anchoredPosition;
 	}
 
 	private void FadeInLine()
 	{
+		if (_lineFadeInTween != null) return;
+		StopLineTweens();
+		_lineFadeInTween = Fade(_lineCanvasGroup, 1f, _fadeInDuration);
 	}
 
 	private void FadeOutLine()
 	{
+		if (_lineFadeOutTween != null) return;
+		StopLineTweens();
+		_lineFadeOutTween = Fade(_lineCanvasGroup, 0f, _fadeOutDuration);
 	}
 
 	private Vector2 GetLineStartPosition()
 	{
-		return default(Vector2);
+		return GetButtonScreenPosition();
 	}
 
 	private void FadeInButton()
 	{
+		if (_buttonFadeInTween != null) return;
+		StopButtonTweens();
+		_buttonFadeInTween = Fade(_buttonCanvasGroup, 1f, _fadeInDuration);
 	}
 
 	private void FadeOutButton()
 	{
+		if (_buttonFadeOutTween != null) return;
+		StopButtonTweens();
+		_buttonFadeOutTween = Fade(_buttonCanvasGroup, 0f, _fadeOutDuration);
 	}
 
 	private void OnDisable()
 	{
+		KillTweens();
 	}
 
 	private void UnsubscribeEvents()
@@ -102,11 +121,13 @@ public class AttachmentButtonController : MonoBehaviour
 
 	private void KillTweens()
 	{
+		StopLineTweens();
+		StopButtonTweens();
 	}
 
 	private Vector2 GetLineEndPosition()
 	{
-		return default(Vector2);
+		return GetAttachmentScreenPosition();
 	}
 
 	private Vector2 GetLineDirection()
@@ -116,10 +137,12 @@ public class AttachmentButtonController : MonoBehaviour
 
 	private void SetLineStart(Vector2 position)
 	{
+		_line.anchoredPosition = position;
 	}
 
 	private void SetLineEnd(Vector2 position)
 	{
+		_line.sizeDelta = new Vector2(Vector2.Distance(_line.anchoredPosition, position), _line.sizeDelta.y);
 	}
 
 	private Vector2 GetViewDirection()
@@ -129,10 +152,23 @@ public class AttachmentButtonController : MonoBehaviour
 
 	private void UpdateFade()
 	{
+		UpdateAngle();
+		if (_currentAngle > _fadeAngle)
+		{
+			FadeOutLine();
+			if (_isButtonFadeWithLines) FadeOutButton();
+		}
+		else
+		{
+			FadeInLine();
+			if (_isButtonFadeWithLines) FadeInButton();
+		}
 	}
 
 	private void RotateLine(Vector2 position)
 	{
+		var direction = position - _line.anchoredPosition;
+		_line.localRotation = Quaternion.Euler(0f, 0f, Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg);
 	}
 
 	private void ShowImmediately()
@@ -154,6 +190,10 @@ public class AttachmentButtonController : MonoBehaviour
 
 	private void Update()
 	{
+		if (!_attachmentView) RefreshAttachmentView();
+		if (!_attachmentView) return;
+		UpdateLine();
+		UpdateFade();
 	}
 
 	private void UpdateVisibility()
@@ -162,15 +202,20 @@ public class AttachmentButtonController : MonoBehaviour
 
 	private Vector2 WorldToCanvasPosition(Vector3 position)
 	{
-		return default(Vector2);
+		return Camera.main.WorldToScreenPoint(position);
 	}
 
 	private void UpdateAngle()
 	{
+		// how far the attachment turns away from the camera
+		_currentAngle = Vector3.Angle(_attachmentView.transform.up, -Camera.main.transform.forward);
 	}
 
 	private void StopLineTweens()
 	{
+		_lineFadeInTween?.Kill();
+		_lineFadeOutTween?.Kill();
+		_lineFadeInTween = _lineFadeOutTween = null;
 	}
 
 	private Vector2 GetCanvasCenter()
@@ -180,5 +225,11 @@ public class AttachmentButtonController : MonoBehaviour
 
 	private void StopButtonTweens()
 	{
+		_buttonFadeInTween?.Kill();
+		_buttonFadeOutTween?.Kill();
+		_buttonFadeInTween = _buttonFadeOutTween = null;
 	}
+
+	private static Tween Fade(CanvasGroup group, float alpha, float duration) =>
+		DOTween.To(() => group.alpha, value => group.alpha = value, alpha, duration);
 }

@@ -7,7 +7,6 @@ using Cysharp.Threading.Tasks;
 using DG.Tweening;
 using Telnovik.Audio;
 using Telnovik.Binding;
-using Telnovik.MVVM;
 using Telnovik.UI;
 using UnityEngine;
 
@@ -20,10 +19,12 @@ namespace CombatMaster.View.UI.Windows
         {
             public void Open(EntityType data, bool playAudio = false)
             {
+                base.Open(data);
             }
 
             public void OpenWatchFacePreviewMode(EntityType unitType, bool isLocked = false)
             {
+                base.Open(unitType);
             }
         }
         
@@ -76,11 +77,17 @@ namespace CombatMaster.View.UI.Windows
         [Callable]
         private void StartShowcase()
         {
+            _showcasePlayingToken = new CancellationTokenSource();
+            IsShowcaseAnimationPlaying = true;
+            if (_showcaseAudioList.Count > 0)
+                _showcaseAudioList[UnityEngine.Random.Range(0, _showcaseAudioList.Count)].Play();
         }
 
         [Callable]
         private void StopShowcase()
         {
+            _showcasePlayingToken?.Cancel();
+            IsShowcaseAnimationPlaying = false;
         }
         
         [Callable]
@@ -90,6 +97,7 @@ namespace CombatMaster.View.UI.Windows
         
         protected override void Hide(bool isAnimated)
         {
+            StopShowcase();
         }
 
         private static HashSet<EntityType> CanBeRescued
@@ -100,7 +108,7 @@ namespace CombatMaster.View.UI.Windows
 
         private void HandleCheckBodyIsVisibleProp()
         {
-            if (_canBeRescued.Contains(Model.User.SelectedActor.entityType))
+            if (_canBeRescued.Contains(Player.Profile.Character._equippedOperator))
             {
                 IsPlayerBodyVisible = PlayerPrefsWrapper.GetInt(
                     OperatorPreviewUIActions.SHOW_BODY_KEY,
@@ -114,7 +122,13 @@ namespace CombatMaster.View.UI.Windows
 
         protected override void Show(bool isAnimated)
         {
+            _previewOperatorInfo.Setup((EntityType)HistoryData);
+            HandleCheckBodyIsVisibleProp();
+            OnPropertyChanged();
         }
+
+        [Bindable]
+        private bool IsPlayerBodyVisible { get; set; }
 
         private void FinishOpen()
         {

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.Linq;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
+using CombatMaster.View;
+using CombatMaster.View.UI.Commands;
+
+namespace CombatMaster.Master
+{
+    /// <summary>
+    /// The local user's weapon customisation: the weapon being customised (the preview target), its item in the
+    /// favourite loadout, and the detail colour put on it there.
+    /// </summary>
+    public static class User
+    {
+        public static EntityType Weapon => PreviewWeaponOpener.Target;
+
+        /// <summary>The weapon's attachments in the favourite loadout (the loadout's own list), or none.</summary>
+        public static List<EntityType> Attachments
+        {
+            get
+            {
+                var item = Player.Profile.Arsenal.FavoriteLoadout[GameBins.Entities.Get<WeaponInfo>(Weapon).LoadoutSlotType];
+                return item.Item == Weapon ? item.Attachments ?? new List<EntityType>() : new List<EntityType>();
+            }
+        }
+
+        public static bool HasUnlocked(DetailColorAttachmentInfo info) => Player.Profile.Arsenal.HasItem(Weapon, info.Type);
+
+        public static bool IsUpgradePossible(DetailColorAttachmentInfo info) => info != null && info.UnlockType != DetailColorAttachmentInfo.NoneDetailColorUnlockType;
+
+        public static bool IsAvailableDetailColor(DetailColorAttachmentInfo info) => info == null || HasUnlocked(info);
+
+        public static DetailColorAttachmentInfo GetDetailColor(EntityType weapon) =>
+            Attachments.Select(GameBins.Entities.Get<DetailColorAttachmentInfo>).FirstOrDefault(info => info != null);
+
+        /// <summary>Puts the colour on the weapon in place of the one it had (none: takes it off).</summary>
+        public static void EquipDetailColor(EntityType weapon, DetailColorAttachmentInfo info)
+        {
+            var attachments = Attachments;
+            attachments.RemoveAll(attachment => GameBins.Entities.Get<DetailColorAttachmentInfo>(attachment) != null);
+            if (info != null) attachments.Add(info.Type);
+        }
+    }
+}

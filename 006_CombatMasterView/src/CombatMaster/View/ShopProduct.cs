@@ -1,0 +1,14 @@
+using CombatMaster.GDI;
+using CombatMaster.GDI.Loot;
+using CombatMaster.GDI.Managers;
+
+namespace CombatMaster.View
+{
+    /// <summary>The shop's products: the shop bundles of the game data, by entity type.</summary>
+    public class ShopProduct
+    {
+        public static ShopProduct Library { get; } = new ShopProduct();
+
+        public ShopBundleLootInfo GetLootInfoByEntityType(EntityType type) => GameBins.Entities.Get<ShopBundleLootInfo>(type);
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using CombatMaster.GDI;
+using CombatMaster.View.UI.Windows;
+
+namespace CombatMaster.View.UI.Commands
+{
+    /// <summary>The lobby's opener of the item preview on the weapon last made the preview target.</summary>
+    [Serializable]
+    public class PreviewWeaponOpener : ItemPreviewWindow.Opener
+    {
+        public static PreviewWeaponOpener Default { get; set; }
+
+        public static EntityType Target { get; set; }
+
+        public void Open() => OpenWithWeapon(Target);
+    }
+}

@@ -1,0 +1,8 @@
+namespace CombatMaster.View.UI
+{
+    public enum DetailColorUnlockState
+    {
+        Locked,
+        Unlocked
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace CombatMaster.View.UI
+{
+    /// <summary>
+    /// Opens a lobby screen by name for the view models that are not windows: "dailychallenges". A name whose window
+    /// is not in the build ("battlepass") is logged and opens nothing.
+    /// </summary>
+    public static class NavigationSystem
+    {
+        public static void PushView(string view, object data)
+        {
+            var lobby = Object.FindObjectOfType<LobbyUIManager>();
+            if (lobby != null && view == "dailychallenges")
+                lobby.Windows().DailyChallengesWindow.Open(data);
+            else
+                Debug.LogWarning($"[ui] no view '{view}' to open");
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using CombatMaster.GDI;
+using CombatMaster.GDI.Loot;
+using UnityEngine.Purchasing;
+
+namespace CombatMaster.View.UI
+{
+    /// <summary>What a purchase gives: the bundle, its rewards (kind and item), its store product and its game data.</summary>
+    public class PurchaseResult
+    {
+        public PurchaseResult(EntityType bundle, (Quadania.RewardItemType, LootItem)[] rewards) => (Bundle, Rewards) = (bundle, rewards);
+
+        public EntityType Bundle { get; }
+
+        public (Quadania.RewardItemType, LootItem)[] Rewards { get; }
+
+        public Product BundleProduct { get; set; }
+
+        public ShopBundleLootInfo BundleInfo { get; set; }
+    }
+}

@@ -1,0 +1,43 @@
+using System.Linq;
+using Telnovik.Binding;
+using Telnovik.UI;
+using UnityEngine.Purchasing;
+using CombatMaster.View.UI.Windows;
+
+namespace CombatMaster.View.UI
+{
+    /// <summary>
+    /// A shop bundle's purchase overlay: its rewards and price and, when buyable, buying it through the store. Its result is
+    /// whether it was bought; it closes the overlay once the store answered.
+    /// </summary>
+    public class PurchaseResultView : APropertyBindableBehaviour, UIManager.IUIWindowWithResult<bool>
+    {
+        private PurchaseResult _purchase;
+        private bool? _isBuyable;
+        private bool _bought;
+
+        [Bindable]
+        private Collection Rewards => new Collection(_purchase?.Rewards.Select(reward => reward.Item2));
+
+        [Bindable]
+        private bool IsBuyable => _isBuyable == true && !_purchase.BundleProduct.hasReceipt;
+
+        [Bindable]
+        private string Price => _purchase?.BundleProduct.metadata.localizedPriceString;
+
+        public void Setup(PurchaseResult purchase, bool? isBuyable)
+        {
+            (_purchase, _isBuyable, _bought) = (purchase, isBuyable, false);
+            OnPropertyChanged();
+        }
+
+        [Callable]
+        private void Buy() => InAAPManage.BuyProductByEntityType(_purchase.Bundle, result =>
+        {
+            _bought = result.Item1;
+            ViewWindow.CloseOverlayWithConfirmation(_bought);
+        });
+
+        public bool GetResult() => _bought;
+    }
+}

@@ -1,0 +1,22 @@
+using Cysharp.Threading.Tasks;
+using CombatMaster.View.DOTweenAnim;
+using UnityEngine;
+
+namespace CombatMaster.View.UI
+{
+    /// <summary>Tweens played together (a highlight, a level-up); disabled, its tweens stop and do not play.</summary>
+    public class TweenAnimsGroup : MonoBehaviour
+    {
+        [SerializeField] private TweenBase[] _tweens;
+
+        public void PlayAnim(float delay = 0f)
+        {
+            foreach (var tween in _tweens) tween.Play(delay).Forget();
+        }
+
+        public void Enable(bool enable)
+        {
+            foreach (var tween in _tweens) tween.enabled = enable;
+        }
+    }
+}

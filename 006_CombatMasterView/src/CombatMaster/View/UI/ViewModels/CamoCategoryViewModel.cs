@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Linq;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Loot;
+using CombatMaster.GDI.Managers;
+using CombatMaster.View.UI.Common;
+using Cysharp.Threading.Tasks;
+using EnhancedUI.EnhancedScroller;
+using Telnovik.Binding;
+using UnityEngine;
+using UnityEngine.Purchasing;
+
+namespace CombatMaster.View.UI.ViewModels
+{
+    /// <summary>
+    /// A camo category of the weapon being customised: its camos, how many the player unlocked, and the price of the
+    /// cheapest shop loot that gives one of its locked camos (found in the background, then applied).
+    /// </summary>
+    public class CamoCategoryViewModel : APropertyBindableBehaviour
+    {
+        [SerializeField] private EnhancedScrollerCellView _expandingCellView;
+        private EntityType _weapon;
+        private List<CamoAttachmentInfo> _camos = new();
+        private ShopLootInfo _cheapest;
+
+        /// <summary>The category holding the camo equipped on the weapon, once initialised.</summary>
+        public static CamoCategoryViewModel Equipped { get; private set; }
+
+        public CamoType Type { get; private set; }
+
+        public CamoType Id => Type;
+
+        public EnhancedScrollerCellView ExpandingCellView => _expandingCellView;
+
+        public CamoCategoryViewModel PriceCalculatorWrapper => this;
+
+        public bool IsActiveViewModel { get; private set; }
+
+        [Bindable]
+        private string CategoryName => Type.ToString();
+
+        [Bindable]
+        private int UnlockedCount => _camos.Count(camo => Player.Profile.Arsenal.HasItem(_weapon, camo.Type));
+
+        [Bindable]
+        private int CamosCount => _camos.Count;
+
+        [Bindable]
+        private string Price { get; set; }
+
+        public void Setup(EntityType weapon, CamoType type) => (_weapon, Type) = (weapon, type);
+
+        public void Initialize()
+        {
+            _camos = GameBins.Entities.Attachments.Infos.OfType<CamoAttachmentInfo>().Where(camo => camo.CamoType == Type).ToList();
+            if (_camos.Any(camo => camo.Type == CommonUtils.GetEquippedCamoAttachment()))
+                Equipped = this;
+        }
+
+        public async UniTask CalculatePriceDataAsync()
+        {
+            IsActiveViewModel = true;
+            await UniTask.Yield();
+            var locked = _camos.Where(camo => !Player.Profile.Arsenal.HasItem(_weapon, camo.Type)).Select(camo => camo.Type).ToList();
+            _cheapest = GameBins.Entities.Loot.ShopLootInfos.Where(loot => loot.LootItems.Any(item => locked.Contains(item.EntityType)))
+                .OrderBy(loot => loot.BuyPrice.Value).FirstOrDefault();
+            IsActiveViewModel = false;
+        }
+
+        public void ApplyPriceData()
+        {
+            Price = _cheapest == null ? null : InAAPManage.GetProductByEntityType(_cheapest.Type).metadata.localizedPriceString;
+            OnPropertyChanged();
+        }
+    }
+}

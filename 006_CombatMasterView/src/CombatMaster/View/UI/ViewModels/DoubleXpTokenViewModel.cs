@@ -1,0 +1,33 @@
+using System;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
+using Telnovik.Binding;
+
+namespace CombatMaster.View.UI.ViewModels
+{
+    /// <summary>A kind of double-XP token the player holds: its name, kind, minutes and the count held; picking it activates one.</summary>
+    public class DoubleXpTokenViewModel : APropertyBindableBehaviour
+    {
+        private DoubleXpTokenInfo _info;
+        private Action<EntityType> _onSelect;
+
+        [Bindable] private string Name => _info?.name;
+
+        [Bindable] private XpTokenType TokenType => _info?.XpTokenType ?? default;
+
+        [Bindable] private float Minutes => _info?.Minutes ?? 0f;
+
+        [Bindable] public int Count { get; private set; }
+
+        public void Setup(EntityType token, int count, Action<EntityType> onSelect)
+        {
+            _info = GameBins.Entities.Get<DoubleXpTokenInfo>(token);
+            Count = count;
+            _onSelect = onSelect;
+            OnPropertyChanged();
+        }
+
+        [Callable]
+        private void Select() => _onSelect?.Invoke(_info.Type);
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Configuration;
+
+namespace CombatMaster.Client.WebApiControllers.Features.Profile
+{
+    /// <summary>
+    /// The player's profile as the views read it: its stored data (Raw), and the values made from it and the game data
+    /// </summary>
+    public class PlayerProfile
+    {
+        public PlayerProfile(ProfileStorage raw)
+        {
+            Raw = raw;
+            ExperiencePoints = new LiveValue<uint>(() => Raw.Stats.Experience);
+            Level = new LiveValue<int>(() => GameConfiguration.Instance.LevelOf(Raw.Stats.Experience));
+            XpTokens = new LiveValue<List<EntityType>>(() => Raw.Resources.XpTokens);
+            Newbie = new LiveValue<bool>(() => Raw.Stats.Experience == 0);
+            HardMoney = new LiveValue<int>(() => (int)Raw.Resources.Hard);
+        }
+
+        public ProfileStorage Raw { get; }
+
+        public LiveValue<uint> ExperiencePoints { get; }
+
+        public LiveValue<int> Level { get; }
+
+        /// <summary>The double-XP tokens held, one entry per token</summary>
+        public LiveValue<List<EntityType>> XpTokens { get; }
+
+        /// <summary>A player who has not earned experience yet</summary>
+        public LiveValue<bool> Newbie { get; }
+
+        public LiveValue<int> HardMoney { get; }
+
+        /// <summary>The XP boost event the title announces, when one is on</summary>
+        public XPBoostData? GoldRush { get; set; }
+
+        public bool GetIsEnabledGoldRush() => GoldRush?.EndTime > AccountManager.PreciseTime;
+
+        public DoubleXpContainer GetDoubleXp(XpTokenType type) => new DoubleXpContainer(this, type);
+    }
+
+    /// <summary>The double XP of one kind (profile, weapons, battle pass) that the player's tokens turn on for a time</summary>
+    public class DoubleXpContainer
+    {
+        private readonly PlayerProfile _profile;
+        private readonly XpTokenType _type;
+
+        public DoubleXpContainer(PlayerProfile profile, XpTokenType type) => (_profile, _type) = (profile, type);
+
+        public bool IsEnabled => RemainingTime > TimeSpan.Zero;
+
+        public TimeSpan RemainingTime
+        {
+            get
+            {
+                var left = _profile.Raw.Resources.DoubleXpEnd(_type) - AccountManager.PreciseTime;
+                return left > TimeSpan.Zero ? left : TimeSpan.Zero;
+            }
+        }
+    }
+}

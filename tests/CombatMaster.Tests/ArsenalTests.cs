@@ -1,0 +1,188 @@
+using System.IO;
+using System.Linq;
+using CombatMaster.Battle.Gameplay.Player;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
+using CombatMaster.Master;
+using CombatMaster.View;
+using CombatMaster.View.Battle;
+using CombatMaster.View.Lobby;
+using CombatMaster.View.UI;
+using CombatMaster.View.UI.Commands;
+using CombatMaster.View.UI.ViewModels;
+using CombatMaster.View.UI.Windows;
+using Cysharp.Threading.Tasks;
+using Telnovik.AssetBundles;
+using Telnovik.Binding;
+using Telnovik.UI;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace CombatMaster.Tests
+{
+    public class ArsenalTests : LobbyScene
+    {
+        private static readonly EntityType Ak = EntityType.Parse("Weapon:4:1"), Shotgun = EntityType.Parse("Weapon:2:1"), Launcher = EntityType.Parse("Weapon:6:1"),
+            Woodland = EntityType.Parse("Attachment:8:1"), Gold = EntityType.Parse("Attachment:14:1");
+
+        /// <summary>The lobby's preview opener, on a preview window the scene built.</summary>
+        private class Preview : PreviewWeaponOpener
+        {
+            public Preview(ItemPreviewWindow window) => _windowInstance = window;
+        }
+
+        public ArsenalTests() => Part<EventSystem>(Inactive("EventSystem").transform);
+
+        private static T Window<T>(out OrbitRotateDragPanel panel) where T : UIWindow
+        {
+            var window = Inactive(typeof(T).Name).AddComponent<T>();
+            panel = Part<OrbitRotateDragPanel>(window);
+            Engine.Wire(panel, ("_orbitTransform", Inactive("Orbit").transform));
+            return window;
+        }
+
+        private static ItemPreviewWindow PreviewWindow(out OrbitRotateDragPanel panel)
+        {
+            var window = Window<ItemPreviewWindow>(out panel);
+            return Engine.Wire(window, ("_weaponViewModel", Part<WeaponViewModel>(window)), ("_wristbandViewModel", Part<WristbandViewModel>(window)), ("_dragRotatePanel", panel));
+        }
+
+        [Fact]
+        public void WeaponSelectListsATabsWeaponsMarksNewOnesCopiesAndEquipsTheSelectedAndOpensItsPreview()
+        {
+            Player.Grant(new CombatMaster.GDI.Loot.LootItem { Reward = Quadania.RewardItemType.Weapon, EntityType = Launcher });
+            var prefab = Inactive("WeaponCell").AddComponent<WeaponViewModel>();
+            Engine.Wire(prefab, ("_itemButton", prefab.gameObject.AddComponent<Button>()));
+            var window = Inactive("WeaponSelectWindow").AddComponent<WeaponSelectWindow>();
+            var stats = Part<WeaponStatsViewModel>(window);
+            Engine.Wire(window, ("_weaponStatsViewModel", stats), ("_weaponPrefab", prefab), ("_weaponsScrollRect", Part<ScrollRect>(window)), ("_lethalWeaponsScrollRect", Part<ScrollRect>(window)));
+            Open(window, ((byte)1, Quadania.LoadoutSlot.Primary));
+
+            string[] Names() => Get<Collection>(window, "Weapons").ToList<WeaponViewModel>().Select(weapon => Get<string>(weapon, "Name")).ToArray();
+            Assert.Equal(new[] { "AK-12", "Pump Shotgun" }, Names());
+            Assert.False(Get<bool>(window, "IsHaveNewWeaponsOrBlueprints(Main)"));
+            Assert.True(Get<bool>(window, "IsHaveNewWeaponsOrBlueprints(Sidearm)"));
+            Call(window, "SelectTab(Melee)");
+            Assert.Equal(new[] { "Combat Knife" }, Names());
+            Call(window, "SelectTab(Main)");
+
+            Call(Get<Collection>(window, "Weapons").ToList<WeaponViewModel>()[1], "Select");
+            Assert.Equal((70f, 8f, 90f), (stats.RateOfFire, stats.BulletCountValue, stats.BulletDamage));
+            Assert.Equal(Shotgun, Player.Profile.Arsenal.Loadouts[1][Quadania.LoadoutSlot.Primary].Item);
+
+            var preview = PreviewWindow(out _);
+            PreviewWeaponOpener.Default = new Preview(preview);
+            Call(window, "OpenPreviewWeaponWindow");
+            Engine.Run(5);
+            Assert.Same(preview, Ui.CurrentWindow);
+            Assert.Equal("Pump Shotgun", Get<string>(preview, "WeaponName"));
+        }
+
+        [Fact]
+        public void ItemPreviewShowsAWristbandAsOneNotAsAWeaponAndSwingsInItsShowcaseUntilStopped()
+        {
+            var preview = PreviewWindow(out var panel);
+            PreviewWeaponOpener.Default = new Preview(preview);
+            PreviewWeaponOpener.Default.OpenWithWristband(EntityType.Parse("Character:2:1"));
+            Engine.Run(5);
+            Assert.True(Get<bool>(preview.GetComponentInChildren<WristbandViewModel>(true), "IsWatches"));
+            Assert.False(preview.GetComponentInChildren<WeaponViewModel>(true).gameObject.activeSelf || Get<bool>(preview, "AttachmentButtonsVisible"));
+
+            Call(preview, "StartShowcase");
+            float Yaw() => Mathf.DeltaAngle(0, panel.OrbitTransform.localEulerAngles.y);
+            Assert.True(Engine.RunUntil(() => Yaw() > 89f, 400) && Engine.RunUntil(() => Yaw() < -89f, 400));
+            Call(preview, "StopShowcase");
+            Assert.False(Get<bool>(preview, "IsShowcaseAnimationPlaying"));
+        }
+
+        [Fact]
+        public void CamoWindowCountsAndPricesTheWeaponsCamosAndLockedCamosAndColoursExplainOrEquip()
+        {
+            PreviewWeaponOpener.Target = Ak;
+            var window = Window<CamoCategorySelectWindow>(out var panel);
+            var weapon = Part<WeaponViewModel>(window);
+            var mods = Part<ModsViewModel>(window);
+            Engine.Wire(mods, ("_weapon", weapon), ("_categoryPrefab", Inactive("Category").AddComponent<CamoCategoryViewModel>()));
+            Engine.Wire(window, ("_dragRotatePanel", panel), ("_weaponViewModel", weapon), ("_scrollRect", Part<ScrollRect>(window)));
+            weapon.Setup(new WeaponData { Id = Ak });
+            Open(window);
+            Engine.Run(10);
+
+            Assert.Equal(new[] { "Unlocked 0", "1" }, Get<string[]>(window, "UnlockedCamoText"));
+            var category = Get<Collection>(window, "CamoCategories").ToList<CamoCategoryViewModel>().Single();
+            Assert.Equal(("SprayPaint", 0, 1, "$1.99"), (Get<string>(category, "CategoryName"), Get<int>(category, "UnlockedCount"), Get<int>(category, "CamosCount"), Get<string>(category, "Price")));
+
+            EntityType picked = default;
+            var camo = Part<CamoViewModel>(window);
+            camo.Setup(Woodland, isAvailable: false, isCategoryAvailable: true, onSelect: type => picked = type);
+            Call(camo, "Select");
+            Assert.Equal(("toast.1019.message", Woodland), (BottomToastController.Instance.Message, picked));
+            Assert.True(Get<bool>(camo, "IsShowChallengeInfo"));
+            Assert.Equal("1/10", Get<string>(camo, "ChallengeValueText"));
+
+            var info = GameBins.Entities.Get<DetailColorAttachmentInfo>(Gold);
+            var color = Part<DetailColorViewModel>(window);
+            color.Setup(Ak, new DetailColorSlotData { info = info });
+            Call(color, "Select");
+            Assert.Null(User.GetDetailColor(Ak));
+            var ak = Player.Profile.Arsenal.WeaponInfo(Ak, out var index);
+            ak.Items.Add(Gold);
+            Player.Profile.Arsenal.SetWeaponInfo(index, ak);
+            Call(color, "Select");
+            Assert.True(Get<bool>(color, "IsEquipped") && Get<Color>(color, "Color") == info.Color);
+
+            var colours = Part<DetailColorCategoryViewModel>(window);
+            colours.Setup(new DetailColorCategory { Colors = { info } }, 0, new DetailColorCategoryParameters { UnlockedAtWeaponLevel = 2 }, WeaponColorsProgress.OfWeapon());
+            Assert.Equal(("1/1", true, "Category"), (Get<string>(colours, "UnlockedColorsText"), Get<bool>(colours, "IsEquipped"), Get<string>(colours, "Flag")));
+        }
+
+        [Fact]
+        public void OperatorPreviewsShowTheOperatorInFactionColoursWithWeaponsPlacedPerTypeAndTheStageFollowsTheCamera()
+        {
+            var window = Window<OperatorsPreviewWindow>(out var panel);
+            var info = Part<OperatorViewModel>(window);
+            Engine.Wire(window, ("_previewOperatorInfo", info), ("_dragRotatePanel", panel));
+            Open(window, EntityType.Parse("Operators:0:1"));
+            var vanguard = new Color(0.2f, 0.3f, 0.4f, 1f);
+            Assert.Equal(("Leghar", vanguard), (Get<string>(info, "Name"), Get<Color>(info, "FractionColor")));
+            Assert.True(Get<bool>(window, "IsPlayerBodyVisible"));
+
+            AssetBundleLoader.BundlesPath = Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");
+            var stage = Inactive("OperatorPreview").AddComponent<OperatorPreview>();
+            var spawn = Part<Transform>(stage.transform, "Spawn");
+            Engine.Wire(stage, ("_operatorSpawns", new[] { spawn }));
+            stage.gameObject.SetActive(true);
+            var show = stage.ShowPreviewOperator(EntityType.Parse("Operators:0:2"), new WeaponPreviewData { Id = EntityType.AutomaticRifleDefault },
+                new WeaponPreviewData { Id = EntityType.RODDefault }, default, default);
+            Assert.True(Engine.RunUntil(() => show.Status != UniTaskStatus.Pending, 10));
+            var model = spawn.GetComponentInChildren<PlayerMobView>(true);
+            Assert.Equal((new Vector3(0.12f, -2.75f, 1.294f), new Vector3(-0.74f, 0.995f, -0.145f)), (model.PrimaryWeapon.localPosition, model.SecondaryWeapon.localPosition));
+            Assert.Equal(vanguard, Get<Color>(stage, "FractionBackColor"));
+
+            var camera = new GameObject("Camera").AddComponent<Camera>();
+            camera.gameObject.tag = "MainCamera";
+            camera.gameObject.AddComponent<CameraController>();
+            var orbit = new GameObject("Orbit").AddComponent<OrbitPreview>();
+            orbit.transform.position = new Vector3(0, 0, 0.05f);
+            var blackout = Engine.Wire(new GameObject("Blackout").AddComponent<WeaponBlackout>(), ("_minDistanceToFade", 0.1f));
+            var attachment = Part<AttachmentView>(orbit.transform, "Scope");
+            attachment.transform.position = new Vector3(0, 0, 5f);
+            attachment.transform.up = Vector3.back;
+            var canvas = new GameObject("Canvas", typeof(RectTransform));
+            var (line, button) = (Part<CanvasGroup>(canvas.transform), Part<CanvasGroup>(canvas.transform));
+            ((RectTransform)button.transform).anchoredPosition = new Vector2(100, 100);
+            line.alpha = 0f;
+            Engine.Wire(Part<AttachmentButtonController>(canvas.transform), ("_line", (object)line.transform), ("_lineCanvasGroup", line), ("_buttonCanvasGroup", button),
+                ("_attachmentSubCategory", Quadania.AttachmentSlot.Scope), ("_fadeAngle", 60f), ("_fadeInDuration", 0.1f), ("_fadeOutDuration", 0.1f), ("_isButtonFadeWithLines", true));
+            Engine.Run(10);
+            Assert.Equal(0.5f, Get<float>(blackout, "CanvasGroupAlpha"), 3);
+            Assert.Equal((new Vector2(100, 100), 1f), (((RectTransform)line.transform).anchoredPosition, line.alpha));
+            Assert.Equal(Vector2.Distance(new Vector2(100, 100), new Vector2(Screen.width, Screen.height) / 2f), ((RectTransform)line.transform).sizeDelta.x, 2);
+            attachment.transform.up = Vector3.forward;
+            Engine.Run(10);
+            Assert.Equal((0f, 0f), (line.alpha, button.alpha));
+        }
+    }
+}

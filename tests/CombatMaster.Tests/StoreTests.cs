@@ -1,0 +1,218 @@
+using System.Linq;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Loot;
+using CombatMaster.GDI.Managers;
+using CombatMaster.View;
+using CombatMaster.View.Binders;
+using CombatMaster.View.UI;
+using CombatMaster.View.UI.PopUps;
+using CombatMaster.View.UI.ViewModels;
+using CombatMaster.View.UI.Windows;
+using CombatMaster.Client.Profile.Store;
+using Cysharp.Threading.Tasks;
+using EnhancedUI.EnhancedScroller;
+using Telnovik.Binding;
+using Telnovik.UI;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+using UnityEngine.Video;
+using Xunit;
+
+namespace CombatMaster.Tests
+{
+    /// <summary>The lobby as its scene holds it: a UIManager over a desktop, and the overlay; a new player's profile.</summary>
+    public abstract class LobbyScene : EngineTest
+    {
+        protected readonly UIManager Ui;
+
+        protected LobbyScene()
+        {
+            GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
+            Player.Profile = ProfileStorage.NewProfile(null);
+            StoreController.Reset();
+            var root = Inactive("UI");
+            var desktop = Inactive("Desktop").AddComponent<Desktop>();
+            Ui = Engine.Wire(root.AddComponent<UIManager>(), ("_windowsContainer", root.transform), ("_desktopOpener", new (string, object)[] { ("_window", desktop) }));
+            root.SetActive(true);
+            Engine.Run(5);
+        }
+
+        private class Desktop : UIWindow
+        {
+        }
+
+        protected static GameObject Inactive(string name, Component parent = null)
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            go.SetActive(false);
+            if (parent) go.transform.SetParent(parent.transform);
+            return go;
+        }
+
+        protected static T Part<T>(Component parent, string name = null) where T : Component
+        {
+            var go = Inactive(name ?? typeof(T).Name, parent);
+            var part = go.AddComponent<T>();
+            go.SetActive(true);
+            return part;
+        }
+
+        /// <summary>Opens the window in the manager with the data its opener would send, and lets it show.</summary>
+        protected T Open<T>(T window, object data = null) where T : UIWindow
+        {
+            Ui.Open(window, data);
+            Engine.Run(5);
+            Assert.Same(window, Ui.CurrentWindow);
+            return window;
+        }
+
+        protected static TValue Get<TValue>(object viewModel, string path) => PropertyContext.GetGetFunc<TValue>(viewModel, path)();
+
+        protected static void Call(object viewModel, string path) => PropertyContext.GetCallAction(viewModel, path)();
+    }
+
+    public class StoreTests : LobbyScene
+    {
+        private static readonly EntityType Bundles = new(EntityType.Category.Loot, 5, 0), Demolition = EntityType.Parse("Loot:5:2"), Launcher = EntityType.Parse("Weapon:6:1");
+
+        private (StoreWindow, ShopBundleViewModel, PurchaseResultView) Store()
+        {
+            var go = Inactive("StoreWindow");
+            var store = go.AddComponent<StoreWindow>();
+            var preview = Part<ShopBundleViewModel>(store);
+            Engine.Wire(store, ("_scrollRect", Part<EnhancedScroller>(store)), ("_previewSelectedBundle", preview),
+                ("_enhancedCollectionBinder", Part<EnhancedCollectionBinder>(store)));
+            var overlay = Inactive("Overlay").AddComponent<ViewWindow>();
+            var purchase = Part<PurchaseResultView>(overlay, nameof(WindowName.PurchaseResult));
+            purchase.gameObject.SetActive(false);
+            overlay.gameObject.SetActive(true);
+            return (Open(store, Bundles), preview, purchase);
+        }
+
+        [Fact]
+        public void StoreListsACategoryByCurrencyPreviewsABundleAndGrantsItOnlyOnceTheStoreSaysBought()
+        {
+            var (store, preview, purchase) = Store();
+            var items = Get<Collection>(store, "Bundles").ToList<ShopBundleViewModel>();
+            Assert.Equal(new[] { "Starter Bundle", "Demolition Bundle" }, items.Select(item => Get<string>(item, "Description")));
+            Assert.True(Get<bool>(items[0], "IsFree") && Get<bool>(items[0], "IsNew"));
+
+            Call(items[1], "SelectBundle");
+            Assert.Equal("$9.99", Get<string>(preview, "PriceFormatted"));
+            Assert.Equal("Sale", Get<string>(preview, "Label"));
+            Assert.Equal(new[] { Launcher, EntityType.Parse("Character:1:2") }, Get<Collection>(preview, "ItemList").ToList<LootItem>().Select(item => item.EntityType));
+
+            Call(preview, "OpenBundlePreviewWithStoreWindow");
+            Assert.True(purchase.gameObject.activeSelf && Get<bool>(purchase, "IsBuyable"));
+            Call(purchase, "Buy");
+            Assert.False(purchase.gameObject.activeSelf);
+            Assert.False(Player.Profile.Arsenal.IsWeaponOwned(Launcher));
+            Assert.False(Get<bool>(preview, "IsBought"));
+
+            StoreController.Approve(Demolition.ToString());
+            Call(preview, "OpenBundlePreviewWithStoreWindow");
+            Call(purchase, "Buy");
+            Engine.Run(2);
+            Assert.True(Player.Profile.Arsenal.IsWeaponOwned(Launcher));
+            Assert.Contains(EntityType.Parse("Character:1:2"), Player.Profile.Character._boughtCallingCards);
+            Assert.True(Get<bool>(preview, "IsBought"));
+            Assert.Equal("None", Get<string>(preview, "Label"));
+            Assert.DoesNotContain(StoreWindow.GetAllAvailableBundles(), bundle => bundle.Type == Demolition);
+        }
+
+        [Fact]
+        public void PromoVideoScreenFadesInPlaysTheVideoAndClosesAtItsEndOrOnClose()
+        {
+            var screen = Inactive("Promo").AddComponent<ShopBundlePromoVideoScreen>();
+            var black = Inactive("Black", screen);
+            var player = Part<VideoPlayer>(screen);
+            Engine.Wire(screen, ("_blackScreen", black), ("_videoPlayer", player), ("_fadeBlack", Part<Image>(screen)), ("_fadeInDuration", 0.5f), ("_fadeOutDuration", 0.5f));
+            screen.gameObject.SetActive(true);
+            var bundle = GameBins.Entities.Get<ShopBundleLootInfo>(Demolition);
+
+            var play = screen.PlayShopBundleProp(bundle);
+            Assert.True(black.activeSelf);
+            Assert.True(Engine.RunUntil(() => play.Status != UniTaskStatus.Pending, 200));
+            Assert.False(black.activeSelf || player.isPlaying);
+        }
+        [Fact]
+        public void BattlePassTabShowsTiersLevelAndTimeLeftAndBuysThePassAndLevelsOnlyThroughTheStore()
+        {
+            var tab = Part<AAReportBattlePassTab>(Inactive("Tab").transform);
+            var window = Inactive("BattlePassWindow").AddComponent<BattlePassWindow>();
+            Engine.Wire(window, ("_aarBattlePassTab", tab));
+            Open(window);
+            var tiers = Get<Collection>(tab, "BattlePassItems").ToList<BattlePassItem>();
+            Assert.Equal(new[] { (0, true), (1, false), (2, true), (3, false), (4, true) }, tiers.Select(tier => ((int)tier.Level, tier.IsPaid)));
+            Assert.Equal(0, Get<int>(tab, "CurrentLevel"));
+            Assert.True(Get<object[]>(tab, "TimeToEndBattlePass")[0] is int days && days > 0);
+            Assert.Equal("Buy", Get<string>(tab, "BattlePassBuyButton"));
+
+            var cell = Part<BattlePassItemViewModel>(tab);
+            Engine.Wire(cell, ("_lootItemViewModel", Part<LootItemViewModel>(cell)));
+            cell.Setup(tiers[2], Player.Profile.Loot._battlePassDatas[0]);
+            Assert.False(Get<bool>(cell, "IsFreeItem") || Get<bool>(cell, "IsBattlePassBought"));
+            Assert.Equal("Camo", Get<string>(cell, "ItemRewardType"));
+
+            Call(tab, "BuyBattlePass");
+            Assert.False(Get<bool>(tab, "IsBoughtBattlePass"));
+            StoreController.Approve("battlepass.season1");
+            Call(tab, "BuyBattlePass");
+            StoreController.Approve("battlepass.season1.levels");
+            Call(tab, "BuyBattlePassLevels");
+            Assert.True(Get<bool>(tab, "IsBoughtBattlePass"));
+            Assert.Equal(1, Get<int>(tab, "CurrentLevel"));
+            Assert.Equal("BuyLevels", Get<string>(tab, "BattlePassBuyButton"));
+            Assert.True(Player.Profile.Loot._battlePassDatas[0].IsBought);
+
+            var level = Part<UnlockedOnLevelViewModel>(tab);
+            level.Setup(1);
+            Assert.Equal(("InProcess", "1500 XP"), (Get<string>(level, "LevelAccess"), Get<string>(level, "ExpToNextLevel")));
+            level.Setup(2);
+            Assert.Equal("Locked", Get<string>(level, "LevelAccess"));
+            Assert.Equal(EntityType.Parse("Attachment:8:1"), Get<Collection>(level, "UnlockedItems").ToList<LootItem>().Single().EntityType);
+
+            var popup = Inactive("Popup").AddComponent<BattlePassPurchasedPopup>();
+            var video = Part<VideoPlayer>(popup);
+            video.clip = new VideoClip { length = 1 };
+            Engine.Wire(popup, ("_content", Inactive("Content", popup)), ("_videoPlayer", video));
+            popup.Show(BattlePassPurchasedPopup.EState.UnlockLevels);
+            Assert.Equal("UnlockLevels", Get<string>(popup, "CurrentState"));
+            popup.Skip();
+            Assert.False(video.isPlaying);
+            popup.Close();
+            Assert.False(popup.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void DailyChallengesListTodaysTasksAndGrantACompletedTasksRewardOnce()
+        {
+            var tab = Part<AAReportDailyChallengesTab>(Inactive("Tab").transform);
+            var rows = Enumerable.Range(0, 3).Select(i => Part<DailyChallengeTaskViewModel>(tab)).ToArray();
+            Engine.Wire(tab, ("_tasks", rows));
+            var window = Inactive("DailyChallengesWindow").AddComponent<DailyChallengesWindow>();
+            Engine.Wire(window, ("_aarDailyChallengesTabTab", tab));
+            ref var quests = ref Player.Profile.Quests;
+            var target = quests.GetDailyChallenges().Tasks[0].TargetValue;
+            for (var i = 0; i < target; i++)
+                quests.ApplyHighlight(ProfileState.Loaded, new BattleHighlight(BattleHighlight.Headshot));
+            Open(window);
+
+            Assert.Equal($"Headshot x{target}", Get<string>(rows[0], "Description"));
+            Assert.Equal(("Completed", 1f), (Get<string>(rows[0], "ProgressState"), Get<float>(rows[0], "ProgressPercent")));
+            Assert.Equal(("InProgress", 0), (Get<string>(rows[1], "ProgressState"), Get<int>(rows[1], "CurrentValue")));
+            var card = EntityType.Parse("Character:1:2");
+            Assert.Equal(card, Get<LootItem>(rows[0], "Reward").EntityType);
+
+            Call(rows[1], "ClaimReward");
+            Assert.Equal("InProgress", Get<string>(rows[1], "ProgressState"));
+            Assert.DoesNotContain(EntityType.Parse("Character:0:2"), Player.Profile.Character._boughtEmblems);
+            Call(rows[0], "ClaimReward");
+            Call(rows[0], "ClaimReward");
+            Assert.Equal("Claimed", Get<string>(rows[0], "ProgressState"));
+            Assert.Single(Player.Profile.Character._boughtCallingCards, owned => owned == card);
+            Assert.True(quests.GetDailyChallenges().Tasks[0].IsClaimed);
+        }
+    }
+}
