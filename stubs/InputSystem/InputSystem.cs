@@ -27,6 +27,16 @@ namespace UnityEngine.InputSystem
         public ButtonControl rightShoulder { get; } = new();
         public ButtonControl leftTrigger { get; } = new();
         public ButtonControl rightTrigger { get; } = new();
+        private readonly Dictionary<LowLevel.GamepadButton, ButtonControl> _buttons = new();
+
+        /// <summary>A button by its name; the shoulders, the triggers and the d-pad's sides are the controls above.</summary>
+        public ButtonControl this[LowLevel.GamepadButton button] => button switch
+        {
+            LowLevel.GamepadButton.LeftShoulder => leftShoulder, LowLevel.GamepadButton.RightShoulder => rightShoulder,
+            LowLevel.GamepadButton.LeftTrigger => leftTrigger, LowLevel.GamepadButton.RightTrigger => rightTrigger,
+            LowLevel.GamepadButton.DpadLeft => dpad.left, LowLevel.GamepadButton.DpadRight => dpad.right,
+            _ => _buttons.TryGetValue(button, out var control) ? control : _buttons[button] = new ButtonControl()
+        };
     }
 
     public struct InputBinding

@@ -174,6 +174,8 @@ namespace Photon.Bolt
             return entity;
         }
 
+        public static BoltEntity FindEntity(NetworkId id) => Entities.Find(entity => entity && entity.NetworkId == id);
+
         public static void Destroy(GameObject go)
         {
             var entity = go.GetComponent<BoltEntity>();

@@ -15,6 +15,7 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point;
+        public Vector3 normal;
         public float distance;
         public Collider collider;
     }
@@ -29,6 +30,9 @@ namespace UnityEngine
         public Bounds bounds => new(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size));
     }
 
+    /// <summary>A box collider: a collider, which is a box here already.</summary>
+    public class BoxCollider : Collider { }
+
     public class Rigidbody : Component
     {
         public bool isKinematic;
@@ -40,13 +44,22 @@ namespace UnityEngine
 
     public static class Physics
     {
+        // The normal of the box's face the point lies on: the axis along which it is farthest out, relative to the box.
+        private static Vector3 FaceNormal(Bounds box, Vector3 point)
+        {
+            var p = point - box.center;
+            var (x, y, z) = (Mathf.Abs(p.x) / Mathf.Max(box.extents.x, 1e-6f), Mathf.Abs(p.y) / Mathf.Max(box.extents.y, 1e-6f), Mathf.Abs(p.z) / Mathf.Max(box.extents.z, 1e-6f));
+            return x >= y && x >= z ? new Vector3(Mathf.Sign(p.x), 0, 0) : y >= z ? new Vector3(0, Mathf.Sign(p.y), 0) : new Vector3(0, 0, Mathf.Sign(p.z));
+        }
+
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity)
         {
             hitInfo = default;
             hitInfo.distance = maxDistance;
+            // as in Unity, a ray does not hit the colliders it starts inside
             foreach (var collider in Object.FindObjectsOfType<Collider>())
-                if (collider.enabled && !collider.isTrigger && Cross(collider.bounds, ray, out var distance) && distance <= hitInfo.distance)
-                    hitInfo = new RaycastHit { collider = collider, distance = distance, point = ray.GetPoint(distance) };
+                if (collider.enabled && !collider.isTrigger && !collider.bounds.Contains(ray.origin) && Cross(collider.bounds, ray, out var distance) && distance <= hitInfo.distance)
+                    hitInfo = new RaycastHit { collider = collider, distance = distance, point = ray.GetPoint(distance), normal = FaceNormal(collider.bounds, ray.GetPoint(distance)) };
             return hitInfo.collider != null;
         }
 

@@ -1,3 +1,4 @@
+using CombatMaster.Battle.GameSession;
 using CombatMaster.GDI;
 using Telnovik.Binding;
 using Telnovik.UI;
@@ -5,6 +6,7 @@ using Photon.Bolt;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using GameModeType = Quadania.GameMode;
 
 namespace CombatMaster.View.UI.Gameplay
 {
@@ -15,6 +17,13 @@ namespace CombatMaster.View.UI.Gameplay
 
         private WorkoutMatchInfoExt _match = null;
         private float _time = 0f;
+
+        protected override bool IsGameModeSupported(GameModeType gameModeType) => gameModeType == GameModeType.Workout;
+
+        protected override void OnSetGameModeState(IBaseGameModeState gameModeState)
+        {
+            _match = (_gameModeContext.GameModeSystem as WorkoutGameModeSystem)?.MatchInfoExt;
+        }
         
 
         [Bindable]
@@ -142,6 +151,7 @@ namespace CombatMaster.View.UI.Gameplay
             {
                 _time = 0;
             }
+            RefreshAll();
         }
 
         protected override void OnMatchInited(IBaseGameModeState state)

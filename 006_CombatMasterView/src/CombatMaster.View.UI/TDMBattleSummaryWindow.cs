@@ -1,4 +1,5 @@
 using CombatMaster.Battle.GameSession;
+using CombatMaster.Battle.Gameplay.Player;
 using Telnovik.Audio;
 using Telnovik.Binding;
 using Telnovik.UI;
@@ -17,22 +18,22 @@ public class TDMBattleSummaryWindow : SimpleOpenUIWindow<TDMBattleSummaryWindow>
     }
 
     [BindableAttribute]
-    private bool IsPlayerBlueTeam { get; }
+    private bool IsPlayerBlueTeam => PlayerServer.GetMyPlayerInstance()?.Info?.TeamId == 1;
 
     [BindableAttribute]
-    private int PlayerTeamKills { get; }
+    private int PlayerTeamKills => _gameModeDataState == null ? 0 : IsPlayerBlueTeam ? _gameModeDataState.BlueTeamKills : _gameModeDataState.RedTeamKills;
 
     [BindableAttribute]
-    private int EnemyTeamKills { get; }
+    private int EnemyTeamKills => _gameModeDataState == null ? 0 : IsPlayerBlueTeam ? _gameModeDataState.RedTeamKills : _gameModeDataState.BlueTeamKills;
 
     [BindableAttribute]
-    private Result ResultDescription { get; }
+    private Result ResultDescription => _gameModeSystem != null && Mathf.Max(PlayerTeamKills, EnemyTeamKills) >= _gameModeSystem.Cvars.ScoreLimit ? Result.ScoreLimitReached : Result.TimeOver;
 
     [BindableAttribute]
     private string NukeUserName { get; }
 
     [BindableAttribute]
-    private bool BlueWins { get; }
+    private bool BlueWins => _gameModeDataState != null && _gameModeDataState.BlueTeamKills > _gameModeDataState.RedTeamKills;
 
     [BindableAttribute]
     private Sprite PlayerTeamIcon { get; }
@@ -43,7 +44,7 @@ public class TDMBattleSummaryWindow : SimpleOpenUIWindow<TDMBattleSummaryWindow>
     [BindableAttribute]
     private bool IsResult(Result result)
     {
-        return default(bool);
+        return result == ResultDescription;
     }
 
     [SerializeField]
@@ -59,17 +60,24 @@ public class TDMBattleSummaryWindow : SimpleOpenUIWindow<TDMBattleSummaryWindow>
 
     private ITDMGameModeDataState _gameModeDataState;
 
+    /// <summary>The match's result as the session ended it, with the sound of the local team's win, loss or draw.</summary>
     protected override void Show(bool autoHide)
     {
+        _gameModeSystem = FindObjectOfType<TDMGameModeSystem>();
+        _gameModeDataState = BoltNetwork.SessionToken as ITDMGameModeDataState;
+        RefreshAll();
+        var sound = WinState switch { WinState.Victory => _victorySound, WinState.Defeat => _defeatSound, _ => _drawSound };
+        if (sound)
+            sound.PlayOneShot();
     }
 
     [BindableAttribute]
     private bool IsWinState(WinState state)
     {
-        return default(bool);
+        return state == WinState;
     }
 
 
     [BindableAttribute]
-    private WinState WinState { get; }
+    private WinState WinState => PlayerTeamKills == EnemyTeamKills ? WinState.Draw : PlayerTeamKills > EnemyTeamKills ? WinState.Victory : WinState.Defeat;
 }

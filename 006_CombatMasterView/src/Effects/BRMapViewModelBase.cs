@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Telnovik.Binding;
 using UnityEngine;
+using UnityEngine.Pool;
 using CombatMaster.Battle.Gameplay.Actors;
 using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.GDI;
@@ -40,17 +42,37 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
    protected LoadoutDropData _loadoutDropData;
    protected List<RectTransform> _loadoutDropsIcons = new List<RectTransform>();
    
-   [Bindable] private int Teams { get; }
-   [Bindable] private int Survivors { get; }
-   [Bindable] private int  Kills { get; }
+   [Bindable] private int Teams => _brGameModeSystem != null ? _brGameModeSystem.Players.Where(p => p.Root != null && !p.Root.IsDead).Select(p => p.TeamId).Distinct().Count() : 0;
+   [Bindable] private int Survivors => _brGameModeDataState?.Survivors ?? 0;
+   [Bindable] private int  Kills => PlayerServer.GetMyPlayerInstance()?.Info?.Kills ?? 0;
    
    protected virtual int Ranking { get; }
 
    public virtual void Setup(BRMatchInfoExt matchInfo, BRGameModeSystem brGameMode)
    { 
+      (_matchInfo, _brGameModeSystem, _brGameModeDataState) = (matchInfo, brGameMode, brGameMode.State);
+      _holderRect = MapHolder.rect;
+      _otherPlayerIcons = new ObjectPool<RectTransform>(_SpawnObject, icon => icon.gameObject.SetActive(true), icon => icon.gameObject.SetActive(false));
    }
+
+   /// <summary>The map follows the match: the local player, the others alive, the loadout drops, the buy stations near, the zones and the helicopter.</summary>
    protected virtual void Update()
    {
+      if (_brGameModeSystem == null)
+         return;
+      var drops = FindObjectsOfType<ActorLoadoutDrop>();
+      while (_loadoutDropsIcons.Count < drops.Length)
+         HandleLoadoutDropJustSpawned(drops[_loadoutDropsIcons.Count]);
+      while (_loadoutDropsIcons.Count > drops.Length)
+         HandleLoadoutDropDestroyed(null);
+      for (var i = 0; i < drops.Length; i++)
+         _loadoutDropsIcons[i].anchoredPosition = ConvertMapPosToAnchoredUIPosition(drops[i].transform.position);
+      _TrackPlayer();
+      HandlePlayersChanged();
+      HandleBuyStationsChanged();
+      HandleZoneDataChanged();
+      HandleHelicopterPathDataChanged();
+      RefreshAll();
    }
 
    protected virtual void OnDestroy()
@@ -63,14 +85,34 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
 
    private void HandleLoadoutDropDestroyed(ActorLoadoutDrop ld)
    {
+      Destroy(_loadoutDropsIcons[^1].gameObject);
+      _loadoutDropsIcons.RemoveAt(_loadoutDropsIcons.Count - 1);
    }
 
    private void HandleLoadoutDropJustSpawned(ActorLoadoutDrop ld)
    {
+      var icon = (RectTransform)Instantiate(LoadoutDropPrefab, LoadoutDropsParent).transform;
+      icon.gameObject.SetActive(true);
+      _loadoutDropsIcons.Add(icon);
+      _loadoutDropData = new LoadoutDropData { Root = ld, UI = icon };
    }
 
+   /// <summary>The other players alive have their marks; a mark goes back to the pool when its player dies or leaves.</summary>
    private void HandlePlayersChanged()
    {
+      _playerTd.RemoveAll(data =>
+      {
+         if (data.IsValid && !data.IsDead)
+            return false;
+         if (data.UI != null)
+            _otherPlayerIcons.Release(data.UI);
+         return true;
+      });
+      foreach (var player in NetworkPlayerManager.Singleton.NetworkPlayers)
+         if (!player.IsDead && !_playerTd.Exists(data => data.Root == player))
+            _playerTd.Add(new OtherPlayerData { Root = player, UI = _otherPlayerIcons.Get() });
+      foreach (var data in _playerTd)
+         data.UI.anchoredPosition = ConvertMapPosToAnchoredUIPosition(data.Root.transform.position);
    }
 
    protected void _OnMatchStateChanged()
@@ -91,45 +133,76 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
 
    private void HandleBuyStationsChanged()
    {
+      var player = PlayerServer.GetMyPlayerInstance();
+      var stations = FindObjectsOfType<ActorBuyStation>();
+      for (var i = 0; i < stations.Length; i++)
+      {
+         var icon = i < BuyStationsParent.childCount ? (RectTransform)BuyStationsParent.GetChild(i) : (RectTransform)Instantiate(BuyStationPrefab, BuyStationsParent).transform;
+         icon.anchoredPosition = ConvertMapPosToAnchoredUIPosition(stations[i].transform.position);
+         icon.gameObject.SetActive(player != null && Vector3.Distance(player.transform.position, stations[i].transform.position) <= MaxDistanceToShowBuyStation);
+      }
    }
 
    private void HandleRankingChanged()
    {
    }
 
+   /// <summary>Places a zone's circle: at its centre, as wide as the zone.</summary>
    private void HandlePostEnum(BRZoneData data, RectTransform parent)
    {
+      parent.anchoredPosition = ConvertMapPosToAnchoredUIPosition(new Vector3(data.Center.x, 0f, data.Center.y));
+      parent.sizeDelta = Vector2.one * (2f * data.Radius * _holderRect.width / _matchInfo.MapSize);
    }
 
    protected virtual void HandleZoneStateNameChanged()
    {
    }
 
+   /// <summary>The outer circle is the zone now, the inner one the zone it closes to.</summary>
    protected virtual void HandleZoneDataChanged()
    {
+      HandlePostEnum(_brGameModeSystem.CurrentZone, OuterZone);
+      HandlePostEnum(_brGameModeSystem.NextZone, InnerZone);
    }
 
+   /// <summary>While players are still in the helicopter, its path shows with it over the drop point.</summary>
    protected virtual void HandleHelicopterPathDataChanged()
    {
+      var flying = _brGameModeDataState.PlayersInHelicopter > 0;
+      HelicopterLine.gameObject.SetActive(flying);
+      Helicopter.gameObject.SetActive(flying);
+      var (start, end) = (ConvertMapPosToAnchoredUIPosition(new Vector3(_matchInfo.HelicopterStart.x, 0f, _matchInfo.HelicopterStart.y)),
+         ConvertMapPosToAnchoredUIPosition(new Vector3(_matchInfo.HelicopterEnd.x, 0f, _matchInfo.HelicopterEnd.y)));
+      HelicopterLine.anchoredPosition = (start + end) * 0.5f;
+      HelicopterLine.sizeDelta = new Vector2((end - start).magnitude, HelicopterLine.sizeDelta.y);
+      HelicopterLine.localRotation = Quaternion.Euler(0f, 0f, Mathf.Atan2(end.y - start.y, end.x - start.x) * Mathf.Rad2Deg);
+      Helicopter.anchoredPosition = ConvertMapPosToAnchoredUIPosition(MapLevelDesign.Instance.BRMapLevelDesign.GetSkySpawnPosition().position);
    }
 
    protected void _TrackPlayer()
    {
+      var player = PlayerServer.GetMyPlayerInstance();
+      if (player == null)
+         return;
+      Player.anchoredPosition = ConvertMapPosToAnchoredUIPosition(player.transform.position);
+      Player.localRotation = Quaternion.Euler(0f, 0f, _GetRotation(player.transform.eulerAngles.y));
    }
 
+   /// <summary>A heading on the map's face, which turns the other way.</summary>
    protected float _GetRotation(float rotation)
    {
-      return default;
+      return -rotation;
    }
 
+   /// <summary>A map point (x, z) on the map's image, the map's size scaled to the image's width.</summary>
    protected Vector2 ConvertMapPosToAnchoredUIPosition(Vector3 mapPos)
    {
-      return default;
+      return new Vector2(mapPos.x, mapPos.z) * (_holderRect.width / _matchInfo.MapSize);
    }
 
    private RectTransform _SpawnObject()
    {
-      return null;
+      return (RectTransform)Instantiate(OtherPlayerPrefab, OtherPlayersParent).transform;
    }
 
    protected struct OtherPlayerData

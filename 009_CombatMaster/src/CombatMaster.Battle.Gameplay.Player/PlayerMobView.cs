@@ -197,6 +197,9 @@ namespace CombatMaster.Battle.Gameplay.Player
             }
         }
 
+        /// <summary>The kills, deaths and hits of the player this body belongs to, as the match counts them.</summary>
+        public PlayerStatSheet GetCurrentStatSheet() => GetComponentInParent<PlayerRoot>()?.Info is { } info ? new PlayerStatSheet(info) : null;
+
         public Animator GetAnimator()
         {
             return null;

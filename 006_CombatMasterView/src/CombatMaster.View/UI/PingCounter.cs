@@ -9,10 +9,11 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				return 0;
+				return cachedPacketsLoss;
 			}
 			set
 			{
+				(pendingPacketsLoss, cachedPacketsLoss) = (value, value);
 			}
 		}
 
@@ -21,10 +22,11 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				return 0;
+				return cachedPing;
 			}
 			set
 			{
+				(pendingPing, cachedPing) = (value, value);
 			}
 		}
 

@@ -21,29 +21,56 @@ namespace CombatMaster.View.UI
 
         private void Awake()
         {
+            _canvasTransform = (RectTransform)transform;
+            _localPlayerRoot = PlayerServer.GetMyPlayerInstance();
+            PlayerRoot.LocalPlayerSpawned += SetLocalPlayer;
         }
 
+        private void OnDestroy()
+        {
+            PlayerRoot.LocalPlayerSpawned -= SetLocalPlayer;
+        }
+
+        /// <summary>In battle royale, each buy station near enough the local player has its mark over it with its distance.</summary>
         private void LateUpdate()
         {
+            if (_gameModeSystem == null)
+                _gameModeSystem = FindObjectOfType<BRGameModeSystem>();
+            if (_localPlayerRoot == null || _gameModeSystem == null)
+                return;
+            _localPlayerCamera = Camera.main;
+            foreach (var buyStation in FindObjectsOfType<ActorBuyStation>())
+            {
+                var indicator = GetBuyStationIndicator(buyStation);
+                var distance = GetDistanceToPlayer(buyStation.transform);
+                var screen = GetBuyStationScreenPos(buyStation.transform.position);
+                indicator.gameObject.SetActive(distance <= _maxDistanceToShow && screen.z > 0f);
+                ((RectTransform)indicator.transform).anchoredPosition = screen;
+                indicator.SetDistance(distance);
+            }
         }
 
         private void SetLocalPlayer(PlayerRoot playerRoot)
         {
+            _localPlayerRoot = playerRoot;
         }
 
         private float GetDistanceToPlayer(Transform buyStationTransform)
         {
-            return default;
+            return Vector3.Distance(buyStationTransform.position, _localPlayerRoot.transform.position);
         }
 
         private Vector3 GetBuyStationScreenPos(Vector3 buyStationWorldPos)
         {
-            return default;
+            var screen = _localPlayerCamera.WorldToScreenPoint(buyStationWorldPos + Vector3.up * _indicatorWorldPosOffset);
+            return new Vector3(screen.x - _canvasTransform.rect.width * 0.5f, screen.y - _canvasTransform.rect.height * 0.5f + _indicatorScreenOffset, screen.z);
         }
 
         private BuyStationIndicatorViewModel GetBuyStationIndicator(ActorBuyStation buyStation)
         {
-            return default;
+            if (!_buyStationIndicatorDict.TryGetValue(buyStation, out var indicator))
+                _buyStationIndicatorDict[buyStation] = indicator = Instantiate(_buyStationIndicatorPrefab, _canvasTransform);
+            return indicator;
         }
     }
 }

@@ -10,6 +10,8 @@ namespace Photon.Bolt
         Quadania.GameMode Mode { get; set; }
         RoundPhase Phase { get; set; }
         float TimeLeft { get; set; }
+        /// <summary>The seconds the warm-up before the round still counts down, 0 outside it.</summary>
+        float WarmUpTimeLeft { get; set; }
         int PlayersCount { get; set; }
     }
 }

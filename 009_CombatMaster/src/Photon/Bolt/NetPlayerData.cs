@@ -1,3 +1,5 @@
+using CombatMaster.Battle.GameSession;
+
 namespace Photon.Bolt
 {
     /// <summary>
@@ -11,6 +13,13 @@ namespace Photon.Bolt
         public string Name;
         public int Kills;
         public int Deaths;
+
+        /// <summary>A player of the match as the scoreboard shows it.</summary>
+        public static NetPlayerData Of(PlayerBaseInfo player) => new NetPlayerData
+        {
+            Entity = player.Root != null ? player.Root.entity : null, IsPlayer = true, State = player.Root != null ? PlayerState.Normal : PlayerState.Disconnected,
+            Name = player.Name, Kills = player.Kills, Deaths = player.Deaths
+        };
     }
 
     public enum PlayerState

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using CombatMaster.Battle.GameSession;
 using CombatMaster.Client;
 using CombatMaster.View.UI.ViewModels;
 using Telnovik.Binding;
@@ -15,14 +17,28 @@ namespace CombatMaster.View.UI {
         private List<NetPlayerData> _topTenMoneyList = new List<NetPlayerData>();
 
         [Bindable]
-        private bool ShowFirstPlaceSign => default;
+        private bool ShowFirstPlaceSign => _topTenKillingList.Count > 0 && _topTenKillingList[0].Entity != null && _topTenKillingList[0].Entity.HasControl;
 
-        public override void MakeBindReadyAndRebindAll() { }
+        public override void MakeBindReadyAndRebindAll() { base.MakeBindReadyAndRebindAll(); }
 
-        public void PlayCallingCardAnimation() { }
+        public void PlayCallingCardAnimation() { _callingCardsAnimGroup.PlayAnim(); }
 
-        public void Show() { }
+        /// <summary>The match's top killers, best first, on the cards; the cards left over show no one.</summary>
+        public void Show()
+        {
+            var system = FindObjectOfType<BaseGameModeSystem>();
+            _topTenKillingList = system == null ? new List<NetPlayerData>()
+                : system.Players.OrderByDescending(player => player.Kills).Take(10).Select(NetPlayerData.Of).ToList();
+            for (var i = 0; i < _topKillingCardViews.Length; i++)
+            {
+                var player = i < _topTenKillingList.Count ? _topTenKillingList[i] : null;
+                _topKillingCardViews[i].Setup(player, player?.Entity != null && player.Entity.HasControl);
+            }
+            gameObject.SetActive(true);
+            MakeBindReadyAndRebindAll();
+            PlayCallingCardAnimation();
+        }
 
-        public void Hide() { }
+        public void Hide() { gameObject.SetActive(false); }
     }
 }

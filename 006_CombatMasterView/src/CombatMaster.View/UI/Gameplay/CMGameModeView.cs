@@ -7,6 +7,7 @@ using CombatMaster.GDI;
 using Photon.Bolt;
 using TMPro;
 using Telnovik.Binding;
+using GameModeType = Quadania.GameMode;
 
 namespace CombatMaster.View.UI.Gameplay
 {
@@ -16,6 +17,12 @@ namespace CombatMaster.View.UI.Gameplay
         private CMGameModeSystem _gameModeSystem;
         public AudioItem _weaponBoxOpen;
         private bool _isScoreboardActive;
+        protected override bool IsGameModeSupported(GameModeType gameModeType) => gameModeType == GameModeType.CombatMaster;
+        protected override void OnSetGameModeState(IBaseGameModeState gameModeState)
+        {
+            _gameModeSystem = _gameModeContext.GameModeSystem as CMGameModeSystem;
+            _matchInfo = _gameModeSystem != null ? _gameModeSystem.MatchInfoExt : null;
+        }
         private void OnScoreboardButton(bool state)
         {
         }
@@ -28,7 +35,7 @@ namespace CombatMaster.View.UI.Gameplay
         {
             get
             {
-                return 0f;
+                return _myPlayerRoot != null ? _myPlayerRoot.Health.GetHealthPercent() : 0f;
             }
         }
         private float GetMaxHealthValue()
@@ -44,7 +51,7 @@ namespace CombatMaster.View.UI.Gameplay
         {
             get
             {
-                return null;
+                return GameModeState != null ? $"{GameModeState.AliveCount}/{GameModeState.PlayersCount}" : null;
             }
         }
         private float GetArmorValue()
@@ -52,7 +59,11 @@ namespace CombatMaster.View.UI.Gameplay
             return default;
         }
         [Callable]
-        private void ButtonScoreboard(bool state) { }
+        private void ButtonScoreboard(bool state)
+        {
+            IsScoreboardActive = state;
+            NotifyPropertyChanged(nameof(IsScoreboardActive));
+        }
         protected override void OnStateAttached(IBaseGameModeState state)
         {
         }
@@ -61,7 +72,7 @@ namespace CombatMaster.View.UI.Gameplay
         {
             get
             {
-                return 0f;
+                return _myPlayerRoot != null && _myPlayerRoot.ArmorManager.Max > 0 ? (float)_myPlayerRoot.ArmorManager.Current / _myPlayerRoot.ArmorManager.Max : 0f;
             }
         }
         private void SetHighlightShown(bool value)
@@ -78,7 +89,8 @@ namespace CombatMaster.View.UI.Gameplay
         [Bindable]
         private bool IsLivesCount(int count)
         {
-            return default;
+            var player = _gameModeContext?.LocalPlayer;
+            return player != null && CMGameModeSystem.Lives - player.Deaths == count;
         }
         private void OnHudVisibilityChanged(bool state)
         {
@@ -110,7 +122,7 @@ namespace CombatMaster.View.UI.Gameplay
         {
             get
             {
-                return null;
+                return GameModeState != null ? System.TimeSpan.FromSeconds(GameModeState.NextWeaponBoxTime).ToString(@"m\:ss") : null;
             }
         }
         private bool IsKillCount(int count)
@@ -134,7 +146,7 @@ namespace CombatMaster.View.UI.Gameplay
         {
             get
             {
-                return false;
+                return _matchInfo != null && GameModeState is { Phase: CombatMaster.Battle.RoundPhase.BattlePlay } state && state.TimeLeft <= _matchInfo.DeathZoneTime;
             }
         }
         private float GetDeathZoneProgress()
@@ -146,6 +158,8 @@ namespace CombatMaster.View.UI.Gameplay
         }
         private void Update()
         {
+            if (_gameModeContext != null)
+                RefreshAll();
         }
         private string FormatScore()
         {

@@ -1,10 +1,9 @@
+using CombatMaster.Battle.GameSession;
 using CombatMaster.Battle.Gameplay.Player;
-using CombatMaster.Interfaces;
 using CombatMaster.View.Binders;
-using CombatMaster.View.Rendering.UI;
 using Photon.Bolt;
 using UnityEngine;
-using UnityEngine.Profiling;
+using GameModeType = Quadania.GameMode;
 
 namespace CombatMaster.View.UI.Gameplay
 {
@@ -25,6 +24,16 @@ namespace CombatMaster.View.UI.Gameplay
 
         private void Awake()
         {
+            if (_view != null)
+                _view.SetActive(false);
+        }
+
+        /// <summary>Once the session holds the state of a mode this view shows, the view takes it up and shows.</summary>
+        private void LateUpdate()
+        {
+            var state = GameModeState;
+            if (_gameModeContext == null && state != null && IsGameModeSupported(state.Mode))
+                InternalSetGameModeState(state);
         }
 
         private void OnDestroy()
@@ -37,7 +46,31 @@ namespace CombatMaster.View.UI.Gameplay
 
         protected virtual void InternalSetGameModeState(IBaseGameModeState gameModeState)
         {
+            _gameModeContext = new GameModeContext { GameModeSystem = FindObjectOfType<BaseGameModeSystem>() };
+            _myPlayerRoot = PlayerServer.GetMyPlayerInstance();
+            if (_view != null)
+                _view.SetActive(true);
+            OnStateAttached(gameModeState);
+            OnSetGameModeState(gameModeState);
+            OnMatchInited(gameModeState);
+            RefreshAll();
         }
+
+        protected virtual void OnStateAttached(IBaseGameModeState state)
+        {
+        }
+
+        protected virtual void OnMatchInited(IBaseGameModeState state)
+        {
+        }
+
+        protected virtual void OnTeamSelectionScreenActivationStateChanged(IBaseGameModeState gameModeState)
+        {
+        }
+
+        protected virtual bool IsRelevantDataReplicaPropId(GameModeDataReplicaPropId gamemodeDataReplicaPropId) => false;
+
+        protected virtual bool ProcessGameModeEvent(GameModeEventData gameModeEvent) => false;
 
         protected GameModeViewBase()
         {

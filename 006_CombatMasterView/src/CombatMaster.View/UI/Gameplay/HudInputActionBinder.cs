@@ -1,5 +1,4 @@
 using CombatMaster.View.Binders;
-using CombatMaster.View.Input;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.InputSystem;
@@ -26,14 +25,24 @@ namespace CombatMaster.View.UI.Gameplay
 
         private void CacheComponents()
         {
+            _rectTransform = transform as RectTransform;
+            if (_target == null)
+                _target = transform;
         }
 
+        /// <summary>The prompt shows the button's binding on the device in use: the pad's button, else the key.</summary>
         private void RefreshPrompt()
         {
+            var gamepad = _supportGamepad && Gamepad.current != null;
+            if (_promptGo != null)
+                _promptGo.SetActive(gamepad || _keyboardKey != Key.None);
+            RefreshPromptText();
         }
 
         private void RefreshPromptText()
         {
+            if (_textPrompt != null)
+                _textPrompt.text = _supportGamepad && Gamepad.current != null ? _gamepadButton.ToString() : _keyboardKey.ToString();
         }
 
         private void UpdateGamepadInput()
@@ -60,8 +69,31 @@ namespace CombatMaster.View.UI.Gameplay
         {
         }
 
+        /// <summary>
+        /// While its target is active (or always), the pad's button, the key (or, with no key, the mouse button)
+        /// presses the target as a pointer would, and lets it go when released.
+        /// </summary>
         private void Update()
         {
+            if (!_alwaysActive && !_target.gameObject.activeInHierarchy)
+                return;
+            var mouse = Mouse.current;
+            var pressed = _supportGamepad && Gamepad.current != null && Gamepad.current[_gamepadButton].isPressed
+                || (_keyboardKey != Key.None ? Keyboard.current != null && Keyboard.current[_keyboardKey].isPressed
+                    : mouse != null && (_mouseButton switch
+                    {
+                        MouseButton.Left => mouse.leftButton, MouseButton.Right => mouse.rightButton, MouseButton.Middle => mouse.middleButton,
+                        MouseButton.Forward => mouse.forwardButton, _ => mouse.backButton
+                    }).isPressed);
+            if (pressed != (_lastInputHover ?? false))
+            {
+                if (pressed)
+                    PressAction();
+                else
+                    ReleaseAction();
+            }
+            _lastInputHover = pressed;
+            RefreshPrompt();
         }
 
         private void ApplyInputState()
@@ -106,6 +138,7 @@ namespace CombatMaster.View.UI.Gameplay
 
         private void Awake()
         {
+            CacheComponents();
         }
 
         private void OnControlsChanged()
@@ -166,10 +199,14 @@ namespace CombatMaster.View.UI.Gameplay
 
         private void ReleaseAction()
         {
+            var pointer = new PointerEventData(EventSystem.current) { pointerPress = _target.gameObject };
+            ExecuteEvents.Execute(_target.gameObject, pointer, ExecuteEvents.pointerUpHandler);
+            ExecuteEvents.Execute(_target.gameObject, pointer, ExecuteEvents.pointerClickHandler);
         }
 
         private void PressAction()
         {
+            ExecuteEvents.Execute(_target.gameObject, new PointerEventData(EventSystem.current) { pointerPress = _target.gameObject }, ExecuteEvents.pointerDownHandler);
         }
     }
 }

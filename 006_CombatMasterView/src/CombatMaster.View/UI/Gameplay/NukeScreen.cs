@@ -10,6 +10,13 @@ public class NukeScreen : APropertyBindableBehaviour
     [SerializeField] private Image _light;
     [SerializeField] private VideoPlayer _nukeVideoPlayer;
     
-    public void PlayNukeVideo() { }
-    public void Show() { }
+    public void PlayNukeVideo() => _nukeVideoPlayer.Play();
+
+    /// <summary>The nuke's flash: the light over the screen and its video.</summary>
+    public void Show()
+    {
+        gameObject.SetActive(true);
+        _light.enabled = true;
+        PlayNukeVideo();
+    }
 }

@@ -4,6 +4,10 @@ using Photon.Bolt;
 using UnityEngine;
 using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.View.Binders;
+using CombatMaster.Battle;
+using CombatMaster.GDI;
+using CombatMaster.GDI.BattlePerkExtensionInfos;
+using CombatMaster.GDI.Managers;
 
 namespace CombatMaster.View.UI.Gameplay
 {
@@ -61,8 +65,17 @@ namespace CombatMaster.View.UI.Gameplay
 
 		private float _gasMaskTime;
 
+		private float _nukeTime = -1f;
+
+		private float _lastTimeLeft;
+
+		private IBaseGameModeState State => BoltNetwork.SessionToken as IBaseGameModeState;
+
 		private void OnLocalPlayerAttached(PlayerRoot player)
 		{
+			_player = player;
+			_lastHealth = player.Health.Current;
+			_lastArmor = player.ArmorManager.Current;
 		}
 
 		private MatchState GetMatchState()
@@ -70,12 +83,23 @@ namespace CombatMaster.View.UI.Gameplay
 			return MatchState.None;
 		}
 
+		/// <summary>A nuke used counts down to its explosion, with its sound.</summary>
 		public override void OnEvent(UseBattlePerkGlobalEvent evnt)
 		{
+			if (GameBins.Entities.Get<BattlePerkInfo>(evnt.Perk)?.BattlePerksInfoExt is not NukeBattlePerkInfoExt nuke)
+				return;
+			_nukeTime = Time.time + nuke.TimeToExplosion;
+			if (_nukeInBoundSound)
+				_nukeInBoundSound.PlayOneShot();
+			RefreshAll();
 		}
 
 		private void Awake()
 		{
+			PlayerRoot.LocalPlayerSpawned += OnLocalPlayerAttached;
+			var player = PlayerServer.GetMyPlayerInstance();
+			if (player != null)
+				OnLocalPlayerAttached(player);
 		}
 
 		private string GetTimeLeftFormatted()
@@ -85,10 +109,30 @@ namespace CombatMaster.View.UI.Gameplay
 
 		private void OnDestroy()
 		{
+			PlayerRoot.LocalPlayerSpawned -= OnLocalPlayerAttached;
 		}
 
+		/// <summary>
+		/// The damage overlay fades after a hit, the vignette follows the health lost, the armor flash shows when the
+		/// armor breaks; the last ten seconds of the round sound once.
+		/// </summary>
 		private void Update()
 		{
+			if (_player != null)
+			{
+				if (_lastArmor > 0 && _player.ArmorManager.Current <= 0)
+					_armorDestroyTime = Time.time;
+				(_lastHealth, _lastArmor) = (_player.Health.Current, _player.ArmorManager.Current);
+				SetDamageOverlayVisible(Time.time - _damageOverlayTime < 1f);
+				if (_damageVignette != null)
+					_damageVignette.alpha = _player.IsDead ? 0f : 1f - _player.Health.GetHealthPercent();
+				SetArmorDestroyVisible(Time.time - _armorDestroyTime < 1f);
+			}
+			var timeLeft = State is { Phase: RoundPhase.BattlePlay } state ? state.TimeLeft : 0f;
+			if (_lastTimeLeft > 10f && timeLeft <= 10f && timeLeft > 0f && _10SecondsToEnd)
+				_10SecondsToEnd.PlayOneShot();
+			_lastTimeLeft = timeLeft;
+			RefreshAll();
 		}
 
 		[Bindable]
@@ -117,7 +161,7 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			get
 			{
-				return 0f;
+				return State?.WarmUpTimeLeft ?? 0f;
 			}
 		}
 
@@ -130,7 +174,14 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			get
 			{
-				return MatchState.None;
+				return State switch
+				{
+					null => MatchState.None,
+					{ Phase: RoundPhase.Prepare, WarmUpTimeLeft: > 0f } => MatchState.CountDown,
+					{ Phase: RoundPhase.Prepare } => MatchState.WaitForPlayers,
+					{ Phase: RoundPhase.Done } => MatchState.None,
+					_ => MatchState.GameLoop
+				};
 			}
 		}
 
@@ -139,7 +190,7 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			get
 			{
-				return null;
+				return NukeInboard ? System.TimeSpan.FromSeconds(_nukeTime - Time.time).ToString(@"mm\:ss") : null;
 			}
 		}
 
@@ -147,8 +198,25 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 		}
 
+		/// <summary>
+		/// The local player hit shows the damage and where it came from, and killed, the time to its respawn; the local
+		/// player's hit confirms with its sound.
+		/// </summary>
 		public override void OnEvent(MakeDamageGlobalEvent evnt)
 		{
+			if (_player == null)
+				return;
+			if (evnt.Target == _player.entity.NetworkId)
+			{
+				_damageOverlayTime = Time.time;
+				var attacker = BoltNetwork.FindEntity(evnt.Attacker);
+				if (_damageIndicator != null && attacker != null)
+					_damageIndicator.Show(_player.transform, attacker.transform.position);
+				if (evnt.IsKill && _player.RuleSet.CanRespawn && _respawnTimer != null)
+					_respawnTimer.Run(_player.RuleSet.RespawnDelay);
+			}
+			else if (evnt.Attacker == _player.entity.NetworkId)
+				ShowHitConfirm();
 		}
 
 		private int GetMinutesLeft()
@@ -203,7 +271,7 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			get
 			{
-				return false;
+				return _nukeTime > Time.time;
 			}
 		}
 
@@ -212,12 +280,13 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			get
 			{
-				return false;
+				return State is { Mode: Quadania.GameMode.BattleRoyale };
 			}
 		}
 
 		protected override void OnDisable()
 		{
+			base.OnDisable();
 		}
 
 		private float GetDamageOverlayAlpha()
@@ -231,6 +300,8 @@ namespace CombatMaster.View.UI.Gameplay
 
 		private void ShowHitConfirm()
 		{
+			if (_hitConfirm)
+				_hitConfirm.PlayOneShot();
 		}
 
 		private MatchState GetWarmUpState()
@@ -262,6 +333,8 @@ namespace CombatMaster.View.UI.Gameplay
 
 		private void SetDamageOverlayVisible(bool visible)
 		{
+			if (_damageOverlay != null)
+				_damageOverlay.alpha = visible ? 1f - (Time.time - _damageOverlayTime) : 0f;
 		}
 
 		private void UnsubscribeFromPlayer()
@@ -270,6 +343,8 @@ namespace CombatMaster.View.UI.Gameplay
 
 		private void SetArmorDestroyVisible(bool visible)
 		{
+			if (_armorDestroy != null)
+				_armorDestroy.alpha = visible ? 1f : 0f;
 		}
 	}
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.GDI;
 using CombatMaster.View.Binders;
 using CombatMaster.View.UI.ViewModels;
+using Cysharp.Threading.Tasks;
 using Photon.Bolt;
 using UnityEngine;
 
@@ -25,10 +27,42 @@ namespace CombatMaster.View.UI.Gameplay
         
         private void Awake()
         {
+            _playerCard.gameObject.SetActive(false);
         }
         
+        /// <summary>A highlight the global mask holds waits its turn, unless the same one of the same player already does.</summary>
         public override void OnEvent(BattleHighlightGlobalEvent args)
         {
+            var entry = new HighlightEntry { NetId = args.Player, Highlight = args.Highlight };
+            if (!_globalHighlightMask.Includes(args.Highlight) || _highlights.Contains(entry))
+                return;
+            _highlights.Enqueue(entry);
+            if (_highlights.Count == 1)
+                ShowHighlightsAsync().Forget();
+        }
+
+        /// <summary>Shows the banners one at a time: the player's card and the highlight's name.</summary>
+        private async UniTaskVoid ShowHighlightsAsync()
+        {
+            while (_highlights.Count > 0)
+            {
+                var entry = _highlights.Peek();
+                var player = BoltNetwork.FindEntity(entry.NetId)?.GetComponent<PlayerRoot>();
+                _playerCard.gameObject.SetActive(player != null);
+                if (player != null)
+                    _playerCard.Setup(NetPlayerData.Of(player.Info), player.entity.HasControl);
+                HighlightText = _lastHighlightText = $"{player?.Info.Name} {entry.Highlight.GetName()}";
+                RefreshAll();
+                if (_showAnimGroup != null)
+                    _showAnimGroup.PlayAnim();
+                if (_showSound)
+                    _showSound.PlayOneShot();
+                await UniTask.Delay(System.TimeSpan.FromSeconds(_showDelay), cancellationToken: this.GetCancellationTokenOnDestroy());
+                _highlights.Dequeue();
+            }
+            _playerCard.gameObject.SetActive(false);
+            HighlightText = null;
+            RefreshAll();
         }
 
         private struct HighlightEntry : IEquatable<HighlightEntry>
@@ -43,12 +77,12 @@ namespace CombatMaster.View.UI.Gameplay
 
             public bool Equals(HighlightEntry other)
             {
-                return NetId.Equals(other.NetId) && Highlight == other.Highlight;
+                return NetId.Equals(other.NetId) && Highlight.Equals(other.Highlight);
             }
 
             public override int GetHashCode()
             {
-                return (NetId.GetHashCode() * 397) ^ (Highlight != null ? Highlight.GetHashCode() : 0);
+                return (NetId.GetHashCode() * 397) ^ Highlight.GetHashCode();
             }
 
             public static bool operator ==(HighlightEntry left, HighlightEntry right)

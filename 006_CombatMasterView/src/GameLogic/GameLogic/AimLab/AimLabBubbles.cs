@@ -92,6 +92,7 @@ namespace CombatMaster.View.UI.ViewModels
                 _player.Turret.Attribute.TryGetModififedValue("BulletPower", out var BulletPower);
                 _player.Turret.ApplyDamage(camHit, (double)BulletPower);
                 _enabled[index] = false;
+                ResetTimeRelight();
                 CurrentScore += 10;
             }
             else
@@ -127,6 +128,8 @@ namespace CombatMaster.View.UI.ViewModels
 
                     float speedRatio = Math.Abs((y - verticalOffset / Math.Abs(position.x - _player.transform.position.x) * x) / (targetDistance / Math.Abs(position.x - _player.transform.position.x)));
                     float timeFactor = 90f - new Vector3(x, y, 0.0f).magnitude / speedRatio;
+                    if (float.IsNaN(timeFactor))
+                        timeFactor = 1f; // a player standing still: no time passes
                     if (_player.IsMovingBackward)
                     {
                         timeFactor = 1f / timeFactor;
@@ -174,6 +177,14 @@ namespace CombatMaster.View.UI.ViewModels
                 AudioSource audioSource;
                 _startSound.Play(this, this.transform.position, out audioSource);
             }
+        }
+
+        [SerializeField] private float _relightTime = 1f;
+
+        /// <summary>A bubble hit stays dark for the relight time.</summary>
+        private void ResetTimeRelight()
+        {
+            _timeTillRelight = _relightTime;
         }
     }
 }

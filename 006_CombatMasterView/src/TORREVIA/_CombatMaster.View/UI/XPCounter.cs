@@ -1,9 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Threading;
+using Cysharp.Threading.Tasks;
 using Telnovik.Audio;
 using Telnovik.Binding;
 using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
 using CombatMaster.View.Binders;
 using CombatMaster.View.DOTweenAnim;
 using Photon.Bolt;
@@ -46,9 +49,11 @@ namespace CombatMaster.View.UI
         [Bindable]
         private string ScoreGained
         {
-            get => null;
+            get => _scoreGained;
             set
             {
+                _scoreGained = value;
+                NotifyPropertyChanged(nameof(ScoreGained));
             }
         }
 
@@ -84,26 +89,84 @@ namespace CombatMaster.View.UI
 
         private void Awake()
         {
+            _cancellationToken = this.GetCancellationTokenOnDestroy();
         }
 
         #endregion
 
         #region Handlers
+        /// <summary>The local player's damage to another player adds its points to the counter.</summary>
         public override void OnEvent(MakeDamageGlobalEvent evnt)
         {
+            if (IsLocalPlayer(evnt.Attacker) && evnt.Target != evnt.Attacker)
+                AddScore(evnt.Damage);
         }
 
+        /// <summary>A highlight of the local player shows, one after the other, with the score the battle info gives it.</summary>
         public override void OnEvent(BattleHighlightGlobalEvent evnt)
         {
+            if (!IsLocalPlayer(evnt.Player))
+                return;
+            _commonBattleHighlightsQueue.Enqueue((evnt.Highlight, GameBins.Entities.BattleInfo.GetScore(evnt.Highlight)));
+            if (_commonBattleHighlightsQueue.Count == 1)
+                ShowHighlightsAsync().Forget();
         }
 
         protected override void OnDisable()
         {
+            base.OnDisable();
         }
         #endregion
 
         public void OnUpdateMyPlayerInstance(PlayerRoot playerRoot)
         {
+            _playerRoot = playerRoot;
+        }
+
+        private bool IsLocalPlayer(NetworkId player) => _playerRoot != null && _playerRoot.entity.NetworkId == player;
+
+        private void AddScore(int score)
+        {
+            _scoreAdditionsQueue.Enqueue(score);
+            if (_scoreAdditionsQueue.Count == 1)
+                ShowScoresAsync().Forget();
+        }
+
+        private async UniTaskVoid ShowScoresAsync()
+        {
+            while (_scoreAdditionsQueue.Count > 0)
+            {
+                _previousScore += _scoreAdditionsQueue.Peek();
+                ScoreGained = $"+{_previousScore}";
+                if (_xpCount)
+                    _xpCount.PlayOneShot();
+                if (_scoreTextAnim != null)
+                    _scoreTextAnim.Play();
+                await UniTask.Delay(TimeSpan.FromSeconds(_scoreDelay), cancellationToken: _cancellationToken);
+                _scoreAdditionsQueue.Dequeue();
+            }
+        }
+
+        private async UniTaskVoid ShowHighlightsAsync()
+        {
+            while (_commonBattleHighlightsQueue.Count > 0)
+            {
+                var (highlight, score) = _commonBattleHighlightsQueue.Peek();
+                var entry = Instantiate(_highlightPrefab, _highlightContainer);
+                entry.name = highlight.GetName();
+                entry.gameObject.SetActive(true);
+                var text = entry.GetComponentInChildren<TMPro.TMP_Text>(true);
+                if (text != null)
+                    text.text = $"{entry.name} +{score}";
+                if (_highlight)
+                    _highlight.PlayOneShot();
+                if (_iconAnimGroupTween != null)
+                    _iconAnimGroupTween.PlayAnim();
+                AddScore(score);
+                Destroy(entry.gameObject, _highlightRemoveDelay);
+                await UniTask.Delay(TimeSpan.FromSeconds(_highlightCommonDelay), cancellationToken: _cancellationToken);
+                _commonBattleHighlightsQueue.Dequeue();
+            }
         }
     }
 }

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using CombatMaster.Battle;
 using CombatMaster.Battle.Gameplay.Player;
-using CombatMaster.Battle.Utils;
-using CombatMaster.GDI.DependencyInjection;
 using CombatMaster.View.UI.ViewModels;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -37,6 +35,23 @@ namespace CombatMaster.View.UI {
             var player = game.GetPlayer();
             _playerRoot = player.PlayerRoot;
             GetOrCreateIndicator(_playerRoot);
+        }
+
+        private PlayerIndicatorViewModel GetOrCreateIndicator(PlayerRoot player) {
+            if (!_indicators.TryGetValue(player, out var indicator) || indicator == null) {
+                _indicators[player] = indicator = Instantiate(_playerIndicatorPrefab, _rectParent);
+                indicator.gameObject.SetActive(true);
+                indicator.Setup(player);
+            }
+            return indicator;
+        }
+
+        /// <summary>The mark stands over the player's head on the screen, hidden while the player is behind the camera.</summary>
+        private void UpdateIndicator(PlayerIndicatorViewModel indicator, PlayerRoot player) {
+            var screen = _camera.WorldToScreenPoint(player.transform.position + Vector3.up * _indicatorWorldPosOffset);
+            indicator.gameObject.SetActive(screen.z > 0f && !player.IsDead);
+            ((RectTransform)indicator.transform).anchoredPosition =
+                new Vector2(screen.x - Screen.width * 0.5f, screen.y - Screen.height * 0.5f + _indicatorScreenOffset);
         }
     }
 }

@@ -1,5 +1,8 @@
+using System.Linq;
 using Telnovik.Binding;
+using CombatMaster.Battle;
 using CombatMaster.Battle.Gameplay.Player;
+using Photon.Bolt;
 using CombatMaster.View.UI.ViewModels;
 using UnityEngine;
 
@@ -21,6 +24,8 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	private WeaponViewModel _weaponViewModel;
 
 	private PlayerRoot _spectatedPlayer;
+
+	private PlayerRoot _localPlayer;
 
 	private void Initialize()
 	{
@@ -45,7 +50,7 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	{
 		get
 		{
-			return null;
+			return _spectatedPlayer != null ? _spectatedPlayer.Info?.Name : null;
 		}
 	}
 
@@ -142,8 +147,17 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	{
 	}
 
+	/// <summary>While the local player is dead, another living player is watched (the next one when the watched dies).</summary>
 	private void Update()
 	{
+		if (_localPlayer == null)
+			_localPlayer = PlayerServer.GetMyPlayerInstance();
+		var spectating = _localPlayer != null && _localPlayer.IsDead;
+		if (!spectating)
+			_spectatedPlayer = null;
+		else if (_spectatedPlayer == null || _spectatedPlayer.IsDead)
+			ChangeSpectatorPlayer();
+		RefreshAll();
 	}
 
 	private void OnSpectatedPlayerDied()
@@ -173,6 +187,10 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	[Callable]
 	private void ChangeSpectatorPlayer()
 	{
+		var alive = Object.FindObjectsOfType<PlayerRoot>().Where(player => player != _localPlayer && !player.IsDead).ToList();
+		_spectatedPlayer = alive.Count == 0 ? null : alive[(alive.IndexOf(_spectatedPlayer) + 1) % alive.Count];
+		if (_netPlayerInfoViewModel != null)
+			_netPlayerInfoViewModel.Setup(_spectatedPlayer != null ? NetPlayerData.Of(_spectatedPlayer.Info) : null);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
@@ -187,8 +205,7 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	{
 		get
 		{
-			bool result = default(bool);
-			return result;
+			return _spectatedPlayer != null;
 		}
 	}
 
@@ -206,13 +223,15 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 		return result;
 	}
 
+	/// <summary>With no respawn, the spectator waits for the next round, or for the match's end once it is done.</summary>
 	[Bindable]
 	private SpectatorTip TipType
 	{
 		get
 		{
-			SpectatorTip result = default(SpectatorTip);
-			return result;
+			if (!IsActive || _localPlayer.RuleSet.CanRespawn)
+				return SpectatorTip.None;
+			return BoltNetwork.SessionToken is IBaseGameModeState { Phase: RoundPhase.Done } ? SpectatorTip.MatchEnd : SpectatorTip.NextRound;
 		}
 	}
 

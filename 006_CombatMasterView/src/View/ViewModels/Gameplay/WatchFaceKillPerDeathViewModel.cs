@@ -6,7 +6,7 @@ namespace CombatMaster.View
     using Battle;
     using TMPro;
     using Telnovik.Utils;
-    using Battle.Gameplay;
+    using CombatMaster.Battle.Gameplay;
 
     public class WatchFaceKillPerDeathViewModel : APropertyBindableBehaviour
     {

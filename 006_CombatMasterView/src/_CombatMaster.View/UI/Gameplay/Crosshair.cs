@@ -6,10 +6,6 @@ using System;
 using CombatMaster.Client;
 using DG.Tweening;
 using Cysharp.Threading.Tasks;
-using Client.Common.World.Forms;
-using CombatMaster.View.Common.Utils.Base;
-using Client.Common.World.Binders;
-using CombatMaster.WorldForms.Forms.SystemStore.Public;
 using CombatMaster.Battle;
 using Telnovik.Utils;
 using CombatMaster.Battle.Gameplay.Player;
@@ -124,7 +120,7 @@ namespace CombatMaster.View.UI.Gameplay
 		[Bindable]
 		private bool ShowAutoFireMarker => (_crosshairType & CrosshairKind.AutoFireMarker) != 0;
 		[Bindable]
-		private Vector2 AutoFireSize => _autoFireMarkerRect.sizeDelta;
+		private Vector2 AutoFireSize => _autoFireMarkerRect != null ? _autoFireMarkerRect.sizeDelta : Vector2.zero;
 		[Bindable]
 		private bool IsAutoFireReady => _autoFireProgress >= 1f;
 		[Bindable]
@@ -141,11 +137,37 @@ namespace CombatMaster.View.UI.Gameplay
         {
             _playerRoot = playerRoot;
         }
+        /// <summary>The local player's hit shows the hit marker, in the kill colour for a kill, turned a little.</summary>
         public override void OnEvent(global::Photon.Bolt.MakeDamageGlobalEvent evnt)
         {
+            if (_playerRoot == null || evnt.Attacker != _playerRoot.entity.NetworkId || evnt.Target == evnt.Attacker)
+                return;
+            CrosshairType |= CrosshairKind.Hitmarker;
+            HitMarkerColor = evnt.IsKill ? _hitMarkerKillColor : Color.white;
+            HitMarkerSize = new Vector2(_hitMarkerDefaultSize, _hitMarkerDefaultSize);
+            HitMarkerRotation = Quaternion.Euler(0f, 0f, UnityEngine.Random.Range(-_hitMarkerOffsetAngleRotation, _hitMarkerOffsetAngleRotation));
+            _hitMarkerTime = Time.time;
+            RefreshAll();
         }
+        /// <summary>
+        /// The crosshair fades out while the player is dead and comes back to its size; a hit marker shrinks and,
+        /// after its delay, fades and goes.
+        /// </summary>
         private void Update()
         {
+            var shown = _playerRoot != null && !_playerRoot.IsDead;
+            CrosshairAlpha = Mathf.MoveTowards(CrosshairAlpha, shown ? 1f : 0f, Time.deltaTime / _crosshairDisappearanceSpeed);
+            var speed = _playerRoot != null && _playerRoot.PlayerInput.IsShooting ? _crosshairDecreaseSpeedWhenUse : _crosshairDecreaseSpeedDefault;
+            CrosshairSize = Vector2.Lerp(CrosshairSize, new Vector2(_crosshairDefaultSize, _crosshairDefaultSize), Time.deltaTime * speed);
+            if ((CrosshairType & CrosshairKind.Hitmarker) != 0)
+            {
+                var age = Time.time - _hitMarkerTime;
+                HitMarkerSize -= HitMarkerSize * Mathf.Min(1f, _hitMarkerDecreaseSpeed * Time.deltaTime);
+                HitMarkerColor = new Color(HitMarkerColor.r, HitMarkerColor.g, HitMarkerColor.b, 1f - Mathf.Clamp01((age - _hitMarkerDisappearanceDelay) / _hitMarkerDisappearanceSpeed));
+                if (age >= _hitMarkerDisappearanceDelay + _hitMarkerDisappearanceSpeed)
+                    CrosshairType &= ~CrosshairKind.Hitmarker;
+            }
+            RefreshAll();
         }
     }
 }

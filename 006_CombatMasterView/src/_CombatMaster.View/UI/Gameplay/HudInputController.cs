@@ -1,17 +1,11 @@
+using System.Linq;
 using CombatMaster.Battle.Gameplay.Actors;
-using CombatMaster.Battle.Gameplay.Camera;
 using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.Battle.Server.Scenes;
-using CombatMaster.GDI.Localization;
-using CombatMaster.GDI.UI;
 using CombatMaster.View.DOTweenAnim;
-using CombatMaster.View.InputControllers;
 using CombatMaster.View.UI.ViewModels;
 using Telnovik.Audio;
 using Telnovik.Binding;
-using Modules.General;
-using Modules.General.Configs;
-using Modules.General.ScriptableObjects;
 using UnityEngine;
 
 namespace CombatMaster.View.UI.Gameplay
@@ -47,6 +41,8 @@ namespace CombatMaster.View.UI.Gameplay
 		
 		private Sprite _lastLethalWeaponSprite;
 		private ActorLoadoutDrop _nearestLoadoutDrop;
+
+		private bool IsOrientationPortrait => Screen.height > Screen.width;
 
 		private enum WeaponInventoryType
 		{
@@ -212,6 +208,11 @@ namespace CombatMaster.View.UI.Gameplay
 		public void OnUpdateMyPlayerInstance(PlayerRoot updatedPlayerRoot)
 		{
 			_myPlayerRoot = updatedPlayerRoot;
+
+			if (_myPlayerRoot == null)
+			{
+				return;
+			}
 			
 			_inputController = _myPlayerRoot.GameSession.InputController;
 
@@ -228,6 +229,9 @@ namespace CombatMaster.View.UI.Gameplay
 			}
 			
 			OnUpdateValues();
+
+			_nearestLoadoutDrop = FindObjectsOfType<ActorLoadoutDrop>()
+				.OrderBy(drop => Vector3.Distance(drop.transform.position, _myPlayerRoot.transform.position)).FirstOrDefault();
 
 			if (_comingSoonButton != null)
 			{
@@ -260,6 +264,9 @@ namespace CombatMaster.View.UI.Gameplay
 			IsDowned = _myPlayerRoot.IsDowned;
 			
 			DetermineActiveObjects();
+
+			var info = _myPlayerRoot.Info;
+			BattlePerkActive = info?.Perk != null && info.KillStreak >= info.Perk.KillStreakForActivate;
 			
 			PickUpItemActive = _inputController.CanPickUpWeapon && !BattlePerkActive;
 			
@@ -513,7 +520,7 @@ namespace CombatMaster.View.UI.Gameplay
 					
 					Vector3 position = Vector3.Distance(screenPosition, centerScreen) < _indicatorScreenOffset ? centerScreen : screenPosition;
 					
-					position = new Vector3(Mathf.Lerp(_transform.transform.position.x, position.x, Time.deltaTime * 8), Mathf.Lerp(_transform.transform.position.y, position.y, Time.deltaTime * 8), 0);
+					position = new Vector3(Mathf.Lerp(button.transform.position.x, position.x, Time.deltaTime * 8), Mathf.Lerp(button.transform.position.y, position.y, Time.deltaTime * 8), 0);
 					
 					button.transform.position = position;
 				}
@@ -863,8 +870,6 @@ namespace CombatMaster.View.UI.Gameplay
 		
 		private new void Awake()
 		{
-			base.Awake();
-			
 			_deniedSound = AudioManager.LoadAudioItem(_deniedSound, true);
 		}
 	}

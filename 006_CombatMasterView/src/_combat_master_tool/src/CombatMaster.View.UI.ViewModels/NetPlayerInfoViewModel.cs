@@ -1,25 +1,26 @@
 using Telnovik.Binding;
 using Photon.Bolt;
 using UnityEngine;
+using PlatformType = CombatMaster.GDI.GamePlatformType;
 
 namespace CombatMaster.View.UI.ViewModels
 {
     public class NetPlayerInfoViewModel : APropertyBindableBehaviour
     {
-        [Bindable] private string Nickname { get; }
+        [Bindable] private string Nickname => _playerData?.Name;
         [Bindable] private int Level { get; }
         [Bindable] private Sprite LevelIcon { get; }
         [Bindable] private Color LevelColor { get; }
-        [Bindable] private bool PlayerExist { get; }
-        [Bindable] private bool IsLocalPlayer { get; }
+        [Bindable] private bool PlayerExist => _playerData != null;
+        [Bindable] private bool IsLocalPlayer => _isLocal;
 
         [SerializeField] private EmblemViewModel _emblemViewModel;
         [SerializeField] private CallingCardViewModel _callingViewModel;
       
         [Bindable] private InputDevice InputType { get; }
-        [Bindable] private 㐙㐚㐚㐚㐚㐚㐙㐚㐚㐙㐚㐚㐚㐙㐚㐚㐙㐙㐚㐙㐚㐚㐙㐙㐙㐙㐙㐙㐙㐚㐙㐚㐙㐚㐙㐚㐙㐙㐚㐚㐚㐙㐙㐙㐙㐙㐚 PlatformType { get; }
+        [Bindable] private PlatformType PlatformType { get; }
         private Photon.Bolt.NetPlayerData _playerData;
-        private 㐚㐚㐙㐙㐚㐚㐙㐙㐙㐚㐙㐚㐚㐚㐚㐙㐚㐚㐚㐚㐙㐚㐚㐙㐚㐙㐙㐙㐙㐙㐙㐙㐙㐚㐙㐚㐚㐙㐙㐚㐙㐚㐙㐚㐙㐙㐚 _cachedInfo;
+        private Photon.Bolt.NetPlayerData _cachedInfo;
         private bool _isLocal;
 
         private enum InputDevice : int
@@ -70,8 +71,11 @@ namespace CombatMaster.View.UI.ViewModels
         private void Update()
         {
         }
+        /// <summary>Shows the player, or no one for null.</summary>
         public void Setup(Photon.Bolt.NetPlayerData playerData, bool isLocalPlayer = false)
         {
+            (_playerData, _isLocal) = (playerData, isLocalPlayer);
+            RefreshAll();
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using CombatMaster.GDI;
 using Photon.Bolt;
 using UdpKit;
 using UnityEngine;
@@ -32,6 +33,20 @@ namespace CombatMaster.Battle.GameSession
         }
 
         public override IBRGameModeDataState State { get; } = new DataState();
+
+        public BRMatchInfoExt MatchInfoExt => MatchInfo?.Extension as BRMatchInfoExt;
+
+        /// <summary>The safe zone now, and the one it closes to next: one zone of the match's list per zone time.</summary>
+        public BRZoneData CurrentZone => Zone(0);
+        public BRZoneData NextZone => Zone(1);
+
+        private BRZoneData Zone(int ahead)
+        {
+            var ext = MatchInfoExt;
+            if (ext == null || ext.Zones.Count == 0)
+                return default;
+            return ext.Zones[Mathf.Min(ext.Zones.Count - 1, (int)((RoundDuration - RoundTimeLeft) / ext.ZoneTime) + ahead)];
+        }
 
         private int Survivors => Players.Count(p => p.Root != null && !p.Root.IsDead);
 

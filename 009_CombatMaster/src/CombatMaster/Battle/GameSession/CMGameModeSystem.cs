@@ -1,4 +1,5 @@
 using System.Linq;
+using CombatMaster.GDI;
 using Photon.Bolt;
 using Photon.Bolt.LagCompensation;
 using UdpKit;
@@ -36,6 +37,8 @@ namespace CombatMaster.Battle.GameSession
         }
 
         public override ICMGameModeDataState State { get; } = new DataState();
+
+        public CmMatchInfoExt MatchInfoExt => MatchInfo?.Extension as CmMatchInfoExt;
 
         private int PlayersWithLives => Players.Count(p => p.Deaths < Lives);
 

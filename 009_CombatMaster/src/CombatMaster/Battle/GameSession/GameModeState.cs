@@ -11,6 +11,7 @@ namespace CombatMaster.Battle.GameSession
         public Quadania.GameMode Mode { get; set; }
         public RoundPhase Phase { get; set; }
         public float TimeLeft { get; set; }
+        public float WarmUpTimeLeft { get; set; }
         public int PlayersCount { get; set; }
 
         public virtual void Read(UdpPacket packet)
@@ -18,6 +19,7 @@ namespace CombatMaster.Battle.GameSession
             Mode = (Quadania.GameMode)packet.ReadInt();
             Phase = (RoundPhase)packet.ReadInt();
             TimeLeft = packet.ReadFloat();
+            WarmUpTimeLeft = packet.ReadFloat();
             PlayersCount = packet.ReadInt();
         }
 
@@ -26,6 +28,7 @@ namespace CombatMaster.Battle.GameSession
             packet.WriteInt((int)Mode);
             packet.WriteInt((int)Phase);
             packet.WriteFloat(TimeLeft);
+            packet.WriteFloat(WarmUpTimeLeft);
             packet.WriteInt(PlayersCount);
         }
     }

@@ -15,10 +15,15 @@ namespace CombatMaster.Battle.GameSession
         public int TeamId;
         public BoltConnection Connection;
         public PlayerRoot Root;
+        public PlayerRoot PlayerRoot => Root;
         public EntityType Operator;
         public BattlePerkInfo Perk;
         public int Kills;
         public int Deaths;
+        public int Headshots;
+        public int Bodyshots;
+        /// <summary>Kills since the player last died: a battle perk is ready at its streak.</summary>
+        public int KillStreak;
         public bool IsSpawned;
 
         public bool IsLocal => Connection == null;

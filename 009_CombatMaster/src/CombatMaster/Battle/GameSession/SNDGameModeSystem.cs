@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CombatMaster.Battle.Gameplay.Player;
+using CombatMaster.GDI;
 using Photon.Bolt;
 using UdpKit;
 using UnityEngine;
@@ -76,6 +77,8 @@ namespace CombatMaster.Battle.GameSession
         }
 
         public SNDModel Model { get; }
+
+        public SNDMatchInfoExt MatchInfoExt => MatchInfo?.Extension as SNDMatchInfoExt;
 
         public override ISNDGameModeDataState State { get; } = new DataState();
 

@@ -1,3 +1,4 @@
+using CombatMaster.GDI;
 using Photon.Bolt;
 using UdpKit;
 using UnityEngine;
@@ -28,12 +29,26 @@ namespace CombatMaster.Battle.GameSession
 
         public override IWorkoutGameModeState State { get; } = new DataState();
 
+        public WorkoutMatchInfoExt MatchInfoExt => MatchInfo?.Extension as WorkoutMatchInfoExt;
+
         protected override (Vector3, Quaternion) GetSpawnPositionAndRotation(PlayerBaseInfo player, bool usePriorityPoints = false) =>
             PoseOf(MapLevelDesign.ChooseSpawnPoint(MapLevelDesign.Instance.WorkoutSpawnPoints, EnemyPositions(player), usePriorityPoints));
 
         protected override RoundPhase OnRoundLoop(bool enteringState)
         {
             State.TimeInRound = RoundDuration - RoundTimeLeft;
+            var round = MatchInfoExt?.VisualState;
+            if (round != null)
+                (round.TimeInRound, round.RoundIsRecording) = (State.TimeInRound, true);
+            if (round != null && MatchInfoExt.IsResetRoundOrdered)
+            {
+                // the run so far ends: its time is the last one, the best one if shorter, and the round starts over
+                MatchInfoExt.IsResetRoundOrdered = false;
+                (round.LastTime, round.RoundIsRecording) = (round.TimeInRound, false);
+                round.BestTime = round.BestTime > 0f ? Mathf.Min(round.BestTime, round.LastTime) : round.LastTime;
+                GoTo(RoundState.Starting);
+                return RoundPhase.Prepare;
+            }
             return base.OnRoundLoop(enteringState);
         }
     }

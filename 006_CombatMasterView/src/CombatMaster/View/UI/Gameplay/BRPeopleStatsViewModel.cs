@@ -1,3 +1,4 @@
+using System.Linq;
 using Telnovik.Binding;
 using CombatMaster.Battle;
 using CombatMaster.Battle.GameSession;
@@ -28,19 +29,20 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			get
 			{
-				return default(int);
+				return _gameModeSystem != null ? _gameModeSystem.State.Survivors : 0;
 			}
 		}
 
+		/// <summary>Every player on a team of its own.</summary>
 		[Bindable]
-		private bool IsSoloMode => default(bool);
+		private bool IsSoloMode => _gameModeSystem != null && _gameModeSystem.Players.GroupBy(player => player.TeamId).All(team => team.Count() == 1);
 
 		[Bindable]
 		private int Kills
 		{
 			get
 			{
-				return default(int);
+				return _player != null && _player.Info != null ? _player.Info.Kills : 0;
 			}
 		}
 
@@ -54,7 +56,7 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			get
 			{
-				return default(int);
+				return _gameModeSystem != null ? _gameModeSystem.State.PlayersInHelicopter : 0;
 			}
 		}
 
@@ -74,6 +76,9 @@ namespace CombatMaster.View.UI.Gameplay
 
 		public void Setup(BRGameModeSystem gameModeSystem)
 		{
+			_gameModeSystem = gameModeSystem;
+			_player = PlayerServer.GetMyPlayerInstance();
+			RefreshAll();
 		}
 
 		private bool CheckIsSoloMode()
@@ -108,7 +113,7 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			get
 			{
-				return default(int);
+				return _gameModeSystem != null ? _gameModeSystem.Players.Where(player => player.Root != null && !player.Root.IsDead).Select(player => player.TeamId).Distinct().Count() : 0;
 			}
 		}
 
@@ -122,7 +127,7 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			get
 			{
-				return default(bool);
+				return _player != null && _player.Info != null && !_player.Info.IsSpawned;
 			}
 		}
 
@@ -154,8 +159,15 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 		}
 
+		/// <summary>The survivors' count plays its animation as it drops.</summary>
 		private void Update()
 		{
+			if (_gameModeSystem == null)
+				return;
+			if (Survivors != _lastSurvivors && _survivorsAnimation != null)
+				_survivorsAnimation.PlayAnim();
+			_lastSurvivors = Survivors;
+			RefreshAll();
 		}
 
 		public void Refresh(BRGameModeSystem gameModeSystem)

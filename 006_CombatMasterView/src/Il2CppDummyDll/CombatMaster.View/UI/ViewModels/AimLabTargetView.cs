@@ -25,14 +25,25 @@ namespace CombatMaster.View.UI.ViewModels
 
 		private void Awake()
 		{
+			_boxCollider = GetComponent<BoxCollider>();
+			IsAlive = true;
 		}
 
+		/// <summary>While alive, the target shows and can be hit.</summary>
 		private void Update()
 		{
+			_aliveView.SetActive(IsAlive);
+			if (_boxCollider != null)
+				_boxCollider.enabled = IsAlive;
 		}
 
+		/// <summary>The target is destroyed: its particles and its sound play.</summary>
 		public void PlayDeathEffect()
 		{
+			IsAlive = false;
+			_destroyedView.Play();
+			if (_audioItem)
+				_audioItem.PlayOneShot(_audioSource);
 		}
 	}
 }

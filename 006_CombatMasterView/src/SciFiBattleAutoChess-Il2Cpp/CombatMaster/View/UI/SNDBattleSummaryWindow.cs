@@ -1,9 +1,11 @@
 using CombatMaster.Battle;
+using CombatMaster.Battle.Gameplay.Player;
 using Telnovik.Audio;
 using Telnovik.Binding;
 using Telnovik.UI;
 using Photon.Bolt;
 using UnityEngine;
+using BattleWinState = CombatMaster.Battle.GameSession.WinState;
 
 namespace CombatMaster.View.UI
 {
@@ -12,31 +14,31 @@ namespace CombatMaster.View.UI
         [Bindable]
         private bool IsPlayerBlueTeam
         {
-            get;
+            get => PlayerServer.GetMyPlayerInstance()?.Info?.TeamId == 1;
         }
 
         [Bindable]
         private int PlayerTeamKills
         {
-            get;
+            get => _gameModeState == null ? 0 : IsPlayerBlueTeam ? _gameModeState.BlueTeamWins : _gameModeState.RedTeamWins;
         }
 
         [Bindable]
         private int EnemyTeamKills
         {
-            get;
+            get => _gameModeState == null ? 0 : IsPlayerBlueTeam ? _gameModeState.RedTeamWins : _gameModeState.BlueTeamWins;
         }
 
         [Bindable]
         private BattleWinState WinState
         {
-            get;
+            get => PlayerTeamKills == EnemyTeamKills ? BattleWinState.Draw : PlayerTeamKills > EnemyTeamKills ? BattleWinState.Victory : BattleWinState.Defeat;
         }
 
         [Bindable]
         private bool BlueWins
         {
-            get;
+            get => _gameModeState != null && _gameModeState.BlueTeamWins > _gameModeState.RedTeamWins;
         }
 
         [Bindable]
@@ -91,5 +93,15 @@ namespace CombatMaster.View.UI
         }
 
         private ISNDGameModeDataState _gameModeState;
+
+        /// <summary>The rounds each team won as the session ended them, with the sound of the local team's result.</summary>
+        protected override void Show(bool fromHistory)
+        {
+            _gameModeState = BoltNetwork.SessionToken as ISNDGameModeDataState;
+            RefreshAll();
+            var sound = WinState switch { BattleWinState.Victory => _victorySound, BattleWinState.Defeat => _defeatSound, _ => _drawSound };
+            if (sound)
+                sound.PlayOneShot();
+        }
     }
 }

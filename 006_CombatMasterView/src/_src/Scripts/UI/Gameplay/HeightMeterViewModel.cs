@@ -1,3 +1,4 @@
+using CombatMaster.Battle;
 using CombatMaster.Battle.Gameplay.Player;
 using Telnovik.Binding;
 using UnityEngine;
@@ -21,8 +22,10 @@ namespace CombatMaster.View.UI.Gameplay
         {
         }
 
+        /// <summary>The marker stands at the player's height between the ground and the drop height.</summary>
         private void UpdateMarker()
         {
+            _heightMarker.anchorMin = _heightMarker.anchorMax = new Vector2(_heightMarker.anchorMin.x, NormalizedHeight);
         }
 
         public void OnPlayerSpawned(PlayerRoot player)
@@ -31,7 +34,7 @@ namespace CombatMaster.View.UI.Gameplay
 
         private float CurrentHeight
         {
-            get => default;
+            get => _player.transform.position.y;
         }
 
         public void OnPlayerDied(PlayerRoot player)
@@ -48,10 +51,16 @@ namespace CombatMaster.View.UI.Gameplay
 
         private void Update()
         {
+            if (_player == null)
+                return;
+            RefreshHeight();
+            UpdateMarker();
+            RefreshAll();
         }
 
         private void RefreshHeight()
         {
+            (_lastHeight, _height) = (_height, CurrentHeight);
         }
 
         public void OnPlayerLanded(PlayerRoot player)
@@ -60,7 +69,7 @@ namespace CombatMaster.View.UI.Gameplay
 
         private float MaxHeight
         {
-            get => default;
+            get => MapLevelDesign.Instance.BRMapLevelDesign.GetSkySpawnPosition().position.y;
         }
 
         private void Awake()
@@ -69,7 +78,7 @@ namespace CombatMaster.View.UI.Gameplay
 
         private float MinHeight
         {
-            get => default;
+            get => 0f;
         }
 
         public void OnPlayerJumped(PlayerRoot player)
@@ -82,7 +91,7 @@ namespace CombatMaster.View.UI.Gameplay
 
         private float NormalizedHeight
         {
-            get => default;
+            get => Mathf.InverseLerp(MinHeight, MaxHeight, _height);
         }
 
         public void OnPlayerTeleported(PlayerRoot player)
@@ -97,8 +106,11 @@ namespace CombatMaster.View.UI.Gameplay
         {
         }
 
+        /// <summary>Follows the player's height as it falls from the sky.</summary>
         public void Setup(PlayerRoot player)
         {
+            _player = player;
+            _height = _lastHeight = CurrentHeight;
         }
 
         private void Show()
@@ -112,7 +124,7 @@ namespace CombatMaster.View.UI.Gameplay
         [Bindable]
         private float FallSpeed
         {
-            get => default;
+            get => (_lastHeight - _height) / Time.deltaTime;
         }
     }
 }

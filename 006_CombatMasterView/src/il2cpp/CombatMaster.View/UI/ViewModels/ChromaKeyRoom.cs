@@ -54,9 +54,10 @@ public partial class ChromaKeyRoom : APropertyBindableBehaviour
             this.disableMarkers = value;
         }
     }
+    [Bindable]
+    private bool EnableUI { get; set; } = true;
     private void Awake()
     {
-        base.Awake();
         this.ChangeChromaKayColor(ChromaKeyColor.Black);
     }
 }

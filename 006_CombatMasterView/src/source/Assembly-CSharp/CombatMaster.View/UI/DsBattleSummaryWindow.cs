@@ -1,4 +1,5 @@
 using CombatMaster.Battle.GameSession;
+using CombatMaster.Battle.Gameplay.Player;
 using Telnovik.Audio;
 using Telnovik.Binding;
 using Telnovik.UI;
@@ -42,21 +43,29 @@ namespace CombatMaster.View.UI
 			return default(bool);
 		}
 
-		protected override void Show(bool immediate) { }
+		/// <summary>How the slayers and demons ended, with the sound of the local player's side's result.</summary>
+		protected override void Show(bool immediate)
+		{
+			_gameModeState = BoltNetwork.SessionToken as IDSGameModeDataState;
+			RefreshAll();
+			var sound = WinState == DsWinState.Draw ? _drawSound : IsSlayersWin == IsPlayerSlayer ? _victorySound : _defeatSound;
+			if (sound)
+				sound.PlayOneShot();
+		}
 
 		[Bindable]
 		private bool IsSlayersWin
 		{
 			get
 			{
-				return default(bool);
+				return WinState == DsWinState.Slayers;
 			}
 		}
 
 		[Bindable]
 		private bool IsWinState(DsWinState state)
 		{
-			return default(bool);
+			return state == WinState;
 		}
 
 		[Bindable]
@@ -64,7 +73,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				return default(bool);
+				return PlayerServer.GetMyPlayerInstance()?.Info?.TeamId == (int)DsWinState.Slayers;
 			}
 		}
 
@@ -87,12 +96,18 @@ namespace CombatMaster.View.UI
 			return default(bool);
 		}
 
+		/// <summary>The slayers won by curing every demon, the demons by killing every slayer; at the time's end, the survivors count.</summary>
 		[Bindable]
 		private BattleResult ResultDescription
 		{
 			get
 			{
-				return default(BattleResult);
+				return WinState switch
+				{
+					DsWinState.Slayers => BattleResult.AllDemonsAreRevived,
+					DsWinState.Demons => BattleResult.AllSlayersAreDead,
+					_ => PlayerServer.GetMyPlayerInstance() is { IsDead: false } ? BattleResult.TimeOutYouSurvived : BattleResult.TimeOutSlayersSurvived
+				};
 			}
 		}
 
@@ -119,7 +134,7 @@ namespace CombatMaster.View.UI
 		[Bindable]
 		private bool IsResult(BattleResult result)
 		{
-			return default(bool);
+			return result == ResultDescription;
 		}
 
 		[Bindable]
@@ -127,7 +142,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				return default(DsWinState);
+				return _gameModeState?.WinState ?? DsWinState.None;
 			}
 		}
 	}

@@ -77,6 +77,8 @@ namespace CombatMaster.Battle.GameSession
 
         protected int PlayersCount => playersCount;
 
+        public GameModeCvars Cvars => cvars;
+
         public override float FloatingPlayerArrowVisibilityRange { get; protected set; }
         public override void Attached()
         {
@@ -175,6 +177,7 @@ namespace CombatMaster.Battle.GameSession
             State.Mode = MatchInfo.Mode;
             State.Phase = CurrentRoundPhase;
             State.TimeLeft = RoundTimeLeft;
+            State.WarmUpTimeLeft = roundState == RoundState.Starting ? Mathf.Max(0f, MatchInfo.WarmUpTime - stateTime) : 0f;
             State.PlayersCount = Players.Count;
             BoltNetwork.UpdateSession(State);
         }
@@ -242,10 +245,15 @@ namespace CombatMaster.Battle.GameSession
         protected virtual void OnPlayerDied(PlayerRoot victim, BoltEntity attacker)
         {
             victim.Info.Deaths++;
+            victim.Info.KillStreak = 0;
             victim.Info.IsSpawned = false;
             var killer = Players.Find(p => p.Root != null && p.Root.entity == attacker);
             if (killer != null && killer != victim.Info)
+            {
                 killer.Kills++;
+                killer.KillStreak++;
+                new BattleHighlightGlobalEvent { Player = attacker.NetworkId, Highlight = new BattleHighlight(BattleHighlight.BaseKill) }.Send();
+            }
             if (RuleSet.CanRespawn && roundState == RoundState.Loop)
                 SpawnPlayerAsync(victim, respawnDelay).Forget();
         }

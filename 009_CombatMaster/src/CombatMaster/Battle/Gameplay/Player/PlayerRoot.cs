@@ -46,6 +46,96 @@ namespace CombatMaster.Battle.Gameplay.Player
             public bool IsShooting;
         }
 
+        /// <summary>The armor plates the player wears (each a config group) and the armor points they hold.</summary>
+        public class ArmorState
+        {
+            public int ArmorConfigGroupsCount;
+            public int Current;
+            public int Max = 150;
+
+            public bool HasArmor => ArmorConfigGroupsCount > 0 && Current > 0;
+        }
+
+        public class BombState
+        {
+            public bool IsBombPlantingOrDefusing;
+        }
+
+        /// <summary>While a bot plays in the player's place, the player asks to take over by pressing fire.</summary>
+        public class SpawnerState
+        {
+            public bool IsBotReady;
+            public bool ReleaseFromBotRequested;
+
+            public void SendPressFireToReleaseFromBot() => ReleaseFromBotRequested = true;
+        }
+
+        /// <summary>The shop a player may open while it stands at a buy station.</summary>
+        public class ShopState
+        {
+            private readonly PlayerRoot _player;
+
+            internal ShopState(PlayerRoot player) => _player = player;
+
+            public bool CanOpenShop => _player.Arming != null && _player.Arming.NearbyBuyStation != null;
+        }
+
+        /// <summary>The player's session in the match: its input and its shop.</summary>
+        public class SessionState
+        {
+            internal SessionState(PlayerRoot player) => (InputController, OpenShop) = (new InputControllerBase(player), new ShopState(player));
+
+            public InputControllerBase InputController { get; }
+            public ShopState OpenShop { get; }
+        }
+
+        /// <summary>Values of a part of the player that effects change by name ("MinDecay", "BulletPower").</summary>
+        public class AttributeSet
+        {
+            private readonly System.Collections.Generic.Dictionary<string, object> _values = new();
+
+            public bool TryGetModififedValue(string name, out object value) => _values.TryGetValue(name, out value);
+
+            public void Set(string name, object value) => _values[name] = value;
+        }
+
+        /// <summary>The player's aim: shots cast from a point along where the camera looks.</summary>
+        public class CamState
+        {
+            private readonly PlayerRoot _player;
+
+            internal CamState(PlayerRoot player) => _player = player;
+
+            public readonly AttributeSet Attribute = new();
+
+            public void SetModifier(string name, object value, bool enable)
+            {
+                if (enable)
+                    Attribute.Set(name, value);
+            }
+
+            public bool ShootFrom(Vector3 origin, out RaycastHit hit) => Physics.Raycast(new Ray(origin, _player.LockRoot.forward), out hit);
+        }
+
+        /// <summary>The gun of the player: its tip, its values, and the damage its shot makes to what it hit.</summary>
+        public class TurretState
+        {
+            private readonly PlayerRoot _player;
+
+            internal TurretState(PlayerRoot player) => _player = player;
+
+            public Transform GunTip;
+            public readonly AttributeSet Attribute = new();
+
+            public void ApplyDamage(RaycastHit hit, double damage) =>
+                hit.collider?.GetComponentInParent<IRayDamage>()?.TakeDamage(_player.entity, null, BoltHitboxType.Body, default, DamageType.Shoot, default, (int)damage);
+        }
+
+        public class HitState
+        {
+            public GameObject ImpactParticle;
+        }
+
         [SerializeField] public Transform body;
         [SerializeField] private Transform _motor;
         [SerializeField] private Transform _lockRoot;
@@ -55,6 +145,14 @@ namespace CombatMaster.Battle.Gameplay.Player
         public readonly HealthState Health = new HealthState();
         public readonly InventoryState Inventory = new InventoryState();
         public readonly InputState PlayerInput = new InputState();
+        public readonly ArmorState ArmorManager = new ArmorState();
+        public readonly BombState CharacterBomb = new BombState();
+        public readonly SpawnerState PlayerSpawner = new SpawnerState();
+        public readonly HitState Hit = new HitState();
+        private Actors.Actors _actors;
+        private SessionState _gameSession;
+        private CamState _cam;
+        private TurretState _turret;
 
         public event Action<PlayerRoot, BoltEntity> Died;
 
@@ -69,6 +167,20 @@ namespace CombatMaster.Battle.Gameplay.Player
         public bool IsTerrorist => Info != null && Info.TeamId == 2;
         public PlayerArming Arming => GetComponent<PlayerArming>();
         public PlayerMobView MobView => GetComponentInChildren<PlayerMobView>(true);
+        public Actors.Actors Actors => _actors ??= new Actors.Actors(this);
+        public SessionState GameSession => _gameSession ??= new SessionState(this);
+        public CamState Cam => _cam ??= new CamState(this);
+        public TurretState Turret => _turret ??= new TurretState(this) { GunTip = _lockRoot };
+        public Rigidbody MotorRigidbody => _motor != null ? _motor.GetComponent<Rigidbody>() : null;
+        public bool IsMovingBackward => MotorRigidbody != null && Vector3.Dot(MotorRigidbody.velocity, transform.forward) < 0f;
+        /// <summary>Holding an object that takes both hands: no weapon of its own works meanwhile.</summary>
+        public bool IsHolder { get; set; }
+        /// <summary>Riding something (a zip line).</summary>
+        public bool IsMounted { get; set; }
+        public bool Enabled { get => enabled; set => enabled = value; }
+
+        /// <summary>The view of the player's body, which keeps its stat sheet.</summary>
+        public PlayerMobView GetView() => MobView;
 
         public void Setup(PlayerBaseInfo info, PlayerRuleSet ruleSet)
         {
@@ -111,6 +223,11 @@ namespace CombatMaster.Battle.Gameplay.Player
             if (!isDamageable || damage <= 0)
                 return;
             Health.Current = Mathf.Max(0, Health.Current - damage);
+            var shooter = attacker != null ? attacker.GetComponent<PlayerRoot>()?.Info : null;
+            if (shooter != null && hitType == BoltHitboxType.Head)
+                shooter.Headshots++;
+            else if (shooter != null)
+                shooter.Bodyshots++;
             var killed = Health.Current == 0 && (IsDowned || !RuleSet.CanBeDowned);
             new MakeDamageGlobalEvent { Attacker = attacker != null ? attacker.NetworkId : default, Target = entity.NetworkId, Damage = damage, IsKill = killed }.Send();
             if (Health.Current > 0)

@@ -1,8 +1,6 @@
-using CombatMaster.DataModels;
 using CombatMaster.GDI;
 using Telnovik.Binding;
 using UnityEngine;
-using CombatMaster.Services.BattleRoyale;
 
 namespace CombatMaster.View.UI.ViewModels
 {

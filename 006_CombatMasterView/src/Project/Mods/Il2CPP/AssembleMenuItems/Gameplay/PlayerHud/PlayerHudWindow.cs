@@ -1,3 +1,4 @@
+using CombatMaster.Battle.Gameplay.Player;
 using Telnovik.Binding;
 using Telnovik.UI;
 using UnityEngine;
@@ -12,22 +13,42 @@ namespace CombatMaster.View.UI.Gameplay
         [SerializeField] private XPCounter _xpCounter;
 
         private CanvasGroup _canvasGroup;
+        private PlayerRoot _player;
 #pragma warning restore 0649
 
 		private void OnDestroy() {
+            PlayerRoot.LocalPlayerSpawned -= OnLocalPlayerSpawned;
         }
 
 		private void Start() {
+            var player = PlayerServer.GetMyPlayerInstance();
+            if (player != null)
+                OnLocalPlayerSpawned(player);
         }
 
 		protected override void Awake() {
+            base.Awake();
+            _canvasGroup = GetComponent<CanvasGroup>();
+            PlayerRoot.LocalPlayerSpawned += OnLocalPlayerSpawned;
         }
 
 		[Callable]
         private void OpenBattleMenuWindow() {
+            ((PlayerUIManager)Manager).Windows().BattleMenuWindow.Open();
         }
 
+		/// <summary>The HUD hides while the local player is dead.</summary>
 		private void Update() {
+            if (_canvasGroup != null)
+                _canvasGroup.alpha = _player != null && _player.IsDead ? 0f : 1f;
+        }
+
+        /// <summary>The HUD's parts follow the player this peer controls.</summary>
+        private void OnLocalPlayerSpawned(PlayerRoot player) {
+            _player = player;
+            _hudInputController.OnUpdateMyPlayerInstance(player);
+            _crosshair.OnUpdateMyPlayerInstance(player);
+            _xpCounter.OnUpdateMyPlayerInstance(player);
         }
     }
 }

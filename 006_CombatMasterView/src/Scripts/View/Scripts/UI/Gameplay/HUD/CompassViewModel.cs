@@ -118,7 +118,19 @@ namespace CombatMaster.View.UI.Gameplay
 
         private void Update()
         {
+            if (_playerRoot == null)
+                return;
             MainDegree = GetDegreeText(_playerRoot.transform.eulerAngles.y, _currentStep);
+            foreach (var indicator in _spawnedIndicators)
+                indicator.RectTransform().anchoredPosition = GetScreenPos(indicator.Player.transform.position);
+            NotifyPropertyChanged(nameof(MainDegree));
+        }
+
+        /// <summary>The heading in whole degrees (to the step, if one), or its direction's letters on one.</summary>
+        private string GetDegreeText(float angle, int step)
+        {
+            var degree = (step > 0 ? Mathf.RoundToInt(angle / step) * step : Mathf.RoundToInt(angle)) % 360;
+            return _minidegreeTable.TryGetValue(degree, out var letter) ? letter : degree.ToString();
         }
         
         private void OnDestroy()
@@ -164,7 +176,6 @@ namespace CombatMaster.View.UI.Gameplay
                 if (!_minidegreeTable.TryGetValue(degree, out var letter) || !_minidegreeLetters.Contains(letter))
                 {
                     _miniDegrees[i].Line.sizeDelta = new Vector2(1f, _miniDegrees[i].Line.sizeDelta.y);
-                    _miniDegrees[i].Line.anchoredPosition = screenPos;
                     switch (degree)
                     {
                         case 0:
@@ -174,6 +185,7 @@ namespace CombatMaster.View.UI.Gameplay
                             screenPos.x *= 0.7f;
                             break;
                     }
+                    _miniDegrees[i].Line.anchoredPosition = screenPos;
                 }
                 else
                 {

@@ -1,4 +1,5 @@
 using System.Threading;
+using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.GDI;
 using Cysharp.Threading.Tasks;
 using UnityEngine;
@@ -7,6 +8,12 @@ namespace CombatMaster.Battle.Gameplay
 {
     public partial class WatchesWristbandView
     {
+        /// <summary>The watch face was turned on or off: what it shows is to be read again.</summary>
+        public event System.Action OnWristbandToggleRefresh;
+
+        /// <summary>The player wearing the watch.</summary>
+        public PlayerRoot GetCombatMaster() => PlayerRoot;
+
         /// <summary>Shows the face of the data's type (the child of the faces named after it) and its highlight.</summary>
         private void SetWatchFaceData(WatchFaceData watchFaceData)
         {

@@ -33,11 +33,13 @@ namespace CombatMaster.Battle.Gameplay
             {
                 WatchFaceOnTapAsync().Forget();
             }
+            OnWristbandToggleRefresh?.Invoke();
         }
 
         public void DisableWatchFace()
         {
             _watchfaceCanvas.gameObject.SetActive(false);
+            OnWristbandToggleRefresh?.Invoke();
         }
 
         public void UpdateWatchFaceData(WatchFaceData watchFaceData, bool displayNew = false)

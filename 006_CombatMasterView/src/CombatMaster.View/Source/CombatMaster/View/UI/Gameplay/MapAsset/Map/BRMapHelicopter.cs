@@ -6,6 +6,7 @@ namespace CombatMaster.View.UI.Gameplay
 	{
 		private void Update()
 		{
+			_helix.localRotation *= Quaternion.Euler(0f, 0f, _rotationSpeed * Time.deltaTime);
 		}
 
 		[SerializeField]

@@ -1,0 +1,26 @@
+using System.Linq;
+using System.Reflection;
+
+namespace CombatMaster.GDI
+{
+    /// <summary>
+    /// The battle highlights by flag: a highlight's name (its flag's), whether a mask holds it, and the score the
+    /// battle info gives it (the field of the same name). A highlight keeps its flags in its private serialized field.
+    /// </summary>
+    public static class BattleHighlightExtensions
+    {
+        private static readonly FieldInfo Data = typeof(BattleHighlight).GetField("_data", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        private static readonly (string Name, long Flag)[] Flags = typeof(BattleHighlight).GetFields(BindingFlags.Public | BindingFlags.Static)
+            .Where(field => field.IsLiteral && field.FieldType == typeof(long)).Select(field => (field.Name, (long)field.GetRawConstantValue())).ToArray();
+
+        private static long Of(BattleHighlight highlight) => (long)Data.GetValue(highlight);
+
+        public static string GetName(this BattleHighlight highlight) => Flags.FirstOrDefault(flag => flag.Flag == Of(highlight)).Name;
+
+        public static bool Includes(this BattleHighlight mask, BattleHighlight highlight) => (Of(mask) & Of(highlight)) == Of(highlight);
+
+        public static int GetScore(this BattleInfo info, BattleHighlight highlight) =>
+            info != null && highlight.GetName() is { } name && typeof(BattleInfo).GetField(name)?.GetValue(info) is ushort score ? score : 0;
+    }
+}

@@ -1,0 +1,15 @@
+using CombatMaster.Battle.Gameplay.Player;
+using UnityEngine;
+
+namespace CombatMaster.View.UI.Gameplay
+{
+    /// <summary>
+    /// Another player's mark on the compass
+    /// </summary>
+    public class CompassPlayerIndicator : MonoBehaviour
+    {
+        public PlayerRoot Player { get; private set; }
+
+        public void Init(PlayerRoot player) => Player = player;
+    }
+}

@@ -1,0 +1,68 @@
+using CombatMaster.Battle.Gameplay.Player;
+using CombatMaster.View.UI;
+using CombatMaster.View.UI.Gameplay;
+using Telnovik.Binding;
+using TMPro;
+using UnityEngine;
+using static CombatMaster.Tests.BattleScene;
+
+namespace CombatMaster.Tests
+{
+    /// <summary>The battle UI as its prefab is wired (the HUD as the manager's desktop); a view model read as its binders do.</summary>
+    internal static class HudScene
+    {
+        public static T Get<T>(APropertyBindableBehaviour vm, string path) => PropertyContext.GetGetFunc<T>(vm, path)();
+        public static bool B(APropertyBindableBehaviour vm, string path) => Get<bool>(vm, path);
+        public static int I(APropertyBindableBehaviour vm, string path) => Get<int>(vm, path);
+        public static string S(APropertyBindableBehaviour vm, string path) => Get<string>(vm, path);
+        public static void Call(APropertyBindableBehaviour vm, string path) => PropertyContext.GetCallAction(vm, path)();
+
+        public static RectTransform Rect(Transform parent, string name)
+        {
+            var rect = (RectTransform)new GameObject(name, typeof(RectTransform)).transform;
+            rect.SetParent(parent, false);
+            return rect;
+        }
+
+        public static T Under<T>(Transform parent, string name, params (string, object)[] fields) where T : Component =>
+            Engine.Wire(Child(parent, name).gameObject.AddComponent<T>(), fields);
+
+        public static PlayerHudWindow Open()
+        {
+            var root = Inactive("PlayerUI");
+            var hud = Inactive("PlayerHud");
+            hud.AddComponent<CanvasGroup>();
+            var input = Child(hud.transform, "Input");
+            var pickUp = Rect(input, "PickUp").gameObject.AddComponent<PickUpItemButton>();
+            var controller = Under<HudInputController>(input, "Controller", ("_joystickView", Under<MovingJoystickView>(input, "Joystick")),
+                ("_pickUpWeaponButton", pickUp), ("_clampButtonRect", Rect(input, "Clamp")), ("_openLoadoutDropButton", Rect(input, "LoadoutDrop")));
+            controller.gameObject.AddComponent<HudInputBinder>();
+            var highlight = Inactive("Highlight");
+            highlight.AddComponent<BindableDataStore>();
+            Child(highlight.transform, "Text").gameObject.AddComponent<TextMeshProUGUI>();
+            var xp = Child(hud.transform, "XP").gameObject;
+            xp.AddComponent<CanvasGroup>();
+            Engine.Wire(xp.AddComponent<XPCounter>(), ("_highlightContainer", Child(xp.transform, "Highlights")), ("_highlightPrefab", highlight.GetComponent<BindableDataStore>()),
+                ("_highlightCommonDelay", 0.5f), ("_highlightRemoveDelay", 2f), ("_scoreDelay", 0.1f));
+            Engine.Wire(hud.AddComponent<PlayerHudWindow>(), ("_hudInputController", controller), ("_crosshair", Under<Crosshair>(hud.transform, "Crosshair")),
+                ("_xpCounter", xp.GetComponent<XPCounter>()));
+            var manager = Engine.Wire(root.AddComponent<PlayerUIManager>(), ("_windowsContainer", Child(root.transform, "Windows")),
+                ("_desktopOpener", new (string, object)[] { ("_window", hud.GetComponent<PlayerHudWindow>()) }));
+            root.SetActive(true);
+            Engine.Run(3);
+            return (PlayerHudWindow)manager.DesktopWindow;
+        }
+
+        public static T Summary<T>() where T : Telnovik.UI.UIWindow
+        {
+            var manager = Open().Manager;
+            var window = Inactive(typeof(T).Name, manager.transform).AddComponent<T>();
+            manager.Open(window);
+            Engine.Run(5);
+            return window;
+        }
+
+        public static void Kill(PlayerRoot victim, PlayerRoot killer, int damage = 1000) =>
+            victim.TakeDamage(killer.entity, null, Photon.Bolt.LagCompensation.BoltHitboxType.Head, default, Quadania.DamageType.Shoot, default, damage);
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using CombatMaster.Battle.GameSession;
+using CombatMaster.Battle.Gameplay;
+using CombatMaster.View.UI.ViewModels;
+using UnityEngine;
+using Xunit;
+using static CombatMaster.Tests.BattleScene;
+using static CombatMaster.Tests.HudScene;
+
+namespace CombatMaster.Tests
+{
+    public class MatchAimLabTests : EngineTest
+    {
+        [Fact]
+        public void BubblesScoreRelightAndTimeWhileThePlayerMoves()
+        {
+            var player = StartMatch<TDMGameModeSystem>().Players[0].Root;
+            var motor = player.Motor.gameObject.AddComponent<Rigidbody>();
+            (player.Hit.ImpactParticle, motor.velocity) = (Inactive("Impact"), new Vector3(0.5f, 0, 0));
+            player.Turret.Attribute.Set("BulletPower", 25.0);
+            var lab = Inactive("Bubbles");
+            lab.transform.position = player.LockRoot.position + new Vector3(1, 0, 10);
+            lab.AddComponent<Collider>().size = new Vector3(3, 1, 1);
+            var bubbles = Engine.Wire(lab.AddComponent<AimLabBubbles>(), ("_timerTime", 6000f), ("_tickSound", Sound("tick")), ("_startSound", Sound("start")));
+            lab.SetActive(true);
+            Engine.Frame();
+            Call(bubbles, "ShootToBubble(3)");
+            Engine.Run(30);
+            Assert.Equal((10, false), (I(bubbles, "CurrentScore"), B(bubbles, "IsBubbleActive(3)")));
+            Engine.Run(40);
+            Assert.True(B(bubbles, "IsBubbleActive(3)"));
+            player.LockRoot.rotation = Quaternion.Euler(0, 90, 0);
+            Call(bubbles, "ShootToBubble(4)");
+            Assert.Equal(5, I(bubbles, "CurrentScore"));
+            motor.velocity = Vector3.zero;
+            var still = Get<TimeSpan>(bubbles, "Timer");
+            Engine.Run(10);
+            Assert.Equal(still, Get<TimeSpan>(bubbles, "Timer"));
+            motor.velocity = new Vector3(0.5f, 0, 0);
+            Assert.True(Engine.RunUntil(() => Get<TimeSpan>(bubbles, "Timer") <= TimeSpan.Zero));
+            Call(bubbles, "Restart");
+            Assert.Equal((0, 6000.0), (I(bubbles, "CurrentScore"), Get<TimeSpan>(bubbles, "Timer").TotalSeconds));
+            var alive = Inactive("Alive");
+            var target = Make<AimLabTargetView>("Target", ("_aliveView", alive), ("_destroyedView", Make<ParticlesController>("Debris")));
+            target.PlayDeathEffect();
+            Engine.Frame();
+            Assert.False(alive.activeSelf || target.IsAlive);
+        }
+    }
+}

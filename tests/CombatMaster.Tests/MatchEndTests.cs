@@ -1,0 +1,48 @@
+using CombatMaster.Battle.GameSession;
+using CombatMaster.View.UI;
+using CombatMaster.View.UI.ViewModels;
+using Photon.Bolt;
+using UnityEngine;
+using Xunit;
+using static CombatMaster.Tests.BattleScene;
+using static CombatMaster.Tests.HudScene;
+
+namespace CombatMaster.Tests
+{
+    public class MatchEndTests : EngineTest
+    {
+        [Fact]
+        public void TdmSummaryAndReportShowTheWinAndTopKillers()
+        {
+            var tdm = StartMatch<TDMGameModeSystem>();
+            Join(1, "Guest");
+            tdm.Cvars.ScoreLimit = 2;
+            RunToBattle();
+            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+            Kill(guest, host);
+            Engine.RunUntil(() => !guest.IsDead);
+            Kill(guest, host);
+            Engine.RunUntil(() => Session<ITDMGameModeDataState>().Phase > CombatMaster.Battle.RoundPhase.BattlePlay);
+            var window = Summary<TDMBattleSummaryWindow>();
+            Assert.True(B(window, "IsWinState(Victory)") && B(window, "IsResult(ScoreLimitReached)") && B(window, "BlueWins"));
+            Assert.Equal((2, 0), (I(window, "PlayerTeamKills"), I(window, "EnemyTeamKills")));
+            var cards = new[] { Make<NetPlayerInfoViewModel>("1"), Make<NetPlayerInfoViewModel>("2"), Make<NetPlayerInfoViewModel>("3") };
+            var report = Make<AAReportSummaryTab>("Report", ("_topKillingCardViews", cards), ("_callingCardsAnimGroup", Make<TweenAnimsGroup>("Cards", ("_tweens", new object[0]))));
+            report.Show();
+            Assert.Equal(("Host", "Guest", false), (S(cards[0], "Nickname"), S(cards[1], "Nickname"), B(cards[2], "PlayerExist")));
+            Assert.True(B(report, "ShowFirstPlaceSign") && B(cards[0], "IsLocalPlayer"));
+        }
+
+        [Fact]
+        public void DsSummaryShowsTheSlayersWin()
+        {
+            var ds = StartMatch<DSGameModeSystem>();
+            Join(1, "Guest");
+            RunToBattle();
+            Kill(ds.Players[1].Root, ds.Players[0].Root);
+            Engine.Run(5);
+            var window = Summary<DsBattleSummaryWindow>();
+            Assert.True(B(window, "IsSlayersWin") && B(window, "IsPlayerSlayer") && B(window, "IsResult(AllDemonsAreRevived)"));
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using CombatMaster.Battle.GameSession;
+using CombatMaster.GDI;
+using CombatMaster.View.UI.Gameplay;
+using Photon.Bolt;
+using TMPro;
+using UnityEngine;
+using Xunit;
+using static CombatMaster.Tests.BattleScene;
+using static CombatMaster.Tests.HudScene;
+
+namespace CombatMaster.Tests
+{
+    public class MatchModeViewTests : EngineTest
+    {
+        [Fact]
+        public void CmViewShowsItsModeAndTheTdmViewStaysHidden()
+        {
+            var (tdmView, cmView) = (new GameObject("TdmView"), new GameObject("CmView"));
+            Make<TDMGameModeView>("Tdm", ("_view", tdmView));
+            var cm = Make<CMGameModeView>("Cm", ("_view", cmView));
+            var system = StartMatch<CMGameModeSystem>("Match:0:3");
+            Join(1, "Guest");
+            RunToBattle();
+            Engine.Run(2);
+            var (host, guest) = (system.Players[0].Root, system.Players[1].Root);
+            Assert.True(cmView.activeSelf && !tdmView.activeSelf);
+            (host.ArmorManager.Current, host.ArmorManager.Max) = (75, 150);
+            Kill(host, guest, 25);
+            Assert.Equal((0.75f, 0.5f, "2/2", "0:29", true), (Get<float>(cm, "HealthPercent"), Get<float>(cm, "ArmorPercent"),
+                S(cm, "AliveCountFormatted"), S(cm, "NextWeaponBoxLeftTime"), B(cm, "IsLivesCount(3)")));
+            Kill(host, guest);
+            Assert.True(B(cm, "IsLivesCount(2)") && !B(cm, "IsDeathZoneActive"));
+            Assert.True(Engine.RunUntil(() => B(cm, "IsDeathZoneActive"), 20000));
+        }
+
+        [Fact]
+        public void SndStatusAnnouncesTheAliveAndItsSummaryTheRounds()
+        {
+            var announce = Make<SNDAnnounceAlivesPlayers>("Announce", ("_playerTeamText", Make<TextMeshProUGUI>("Mine")), ("_enemyTeamText", Make<TextMeshProUGUI>("Theirs")));
+            var status = Make<SNDTeamPlayersStatus>("Status", ("_sndAnnounceAlives", announce));
+            Assert.False(B(status, "IsRoundState(Play)") || B(status, "IsPlayerTerrorist"));
+            var snd = StartMatch<SNDGameModeSystem>("Match:0:2");
+            Join(1, "Guest");
+            RunToBattle();
+            Engine.Frame();
+            Assert.Equal((1, 1, true, "None"), (I(status, "PlayerTeamAliveCount"), I(status, "EnemyTeamAliveCount"), B(status, "IsRoundState(Play)"), S(status, "PlantName")));
+            Assert.InRange(Get<float>(status, "RoundTimeLeftPercent"), 3.9f, 4f);
+            Kill(snd.Players[1].Root, snd.Players[0].Root);
+            Engine.Frame();
+            Assert.Equal((0, "0 ALIVE"), (I(status, "EnemyTeamAliveCount"), GameObject.Find("Theirs").GetComponent<TextMeshProUGUI>().text));
+            Engine.RunUntil(() => snd.Model.RoundState == eRoundState.End);
+            var summary = Summary<CombatMaster.View.UI.SNDBattleSummaryWindow>();
+            Assert.True(B(summary, "IsWinState(Victory)") && B(summary, "IsPlayerBlueTeam"));
+            Assert.Equal((1, 0), (I(summary, "PlayerTeamKills"), I(summary, "EnemyTeamKills")));
+        }
+
+        [Fact]
+        public void WorkoutViewTimesTheRunAndResetMakesItTheBest()
+        {
+            var view = Make<WorkoutGameModeView>("Workout", ("_roundAnnouncer", new GameObject("Race")));
+            BoltLauncher.StartServer();
+            GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
+            var map = Map();
+            Engine.Wire(map, ("_playersWorkoutSpawnPointsGroup", map.transform.Find("TdmSpawns")));
+            var prefab = Inactive("Workout");
+            Engine.Wire(prefab.AddComponent<WorkoutGameModeSystem>(), ("_playerPrefab", PlayerPrefab()));
+            BoltNetwork.Instantiate(prefab, null, Vector3.zero, Quaternion.identity);
+            BoltNetwork.LoadScene("Warehouse", new BoltMapToken { mapName = "Warehouse", MatchId = EntityType.Parse("Match:0:4") });
+            RunToBattle();
+            Engine.Run(90);
+            Assert.True(B(view, "IsRecording") && GameObject.Find("Race").activeSelf);
+            Call(view, "ResetRound");
+            Engine.Run(2);
+            Assert.False(B(view, "IsRecording"));
+            Assert.Equal(("00:01", "00:01", "00:01"), (S(view, "LastTimeFormatted")[..5], S(view, "BestTimeFormatted")[..5], S(view, "CurrentTimeFormatted")[..5]));
+        }
+    }
+}
