@@ -6,7 +6,7 @@ using UnityEngine;
 namespace CombatMaster.View.UI.Windows;
 
 [CreateAssetMenu(menuName = "CombatMaster/UI/UIWindows")]
-public partial class UIWindows : ScriptableObject, IDynamicSource
+public class UIWindows : ScriptableObject, IDynamicSource
 {
     private static bool _isPrepared;
 
@@ -31,12 +31,15 @@ public partial class UIWindows : ScriptableObject, IDynamicSource
     public SimpleOpenUIWindow<WeaponsWindow>.Opener WeaponsWindow;
     public SimpleOpenUIWindow<LoadoutsWindow>.Opener LoadoutsWindow;
     public EditLoadoutWindow.Opener EditLoadoutWindow;
+    public WeaponSelectWindow.Opener WeaponSelectWindow;
+    public ItemPreviewWindow.Opener ItemPreviewWindow;
     public WeaponAttachmentsWindow.Opener WeaponAttachmentsWindow;
     public WeaponCustomizeWindow.Opener WeaponCustomizeWindow;
     public WeaponShootingRangeWindow.Opener WeaponShootingRangeWindow;
     public WeaponAttachmentSelectWindow.Opener WeaponAttachmentSelectWindow;
     public WeaponAttachmentSelectBlueprintWindow.Opener WeaponAttachmentSelectBlueprintWindow;
     public ArsenalWindow.Opener ArsenalWindow;
+    public CamoCategorySelectWindow.Opener CamoCategorySelectWindow;
     public CamoSelectWindow.Opener CamoSelectWindow;
     public DetailColorCategorySelectWindow.Opener DetailColorCategorySelectWindow;
     public DetailColorSelectWindow.Opener DetailColorSelectWindow;
@@ -44,18 +47,24 @@ public partial class UIWindows : ScriptableObject, IDynamicSource
     public SimpleOpenUIWindow<WristbandSelectWindow>.Opener WristbandSelectWindow;
     public SimpleOpenUIWindow<BattlePerksWindow>.Opener BattlePerksWindow;
     public OperatorsWindow.Opener OperatorsWindow;
+    public OperatorsPreviewWindow.Opener OperatorPreviewWindow;
+    public StoreWindow.Opener StoreWindow;
     public BundlePreviewWindow.Opener BundlePreviewWindow;
 
     public SimpleOpenUIWindow<FriendsWindow>.Opener FriendsWindow;
     public SimpleOpenUIWindow<CustomGameWindow>.Opener CustomGameWindow;
+    public BattlePassWindow.Opener BattlePassWindow;
     public SimpleOpenUIWindow<RemovedProfileWindow>.Opener RemovedProfileWindow;
     public SimpleOpenUIWindow<CombatMasterHubWindow>.Opener CombatMasterHubWindow;
     public SimpleOpenUIWindow<DailyChallengesWindow>.Opener DailyChallengesWindow;
 
     [Header("Battle")]
+    public SimpleOpenUIWindow<TDMBattleSummaryWindow>.Opener TdmBattleSummaryWindow;
     public SimpleOpenUIWindow<CmBattleSummaryWindow>.Opener CmBattleSummaryWindow;
     public SimpleOpenUIWindow<DMBattleSummaryWindow>.Opener DmBattleSummaryWindow;
     public SimpleOpenUIWindow<ARBattleSummaryWindow>.Opener ArBattleSummaryWindow;
+    public SimpleOpenUIWindow<DsBattleSummaryWindow>.Opener DsBattleSummaryWindow;
+    public SimpleOpenUIWindow<SNDBattleSummaryWindow>.Opener SndBattleSummaryWindow;
     public SimpleOpenUIWindow<SNDRoundSummaryWindow>.Opener SNDRoundSummaryWindow;
     public SimpleOpenUIWindow<BattleMenuWindow>.Opener BattleMenuWindow;
     public SimpleOpenUIWindow<BRMapWindow>.Opener BRMapWindow;
