@@ -12,6 +12,7 @@ using Telnovik.Binding;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 Engine.Log = Console.WriteLine;
@@ -28,10 +29,20 @@ var uiLibrary = Engine.Wire(ScriptableObject.CreateInstance<AudioLibrary>(), ("_
 var musicLibrary = Engine.Wire(ScriptableObject.CreateInstance<AudioLibrary>(), ("_clips", new object[] { ClipInfo("lobby_theme", 30001, 90f) }));
 AudioItem Item(AudioLibrary library, int key) => Engine.Wire(new AudioItem(), ("_library", library), ("_clip", key), ("_volume", 1f));
 
-// The first scene: the app root, the audio manager with its sources, and a settings panel's widgets.
-new GameObject("App").AddComponent<TelnovikApp>();
+// The first scene: the app root with its loader screens and network, and the audio manager with its sources. Run
+// with "offline" to set the network stand-in offline, with "update" to have the title ask for a newer app version.
+if (args.Contains("update")) PlayFab.PlayFabClientAPI.TitleData["AppVersion"] = "1.1.0";
+var app = new GameObject("App").AddComponent<TelnovikApp>();
+foreach (var screen in new[] { typeof(LobbyLoaderScreen), typeof(MapLoaderScreen), typeof(NetworkManager) })
+{
+    var child = new GameObject(screen.Name, typeof(RectTransform));
+    child.transform.SetParent(app.transform);
+    child.SetActive(screen == typeof(NetworkManager));
+    Engine.Wire(child.AddComponent(screen), screen == typeof(NetworkManager) ? new[] { ("_offline", (object)args.Contains("offline")) } : Array.Empty<(string, object)>());
+}
 
 var audio = new GameObject("Audio");
+audio.transform.SetParent(app.transform);
 audio.SetActive(false);
 AudioSource Source(string name, AudioMixer mixer, string group)
 {
@@ -50,6 +61,14 @@ Engine.Wire(audio.AddComponent<AudioManager>(), ("_initOnEnable", true), ("_musi
     }));
 audio.SetActive(true);
 
+// The launcher scene, built when the launcher loads it: a settings panel's widgets and the lobby UI.
+GameObject button = null, toggle = null, slider = null;
+LobbyUIManager ui = null;
+SceneManager.sceneLoaded += (scene, mode) =>
+{
+    Console.WriteLine($"[scene] {scene.name} loaded ({mode})");
+    if (scene.name == "Launcher") BuildLauncherScene();
+};
 GameObject Widget<TWidget, TSound>(string name, params (string, object)[] sound) where TWidget : Component where TSound : Component
 {
     var widget = new GameObject(name);
@@ -59,31 +78,38 @@ GameObject Widget<TWidget, TSound>(string name, params (string, object)[] sound)
     widget.SetActive(true);
     return widget;
 }
-var button = Widget<Button, EventAudioButtonClick>("ApplyButton", ("_item", Item(uiLibrary, 1)));
-var toggle = Widget<Toggle, EventAudioToggle>("VSyncToggle", ("_itemOn", Item(uiLibrary, 2)), ("_itemOff", Item(uiLibrary, 3)));
-var slider = Widget<Slider, EventAudioSlider>("VolumeSlider", ("_item", Item(uiLibrary, 4)));
+void BuildLauncherScene()
+{
+    button = Widget<Button, EventAudioButtonClick>("ApplyButton", ("_item", Item(uiLibrary, 1)));
+    toggle = Widget<Toggle, EventAudioToggle>("VSyncToggle", ("_itemOn", Item(uiLibrary, 2)), ("_itemOff", Item(uiLibrary, 3)));
+    slider = Widget<Slider, EventAudioSlider>("VolumeSlider", ("_item", Item(uiLibrary, 4)));
 
-// The lobby UI (006): the LobbyUIManager with its windows and popups registries, whose desktop window opens on
-// Awake; the desktop's Friends button calls the desktop through its binder. Windows load from the asset bundles.
-var uiRoot = new GameObject("LobbyUI", typeof(RectTransform));
-uiRoot.SetActive(false);
-var windows = new GameObject("Windows", typeof(RectTransform));
-var popups = new GameObject("Popups", typeof(RectTransform));
-windows.transform.SetParent(uiRoot.transform);
-popups.transform.SetParent(uiRoot.transform);
-(string, object) Asset(string field, string key, string name) => (field, new (string, object)[] { (key, new AssetRef(name)) });
-var uiWindows = Engine.Wire(ScriptableObject.CreateInstance<UIWindows>(), Asset("FriendsWindow", "_windowRef", "ui/windows/friends"),
-    Asset("SettingsWindow", "_windowRef", "ui/windows/settings"), Asset("LeaderboardsWindow", "_windowRef", "ui/windows/leaderboards"));
-var uiPopups = Engine.Wire(ScriptableObject.CreateInstance<UIPopups>(), Asset("_QuitOnDesktopPopup", "_popupRef", "ui/popups/QuitOnDesktopPopup"));
-var desktopPrefab = new GameObject("LobbyDesktop", typeof(RectTransform));
-desktopPrefab.SetActive(false);
-var friendsButton = new GameObject("FriendsButton", typeof(RectTransform), typeof(Button));
-friendsButton.transform.SetParent(desktopPrefab.transform);
-Engine.Wire(friendsButton.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", "OpenFriendsWindow") }));
-var ui = Engine.Wire(uiRoot.AddComponent<LobbyUIManager>(), ("_windowsContainer", windows.transform), ("_popupsContainer", popups.transform),
-    ("_windows", uiWindows), ("_popups", uiPopups), ("_desktopOpener", new (string, object)[] { ("_window", desktopPrefab.AddComponent<LobbyDesktopWindow>()) }));
-ui.WindowSwitch += window => Console.WriteLine($"[ui] {window.GetType().Name} on top, {ui.CountOpened} open");
-uiRoot.SetActive(true);
+    // The lobby UI (006): the LobbyUIManager with its windows and popups registries, whose desktop window opens on
+    // Awake; the desktop's Friends button calls the desktop through its binder. Windows load from the asset bundles.
+    var uiRoot = new GameObject("LobbyUI", typeof(RectTransform));
+    uiRoot.SetActive(false);
+    var windows = new GameObject("Windows", typeof(RectTransform));
+    var popups = new GameObject("Popups", typeof(RectTransform));
+    windows.transform.SetParent(uiRoot.transform);
+    popups.transform.SetParent(uiRoot.transform);
+    (string, object) Asset(string field, string key, string name) => (field, new (string, object)[] { (key, new AssetRef(name)) });
+    var uiWindows = Engine.Wire(ScriptableObject.CreateInstance<UIWindows>(), Asset("FriendsWindow", "_windowRef", "ui/windows/friends"),
+        Asset("SettingsWindow", "_windowRef", "ui/windows/settings"), Asset("LeaderboardsWindow", "_windowRef", "ui/windows/leaderboards"));
+    var uiPopups = Engine.Wire(ScriptableObject.CreateInstance<UIPopups>(), Asset("_QuitOnDesktopPopup", "_popupRef", "ui/popups/QuitOnDesktopPopup"),
+        Asset("_NewVersionUpdate", "_popupRef", "ui/popups/NewVersionUpdate"), Asset("_NoInternetConnection", "_popupRef", "ui/popups/NoInternetConnection"));
+    var desktopPrefab = new GameObject("LobbyDesktop", typeof(RectTransform));
+    desktopPrefab.SetActive(false);
+    var friendsButton = new GameObject("FriendsButton", typeof(RectTransform), typeof(Button));
+    friendsButton.transform.SetParent(desktopPrefab.transform);
+    Engine.Wire(friendsButton.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", "OpenFriendsWindow") }));
+    var playButton = new GameObject("PlayButton", typeof(RectTransform), typeof(Button));
+    playButton.transform.SetParent(desktopPrefab.transform);
+    Engine.Wire(playButton.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", "QuickPlay") }));
+    ui = Engine.Wire(uiRoot.AddComponent<LobbyUIManager>(), ("_windowsContainer", windows.transform), ("_popupsContainer", popups.transform),
+        ("_windows", uiWindows), ("_popups", uiPopups), ("_desktopOpener", new (string, object)[] { ("_window", desktopPrefab.AddComponent<LobbyDesktopWindow>()) }));
+    ui.WindowSwitch += window => Console.WriteLine($"[ui] {window.GetType().Name} on top, {ui.CountOpened} open");
+    uiRoot.SetActive(true);
+}
 
 // The player loop, with the player's presses as the input system would send them.
 void Press(GameObject target, Action drag = null)
@@ -98,7 +124,11 @@ void Press(GameObject target, Action drag = null)
     Engine.Frame();
 }
 
+Engine.RunUntil(() => ui != null && app.Loader.Current is Launcher.Launcher && !app.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown);
 Engine.Run(5);
+Console.WriteLine($"[app] lobby up at t={Time.time:F2}s: network {(NetworkManager.Instance.IsOffline ? "offline" : NetworkManager.Instance.IsConnected ? "connected" : "connecting")}");
+if (args.Contains("update")) Console.WriteLine($"[ui] update info {(ui.Popups().NewVersionUpdate.gameObject.activeSelf ? "shown" : "hidden")}");
+Press(ui.DesktopWindow.transform.Find("PlayButton").gameObject);
 Press(ui.DesktopWindow.transform.Find("FriendsButton").gameObject);
 Engine.Run(5);
 Console.WriteLine("-- player presses Back");
@@ -114,7 +144,7 @@ var ak = gdi.Get<WeaponInfo>(new EntityType(EntityType.Category.Weapon, (byte)We
 Console.WriteLine($"-- {ak.name} ({ak.Type}): {ak.Rarity} {ak.SubCategory}, {ak.Rpm} rpm, {ak.DefaultMagCapacity} rounds, damage {ak.Damage.Evaluate(0)}..{ak.Damage.Evaluate(50)}, " +
                   $"reload x{ak.ReloadTypeExtension.ReloadMultiplier}, attachments {string.Join(" ", ak.Attachments.Where(a => a.Value?.Count > 0).Select(a => a.Key))}, UI prefab {ak.UiPrefab.name}");
 // The local player's profile: a new one made from the game data, saved to JSON and loaded back.
-var profileJson = await ProfileStorage.NewProfile(null).Save();
+var profileJson = await CombatMaster.View.Player.Profile.Save();
 var profile = await ProfileStorage.Load(profileJson);
 var favourite = profile.Arsenal.FavoriteLoadout;
 string NameOf(EntityType id) => gdi.FindInfo(id)?.name ?? id.ToString();

@@ -1,15 +1,21 @@
+using System;
 using CombatMaster.GDI;
+using CombatMaster.View.UI.Localizations;
 using Cysharp.Threading.Tasks;
+using PlayFab;
 using UnityEngine;
 
 /// <summary>
-/// The first scene's root: lives through scene loads and switches the app modules, starting with the launcher.
+/// The first scene's root: lives through scene loads and switches the app modules. It loads the game data, signs in,
+/// loads or makes the local profile, readies the texts and starts the launcher.
 /// </summary>
 public class TelnovikApp : MonoBehaviour
 {
 	public static TelnovikApp Instance { get; private set; }
 
 	public AppModuleLoader Loader { get; private set; }
+
+	public AccountManager Account { get; } = new AccountManager();
 
 	private void Awake()
 	{
@@ -22,6 +28,16 @@ public class TelnovikApp : MonoBehaviour
 
 	private void Start()
 	{
-		Loader.GoToAppModule<Launcher.Launcher>(null).Forget();
+		Begin().Forget();
+	}
+
+	private async UniTaskVoid Begin()
+	{
+		var (signedIn, _, profile) = await Account.Login(Environment.MachineName);
+		Debug.Log(signedIn ? $"[app] signed in, player {PlayFabSettings.staticPlayer.PlayFabId}" : "[app] not signed in");
+		CombatMaster.View.Player.Profile = profile ?? ProfileStorage.NewProfile(null);
+		Debug.Log($"[app] profile: {CombatMaster.View.Player.Profile.Stats.Experience} XP, {CombatMaster.View.Player.Profile.Resources.Hard} hard");
+		LocalizationManager.Init("English");
+		await Loader.GoToAppModule<Launcher.Launcher>(null);
 	}
 }

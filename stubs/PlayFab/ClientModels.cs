@@ -1,5 +1,6 @@
 // Stand-in for the PlayFab client SDK's request and result models (not the real library): the fields the game and
 // the in-memory title of PlayFabClientAPI read and write.
+using System;
 using System.Collections.Generic;
 
 namespace PlayFab.ClientModels
@@ -32,6 +33,16 @@ namespace PlayFab.ClientModels
         public int StatValue;
         public PlayerProfileModel Profile;
     }
+
+    public class GetTimeRequest { }
+    public class GetTimeResult { public DateTime Time; }
+    public class GetTitleDataRequest { public List<string> Keys; }
+    public class GetTitleDataResult { public Dictionary<string, string> Data; }
+    public class GetUserDataRequest { public List<string> Keys; }
+    public class GetUserDataResult { public Dictionary<string, UserDataRecord> Data; }
+    public class UserDataRecord { public string Value; }
+    public class UpdateUserDataRequest { public Dictionary<string, string> Data; }
+    public class UpdateUserDataResult { }
 
     public class PlayerProfileModel { public string PlayerId; public string DisplayName; public List<StatisticModel> Statistics; }
     public class StatisticModel { public string Name; public int Value; }

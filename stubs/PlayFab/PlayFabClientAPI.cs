@@ -31,7 +31,11 @@ namespace PlayFab
         {
             public string Id, CustomId, DisplayName;
             public readonly Dictionary<string, int> Statistics = new();
+            public readonly Dictionary<string, string> Data = new();
         }
+
+        /// <summary>The title's data (key and value), as the game's maker sets it: the stand-in's own entry, filled by a test or the example.</summary>
+        public static readonly Dictionary<string, string> TitleData = new();
 
         private static readonly List<Player> Players = new();
 
@@ -113,6 +117,35 @@ namespace PlayFab
             var mine = board.FindIndex(e => e.PlayFabId == Me.Id);
             var start = Math.Max(0, Math.Min(mine - count / 2, board.Count - count));
             resultCallback?.Invoke(new GetLeaderboardAroundPlayerResult { Leaderboard = mine < 0 ? new List<PlayerLeaderboardEntry>() : board.Skip(start).Take(count).ToList() });
+        }
+
+        /// <summary>The server's time: this machine's clock.</summary>
+        public static void GetTime(GetTimeRequest request, Action<GetTimeResult> resultCallback, Action<PlayFabError> errorCallback) =>
+            resultCallback?.Invoke(new GetTimeResult { Time = DateTime.UtcNow });
+
+        public static void GetTitleData(GetTitleDataRequest request, Action<GetTitleDataResult> resultCallback, Action<PlayFabError> errorCallback) =>
+            resultCallback?.Invoke(new GetTitleDataResult { Data = TitleData.Where(d => request.Keys == null || request.Keys.Contains(d.Key)).ToDictionary(d => d.Key, d => d.Value) });
+
+        /// <summary>The caller's own data, the keys asked for (all when none).</summary>
+        public static void GetUserData(GetUserDataRequest request, Action<GetUserDataResult> resultCallback, Action<PlayFabError> errorCallback)
+        {
+            if (Me == null)
+                Fail(errorCallback, PlayFabErrorCode.NotAuthenticated);
+            else
+                resultCallback?.Invoke(new GetUserDataResult { Data = Me.Data.Where(d => request.Keys == null || request.Keys.Contains(d.Key))
+                    .ToDictionary(d => d.Key, d => new UserDataRecord { Value = d.Value }) });
+        }
+
+        public static void UpdateUserData(UpdateUserDataRequest request, Action<UpdateUserDataResult> resultCallback, Action<PlayFabError> errorCallback)
+        {
+            if (Me == null)
+            {
+                Fail(errorCallback, PlayFabErrorCode.NotAuthenticated);
+                return;
+            }
+            foreach (var data in request.Data)
+                Me.Data[data.Key] = data.Value;
+            resultCallback?.Invoke(new UpdateUserDataResult());
         }
 
         private static List<PlayerLeaderboardEntry> Board(string statistic) => Players.Where(p => p.Statistics.ContainsKey(statistic))

@@ -1,9 +1,37 @@
+using CombatMaster.View.UI;
+using CombatMaster.View.UI.Windows;
+using Cysharp.Threading.Tasks;
+using Telnovik.Binding;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
 namespace Launcher
 {
 	/// <summary>
-	/// The app module the app starts in.
+	/// The app module the app starts in: behind the lobby loader, it checks the app's version against the title's,
+	/// loads the launcher scene that holds the lobby UI, and has the lobby update the app and load the lobby.
 	/// </summary>
 	public class Launcher : AppModule
 	{
+		public override async UniTask Enter(object args)
+		{
+			var loader = FindObjectOfType<LobbyLoaderScreen>(true);
+			if (loader != null)
+				loader.Show(null);
+			var account = TelnovikApp.Instance.Account;
+			var (_, status) = await account.CheckIfAppVersionIsCorrect(await account.GetTargetAppVersion());
+			Debug.Log($"[launcher] app version {Application.version}: {status}");
+			await SceneManager.LoadSceneAsync("Launcher");
+			if (status != AppVersionStatus.Correct)
+				new GameObject("PCUpdate").AddComponent<PCUpdate>();
+			var lobby = FindObjectOfType<LobbyUIManager>();
+			if (lobby != null)
+			{
+				PropertyContext.GetCallAction(lobby, "UpdateApp")();
+				await UniTask.WaitUntil(() => lobby.DesktopWindow != null);
+			}
+			if (loader != null)
+				loader.Hide(null);
+		}
 	}
 }

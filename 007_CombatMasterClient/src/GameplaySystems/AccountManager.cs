@@ -21,28 +21,45 @@ public partial class AccountManager
 
   static DateTime _preciseTime;
   static float _serverRealtimeSinceStart;
+  static TimeSpan _serverOffset;
   string _botFlags;
 
   [SuppressMessage("", "CS1998")]
   public async UniTask UpdateServerTime()
   {
-
+    var (time, _) = await Call<PlayFab.ClientModels.GetTimeRequest, PlayFab.ClientModels.GetTimeResult>(PlayFabClientAPI.GetTime, new());
+    if (time != null)
+      await UpdatePreciseTime(time.Time.ToString("o"));
   }
 
   [SuppressMessage("", "CS1998")]
   public async UniTask<(bool isCorrect, AppVersionStatus status)> CheckIfAppVersionIsCorrect(string targetVerison)
   {
-    return default;
+    // The app is behind the title's version: a new major or minor version is required, a newer build only available.
+    if (!Version.TryParse(targetVerison, out var target) || !Version.TryParse(Application.version, out var app) || app >= target)
+      return (true, AppVersionStatus.Correct);
+    return (false, app.Major < target.Major || app.Minor < target.Minor ? AppVersionStatus.UpdateRequired : AppVersionStatus.UpdateAvailable);
+  }
+
+  /// <summary>The version the title asks for (its "AppVersion" data), null when it sets none.</summary>
+  public async UniTask<string> GetTargetAppVersion()
+  {
+    var (data, _) = await Call<PlayFab.ClientModels.GetTitleDataRequest, PlayFab.ClientModels.GetTitleDataResult>(PlayFabClientAPI.GetTitleData, new() { Keys = new List<string> { AppVersion } });
+    return data?.Data.GetValueOrDefault(AppVersion);
   }
 
   [SuppressMessage("", "CS1998")]
   public async UniTask<bool> UpdatePreciseTime(string serverTimeString)
   {
-    return default;
+    if (!DateTime.TryParse(serverTimeString, null, System.Globalization.DateTimeStyles.RoundtripKind, out var serverTime))
+      return false;
+    _preciseTime = serverTime.ToUniversalTime();
+    _serverOffset = _preciseTime - DateTime.UtcNow;
+    return true;
   }
 
   [SuppressMessage("", "CS1998")]
-  public static DateTime PreciseTime => DateTime.UtcNow;
+  public static DateTime PreciseTime => DateTime.UtcNow + _serverOffset;
   #endregion
 
   #region LOGIN
@@ -57,9 +74,30 @@ public partial class AccountManager
 
   }
 
+  /// <summary>Signs in with the device's id (an account is made on the first time), then reads the server time and the
+  /// player's profile saved in the account, or makes a new one and saves it there.</summary>
   public async UniTask<(bool result, string ip, ProfileStorage profileStorage)> Login(string customId)
   {
-    return default;
+    var (login, _) = await Call<PlayFab.ClientModels.LoginWithCustomIDRequest, PlayFab.ClientModels.LoginResult>(PlayFabClientAPI.LoginWithCustomID, new() { CustomId = customId, CreateAccount = true });
+    if (!(HasActualSession = login != null))
+      return (false, null, null);
+    await UpdateServerTime();
+    var (data, _) = await Call<PlayFab.ClientModels.GetUserDataRequest, PlayFab.ClientModels.GetUserDataResult>(PlayFabClientAPI.GetUserData, new() { Keys = new List<string> { ProfileStorage.KEY } });
+    if (data != null && data.Data.TryGetValue(ProfileStorage.KEY, out var saved))
+      return (true, "127.0.0.1", await ProfileStorage.Load(saved.Value));
+    var profile = ProfileStorage.NewProfile(null);
+    await Call<PlayFab.ClientModels.UpdateUserDataRequest, PlayFab.ClientModels.UpdateUserDataResult>(PlayFabClientAPI.UpdateUserData, new() { Data = new Dictionary<string, string> { [ProfileStorage.KEY] = await profile.Save() } });
+    return (true, "127.0.0.1", profile);
+  }
+
+  /// <summary>A PlayFab call, awaited: its result, or its error.</summary>
+  static async UniTask<(TResult result, PlayFabError error)> Call<TRequest, TResult>(Action<TRequest, Action<TResult>, Action<PlayFabError>> call, TRequest request) where TResult : class
+  {
+    (TResult, PlayFabError)? answer = null;
+    call(request, result => answer = (result, null), error => answer = (null, error));
+    if (answer == null)
+      await UniTask.WaitUntil(() => answer != null);
+    return answer.Value;
   }
   [SuppressMessage("", "CS1998")]
   private async UniTask InitializePlayFabAccount(bool inBackground = false)

@@ -5,7 +5,9 @@ using Telnovik.Audio;
 using Telnovik.Binding;
 using Telnovik.UI;
 using Telnovik.Utils;
+using CombatMaster.View.Lobby;
 using CombatMaster.View.UI.Lobby;
+using CombatMaster.Battle.Gameplay.Player;
 using UnityEngine;
 using CombatMaster.View.UI.Windows;
 using CombatMaster.View.UI.PopUps;
@@ -16,13 +18,18 @@ using ModeType = Quadania.GameMode;
 
 namespace CombatMaster.View.UI 
 {
-    public partial class LobbyUIManager : UIManager {
+    public class LobbyUIManager : UIManager {
         [SerializeField, Header("Popups")] private UIPopups _popups;
         [SerializeField] private Transform _popupsContainer;
         [SerializeField] private UIWindows _windows;
 
         private UIPopups PopupsInner;
         
+        [Header("LobbyObjects")] 
+        public WeaponGunsmithPreview WeaponGunsmith;
+        public OperatorPreview OperatorPreview;
+        public OrbitPreview OrbitPreview;
+        public CameraController CameraController;
         public LobbyGlobalChat LobbyGlobalChat;
 
         [SerializeField] private Telnovik.Audio.AudioPlaylist _lobbyMusic;
@@ -40,7 +47,7 @@ namespace CombatMaster.View.UI
 #endif
             if (updateParser != null) 
             {
-                var ao = SceneManager.LoadSceneAsync("Update");
+                var ao = SceneManager.LoadSceneAsync("Update", LoadSceneMode.Additive);
                 ao.completed += b => {
                     Popups().NewVersionUpdate.Show(null);
                 };
@@ -62,6 +69,12 @@ namespace CombatMaster.View.UI
 
         public void TryStartSearchMatch(LeagueType matchLeague, ModeType matchMode, [Optional] MatchInfo forceMatch)
         {
+            if (NetworkManager.Instance != null && NetworkManager.Instance.IsOffline)
+            {
+                Popups().NoInternetConnection.SetActive(true);
+                LoggingUtils.Debug("[lobby] no internet connection: match search not started");
+                return;
+            }
             LoggingUtils.Debug($"[lobby] search match: {matchMode}, league {matchLeague}{(forceMatch != null ? ", match " + forceMatch.name : "")}");
         }
         

@@ -22,11 +22,29 @@ namespace CombatMaster.View.UI
         {
    
         }
+
+        /// <summary>Bolt's scene-load callback: Bolt reaches the manager once it started (see <see cref="BoltCallbacks"/>).</summary>
+        public void OnSceneLoadLocalDone(string scene, IProtocolToken token) => SceneLoadLocalDone((scene, token)).Forget();
+
+        /// <summary>Registers the scene's game state manager for Bolt's session callbacks each time Bolt starts.</summary>
+        [BoltGlobalBehaviour]
+        private class BoltCallbacks : GlobalEventListener
+        {
+            public override void BoltStartBegin()
+            {
+                var manager = FindObjectOfType<GameStateManager>(true);
+                if (manager != null)
+                    BoltNetwork.AddCallbacks(manager);
+            }
+        }
+
+        /// <summary>The match's map is loaded: the game-mode system and the players are attached by Bolt; the HUD shows.</summary>
+        private void LoadMatch() => OnSceneLoaded(default).Forget();
       
         public async UniTaskVoid SceneLoadLocalDone(ValueTuple<string, IProtocolToken> data)
         {
             _mapLoaderScreen.BeginLoading(null);
-            var map = (data.Item2 as BoltMapToken).mapName;
+            var map = CurrentMap = (data.Item2 as BoltMapToken).mapName;
             Debug.Log(nameof(SceneLoadLocalDone) + map);
             switch (map)
             {

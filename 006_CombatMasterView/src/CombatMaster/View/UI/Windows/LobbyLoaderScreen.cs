@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+
+namespace CombatMaster.View.UI.Windows
+{
+    /// <summary>The screen over everything while the lobby loads.</summary>
+    public class LobbyLoaderScreen : MonoBehaviour
+    {
+        public bool IsShown => gameObject.activeSelf;
+
+        public void Show(Action onShown)
+        {
+            gameObject.SetActive(true);
+            Debug.Log("[loader] lobby loader shown");
+            onShown?.Invoke();
+        }
+
+        public void Hide(Action onHidden)
+        {
+            if (gameObject.activeSelf)
+                Debug.Log("[loader] lobby loader hidden");
+            gameObject.SetActive(false);
+            onHidden?.Invoke();
+        }
+    }
+}

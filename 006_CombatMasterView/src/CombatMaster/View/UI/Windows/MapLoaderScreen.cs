@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+namespace CombatMaster.View.UI.Windows
+{
+    /// <summary>The screen over everything while a map loads, with the loading's progress.</summary>
+    public class MapLoaderScreen : MonoBehaviour
+    {
+        public float Progress { get; private set; }
+
+        public bool IsShown => gameObject.activeSelf;
+
+        public void BeginLoading(Action onShown)
+        {
+            Progress = 0;
+            gameObject.SetActive(true);
+            Debug.Log("[loader] map loader shown");
+            onShown?.Invoke();
+        }
+
+        public void SetProgress(float progress) => Progress = Mathf.Clamp01(progress);
+
+        public void Hide(Action onHidden)
+        {
+            if (gameObject.activeSelf)
+                Debug.Log("[loader] map loader hidden");
+            gameObject.SetActive(false);
+            onHidden?.Invoke();
+        }
+    }
+}

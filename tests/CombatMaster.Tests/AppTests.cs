@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using CombatMaster.View.UI;
+using CombatMaster.View.UI.Localizations;
+using CombatMaster.View.UI.Windows;
+using PlayFab;
+using Telnovik.AssetBundles;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using static CombatMaster.Tests.LobbyTests;
+
+namespace CombatMaster.Tests
+{
+    public class AppTests : EngineTest
+    {
+        /// <summary>The first scene (the app root with its loader screen and network) and the launcher scene's lobby UI, built when loaded.</summary>
+        private static TelnovikApp App(bool offline)
+        {
+            var app = new GameObject("App").AddComponent<TelnovikApp>();
+            var loader = new GameObject("LobbyLoader").AddComponent<LobbyLoaderScreen>();
+            loader.gameObject.SetActive(false);
+            loader.transform.SetParent(app.transform);
+            Engine.Wire(new GameObject("Network").AddComponent<NetworkManager>(), ("_offline", offline)).transform.SetParent(app.transform);
+            SceneManager.sceneLoaded += OnLoaded;
+            void OnLoaded(Scene scene, LoadSceneMode mode)
+            {
+                if (scene.name != "Launcher") return;
+                SceneManager.sceneLoaded -= OnLoaded;
+                LobbyWithPopups();
+            }
+            Engine.RunUntil(() => app.Loader.Current is Launcher.Launcher && !loader.IsShown && Object.FindObjectOfType<LobbyUIManager>()?.DesktopWindow != null, 600);
+            return app;
+        }
+
+        /// <summary>The launcher scene's lobby UI: the manager with its desktop and popups registry, as LobbyTests.Lobby without running frames.</summary>
+        private static LobbyUIManager LobbyWithPopups()
+        {
+            AssetBundleLoader.BundlesPath = Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");
+            var root = new GameObject("LobbyUI", typeof(RectTransform));
+            root.SetActive(false);
+            var windows = new GameObject("Windows", typeof(RectTransform)).transform;
+            var popups = new GameObject("Popups", typeof(RectTransform)).transform;
+            windows.SetParent(root.transform);
+            popups.SetParent(root.transform);
+            var desktop = new GameObject("LobbyDesktop", typeof(RectTransform));
+            desktop.SetActive(false);
+            (string, object) Ref(string field, string name) => (field, new (string, object)[] { ("_popupRef", new AssetRef("ui/popups/" + name)) });
+            var uiPopups = Engine.Wire(ScriptableObject.CreateInstance<UIPopups>(), Ref("_NewVersionUpdate", "NewVersionUpdate"), Ref("_NoInternetConnection", "NoInternetConnection"));
+            var lobby = Engine.Wire(root.AddComponent<LobbyUIManager>(), ("_windowsContainer", windows), ("_popupsContainer", popups), ("_popups", uiPopups),
+                ("_windows", ScriptableObject.CreateInstance<UIWindows>()), ("_desktopOpener", new (string, object)[] { ("_window", desktop.AddComponent<LobbyDesktopWindow>()) }));
+            root.SetActive(true);
+            return lobby;
+        }
+
+        [Fact]
+        public void TheAppSignsInMakesTheProfileReadiesTheTextsAndOpensTheLobbyBehindTheLoader()
+        {
+            var log = new List<string>();
+            Engine.Log = log.Add;
+            var app = App(offline: false);
+            Assert.True(PlayFabClientAPI.IsClientLoggedIn());
+            Assert.True(app.Account.HasActualSession);
+            Assert.NotNull(CombatMaster.View.Player.Profile);
+            Assert.True(LocalizationManager.IsReady);
+            Assert.IsType<Launcher.Launcher>(app.Loader.Current);
+            Assert.IsType<LobbyDesktopWindow>(Object.FindObjectOfType<LobbyUIManager>().DesktopWindow);
+            Assert.True(NetworkManager.Instance.IsConnected);
+            Assert.True(SceneManager.GetSceneByName("Lobby").isLoaded);
+            Assert.Equal(new[] { "[loader] lobby loader shown", "[launcher] app version 1.0.0: Correct", "[loader] lobby loader hidden" },
+                log.Where(line => line.StartsWith("[loader]") || line.StartsWith("[launcher]")));
+        }
+
+        [Fact]
+        public void UpdateAppShowsTheUpdateInfoAndLoadsTheLobbyOnceConnected()
+        {
+            Assert.Equal((false, AppVersionStatus.UpdateAvailable), new AccountManager().CheckIfAppVersionIsCorrect("1.0.1").GetAwaiter().GetResult());
+            Assert.Equal((false, AppVersionStatus.UpdateRequired), new AccountManager().CheckIfAppVersionIsCorrect("1.1.0").GetAwaiter().GetResult());
+            PlayFabClientAPI.ForgetAllCredentials();
+            var network = new GameObject("Network").AddComponent<NetworkManager>();
+            new GameObject("PCUpdate").AddComponent<PCUpdate>();
+            var lobby = LobbyWithPopups();
+            Engine.Run(5);
+            Click(lobby, "UpdateApp");
+            Assert.True(SceneManager.GetSceneByName("Update").isLoaded);
+            Assert.True(lobby.Popups().NewVersionUpdate.gameObject.activeSelf);
+            Assert.False(network.IsConnected);
+            Assert.False(SceneManager.GetSceneByName("Lobby").isLoaded);
+
+            PlayFabClientAPI.LoginWithCustomID(new PlayFab.ClientModels.LoginWithCustomIDRequest { CustomId = "updater", CreateAccount = true }, null, null);
+            Engine.Run(5);
+            Assert.True(network.IsConnected);
+            Assert.True(SceneManager.GetSceneByName("Lobby").isLoaded);
+        }
+
+        [Fact]
+        public void OfflineTheLobbyOpensAndAMatchSearchSaysThereIsNoConnection()
+        {
+            var log = new List<string>();
+            Engine.Log = log.Add;
+            App(offline: true);
+            var lobby = Object.FindObjectOfType<LobbyUIManager>();
+            Assert.IsType<LobbyDesktopWindow>(lobby.DesktopWindow);
+            Assert.False(SceneManager.GetSceneByName("Lobby").isLoaded);
+            Click((LobbyDesktopWindow)lobby.DesktopWindow, "QuickPlay");
+            Assert.True(lobby.Popups().NoInternetConnection.activeSelf);
+            Assert.Contains("[lobby] no internet connection: match search not started", log);
+            Assert.DoesNotContain(log, line => line.StartsWith("[lobby] search match"));
+        }
+
+        [Fact]
+        public void BoltsSceneLoadsReachTheGameStateManagerWhichShowsTheLobbyLoaderOrLoadsTheMatchWithItsHud()
+        {
+            var hud = (CombatMaster.View.UI.Gameplay.PlayerUIManager)HudScene.Open().Manager;
+            hud.gameObject.SetActive(false);
+            var root = new GameObject("GameState");
+            root.SetActive(false);
+            T Screen<T>() where T : Component => HudScene.Under<T>(root.transform, typeof(T).Name);
+            var (map, lobby) = (Screen<MapLoaderScreen>(), Screen<LobbyLoaderScreen>());
+            var state = Engine.Wire(root.AddComponent<GameStateManager>(), ("_mapLoaderScreen", map), ("_lobbyLoaderScreen", lobby), ("_playerUIManager", hud));
+            root.SetActive(true);
+            Photon.Bolt.BoltLauncher.StartServer();
+            LocalizationManager.Init("English");
+            Photon.Bolt.BoltNetwork.LoadScene("Launcher", new Photon.Bolt.BoltMapToken { mapName = "Launcher" });
+            Engine.Run(3);
+            Assert.Equal((true, false, false), (lobby.IsShown, map.IsShown, state.IsInGame));
+            Photon.Bolt.BoltNetwork.LoadScene("ServerMatch", new Photon.Bolt.BoltMapToken { mapName = "ServerMatch" });
+            Engine.Run(3);
+            Assert.Equal((false, false, true, "ServerMatch"), (lobby.IsShown, map.IsShown, state.IsInGame, state.CurrentMap));
+            Assert.True(hud.gameObject.activeSelf);
+        }
+    }
+}
