@@ -112,7 +112,7 @@ namespace UnityEngine
         public byte[] bytes => Bytes ?? System.Text.Encoding.UTF8.GetBytes(text);
     }
 
-    public enum RuntimePlatform { WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, PS4 = 25, XboxOne = 27, Switch = 32, PS5 = 44, GameCoreXboxSeries = 36 }
+    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17, WSAPlayerX86 = 18, WSAPlayerX64 = 19, WSAPlayerARM = 20, PSP2 = 24, PS4 = 25, XboxOne = 27, tvOS = 31, Switch = 32, GameCoreXboxSeries = 36, GameCoreXboxOne = 37, PS5 = 44 }
     public enum SystemLanguage { English = 10, Russian = 30, Unknown = 42 }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 

@@ -1,11 +1,26 @@
+using CombatMaster.Battle.Gameplay.Player;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
 using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.ViewModels
 {
     /// <summary>
-    /// A player's calling card as a view shows it.
+    /// A player's calling card as a view shows it: on a player's body, the player's nickname, platform and score in the
+    /// match (a base kill's score per kill).
     /// </summary>
     public class CallingCardViewModel : APropertyBindableBehaviour
     {
+        public GamePlatformType EntityPlatform;
+
+        private PlayerRoot Player => GetComponent<PlayerRoot>();
+
+        public PresetData EditablePresetData => new(Player?.Info?.Name);
+
+        public StatisticData Statistic => Player?.Info is { } info ? new(info.Kills, info.Kills * GameBins.Entities.BattleInfo.BaseKill, info.Deaths) : new(0, 0, 0);
+
+        public record PresetData(string Nickname);
+
+        public record StatisticData(int Kills, int Score, int Deaths);
     }
 }

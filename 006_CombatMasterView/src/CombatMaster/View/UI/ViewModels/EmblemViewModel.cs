@@ -1,5 +1,7 @@
+using CombatMaster.Client;
 using CombatMaster.Client.WebApiControllers.Features.Profile;
 using CombatMaster.GDI;
+using UnityEngine;
 
 namespace CombatMaster.View.UI.ViewModels
 {
@@ -7,6 +9,15 @@ namespace CombatMaster.View.UI.ViewModels
     {
         // 0 locked, 1 owned, 2 equipped
         private int _iconState;
+
+        /// <summary>The wearer's level as the emblem shows it on a scoreboard line: its number, back colour and icon.</summary>
+        public LevelPreset EditablePresetData { get; } = new();
+
+        public LevelSprites Sprites { get; } = new();
+
+        public class LevelPreset { public Color BackColor; public int Level; }
+
+        public class LevelSprites { public LiveValue<Sprite> Level = new(() => null); }
 
         /// <summary>Shows the emblem (a preview showing the one selected) with its state read again.</summary>
         public void RefreshBinding(EntityType emblem)

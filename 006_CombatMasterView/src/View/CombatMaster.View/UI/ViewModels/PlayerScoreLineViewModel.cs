@@ -1,6 +1,7 @@
 using Telnovik.Binding;
 using UnityEngine;
 using Photon.Bolt;
+using PlatformType = CombatMaster.GDI.GamePlatformType;
 
 namespace CombatMaster.View.UI.ViewModels
 {

@@ -45,6 +45,12 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private void UnsubscribeFromGulag()
 	{
+		if (_gulag == null)
+			return;
+		_gulag.DuelStarted -= OnDuelStarted;
+		_gulag.DuelEnded -= OnDuelEnded;
+		_gulag.PlayerEntered -= OnPlayerEnteredGulag;
+		_gulag.PlayerLeft -= OnPlayerLeftGulag;
 	}
 
 	[Bindable]
@@ -52,10 +58,11 @@ public class GulagViewModel : APropertyBindableBehaviour
 	{
 		get
 		{
-			return default(bool);
+			return _isOvertimeDuel;
 		}
 		set
 		{
+			_isOvertimeDuel = value;
 		}
 	}
 
@@ -64,7 +71,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 	{
 		get
 		{
-			return default(bool);
+			return GetIsCurrentDuelActive() && !_isOvertimeDuel;
 		}
 	}
 
@@ -73,7 +80,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 	{
 		get
 		{
-			return default(bool);
+			return GetIsGulagActive();
 		}
 	}
 
@@ -82,10 +89,11 @@ public class GulagViewModel : APropertyBindableBehaviour
 	{
 		get
 		{
-			return default(System.TimeSpan);
+			return _duelTimeLeft;
 		}
 		set
 		{
+			_duelTimeLeft = value;
 		}
 	}
 
@@ -94,7 +102,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 	{
 		get
 		{
-			return default(bool);
+			return GetIsPlayerInGulagDuel();
 		}
 	}
 
@@ -103,7 +111,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 	{
 		get
 		{
-			return default(int);
+			return GetPlayerRoundsUntilDuel();
 		}
 	}
 
@@ -112,10 +120,11 @@ public class GulagViewModel : APropertyBindableBehaviour
 	{
 		get
 		{
-			return default(float);
+			return _duelOvertimePercent;
 		}
 		set
 		{
+			_duelOvertimePercent = value;
 		}
 	}
 
@@ -124,7 +133,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 	{
 		get
 		{
-			return default(int);
+			return GetPlayersInGulag();
 		}
 	}
 
@@ -133,7 +142,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 	{
 		get
 		{
-			return default(bool);
+			return GetIsCurrentDuelActive();
 		}
 	}
 
@@ -143,20 +152,32 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private TimeSpan GetDuelTimeLeft()
 	{
-		return default(TimeSpan);
+		return _gulag?.CurrentDuel is { } duel ? TimeSpan.FromSeconds(Mathf.Max(0f, duel.EndTime - Time.time)) : TimeSpan.Zero;
 	}
 
 	private void RefreshDuelInfo()
 	{
+		UpdateDuelPlayers();
+		IsOvertimeDuel = GetIsOvertimeDuel();
+		DuelTimeLeftSpan = GetDuelTimeLeft();
+		DuelOvertimePercent = _isOvertimeDuel ? Mathf.Clamp01((Time.time - _gulag.CurrentDuel.EndTime) / _gulag.CurrentDuel.OvertimeDuration) : 0f;
+		_currDuelInfo.SetActive(GetIsCurrentDuelActive());
+		_nextDuelInfo.SetActive(GetHasNextDuel());
+		RefreshAll();
 	}
 
 	public void Setup(GulagService gulag)
 	{
+		UnsubscribeFromGulag();
+		_gulag = gulag;
+		SubscribeToGulag();
+		RefreshDuelInfo();
 	}
 
 	private int GetPlayerRoundsUntilDuel()
 	{
-		int result = default(int);
+		// the local player waiting first or second fights next (1), third or fourth after that (2); not waiting: 0
+		int result = _gulag == null ? 0 : (_gulag.Queue.FindIndex(player => player.IsLocal) + 2) / 2;
 		return result;
 	}
 
@@ -176,7 +197,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private bool GetIsGulagActive()
 	{
-		bool result = default(bool);
+		bool result = _gulag != null && (_gulag.CurrentDuel != null || _gulag.Queue.Count > 0);
 		return result;
 	}
 
@@ -186,16 +207,21 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private void OnDuelStarted(GulagDuel duel)
 	{
+		RefreshDuelInfo();
 	}
 
 	private bool GetIsOvertimeDuel()
 	{
-		bool result = default(bool);
+		bool result = _gulag?.CurrentDuel?.IsOvertime ?? false;
 		return result;
 	}
 
 	private void SubscribeToGulag()
 	{
+		_gulag.DuelStarted += OnDuelStarted;
+		_gulag.DuelEnded += OnDuelEnded;
+		_gulag.PlayerEntered += OnPlayerEnteredGulag;
+		_gulag.PlayerLeft += OnPlayerLeftGulag;
 	}
 
 	private void SetDuelTimeLeft(System.TimeSpan value)
@@ -204,41 +230,49 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private void OnDuelEnded(GulagDuel duel)
 	{
+		RefreshDuelInfo();
 	}
 
 	private bool GetIsCurrentDuelActive()
 	{
-		bool result = default(bool);
+		bool result = _gulag?.CurrentDuel != null;
 		return result;
 	}
 
 	private void UpdateDuelPlayers()
 	{
+		var (duel, queue) = (_gulag.CurrentDuel, _gulag.Queue);
+		_currentDuelPlayerA.Setup(duel?.PlayerA);
+		_currentDuelPlayerB.Setup(duel?.PlayerB);
+		_nextDuelPlayerA.Setup(GetHasNextDuel() ? queue[0] : null);
+		_nextDuelPlayerB.Setup(GetHasNextDuel() ? queue[1] : null);
 	}
 
 	private bool GetIsPlayerInGulagDuel()
 	{
-		bool result = default(bool);
+		bool result = _gulag?.CurrentDuel is { } duel && (duel.PlayerA.IsLocal || duel.PlayerB.IsLocal);
 		return result;
 	}
 
 	private void OnPlayerEnteredGulag(GulagDuel duel)
 	{
+		RefreshDuelInfo();
 	}
 
 	private void OnPlayerLeftGulag(GulagDuel duel)
 	{
+		RefreshDuelInfo();
 	}
 
 	private bool GetHasNextDuel()
 	{
-		bool result = default(bool);
+		bool result = _gulag != null && _gulag.Queue.Count >= 2;
 		return result;
 	}
 
 	private int GetPlayersInGulag()
 	{
-		int result = default(int);
+		int result = _gulag == null ? 0 : _gulag.Queue.Count + (_gulag.CurrentDuel != null ? 2 : 0);
 		return result;
 	}
 
@@ -248,6 +282,10 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private void Update()
 	{
+		if (_gulag == null || (_refreshTimer -= Time.deltaTime) > 0f)
+			return;
+		_refreshTimer = 1f;
+		RefreshDuelInfo();
 	}
 
 	private TimeSpan GetDuelTimeRemaining()

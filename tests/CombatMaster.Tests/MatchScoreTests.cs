@@ -1,0 +1,60 @@
+using CombatMaster.Battle.GameSession;
+using CombatMaster.View.UI.Gameplay;
+using CombatMaster.View.UI.ViewModels;
+using Photon.Bolt;
+using UnityEngine;
+using Xunit;
+using static CombatMaster.Tests.BattleScene;
+using static CombatMaster.Tests.HudScene;
+
+namespace CombatMaster.Tests
+{
+    public class MatchScoreTests : EngineTest
+    {
+        [Fact]
+        public void ScoreLinesShowEachPlayersNicknameKillsDeathsAndScore()
+        {
+            var tdm = StartMatch<TDMGameModeSystem>();
+            Join(1, "Guest");
+            RunToBattle();
+            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+            host.gameObject.AddComponent<CallingCardViewModel>();
+            guest.gameObject.AddComponent<CallingCardViewModel>();
+            Kill(guest, host);
+            Engine.Run(5);
+            var line = Make<PlayerScoreLineViewModel>("Line");
+            line.Setup(NetPlayerData.Of(tdm.Players[0]));
+            var arLine = Make<ArPlayerScoreLineViewModel>("ArLine");
+            arLine.Setup(NetPlayerData.Of(tdm.Players[1]), 1);
+            Assert.Equal(("Host", 1, 0, 100), (S(line, "Nickname"), I(line, "Kills"), I(line, "Death"), I(line, "Score")));
+            Assert.Equal(("Guest", 0, 1, 2), (S(arLine, "Nickname"), I(arLine, "Kills"), I(arLine, "Death"), I(arLine, "PlaceIndex")));
+        }
+
+        [Fact]
+        public void GulagViewShowsTheDuelAndTheNextOne()
+        {
+            var br = StartMatch<BRGameModeSystem>("Match:0:5");
+            for (byte id = 1; id <= 3; id++)
+                Join(id, "Guest" + id);
+            RunToBattle();
+            var players = new BRPlayerStatsViewModel[4];
+            for (var i = 0; i < 4; i++)
+                players[i] = Make<BRPlayerStatsViewModel>("Player" + i);
+            var next = new GameObject("Next");
+            var view = Make<GulagViewModel>("Gulag", ("_currDuelInfo", new GameObject("Current")), ("_nextDuelInfo", next),
+                ("_currentDuelPlayerA", players[0]), ("_currentDuelPlayerB", players[1]), ("_nextDuelPlayerA", players[2]), ("_nextDuelPlayerB", players[3]));
+            var gulag = new CombatMaster.GulagService { DuelDuration = 1f };
+            view.Setup(gulag);
+            Assert.False(B(view, "IsGulagActive"));
+            foreach (var player in br.Players)
+                gulag.Enter(player);
+            Assert.True(B(view, "IsGulagActive") && B(view, "IsPlayerInGulagDuel") && B(view, "IsShowDuelCountDown") && next.activeSelf);
+            Assert.Equal((4, "Host", "Guest1", "Guest2", "Guest3"), (I(view, "PlayersInGulag"), S(players[0], "Nickname"), S(players[1], "Nickname"),
+                S(players[2], "Nickname"), S(players[3], "Nickname")));
+            Engine.RunUntil(() => B(view, "IsOvertimeDuel"));
+            Assert.False(B(view, "IsShowDuelCountDown"));
+            gulag.EndDuel();
+            Assert.Equal((2, "Guest2", false, false), (I(view, "PlayersInGulag"), S(players[0], "Nickname"), B(view, "IsPlayerInGulagDuel"), next.activeSelf));
+        }
+    }
+}
