@@ -6,6 +6,7 @@ using CombatMaster.GDI;
 using CombatMaster.GDI.Managers;
 using Telnovik.Audio;
 using CombatMaster.View.UI;
+using CombatMaster.View.UI.Gameplay;
 using CombatMaster.View.UI.Windows;
 using Telnovik.AssetBundles;
 using Telnovik.Binding;
@@ -41,6 +42,47 @@ foreach (var screen in new[] { typeof(LobbyLoaderScreen), typeof(MapLoaderScreen
     Engine.Wire(child.AddComponent(screen), screen == typeof(NetworkManager) ? new[] { ("_offline", (object)args.Contains("offline")) } : Array.Empty<(string, object)>());
 }
 
+// The battle UI the first scene holds beside the loaders, hidden until a match: the HUD as its manager's desktop (the
+// input controller with crouch and jump buttons, the crosshair, the XP counter) and the windows registry whose match
+// summaries load from the asset bundles; and the game state manager that Bolt's scene loads reach.
+Transform Rect(Transform parent, string name)
+{
+    var rect = new GameObject(name, typeof(RectTransform)).transform;
+    rect.SetParent(parent, false);
+    return rect;
+}
+T Under<T>(Transform parent, string name, params (string, object)[] fields) where T : Component => Engine.Wire(Rect(parent, name).gameObject.AddComponent<T>(), fields);
+var playerUI = new GameObject("PlayerUI", typeof(RectTransform));
+playerUI.SetActive(false);
+playerUI.transform.SetParent(app.transform);
+var hudPrefab = new GameObject("PlayerHud", typeof(RectTransform), typeof(CanvasGroup));
+hudPrefab.SetActive(false);
+UnityEngine.Object.DontDestroyOnLoad(hudPrefab); // prefabs are assets: scene loads leave them
+
+var hudInput = Rect(hudPrefab.transform, "Input");
+var hudController = Under<HudInputController>(hudInput, "Controller", ("_joystickView", Under<MovingJoystickView>(hudInput, "Joystick")),
+    ("_pickUpWeaponButton", Under<PickUpItemButton>(hudInput, "PickUp")), ("_clampButtonRect", Rect(hudInput, "Clamp")), ("_openLoadoutDropButton", Rect(hudInput, "LoadoutDrop")));
+hudController.gameObject.AddComponent<HudInputBinder>();
+foreach (var (name, path) in new[] { ("CrouchButton", "ButtonCrouch"), ("JumpButton", "ButtonJump") })
+    Engine.Wire(Under<Button>(hudController.transform, name).gameObject.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", path) }));
+var highlight = new GameObject("Highlight", typeof(RectTransform));
+highlight.SetActive(false);
+UnityEngine.Object.DontDestroyOnLoad(highlight);
+Under<TMPro.TextMeshProUGUI>(highlight.transform, "Text");
+var xpCounter = Under<CombatMaster.View.UI.XPCounter>(hudPrefab.transform, "XP", ("_highlightContainer", Rect(hudPrefab.transform, "Highlights")),
+    ("_highlightPrefab", highlight.AddComponent<BindableDataStore>()), ("_highlightCommonDelay", 0.5f), ("_highlightRemoveDelay", 2f), ("_scoreDelay", 0.1f));
+xpCounter.gameObject.AddComponent<CanvasGroup>();
+Engine.Wire(hudPrefab.AddComponent<PlayerHudWindow>(), ("_hudInputController", hudController), ("_crosshair", Under<Crosshair>(hudPrefab.transform, "Crosshair")), ("_xpCounter", xpCounter));
+var battleWindows = Engine.Wire(ScriptableObject.CreateInstance<UIWindows>(), ("TdmBattleSummaryWindow", new (string, object)[] { ("_windowRef", new AssetRef("ui/windows/tdmbattlesummary")) }));
+var hud = Engine.Wire(playerUI.AddComponent<PlayerUIManager>(), ("_windowsContainer", Rect(playerUI.transform, "Windows")), ("_windows", battleWindows),
+    ("_desktopOpener", new (string, object)[] { ("_window", hudPrefab.GetComponent<PlayerHudWindow>()) }));
+var gameState = new GameObject("GameState");
+gameState.SetActive(false);
+gameState.transform.SetParent(app.transform);
+var stateManager = Engine.Wire(gameState.AddComponent<GameStateManager>(), ("_mapLoaderScreen", app.GetComponentInChildren<MapLoaderScreen>(true)),
+    ("_lobbyLoaderScreen", app.GetComponentInChildren<LobbyLoaderScreen>(true)), ("_playerUIManager", hud));
+gameState.SetActive(true);
+
 var audio = new GameObject("Audio");
 audio.transform.SetParent(app.transform);
 audio.SetActive(false);
@@ -68,6 +110,7 @@ SceneManager.sceneLoaded += (scene, mode) =>
 {
     Console.WriteLine($"[scene] {scene.name} loaded ({mode})");
     if (scene.name == "Launcher") BuildLauncherScene();
+    if (scene.name == "ServerMatch") BuildMatchScene();
 };
 GameObject Widget<TWidget, TSound>(string name, params (string, object)[] sound) where TWidget : Component where TSound : Component
 {
@@ -128,7 +171,7 @@ Engine.RunUntil(() => ui != null && app.Loader.Current is Launcher.Launcher && !
 Engine.Run(5);
 Console.WriteLine($"[app] lobby up at t={Time.time:F2}s: network {(NetworkManager.Instance.IsOffline ? "offline" : NetworkManager.Instance.IsConnected ? "connected" : "connecting")}");
 if (args.Contains("update")) Console.WriteLine($"[ui] update info {(ui.Popups().NewVersionUpdate.gameObject.activeSelf ? "shown" : "hidden")}");
-Press(ui.DesktopWindow.transform.Find("PlayButton").gameObject);
+if (args.Contains("offline")) Press(ui.DesktopWindow.transform.Find("PlayButton").gameObject);
 Press(ui.DesktopWindow.transform.Find("FriendsButton").gameObject);
 Engine.Run(5);
 Console.WriteLine("-- player presses Back");
@@ -197,38 +240,74 @@ Press(slider, () => slider.GetComponent<Slider>().value = 0.75f);
 Engine.Run(60);
 Console.WriteLine($"frames run: {Time.frameCount}, time: {Time.time:F2}s, UI source playing: {uiSource.isPlaying}");
 
-// A battle, as the battle scene holds it: a map with team spawn points, the player prefab, and the game mode's entity
-// that the server attaches. The server starts in this process (Bolt's stand-in), loads the match's scene and a guest joins.
-var battleMap = new GameObject("Map");
-battleMap.SetActive(false);
-var teamSpawns = new GameObject("TeamSpawns").transform;
-teamSpawns.SetParent(battleMap.transform);
-foreach (var (x, team) in new[] { (-20f, 1), (20f, 2) })
+// The match scene, built when it loads, as its scene file holds it: a map with team spawn points, and the team-deathmatch
+// mode's entity (with the player prefab) that the server attaches.
+void BuildMatchScene()
 {
-    var spawn = new GameObject($"Spawn{team}");
-    spawn.transform.SetParent(teamSpawns);
-    spawn.transform.position = new Vector3(x, 0, 0);
-    Engine.Wire(spawn.AddComponent<CombatMaster.Battle.PlayerSpawnPoint>(), ("TeamId", team));
+    var battleMap = new GameObject("Map");
+    battleMap.SetActive(false);
+    var teamSpawns = new GameObject("TeamSpawns").transform;
+    teamSpawns.SetParent(battleMap.transform);
+    foreach (var (x, team) in new[] { (-20f, 1), (20f, 2) })
+    {
+        var spawn = new GameObject($"Spawn{team}");
+        spawn.transform.SetParent(teamSpawns);
+        spawn.transform.position = new Vector3(x, 0, 0);
+        Engine.Wire(spawn.AddComponent<CombatMaster.Battle.PlayerSpawnPoint>(), ("TeamId", team));
+    }
+    Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", teamSpawns), ("_playersDeathMatchSpawnPointsGroup", teamSpawns));
+    battleMap.SetActive(true);
+    var playerPrefab = new GameObject("PlayerPrefab");
+    playerPrefab.SetActive(false);
+    var eye = new GameObject("Camera").transform;
+    eye.SetParent(playerPrefab.transform);
+    Engine.Wire(playerPrefab.AddComponent<CombatMaster.Battle.Gameplay.Player.PlayerRoot>(), ("_lockRoot", eye));
+    var modePrefab = new GameObject("TeamDeathmatch");
+    modePrefab.SetActive(false);
+    Engine.Wire(modePrefab.AddComponent<CombatMaster.Battle.GameSession.TDMGameModeSystem>(), ("_playerPrefab", playerPrefab));
+    Photon.Bolt.BoltNetwork.Instantiate(modePrefab, null, Vector3.zero, Quaternion.identity);
 }
-Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", teamSpawns), ("_playersDeathMatchSpawnPointsGroup", teamSpawns));
-battleMap.SetActive(true);
-var playerPrefab = new GameObject("PlayerPrefab");
-playerPrefab.SetActive(false);
-var eye = new GameObject("Camera").transform;
-eye.SetParent(playerPrefab.transform);
-Engine.Wire(playerPrefab.AddComponent<CombatMaster.Battle.Gameplay.Player.PlayerRoot>(), ("_lockRoot", eye));
-var modePrefab = new GameObject("TeamDeathmatch");
-modePrefab.SetActive(false);
-Engine.Wire(modePrefab.AddComponent<CombatMaster.Battle.GameSession.TDMGameModeSystem>(), ("_playerPrefab", playerPrefab));
-Photon.Bolt.BoltLauncher.StartServer();
-var mode = Photon.Bolt.BoltNetwork.Instantiate(modePrefab, null, Vector3.zero, Quaternion.identity).GetComponent<CombatMaster.Battle.GameSession.TDMGameModeSystem>();
-Photon.Bolt.BoltNetwork.LoadScene("Warehouse", new Photon.Bolt.BoltMapToken { mapName = "Warehouse", MatchId = EntityType.Parse("Match:0:1") });
+
+// A match: the player presses Play in the lobby; the lobby hosts the match (Bolt's stand-in, in this process), the
+// match scene loads and the game state manager brings up the HUD; a guest joins; the player presses the HUD's buttons.
+if (args.Contains("offline")) return;
+Press(ui.DesktopWindow.transform.Find("PlayButton").gameObject);
+Engine.RunUntil(() => stateManager.IsInGame && hud.DesktopWindow != null, 100);
+var mode = UnityEngine.Object.FindObjectOfType<CombatMaster.Battle.GameSession.TDMGameModeSystem>();
 Photon.Bolt.BoltNetwork.Connect(new UdpKit.UdpEndPoint(0x7F000001, 40001), new CombatMaster.Battle.GameSession.PlayerConnectData { PlayerId = 1, PlayerName = "Guest" });
+var me = CombatMaster.Battle.Gameplay.Player.PlayerServer.GetMyPlayerInstance();
+Console.WriteLine($"[match] {stateManager.CurrentMap}: in game {stateManager.IsInGame}, HUD {hud.DesktopWindow?.GetType().Name}, local player {me.Info}");
 foreach (var player in mode.Players) Console.WriteLine($"[battle] {player} on team {player.TeamId} at {player.Root.transform.position}");
 var lastPhase = (CombatMaster.Battle.RoundPhase)(-1);
-Engine.RunUntil(() =>
+bool PhaseIs(CombatMaster.Battle.RoundPhase phase)
 {
     var state = (Photon.Bolt.ITDMGameModeDataState)Photon.Bolt.BoltNetwork.SessionToken;
-    if (state != null && state.Phase != lastPhase) Console.WriteLine($"[battle] t={Time.time:F0}s {state.Mode} {(lastPhase = state.Phase)}, {state.TimeLeft:F0}s left");
-    return lastPhase == CombatMaster.Battle.RoundPhase.Done;
-}, 30000);
+    if (state != null && state.Phase != lastPhase) Console.WriteLine($"[battle] t={Time.time:F0}s {state.Mode} {(lastPhase = state.Phase)}, {state.TimeLeft:F0}s left, {state.BlueTeamKills}:{state.RedTeamKills}");
+    return lastPhase == phase;
+}
+Engine.RunUntil(() => PhaseIs(CombatMaster.Battle.RoundPhase.BattlePlay), 30000);
+var controls = hud.DesktopWindow.GetComponentInChildren<HudInputController>().transform;
+Press(controls.Find("CrouchButton").gameObject);
+Press(controls.Find("JumpButton").gameObject);
+var input = me.GameSession.InputController;
+Console.WriteLine($"[hud] local player input: crouch {input.CrouchMode}, jump {input.IsJumping}");
+// Bolt's stand-in simulates no weapons: the host's shot that hits the guest is applied as the battle applies a hit.
+var guest = mode.Players[1].Root;
+Console.WriteLine($"-- the host's shot hits {guest.Info}");
+guest.TakeDamage(me.entity, null, Photon.Bolt.LagCompensation.BoltHitboxType.Head, default, Quadania.DamageType.Shoot, default, 1000);
+
+// The match end: the mode ends it when the time is over; the summary shows, the XP reaches the profile, and the
+// player's Continue returns to the launcher and the lobby.
+// The battle pass's progress as the profile saves it.
+async System.Threading.Tasks.Task<string> BattlePass() =>
+    Newtonsoft.Json.Linq.JObject.Parse(await CombatMaster.View.Player.Profile.Save())["Loot"]["_battlePassDatas"][0] is var pass ? $"level {pass["_level"]} + {pass["_experienceOnLevel"]} XP" : null;
+var xpBefore = (CombatMaster.View.Player.Profile.Stats.Experience, await BattlePass());
+Engine.RunUntil(() => PhaseIs(CombatMaster.Battle.RoundPhase.Done) && hud.GetComponentInChildren<TDMBattleSummaryWindow>() is { IsOpened: true }, 30000);
+var summary = hud.GetComponentInChildren<TDMBattleSummaryWindow>();
+Console.WriteLine($"[summary] {string.Join("", new[] { "Victory", "Defeat", "Draw" }.Where(result => Bound<bool>(summary, $"IsWinState({result})")))} " +
+                  $"{Bound<int>(summary, "PlayerTeamKills")}:{Bound<int>(summary, "EnemyTeamKills")}");
+Console.WriteLine($"[profile] XP {xpBefore.Item1} -> {CombatMaster.View.Player.Profile.Stats.Experience}, battle pass {xpBefore.Item2} -> {await BattlePass()}");
+Console.WriteLine("-- player presses Continue");
+Telnovik.Binding.PropertyContext.GetCallAction(summary, "Close")();
+Engine.RunUntil(() => app.Loader.Current is Launcher.Launcher && ui != null && ui.DesktopWindow != null && !app.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown, 600);
+Console.WriteLine($"[app] back in the lobby at t={Time.time:F0}s: {ui.DesktopWindow.GetType().Name}, in game {stateManager.IsInGame}");

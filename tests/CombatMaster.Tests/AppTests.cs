@@ -1,7 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using CombatMaster.Battle.GameSession;
+using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.View.UI;
+using CombatMaster.View.UI.Gameplay;
 using CombatMaster.View.UI.Localizations;
 using CombatMaster.View.UI.Windows;
 using PlayFab;
@@ -10,6 +14,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 using static CombatMaster.Tests.LobbyTests;
+using Object = UnityEngine.Object;
 
 namespace CombatMaster.Tests
 {
@@ -129,6 +134,87 @@ namespace CombatMaster.Tests
             Engine.Run(3);
             Assert.Equal((false, false, true, "ServerMatch"), (lobby.IsShown, map.IsShown, state.IsInGame, state.CurrentMap));
             Assert.True(hud.gameObject.activeSelf);
+        }
+
+        /// <summary>
+        /// The app up in its lobby, with the first scene's game state manager, map loader and battle UI (the HUD, the summary's
+        /// bundle ref); the match scene's map and mode entity and the launcher scene's lobby are built as their scenes load.
+        /// </summary>
+        private static void InMatch(Action<GameStateManager, PlayerUIManager, TDMGameModeSystem> play)
+        {
+            var app = App(offline: false);
+            var hud = (PlayerUIManager)HudScene.Open().Manager;
+            hud.gameObject.SetActive(false);
+            hud.transform.SetParent(app.transform);
+            Engine.Wire(hud, ("_windows", Engine.Wire(ScriptableObject.CreateInstance<UIWindows>(),
+                ("TdmBattleSummaryWindow", new (string, object)[] { ("_windowRef", new AssetRef("ui/windows/tdmbattlesummary")) }))));
+            var root = BattleScene.Inactive("GameState", app.transform);
+            var state = Engine.Wire(root.AddComponent<GameStateManager>(), ("_mapLoaderScreen", HudScene.Under<MapLoaderScreen>(root.transform, "MapLoader")),
+                ("_lobbyLoaderScreen", app.GetComponentInChildren<LobbyLoaderScreen>(true)), ("_playerUIManager", hud));
+            root.SetActive(true);
+            TDMGameModeSystem tdm = null;
+            void OnLoaded(Scene scene, LoadSceneMode mode)
+            {
+                if (scene.name == "Launcher") LobbyWithPopups();
+                if (scene.name != "ServerMatch") return;
+                BattleScene.Map();
+                var prefab = BattleScene.Inactive("TeamDeathmatch");
+                Engine.Wire(prefab.AddComponent<TDMGameModeSystem>(), ("_playerPrefab", BattleScene.PlayerPrefab()));
+                tdm = Photon.Bolt.BoltNetwork.Instantiate(prefab, null, Vector3.zero, Quaternion.identity).GetComponent<TDMGameModeSystem>();
+            }
+            SceneManager.sceneLoaded += OnLoaded;
+            try
+            {
+                Click((LobbyDesktopWindow)Object.FindObjectOfType<LobbyUIManager>().DesktopWindow, "QuickPlay");
+                Engine.RunUntil(() => state.IsInGame, 100);
+                play(state, hud, tdm);
+            }
+            finally
+            {
+                SceneManager.sceneLoaded -= OnLoaded;
+            }
+        }
+
+        [Fact]
+        public void QuickPlayHostsTheMatchWhoseSceneLoadBringsTheHudAndTheLocalPlayerPlaysThroughItsButtons()
+        {
+            InMatch((state, hud, tdm) =>
+            {
+                var me = PlayerServer.GetMyPlayerInstance();
+                Assert.Equal(("ServerMatch", true, "Host"), (state.CurrentMap, hud.gameObject.activeSelf, me.Info.Name));
+                Assert.IsType<PlayerHudWindow>(hud.DesktopWindow);
+                BattleScene.RunToBattle();
+                var controller = hud.GetComponentInChildren<HudInputController>();
+                HudScene.Call(controller, "ButtonCrouch");
+                HudScene.Call(controller, "ButtonShoot(True)");
+                Engine.Run(10);
+                Assert.True(me.GameSession.InputController.CrouchMode && me.GameSession.InputController.IsShooting);
+                Assert.Equal(Quadania.GameMode.TeamDeathMatch, BattleScene.Session<Photon.Bolt.ITDMGameModeDataState>().Mode);
+            });
+        }
+
+        [Fact]
+        public void TheMatchEndShowsTheSummaryGivesTheProfileItsXpAndClosingItReturnsToTheLobby()
+        {
+            InMatch((state, hud, tdm) =>
+            {
+                var profile = CombatMaster.View.Player.Profile;
+                var xp = profile.Stats.Experience;
+                var pass = profile.Loot._battlePassDatas[0].TotalExperience;
+                BattleScene.Join(1, "Guest");
+                tdm.Cvars.ScoreLimit = 1;
+                BattleScene.RunToBattle();
+                HudScene.Kill(tdm.Players[1].Root, tdm.Players[0].Root);
+                Engine.RunUntil(() => hud.GetComponentInChildren<TDMBattleSummaryWindow>() is { IsOpened: true }, 2000);
+                var summary = hud.GetComponentInChildren<TDMBattleSummaryWindow>();
+                Assert.True(HudScene.B(summary, "IsWinState(Victory)") && !state.IsInGame);
+                var gained = (uint)(GDI.BattleHighlightExtensions.GetScore(GDI.Managers.GameBins.Entities.BattleInfo, new GDI.BattleHighlight(GDI.BattleHighlight.BaseKill)) * 1.5f) + 500;
+                Assert.Equal((xp + gained, pass + gained), (profile.Stats.Experience, profile.Loot._battlePassDatas[0].TotalExperience));
+                HudScene.Call(summary, "Close");
+                Engine.RunUntil(() => Object.FindObjectOfType<LobbyUIManager>()?.DesktopWindow != null && !TelnovikApp.Instance.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown, 600);
+                Assert.IsType<Launcher.Launcher>(TelnovikApp.Instance.Loader.Current);
+                Assert.Null(Object.FindObjectOfType<TDMGameModeSystem>());
+            });
         }
     }
 }

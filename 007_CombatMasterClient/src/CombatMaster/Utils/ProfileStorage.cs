@@ -77,6 +77,19 @@ public partial class ProfileStorage
         get { return ref _stats; }
     }
 
+    /// <summary>A match's XP: the player's experience and the current battle pass's progress grow by it.</summary>
+    public void AddMatchExperience(uint xp)
+    {
+        _stats._experience += xp;
+        var passes = _loot._battlePassDatas;
+        var index = passes.FindIndex(pass => pass.BattlePassId == CombatMaster.GDI.Managers.GameBins.Entities.Loot.CurrentBattlePass);
+        if (index < 0)
+            return;
+        var current = passes[index];
+        current.TotalExperience += xp;
+        passes[index] = current;
+    }
+
     internal ProfileStorage Clone()
     {
         var profile = HessianClone();

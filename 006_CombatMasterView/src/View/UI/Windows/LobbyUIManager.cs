@@ -76,6 +76,16 @@ namespace CombatMaster.View.UI
                 return;
             }
             LoggingUtils.Debug($"[lobby] search match: {matchMode}, league {matchLeague}{(forceMatch != null ? ", match " + forceMatch.name : "")}");
+            if (forceMatch != null && NetworkManager.Instance != null && NetworkManager.Instance.IsConnected)
+                StartMatch(forceMatch).Forget();
+        }
+
+        /// <summary>The match is hosted in this process: Bolt starts as its server and loads the match's scene (its map and mode).</summary>
+        private static async UniTaskVoid StartMatch(MatchInfo match)
+        {
+            Photon.Bolt.BoltLauncher.StartServer();
+            await SceneManager.LoadSceneAsync("ServerMatch");
+            Photon.Bolt.BoltNetwork.LoadScene("ServerMatch", new Photon.Bolt.BoltMapToken { mapName = "ServerMatch", MatchId = match.Type });
         }
         
         public void TryStartSearchMatch(LeagueType matchLeague, SpawnRegion spawnRegion)

@@ -1,4 +1,7 @@
 using System;
+using CombatMaster.Battle.Gameplay.Player;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
 using Photon.Bolt;
 using Cysharp.Threading.Tasks;
 using CombatMaster.View.UI.Gameplay;
@@ -8,7 +11,7 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI
 {
-    public partial class GameStateManager : MonoBehaviour
+    public partial class GameStateManager : MonoBehaviour, IBattleHighlightGlobalEventListener, IMatchFinishGlobalEventListener
     {
         [SerializeField]
         private MapLoaderScreen _mapLoaderScreen;
@@ -33,8 +36,10 @@ namespace CombatMaster.View.UI
             public override void BoltStartBegin()
             {
                 var manager = FindObjectOfType<GameStateManager>(true);
-                if (manager != null)
-                    BoltNetwork.AddCallbacks(manager);
+                if (manager == null)
+                    return;
+                BoltNetwork.AddCallbacks(manager);
+                BoltNetwork.AddGlobalEventListener(manager);
             }
         }
 
@@ -45,6 +50,7 @@ namespace CombatMaster.View.UI
         {
             _mapLoaderScreen.BeginLoading(null);
             var map = CurrentMap = (data.Item2 as BoltMapToken).mapName;
+            _matchId = (data.Item2 as BoltMapToken).MatchId;
             Debug.Log(nameof(SceneLoadLocalDone) + map);
             switch (map)
             {
@@ -79,6 +85,42 @@ namespace CombatMaster.View.UI
             private set;
         }
 
+        private EntityType _matchId;
+
+        private int _highlightsScore;
+
+        /// <summary>A highlight of the local player counts toward the match's XP.</summary>
+        public void OnEvent(BattleHighlightGlobalEvent evnt)
+        {
+            if (PlayerServer.GetMyPlayerInstance() is { } me && me.entity.NetworkId == evnt.Player)
+                _highlightsScore += GameBins.Entities.BattleInfo.GetScore(evnt.Highlight);
+        }
+
+        public void OnEvent(MatchFinishGlobalEvent evnt) => MatchFinished(evnt.WinnerTeam).Forget();
+
+        /// <summary>The mode ended the match: the XP reaches the profile, the mode's summary shows, and closing it returns to the lobby.</summary>
+        private async UniTaskVoid MatchFinished(int winnerTeam)
+        {
+            IsInGame = false;
+            var match = GameBins.Entities.Get<MatchInfo>(_matchId);
+            var won = winnerTeam != 0 && PlayerServer.GetMyPlayerInstance()?.Info?.TeamId == winnerTeam;
+            var xp = (uint)(_highlightsScore * match.HighlightExpMultiplier) + (won ? match.VictoryExpBonus : 0u);
+            Player.Profile.AddMatchExperience(xp);
+            Debug.Log($"[match] {match.name} over, {(won ? "won" : winnerTeam == 0 ? "draw" : "lost")}: +{xp} XP, profile {Player.Profile.Stats.Experience} XP");
+            var windows = _playerUIManager.Windows();
+            var summary = match.Mode switch
+            {
+                Quadania.GameMode.DeathMatch => windows.DmBattleSummaryWindow.Open(),
+                Quadania.GameMode.CombatMaster => windows.CmBattleSummaryWindow.Open(),
+                Quadania.GameMode.ArmsRace => windows.ArBattleSummaryWindow.Open(),
+                Quadania.GameMode.SearchAndDestroy => windows.SndBattleSummaryWindow.Open(),
+                Quadania.GameMode.DemonSlayer => windows.DsBattleSummaryWindow.Open(),
+                _ => windows.TdmBattleSummaryWindow.Open()
+            };
+            await summary.WaitClose();
+            LoadLobby(default).Forget();
+        }
+
         private async UniTaskVoid LoadLobby(ValueTuple<string, IProtocolToken> data)
         {
             await TelnovikApp.Instance.Loader.GoToAppModule<Launcher.Launcher>(null);
@@ -87,6 +129,7 @@ namespace CombatMaster.View.UI
         private async UniTaskVoid OnSceneLoaded(ValueTuple<string, IProtocolToken> data)
         {
             IsInGame = true;
+            _highlightsScore = 0;
             _mapLoaderScreen.Hide(null);
             _lobbyLoaderScreen.Hide(null);
 
