@@ -91,14 +91,20 @@ namespace UnityEngine
                 .FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileName(path));
             if (file == null) return null;
             if (Path.GetExtension(file) != ".asset")
-                return Loaded[path] = new Object[] { new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path), Bytes = File.ReadAllBytes(file) } };
+            {
+                var bytes = File.ReadAllBytes(file);
+                return Loaded[path] = new Object[] { new TextAsset(new StreamReader(new MemoryStream(bytes)).ReadToEnd()) { name = Path.GetFileName(path), Bytes = bytes } };
+            }
             assets = AssetFile.Read(file, created => Loaded[path] = created);
             if (assets == null) Loaded.Remove(path);
             return assets;
         }
 
-        private static System.Collections.Generic.IEnumerable<string> Folders() =>
-            Directory.EnumerateDirectories(AppContext.BaseDirectory, "Resources", SearchOption.AllDirectories);
+        private static string[] _folders;
+
+        // The Resources folders beside the program, found once: the program's files do not change while it runs.
+        private static string[] Folders() =>
+            _folders ??= Directory.EnumerateDirectories(AppContext.BaseDirectory, "Resources", SearchOption.AllDirectories).ToArray();
     }
 
     public class TextAsset : Object

@@ -298,8 +298,6 @@ namespace UnityEngine
             return copy;
         }
 
-        private static void SetActiveSilently(this GameObject go, bool value) =>
-            typeof(GameObject).GetField("_activeSelf", BindingFlags.Instance | BindingFlags.NonPublic)!.SetValue(go, value);
 
         internal static bool IsSerialized(FieldInfo field) =>
             !field.IsStatic && !field.IsInitOnly && !field.IsNotSerialized &&

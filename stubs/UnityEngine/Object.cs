@@ -182,6 +182,9 @@ namespace UnityEngine
             return result.ToArray();
         }
 
+        // Sets the flag without the lifecycle calls, for a copy being built (Instantiate).
+        internal void SetActiveSilently(bool value) => _activeSelf = value;
+
         public void SetActive(bool value)
         {
             if (_activeSelf == value) return;
