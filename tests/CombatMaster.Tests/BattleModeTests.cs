@@ -92,6 +92,55 @@ namespace CombatMaster.Tests
             Assert.True(changes >= 8);
         }
 
+        private static ISNDGameModeDataState SndState => Session<ISNDGameModeDataState>();
+
+        [Fact]
+        public void SearchAndDestroyBombPlantedInAZoneExplodesForTheAttackers()
+        {
+            var snd = StartMatch<SNDGameModeSystem>("Match:0:2");
+            Join(1, "Guest");
+            RunToBattle();
+            Engine.Frame();
+            var guest = snd.Players[1].Root;
+            Assert.Same(snd.Players[1], snd.BombCarrier);
+            guest.GameSession.InputController.IsBombPlantOrDefuseActive = true;
+            Engine.Run(300);
+            Assert.Equal((BombPlantSite.None, RoundPhase.BattlePlay, false), (SndState.PlantSite, SndState.Phase, guest.CharacterBomb.IsBombPlantingOrDefusing));
+            guest.transform.position = new Vector3(0, 0, 20);
+            Engine.Run(200);
+            var bomb = Object.FindObjectOfType<CombatMaster.View.Battle.SndBomb>();
+            Assert.Equal((BombPlantSite.Plant_A, RoundPhase.BombPlanted, true, true), (SndState.PlantSite, SndState.Phase, bomb.IsActive, bomb.GetComponent<AudioSource>().isPlaying));
+            Assert.InRange(snd.Model.RoundTimeLeft.TotalSeconds, 40, 45);
+            Engine.Run(40 * 60);
+            Assert.Equal(RoundPhase.BombPlanted, SndState.Phase);
+            Engine.RunUntil(() => SndState.Phase == RoundPhase.Done);
+            Assert.Equal((0, 1), (SndState.BlueTeamWins, SndState.RedTeamWins));
+        }
+
+        [Fact]
+        public void SearchAndDestroyDefenderDefusesThePlantedBombFromTheHud()
+        {
+            var snd = StartMatch<SNDGameModeSystem>("Match:0:2");
+            Join(1, "Guest");
+            var controller = HudScene.Open().GetComponentInChildren<CombatMaster.View.UI.Gameplay.HudInputController>();
+            RunToBattle();
+            Engine.Frame();
+            var (host, guest) = (snd.Players[0].Root, snd.Players[1].Root);
+            guest.transform.position = new Vector3(0, 0, -20);
+            guest.GameSession.InputController.IsBombPlantOrDefuseActive = true;
+            Engine.RunUntil(() => SndState.Phase == RoundPhase.BombPlanted);
+            Assert.Equal(ePlantPoint.B, snd.Model.PlantPoint);
+            var defuses = 0;
+            host.Arming.OnStartDefuseBomb.Subscribe(() => defuses++);
+            host.transform.position = new Vector3(1, 0, -20);
+            HudScene.Call(controller, "ButtonPlantOrDefuseBomb(True)");
+            Engine.Run(2);
+            Assert.True(HudScene.B(controller, "IsBombPlantingOrDefusing"));
+            Assert.True(Engine.RunUntil(() => SndState.Phase == RoundPhase.BombDefused, 400));
+            Engine.RunUntil(() => SndState.Phase == RoundPhase.Done);
+            Assert.Equal((1, 0, 1), (SndState.BlueTeamWins, SndState.RedTeamWins, defuses));
+        }
+
         [Fact]
         public void BattleRoyalePlayersDropFromTheSkyGoDownThenDieAndDoNotComeBack()
         {

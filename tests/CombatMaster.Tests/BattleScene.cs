@@ -3,6 +3,7 @@ using CombatMaster.Battle;
 using CombatMaster.Battle.GameSession;
 using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.GDI;
+using CombatMaster.View.Battle;
 using Photon.Bolt;
 using Photon.Bolt.LagCompensation;
 using UdpKit;
@@ -59,7 +60,10 @@ namespace CombatMaster.Tests
                 Engine.Wire(Child(group, "Spawn", position).gameObject.AddComponent<PlayerSpawnPoint>(), ("TeamId", team), ("FirstSpawnPriority", priority));
         }
 
-        /// <summary>Team spawn points 1 (west) and 2 (east), free-for-all points north and south, a sky point and a loadout drop.</summary>
+        /// <summary>
+        /// Team spawn points 1 (west) and 2 (east), free-for-all points north and south, a sky point and a loadout drop;
+        /// the S&amp;D bomb at team 2's first point, plant zones A (north) and B (south).
+        /// </summary>
         public static MapLevelDesign Map()
         {
             var map = Inactive("Map");
@@ -70,7 +74,18 @@ namespace CombatMaster.Tests
             var drops = Child(map.transform, "LoadoutDrops");
             Child(drops, "Drop", new Vector3(10, 0, 10)).gameObject.AddComponent<LoadoutDropSpawnPoint>();
             var br = Engine.Wire(map.AddComponent<BRMapLevelDesign>(), ("PlayerSkySpawnPoint", Child(map.transform, "Sky", new Vector3(0, 300, 0))), ("_loadoutDropSpawnPointGroup", drops));
-            var snd = Engine.Wire(map.AddComponent<SNDMapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm));
+            var bombSpawn = Child(map.transform, "BombSpawn", new Vector3(20, 0, 0)).gameObject.AddComponent<OnGroundLootSpawnPoint>();
+            var bomb = Child(bombSpawn.transform, "Bomb").gameObject.AddComponent<SndBomb>();
+            Engine.Wire(bomb, ("_audioSource", bomb.gameObject.AddComponent<AudioSource>()), ("_bombPlantAudio", Sound("bomb_plant")));
+            GameObject Zone(string name, float z)
+            {
+                var zone = Child(map.transform, name, new Vector3(0, 0, z)).gameObject.AddComponent<Collider>();
+                zone.size = new Vector3(6, 4, 6);
+                zone.isTrigger = true;
+                return zone.gameObject;
+            }
+            var snd = Engine.Wire(map.AddComponent<SNDMapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm), ("_sndBombSpawnPoint", bombSpawn),
+                ("_plantedZoneA", Zone("ZoneA", 20)), ("_plantedZoneB", Zone("ZoneB", -20)));
             var design = Engine.Wire(map.AddComponent<MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm), ("_playersDeathMatchSpawnPointsGroup", dm),
                 ("_brMapLevelDesign", br), ("_sndMapLevelDesign", snd));
             map.SetActive(true);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.GDI;
+using CombatMaster.View.Battle;
 using Photon.Bolt;
 using UdpKit;
 using UnityEngine;
@@ -19,7 +20,9 @@ namespace CombatMaster.Battle.GameSession
 
     /// <summary>
     /// Search and destroy: rounds of one life each; a round goes to the team left standing (to the defenders, team 1,
-    /// when the time is up) and the first team to the rounds to win takes the match
+    /// when the time is up) and the first team to the rounds to win takes the match. An attacker (team 2) takes the
+    /// bomb from its spawn and plants it in zone A or B by holding the bomb input; planted, it explodes after its time
+    /// (the attackers win the round) unless a defender holds the input at it (defused: the defenders win).
     /// </summary>
     public class SNDGameModeSystem : BaseGameModeSystem<ISNDGameModeDataState>
     {
@@ -55,7 +58,7 @@ namespace CombatMaster.Battle.GameSession
 
             public event Action FieldChanged;
             public eRoundState RoundState { get; private set; }
-            public TimeSpan RoundTimeLeft => TimeSpan.FromSeconds(_system.MatchInfo != null ? _system.RoundTimeLeft : 0f);
+            public TimeSpan RoundTimeLeft => TimeSpan.FromSeconds(_system.MatchInfo == null ? 0f : PlantPoint != ePlantPoint.None ? _system._bombTimeLeft : _system.RoundTimeLeft);
             public ePlantPoint PlantPoint => (ePlantPoint)_system.State.PlantSite;
             public readonly HashSet<RuleStateFlag> StateFlags = new();
 
@@ -67,16 +70,35 @@ namespace CombatMaster.Battle.GameSession
             {
                 var state = phase switch { RoundPhase.Prepare => eRoundState.Prepare, RoundPhase.Done => eRoundState.End, _ => eRoundState.Play };
                 var alive = (GetAliveCount(ePlayerTeam.Player), GetAliveCount(ePlayerTeam.Enemy));
-                if (state == RoundState && alive == _alive)
+                var haveBomb = _system.BombCarrier != null && _system.BombCarrier.IsLocal;
+                if (state == RoundState && alive == _alive && PlantPoint == _plantPoint && haveBomb == StateFlags.Contains(RuleStateFlag.HaveBomb))
                     return;
                 (RoundState, _alive) = (state, alive);
+                _plantPoint = PlantPoint;
+                if (haveBomb)
+                    StateFlags.Add(RuleStateFlag.HaveBomb);
+                else
+                    StateFlags.Remove(RuleStateFlag.HaveBomb);
                 FieldChanged?.Invoke();
             }
 
             private (int, int) _alive;
+            private ePlantPoint _plantPoint;
         }
 
         public SNDModel Model { get; }
+
+        private const float BombReach = 2f;
+        private const float PlantDuration = 3f;
+        private const float DefuseDuration = 5f;
+
+        private SndBomb _bomb;
+        private float _bombInputHeld;
+        private float _bombTimeLeft;
+        private RoundEndReason _roundEndReason;
+
+        /// <summary>The attacker who carries the bomb, none while it lies or is planted.</summary>
+        public PlayerBaseInfo BombCarrier { get; private set; }
 
         public SNDMatchInfoExt MatchInfoExt => MatchInfo?.Extension as SNDMatchInfoExt;
 
@@ -84,7 +106,7 @@ namespace CombatMaster.Battle.GameSession
 
         public SNDGameModeSystem() => Model = new SNDModel(this);
 
-        protected override bool IsRoundOver => AliveCount(1) == 0 || AliveCount(2) == 0;
+        protected override bool IsRoundOver => AliveCount(1) == 0 || (AliveCount(2) == 0 && State.PlantSite == BombPlantSite.None);
 
         protected override bool IsMatchOver => Math.Max(State.BlueTeamWins, State.RedTeamWins) >= cvars.RoundsToWin;
 
@@ -103,11 +125,126 @@ namespace CombatMaster.Battle.GameSession
             return PoseOf(MapLevelDesign.ChooseSpawnPoint(player.TeamId == 1 ? map.FirstTeamSpawnPoints : map.SecondTeamSpawnPoints, EnemyPositions(player), usePriorityPoints));
         }
 
+        protected override RoundPhase OnRoundStarting(bool enteringState)
+        {
+            if (enteringState)
+                ResetBomb();
+            return base.OnRoundStarting(enteringState);
+        }
+
+        protected override RoundPhase OnRoundLoop(bool enteringState)
+        {
+            if (_bomb == null)
+                return base.OnRoundLoop(enteringState);
+            if (State.PlantSite == BombPlantSite.None)
+                return CarryAndPlantBomb() ? RoundPhase.BombPlanted : base.OnRoundLoop(enteringState);
+            _bombTimeLeft -= Time.deltaTime;
+            var phase = RoundPhase.BombPlanted;
+            if (DefuseBomb())
+            {
+                _roundEndReason = RoundEndReason.BombDefuse;
+                phase = RoundPhase.BombDefused;
+            }
+            else if (_bombTimeLeft <= 0f)
+                _roundEndReason = RoundEndReason.BombExplosion;
+            if (_roundEndReason != RoundEndReason.None || IsRoundOver)
+                GoTo(RoundState.Ending);
+            return phase;
+        }
+
+        /// <summary>The bomb lies at its spawn, unplanted, and nobody holds the bomb input.</summary>
+        private void ResetBomb()
+        {
+            var spawn = MapLevelDesign.Instance.SNDMapLevelDesign.SndBombSpawnPoint;
+            if (_bomb == null && spawn != null)
+                _bomb = spawn.GetComponentInChildren<SndBomb>(true);
+            State.PlantSite = BombPlantSite.None;
+            BombCarrier = null;
+            _roundEndReason = RoundEndReason.None;
+            _bombInputHeld = 0f;
+            foreach (var player in Players)
+                player.Root.CharacterBomb.IsBombPlantingOrDefusing = false;
+            if (_bomb == null)
+                return;
+            _bomb.transform.SetParent(spawn.transform, false);
+            _bomb.transform.localPosition = Vector3.zero;
+            _bomb.SetPlanted(false);
+        }
+
+        private bool IsNearBomb(PlayerBaseInfo player) =>
+            player.Root != null && !player.Root.IsDead && Vector3.Distance(player.Root.transform.position, _bomb.transform.position) <= BombReach;
+
+        /// <summary>
+        /// An attacker at the lying bomb takes it (the carrier who dies drops it); the carrier holding the bomb input
+        /// inside a plant zone for the plant time plants it there.
+        /// </summary>
+        private bool CarryAndPlantBomb()
+        {
+            if (BombCarrier != null && (BombCarrier.Root == null || BombCarrier.Root.IsDead))
+            {
+                _bomb.transform.SetParent(null, true);
+                BombCarrier = null;
+            }
+            if (BombCarrier == null)
+            {
+                BombCarrier = Players.Find(p => p.TeamId == 2 && IsNearBomb(p));
+                if (BombCarrier != null)
+                    _bomb.transform.SetParent(BombCarrier.Root.transform, false);
+                return false;
+            }
+            var site = PlantSiteAt(BombCarrier.Root.transform.position);
+            if (!HoldsBombInput(BombCarrier, site != BombPlantSite.None, PlantDuration))
+                return false;
+            State.PlantSite = site;
+            _bombTimeLeft = MatchInfoExt.BombExplosionTime;
+            _bomb.transform.SetParent(null, true);
+            _bomb.SetPlanted(true);
+            _bombInputHeld = 0f;
+            BombCarrier.Root.CharacterBomb.IsBombPlantingOrDefusing = false;
+            new BattleHighlightGlobalEvent { Player = BombCarrier.Root.entity.NetworkId, Highlight = new BattleHighlight(BattleHighlight.BombPlanted) }.Send();
+            BombCarrier = null;
+            return true;
+        }
+
+        /// <summary>A defender at the planted bomb holding the bomb input for the defuse time defuses it.</summary>
+        private bool DefuseBomb()
+        {
+            var defuser = Players.Find(p => p.TeamId == 1 && IsNearBomb(p));
+            if (defuser == null)
+            {
+                _bombInputHeld = 0f;
+                return false;
+            }
+            var starting = _bombInputHeld == 0f;
+            var defused = HoldsBombInput(defuser, true, DefuseDuration);
+            if (starting && _bombInputHeld > 0f)
+                defuser.Root.Arming.OnStartDefuseBomb.Raise();
+            if (defused)
+                _bomb.SetPlanted(false);
+            return defused;
+        }
+
+        /// <summary>Whether the player, where it may, has held the bomb input (the HUD's plant button) for the duration.</summary>
+        private bool HoldsBombInput(PlayerBaseInfo player, bool allowed, float duration)
+        {
+            var holding = allowed && player.Root.GameSession.InputController.IsBombPlantOrDefuseActive;
+            player.Root.CharacterBomb.IsBombPlantingOrDefusing = holding;
+            _bombInputHeld = holding ? _bombInputHeld + Time.deltaTime : 0f;
+            return _bombInputHeld >= duration;
+        }
+
+        private static BombPlantSite PlantSiteAt(Vector3 position)
+        {
+            var map = MapLevelDesign.Instance.SNDMapLevelDesign;
+            bool In(GameObject zone) => zone != null && zone.GetComponent<Collider>().bounds.Contains(position);
+            return In(map.PlantedZoneA) ? BombPlantSite.Plant_A : In(map.PlantedZoneB) ? BombPlantSite.Plant_B : BombPlantSite.None;
+        }
+
         protected override RoundPhase OnRoundEnding(bool enteringState)
         {
             if (enteringState)
             {
-                if (AliveCount(1) > 0)
+                if (AliveCount(1) > 0 && _roundEndReason != RoundEndReason.BombExplosion)
                     State.BlueTeamWins++;
                 else
                     State.RedTeamWins++;
