@@ -2,11 +2,13 @@ using System.Linq;
 using CombatMaster.Battle;
 using CombatMaster.Battle.GameSession;
 using CombatMaster.Battle.Gameplay.Player;
+using CombatMaster.View.UI.Gameplay;
 using Photon.Bolt;
 using Photon.Bolt.LagCompensation;
 using UnityEngine;
 using Xunit;
 using static CombatMaster.Tests.BattleScene;
+using static CombatMaster.Tests.HudScene;
 
 namespace CombatMaster.Tests
 {
@@ -122,7 +124,7 @@ namespace CombatMaster.Tests
         {
             var snd = StartMatch<SNDGameModeSystem>("Match:0:2");
             Join(1, "Guest");
-            var controller = HudScene.Open().GetComponentInChildren<CombatMaster.View.UI.Gameplay.HudInputController>();
+            var controller = Open().GetComponentInChildren<HudInputController>();
             RunToBattle();
             Engine.Frame();
             var (host, guest) = (snd.Players[0].Root, snd.Players[1].Root);
@@ -133,30 +135,44 @@ namespace CombatMaster.Tests
             var defuses = 0;
             host.Arming.OnStartDefuseBomb.Subscribe(() => defuses++);
             host.transform.position = new Vector3(1, 0, -20);
-            HudScene.Call(controller, "ButtonPlantOrDefuseBomb(True)");
+            Call(controller, "ButtonPlantOrDefuseBomb(True)");
             Engine.Run(2);
-            Assert.True(HudScene.B(controller, "IsBombPlantingOrDefusing"));
+            Assert.True(B(controller, "IsBombPlantingOrDefusing"));
             Assert.True(Engine.RunUntil(() => SndState.Phase == RoundPhase.BombDefused, 400));
             Engine.RunUntil(() => SndState.Phase == RoundPhase.Done);
             Assert.Equal((1, 0, 1), (SndState.BlueTeamWins, SndState.RedTeamWins, defuses));
         }
 
         [Fact]
-        public void BattleRoyalePlayersDropFromTheSkyGoDownThenDieAndDoNotComeBack()
+        public void BattleRoyalePlayerKilledOnceWinsAGulagDuelAndDropsBackIn()
         {
-            var br = StartMatch<BRGameModeSystem>();
-            Join(1, "Guest");
+            var br = StartMatch<BRGameModeSystem>("Match:0:5");
+            for (byte id = 1; id <= 3; id++)
+                Join(id, "Guest" + id);
+            var gulag = Open().GetComponentInChildren<GulagViewModel>();
             Assert.Equal(new Vector3(0, 300, 0), br.Players[1].Root.transform.position);
             RunToBattle();
-            var (host, guest) = (br.Players[0], br.Players[1]);
+            var (host, guest, third) = (br.Players[0], br.Players[1], br.Players[3]);
+            Kill(host, third);
+            Assert.True(host.Root.IsDowned);
+            Assert.Equal(30, host.Root.Health.Current);
+            Kill(host, third);
+            Assert.True(host.Root.IsDead);
+            Engine.Run(200);
+            Assert.Equal((false, new Vector3(100, 0, 0), 1, 1), (host.Root.IsDead, host.Root.transform.position, I(gulag, "PlayersInGulag"), I(gulag, "PlayerRoundsUntilDuel")));
+            Kill(guest, third);
+            Kill(guest, third);
+            Engine.Run(200);
+            Assert.Equal((new Vector3(100, 0, 20), new Vector3(100, 0, 40), true), (host.Root.transform.position, guest.Root.transform.position, B(gulag, "IsPlayerInGulagDuel")));
+            Assert.Equal((2, RoundPhase.BattlePlay), (Session<IBRGameModeDataState>().Survivors, Session<IBRGameModeDataState>().Phase));
             Kill(guest, host);
-            Assert.True(guest.Root.IsDowned);
-            Assert.Equal(30, guest.Root.Health.Current);
             Kill(guest, host);
-            Assert.True(guest.Root.IsDead);
+            Assert.Equal((new Vector3(0, 300, 0), false, false), (host.Root.transform.position, host.Root.IsDead, B(gulag, "IsGulagActive")));
+            Kill(host, third);
+            Kill(host, third);
             Engine.Run(300);
-            Assert.True(guest.Root.IsDead);
-            Assert.Equal(RoundPhase.Done, Session<IBRGameModeDataState>().Phase);
+            Assert.True(guest.Root.IsDead && host.Root.IsDead);
+            Assert.Equal(2, Session<IBRGameModeDataState>().Survivors);
         }
     }
 }

@@ -61,7 +61,8 @@ namespace CombatMaster.Tests
         }
 
         /// <summary>
-        /// Team spawn points 1 (west) and 2 (east), free-for-all points north and south, a sky point and a loadout drop;
+        /// Team spawn points 1 (west) and 2 (east), free-for-all points north and south, a sky point, a loadout drop and
+        /// the gulag's wait and battle points;
         /// the S&amp;D bomb at team 2's first point, plant zones A (north) and B (south).
         /// </summary>
         public static MapLevelDesign Map()
@@ -73,7 +74,11 @@ namespace CombatMaster.Tests
             Points(dm, (new Vector3(0, 0, -30), 0, false), (new Vector3(0, 0, 30), 0, false));
             var drops = Child(map.transform, "LoadoutDrops");
             Child(drops, "Drop", new Vector3(10, 0, 10)).gameObject.AddComponent<LoadoutDropSpawnPoint>();
-            var br = Engine.Wire(map.AddComponent<BRMapLevelDesign>(), ("PlayerSkySpawnPoint", Child(map.transform, "Sky", new Vector3(0, 300, 0))), ("_loadoutDropSpawnPointGroup", drops));
+            var (gulagWait, gulagBattle) = (Child(map.transform, "GulagWait"), Child(map.transform, "GulagBattle"));
+            Points(gulagWait, (new Vector3(100, 0, 0), 0, false), (new Vector3(102, 0, 0), 0, false));
+            Points(gulagBattle, (new Vector3(100, 0, 20), 0, false), (new Vector3(100, 0, 40), 0, false));
+            var br = Engine.Wire(map.AddComponent<BRMapLevelDesign>(), ("PlayerSkySpawnPoint", Child(map.transform, "Sky", new Vector3(0, 300, 0))), ("_loadoutDropSpawnPointGroup", drops),
+                ("_playersGulagWaitSpawnPointsGroup", gulagWait), ("_playersGulagBattleSpawnPointsGroup", gulagBattle));
             var bombSpawn = Child(map.transform, "BombSpawn", new Vector3(20, 0, 0)).gameObject.AddComponent<OnGroundLootSpawnPoint>();
             var bomb = Child(bombSpawn.transform, "Bomb").gameObject.AddComponent<SndBomb>();
             Engine.Wire(bomb, ("_audioSource", bomb.gameObject.AddComponent<AudioSource>()), ("_bombPlantAudio", Sound("bomb_plant")));

@@ -44,8 +44,12 @@ namespace CombatMaster.Tests
             xp.AddComponent<CanvasGroup>();
             Engine.Wire(xp.AddComponent<XPCounter>(), ("_highlightContainer", Child(xp.transform, "Highlights")), ("_highlightPrefab", highlight.GetComponent<BindableDataStore>()),
                 ("_highlightCommonDelay", 0.5f), ("_highlightRemoveDelay", 2f), ("_scoreDelay", 0.1f));
+            var gulag = Child(hud.transform, "Gulag");
+            (string, object) Duelist(string field) => (field, Under<BRPlayerStatsViewModel>(gulag, field));
+            var gulagView = Engine.Wire(gulag.gameObject.AddComponent<GulagViewModel>(), ("_currDuelInfo", Child(gulag, "Current").gameObject), ("_nextDuelInfo", Child(gulag, "Next").gameObject),
+                Duelist("_currentDuelPlayerA"), Duelist("_currentDuelPlayerB"), Duelist("_nextDuelPlayerA"), Duelist("_nextDuelPlayerB"));
             Engine.Wire(hud.AddComponent<PlayerHudWindow>(), ("_hudInputController", controller), ("_crosshair", Under<Crosshair>(hud.transform, "Crosshair")),
-                ("_xpCounter", xp.GetComponent<XPCounter>()));
+                ("_xpCounter", xp.GetComponent<XPCounter>()), ("_gulagViewModel", gulagView));
             var manager = Engine.Wire(root.AddComponent<PlayerUIManager>(), ("_windowsContainer", Child(root.transform, "Windows")),
                 ("_desktopOpener", new (string, object)[] { ("_window", hud.GetComponent<PlayerHudWindow>()) }));
             root.SetActive(true);

@@ -36,15 +36,11 @@ namespace CombatMaster.Tests
             var br = StartMatch<BRGameModeSystem>("Match:0:5");
             for (byte id = 1; id <= 3; id++)
                 Join(id, "Guest" + id);
+            var view = Open().GetComponentInChildren<GulagViewModel>();
             RunToBattle();
-            var players = new BRPlayerStatsViewModel[4];
-            for (var i = 0; i < 4; i++)
-                players[i] = Make<BRPlayerStatsViewModel>("Player" + i);
-            var next = new GameObject("Next");
-            var view = Make<GulagViewModel>("Gulag", ("_currDuelInfo", new GameObject("Current")), ("_nextDuelInfo", next),
-                ("_currentDuelPlayerA", players[0]), ("_currentDuelPlayerB", players[1]), ("_nextDuelPlayerA", players[2]), ("_nextDuelPlayerB", players[3]));
-            var gulag = new CombatMaster.GulagService { DuelDuration = 1f };
-            view.Setup(gulag);
+            var players = view.GetComponentsInChildren<BRPlayerStatsViewModel>();
+            var next = view.transform.Find("Next").gameObject;
+            var gulag = br.Gulag;
             Assert.False(B(view, "IsGulagActive"));
             foreach (var player in br.Players)
                 gulag.Enter(player);

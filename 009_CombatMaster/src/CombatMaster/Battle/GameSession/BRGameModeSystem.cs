@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.GDI;
+using Cysharp.Threading.Tasks;
 using Photon.Bolt;
 using UdpKit;
 using UnityEngine;
@@ -8,7 +12,7 @@ namespace CombatMaster.Battle.GameSession
 {
     /// <summary>
     /// Battle royale: players drop from the sky, go down before they die and do not come back; the last one standing
-    /// wins
+    /// wins. A player killed the first time goes to the gulag, waits there for a duel, and drops back in if it wins.
     /// </summary>
     public class BRGameModeSystem : BaseGameModeSystem<IBRGameModeDataState>
     {
@@ -36,6 +40,10 @@ namespace CombatMaster.Battle.GameSession
 
         public BRMatchInfoExt MatchInfoExt => MatchInfo?.Extension as BRMatchInfoExt;
 
+        public readonly GulagService Gulag = new();
+
+        private readonly HashSet<PlayerBaseInfo> _sentToGulag = new();
+
         /// <summary>The safe zone now, and the one it closes to next: one zone of the match's list per zone time.</summary>
         public BRZoneData CurrentZone => Zone(0);
         public BRZoneData NextZone => Zone(1);
@@ -48,15 +56,64 @@ namespace CombatMaster.Battle.GameSession
             return ext.Zones[Mathf.Min(ext.Zones.Count - 1, (int)((RoundDuration - RoundTimeLeft) / ext.ZoneTime) + ahead)];
         }
 
-        private int Survivors => Players.Count(p => p.Root != null && !p.Root.IsDead);
+        private bool IsInDuel(PlayerBaseInfo player) => Gulag.CurrentDuel != null && (Gulag.CurrentDuel.PlayerA == player || Gulag.CurrentDuel.PlayerB == player);
+
+        /// <summary>Alive in the match: those in the gulag are not, until they win their duel.</summary>
+        private bool IsSurvivor(PlayerBaseInfo player) => player.Root != null && !player.Root.IsDead && !Gulag.Queue.Contains(player) && !IsInDuel(player);
+
+        private int Survivors => Players.Count(IsSurvivor);
 
         protected override bool IsRoundOver => Players.Count > 1 && Survivors <= 1;
 
-        protected override int WinnerTeam => Survivors == 1 ? Players.First(p => !p.Root.IsDead).TeamId : 0;
+        protected override int WinnerTeam => Survivors == 1 ? Players.First(IsSurvivor).TeamId : 0;
 
         private void Awake()
         {
             ruleSet = new PlayerRuleSet { CanBeDowned = true, CanRespawn = false };
+            Gulag.DuelStarted += OnGulagDuelStarted;
+        }
+
+        /// <summary>
+        /// A player killed the first time goes to the gulag after the respawn delay; a duelist killed in the gulag loses,
+        /// and the other drops back into the match from the sky.
+        /// </summary>
+        protected override void OnPlayerDied(PlayerRoot victim, BoltEntity attacker)
+        {
+            base.OnPlayerDied(victim, attacker);
+            var duel = Gulag.CurrentDuel;
+            if (IsInDuel(victim.Info))
+            {
+                var winner = duel.PlayerA == victim.Info ? duel.PlayerB : duel.PlayerA;
+                Gulag.EndDuel();
+                SpawnPlayer(winner.Root, Players.IndexOf(winner));
+            }
+            else if (MapLevelDesign.Instance.BRMapLevelDesign.PlayersGulagWaitSpawnPoints.Length > 0 && _sentToGulag.Add(victim.Info))
+                SendToGulagAsync(victim.Info).Forget();
+        }
+
+        /// <summary>The player waits at the gulag's wait points, in the queue for a duel.</summary>
+        private async UniTaskVoid SendToGulagAsync(PlayerBaseInfo player)
+        {
+            await UniTask.Delay(TimeSpan.FromSeconds(RuleSet.RespawnDelay), cancellationToken: this.GetCancellationTokenOnDestroy());
+            if (CurrentRoundPhase != RoundPhase.BattlePlay || player.Root == null)
+                return;
+            var waitPoints = MapLevelDesign.Instance.BRMapLevelDesign.PlayersGulagWaitSpawnPoints;
+            SpawnAt(player, waitPoints[Gulag.Queue.Count % waitPoints.Length]);
+            Gulag.Enter(player);
+        }
+
+        /// <summary>The two players of the duel face each other at the gulag's battle points.</summary>
+        private void OnGulagDuelStarted(GulagDuel duel)
+        {
+            var points = MapLevelDesign.Instance.BRMapLevelDesign.PlayersGulagBattleSpawnPoints;
+            SpawnAt(duel.PlayerA, points[0]);
+            SpawnAt(duel.PlayerB, points[1 % points.Length]);
+        }
+
+        private void SpawnAt(PlayerBaseInfo player, PlayerSpawnPoint point)
+        {
+            var (position, rotation) = PoseOf(point);
+            SpawnPlayer(player.Root, Players.IndexOf(player), location: new SpawnLocation(position, rotation));
         }
 
         protected override void PreparePlayer(PlayerBaseInfo player)

@@ -1,3 +1,4 @@
+using CombatMaster.Battle.GameSession;
 using CombatMaster.Battle.Gameplay.Player;
 using Telnovik.Binding;
 using Telnovik.UI;
@@ -11,6 +12,7 @@ namespace CombatMaster.View.UI.Gameplay
         [SerializeField] private HudInputController _hudInputController;
         [SerializeField] private Crosshair _crosshair;
         [SerializeField] private XPCounter _xpCounter;
+        [SerializeField] private GulagViewModel _gulagViewModel;
 
         private CanvasGroup _canvasGroup;
         private PlayerRoot _player;
@@ -49,6 +51,9 @@ namespace CombatMaster.View.UI.Gameplay
             _hudInputController.OnUpdateMyPlayerInstance(player);
             _crosshair.OnUpdateMyPlayerInstance(player);
             _xpCounter.OnUpdateMyPlayerInstance(player);
+            var battleRoyale = FindObjectOfType<BRGameModeSystem>();
+            if (_gulagViewModel != null && battleRoyale != null)
+                _gulagViewModel.Setup(battleRoyale.Gulag);
         }
     }
 }
