@@ -137,7 +137,7 @@ namespace CombatMaster.Tests
             host.transform.position = new Vector3(1, 0, -20);
             Call(controller, "ButtonPlantOrDefuseBomb(True)");
             Engine.Run(2);
-            Assert.True(B(controller, "IsBombPlantingOrDefusing"));
+            Assert.True(B(controller, "ShowBombPlantOrDefuse") && B(controller, "IsDefuseBomb") && B(controller, "IsBombPlantingOrDefusing"));
             Assert.True(Engine.RunUntil(() => SndState.Phase == RoundPhase.BombDefused, 400));
             Engine.RunUntil(() => SndState.Phase == RoundPhase.Done);
             Assert.Equal((1, 0, 1), (SndState.BlueTeamWins, SndState.RedTeamWins, defuses));

@@ -311,6 +311,9 @@ namespace CombatMaster.View.UI.Gameplay
 			{
 				IsBombPlantingOrDefusing = _myPlayerRoot.CharacterBomb.IsBombPlantingOrDefusing;
 			}
+
+			ShowBombPlantOrDefuse = _myPlayerRoot.CharacterBomb.CanPlantOrDefuse;
+			IsDefuseBomb = ShowBombPlantOrDefuse && !_myPlayerRoot.IsTerrorist;
 			
 			if (_myPlayerRoot.Actors.ActiveWeapon != null && _lastLethalWeaponSprite != _myPlayerRoot.Actors.ActiveWeapon.InventoryIcon)
 			{

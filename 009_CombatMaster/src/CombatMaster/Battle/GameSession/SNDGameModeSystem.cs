@@ -136,6 +136,7 @@ namespace CombatMaster.Battle.GameSession
         {
             if (_bomb == null)
                 return base.OnRoundLoop(enteringState);
+            ClearBombInput();
             if (State.PlantSite == BombPlantSite.None)
                 return CarryAndPlantBomb() ? RoundPhase.BombPlanted : base.OnRoundLoop(enteringState);
             _bombTimeLeft -= Time.deltaTime;
@@ -162,13 +163,21 @@ namespace CombatMaster.Battle.GameSession
             BombCarrier = null;
             _roundEndReason = RoundEndReason.None;
             _bombInputHeld = 0f;
-            foreach (var player in Players)
-                player.Root.CharacterBomb.IsBombPlantingOrDefusing = false;
+            ClearBombInput();
             if (_bomb == null)
                 return;
             _bomb.transform.SetParent(spawn.transform, false);
             _bomb.transform.localPosition = Vector3.zero;
             _bomb.SetPlanted(false);
+        }
+
+        private void ClearBombInput()
+        {
+            foreach (var player in Players)
+            {
+                player.Root.CharacterBomb.CanPlantOrDefuse = false;
+                player.Root.CharacterBomb.IsBombPlantingOrDefusing = false;
+            }
         }
 
         private bool IsNearBomb(PlayerBaseInfo player) =>
@@ -200,7 +209,6 @@ namespace CombatMaster.Battle.GameSession
             _bomb.transform.SetParent(null, true);
             _bomb.SetPlanted(true);
             _bombInputHeld = 0f;
-            BombCarrier.Root.CharacterBomb.IsBombPlantingOrDefusing = false;
             new BattleHighlightGlobalEvent { Player = BombCarrier.Root.entity.NetworkId, Highlight = new BattleHighlight(BattleHighlight.BombPlanted) }.Send();
             BombCarrier = null;
             return true;
@@ -228,6 +236,7 @@ namespace CombatMaster.Battle.GameSession
         private bool HoldsBombInput(PlayerBaseInfo player, bool allowed, float duration)
         {
             var holding = allowed && player.Root.GameSession.InputController.IsBombPlantOrDefuseActive;
+            player.Root.CharacterBomb.CanPlantOrDefuse = allowed;
             player.Root.CharacterBomb.IsBombPlantingOrDefusing = holding;
             _bombInputHeld = holding ? _bombInputHeld + Time.deltaTime : 0f;
             return _bombInputHeld >= duration;

@@ -58,6 +58,8 @@ namespace CombatMaster.Battle.Gameplay.Player
 
         public class BombState
         {
+            /// <summary>The player stands where the bomb input plants (carrier in a zone) or defuses (defender at the planted bomb).</summary>
+            public bool CanPlantOrDefuse;
             public bool IsBombPlantingOrDefusing;
         }
 
