@@ -16,6 +16,17 @@ public struct ResourceData
     public uint Hard => _hard;
 
     /// <summary>
+    /// Pays the amount in hard currency: refused, with nothing spent, when the wallet holds less
+    /// </summary>
+    public bool SpendHard(uint amount)
+    {
+        if (Hard < amount)
+            return false;
+        _hard = Hard - amount;
+        return true;
+    }
+
+    /// <summary>
     /// The double-XP tokens the player holds, one entry per token
     /// </summary>
     public List<EntityType> XpTokens => _xpTokens ??= new List<EntityType>();

@@ -9,6 +9,8 @@ using CombatMaster.View.UI.Windows;
 using Telnovik.AssetBundles;
 using Telnovik.Binding;
 using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Video;
 using Xunit;
 
 namespace CombatMaster.Tests
@@ -32,7 +34,8 @@ namespace CombatMaster.Tests
             var uiWindows = Engine.Wire(ScriptableObject.CreateInstance<UIWindows>(), Ref("FriendsWindow", "ui/windows/friends"),
                 Ref("DailyChallengesWindow", "ui/windows/dailychallenges"), Ref("LeaderboardsWindow", "ui/windows/leaderboards"),
                 Ref("SettingsWindow", "ui/windows/settings"), Ref("CombatMasterHubWindow", "ui/windows/hub"), Ref("CustomGameWindow", "ui/windows/customgame"));
-            var uiPopups = Engine.Wire(ScriptableObject.CreateInstance<UIPopups>(), Ref("_QuitOnDesktopPopup", "ui/popups/QuitOnDesktopPopup", "_popupRef"));
+            var uiPopups = Engine.Wire(ScriptableObject.CreateInstance<UIPopups>(), Ref("_QuitOnDesktopPopup", "ui/popups/QuitOnDesktopPopup", "_popupRef"),
+                Ref("_ShopBundlePromoVideoScreen", "ui/popups/ShopBundlePromoVideoScreen", "_popupRef"));
             var lobby = Engine.Wire(root.AddComponent<LobbyUIManager>(), ("_windowsContainer", windows), ("_popupsContainer", popups),
                 ("_desktopOpener", new (string, object)[] { ("_window", desktop.AddComponent<LobbyDesktopWindow>()) }), ("_windows", uiWindows), ("_popups", uiPopups));
             new GameObject("SceneDialog").transform.SetParent(popups);
@@ -97,6 +100,20 @@ namespace CombatMaster.Tests
             {
                 Application.quitting -= quit;
             }
+        }
+
+        [Fact]
+        public void ThePromoButtonPlaysTheBundlesPromoVideoOverTheLobbyUntilItEnds()
+        {
+            var lobby = Lobby(out _);
+            var screen = lobby.Popups().ShopBundlePromoVideoScreen;
+            var video = screen.gameObject.AddComponent<VideoPlayer>();
+            Engine.Wire(screen, ("_blackScreen", screen.gameObject), ("_videoPlayer", video), ("_fadeBlack", screen.gameObject.AddComponent<Image>()), ("_fadeInDuration", 0.5f), ("_fadeOutDuration", 0.5f));
+            Click(lobby.CurrentWindow, "ClickPromoBundle(Skull)");
+            Assert.True(screen.gameObject.activeSelf);
+            Assert.True(Engine.RunUntil(() => video.clip != null, 100));
+            Assert.Equal("video/promo/skull", video.clip.name);
+            Assert.True(Engine.RunUntil(() => !screen.gameObject.activeSelf, 100));
         }
 
         [Fact]

@@ -95,10 +95,10 @@ namespace CombatMaster.Tests
         {
             var (store, preview, purchase) = Store();
             var items = Get<Collection>(store, "Bundles").ToList<ShopBundleViewModel>();
-            Assert.Equal(new[] { "Starter Bundle", "Demolition Bundle" }, items.Select(item => Get<string>(item, "Description")));
+            Assert.Equal(new[] { "Starter Bundle", "Skull Bundle", "Demolition Bundle" }, items.Select(item => Get<string>(item, "Description")));
             Assert.True(Get<bool>(items[0], "IsFree") && Get<bool>(items[0], "IsNew"));
 
-            Call(items[1], "SelectBundle");
+            Call(items[2], "SelectBundle");
             Assert.Equal("$9.99", Get<string>(preview, "PriceFormatted"));
             Assert.Equal("Sale", Get<string>(preview, "Label"));
             Assert.Equal(new[] { Launcher, EntityType.Parse("Character:1:2") }, Get<Collection>(preview, "ItemList").ToList<LootItem>().Select(item => item.EntityType));
@@ -122,20 +122,27 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
-        public void PromoVideoScreenFadesInPlaysTheVideoAndClosesAtItsEndOrOnClose()
+        public void AHardCurrencyBundleIsPaidFromTheProfileOnlyWhenItHoldsEnoughAndItsTokensReachTheProfile()
         {
-            var screen = Inactive("Promo").AddComponent<ShopBundlePromoVideoScreen>();
-            var black = Inactive("Black", screen);
-            var player = Part<VideoPlayer>(screen);
-            Engine.Wire(screen, ("_blackScreen", black), ("_videoPlayer", player), ("_fadeBlack", Part<Image>(screen)), ("_fadeInDuration", 0.5f), ("_fadeOutDuration", 0.5f));
-            screen.gameObject.SetActive(true);
-            var bundle = GameBins.Entities.Get<ShopBundleLootInfo>(Demolition);
-
-            var play = screen.PlayShopBundleProp(bundle);
-            Assert.True(black.activeSelf);
-            Assert.True(Engine.RunUntil(() => play.Status != UniTaskStatus.Pending, 200));
-            Assert.False(black.activeSelf || player.isPlaying);
+            var (store, preview, purchase) = Store();
+            var items = Get<Collection>(store, "Bundles").ToList<ShopBundleViewModel>();
+            void Buy(int index)
+            {
+                Call(items[index], "SelectBundle");
+                Call(preview, "OpenBundlePreviewWithStoreWindow");
+                Call(purchase, "Buy");
+            }
+            Buy(1);
+            Assert.Equal((100u, 0), (Player.Profile.Resources.Hard, Player.Profile.Resources.XpTokens.Count));
+            Player.Profile.Resources._hard = 350;
+            Buy(1);
+            Assert.Equal(50u, Player.Profile.Resources.Hard);
+            Assert.Equal(Enumerable.Repeat(EntityType.Parse("Resource:15:3"), 3), Player.Profile.Resources.XpTokens);
+            Buy(0);
+            Assert.Equal(50u, Player.Profile.Resources.Hard);
+            Assert.Contains(EntityType.Parse("Loot:5:1"), Player.Profile.Loot._boughtShopBundles);
         }
+
         [Fact]
         public void BattlePassTabShowsTiersLevelAndTimeLeftAndBuysThePassAndLevelsOnlyThroughTheStore()
         {

@@ -23,16 +23,22 @@ namespace CombatMaster.View
         public static void Buy(Product product, Action<(bool, Product)> onResult) =>
             StoreController.InitiatePurchase(product, bought => onResult((bought, product)));
 
-        /// <summary>Buys the shop loot; once bought, its items and itself are the player's.</summary>
-        public static void BuyProductByEntityType(EntityType type, Action<(bool, Product)> onResult) =>
-            Buy(GetProductByEntityType(type), result =>
-            {
-                if (result.Item1)
-                {
-                    GameBins.Entities.Get<ShopLootInfo>(type).LootItems.ForEach(Player.Grant);
-                    Player.Profile.Loot._boughtShopBundles.Add(type);
-                }
-                onResult(result);
-            });
+        /// <summary>Buys the shop loot: for real money through the store, else paid from the profile's hard currency (a free one
+        /// is claimed). Once bought, its items and itself are the player's.</summary>
+        public static void BuyProductByEntityType(EntityType type, Action<(bool, Product)> onResult)
+        {
+            var info = GameBins.Entities.Get<ShopLootInfo>(type);
+            if (info.BuyPrice.CoinType == PaymentCurrency.RealMoney)
+                Buy(GetProductByEntityType(type), result => onResult((result.Item1 && Grant(info), result.Item2)));
+            else
+                onResult((Player.Profile.Resources.SpendHard((uint)info.BuyPrice.Value) && Grant(info), GetProductByEntityType(type)));
+        }
+
+        private static bool Grant(ShopLootInfo info)
+        {
+            info.LootItems.ForEach(Player.Grant);
+            Player.Profile.Loot._boughtShopBundles.Add(info.Type);
+            return true;
+        }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CombatMaster.Client.WebApiControllers.Features.Profile;
 using CombatMaster.GDI;
 using CombatMaster.GDI.Loot;
+using CombatMaster.GDI.Managers;
 
 namespace CombatMaster.View
 {
@@ -25,7 +27,7 @@ namespace CombatMaster.View
 
         public LootStore GetLootStore() => new LootStore();
 
-        /// <summary>Gives the profile a loot item: a weapon to the arsenal, an operator or a character item to its owned ones.</summary>
+        /// <summary>Gives the profile a loot item: a weapon to the arsenal, an operator or a character item to its owned ones, double-XP tokens to its resources.</summary>
         public static void Grant(LootItem item)
         {
             ref var character = ref Profile.Character;
@@ -38,6 +40,7 @@ namespace CombatMaster.View
                 _ => null
             };
             if (item.Reward == Quadania.RewardItemType.Weapon) Profile.Arsenal.AddWeapon(item.EntityType);
+            else if (GameBins.Entities.Get<DoubleXpTokenInfo>(item.EntityType) != null) Profile.Resources.XpTokens.AddRange(Enumerable.Repeat(item.EntityType, item.Value));
             else if (owned != null && !owned.Contains(item.EntityType)) owned.Add(item.EntityType);
         }
 

@@ -40,13 +40,13 @@ public class ShopBundleLootInfo : ShopLootInfo
 
 	public Sprite BillboardArtwork => null;
 
-	public bool HasPromoVideo => default(bool);
+	public bool HasPromoVideo => _promoVideo.IsValid;
 
 	public Sprite TitleArtwork => null;
 
-	public UniTask<VideoClip> PromoVideo => default(UniTask<VideoClip>);
+	public UniTask<VideoClip> PromoVideo => _promoVideo.LoadAssetTyped<VideoClip>();
 
-	public VideoClip PromoVideoSync => null;
+	public VideoClip PromoVideoSync => _promoVideo.LoadAssetTypedSync<VideoClip>();
 
 	public ShopBundleLootInfo()
 	{

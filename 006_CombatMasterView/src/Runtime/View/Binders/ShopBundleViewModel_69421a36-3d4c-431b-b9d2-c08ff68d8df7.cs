@@ -17,6 +17,15 @@ namespace CombatMaster.View.Binders
 
         private void Awake() { }
 
-        protected override void Bind(bool bind) { }
+        protected override void Bind(bool bind)
+        {
+            _valueGetter = My.Getter<EntityType>(transform);
+            SetupGetters(_valueGetter);
+            SetupSetter<EntityType>(type =>
+            {
+                _bundleViewModel.gameObject.SetActive(!_disableOnNull || type != EntityType.Null);
+                if (type != EntityType.Null) _bundleViewModel.Setup(type);
+            });
+        }
     }
 }

@@ -4,6 +4,7 @@ using Telnovik.Binding;
 using System.Linq;
 using CombatMaster.GDI;
 using CombatMaster.GDI.Managers;
+using Cysharp.Threading.Tasks;
 using MatchLeague = CombatMaster.View.UI.LeagueType;
 
 namespace CombatMaster.View.UI.Windows
@@ -417,6 +418,7 @@ namespace CombatMaster.View.UI.Windows
 		[Callable]
 		private void ClickPromoBundle(PromoVideoKind promoVideoType)
 		{
+			LobbyManager.Popups().ShopBundlePromoVideoScreen.PlayShopBundleProp(GameBins.Entities.Loot.ShopBundleLootInfos.Find(bundle => bundle.HasPromoVideo && bundle.name.Contains(promoVideoType.ToString()))).Forget();
 		}
 
 		[Bindable]
