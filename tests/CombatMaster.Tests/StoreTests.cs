@@ -14,6 +14,7 @@ using EnhancedUI.EnhancedScroller;
 using Telnovik.Binding;
 using Telnovik.UI;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using UnityEngine.Video;
@@ -25,6 +26,8 @@ namespace CombatMaster.Tests
     public abstract class LobbyScene : EngineTest
     {
         protected readonly UIManager Ui;
+        protected readonly UIWindows Windows = ScriptableObject.CreateInstance<UIWindows>();
+        protected readonly UIPopups Popups = ScriptableObject.CreateInstance<UIPopups>();
 
         protected LobbyScene()
         {
@@ -33,10 +36,15 @@ namespace CombatMaster.Tests
             StoreController.Reset();
             var root = Inactive("UI");
             var desktop = Inactive("Desktop").AddComponent<Desktop>();
-            Ui = Engine.Wire(root.AddComponent<UIManager>(), ("_windowsContainer", root.transform), ("_desktopOpener", new (string, object)[] { ("_window", desktop) }));
+            Ui = Engine.Wire(root.AddComponent<LobbyUIManager>(), ("_windowsContainer", root.transform), ("_desktopOpener", new (string, object)[] { ("_window", desktop) }),
+                ("_windows", Windows), ("_popups", Popups), ("_popupsContainer", new GameObject("Popups").transform));
             root.SetActive(true);
             Engine.Run(5);
         }
+
+        /// <summary>The registry's opener (or popup) on the instance the scene holds.</summary>
+        protected static void Held(ScriptableObject registry, string field, Object instance) =>
+            Engine.Wire(registry, (field, new (string, object)[] { (instance is UIWindow ? "_windowInstance" : "_instance", instance) }));
 
         private class Desktop : UIWindow
         {
@@ -147,49 +155,50 @@ namespace CombatMaster.Tests
         public void BattlePassTabShowsTiersLevelAndTimeLeftAndBuysThePassAndLevelsOnlyThroughTheStore()
         {
             var tab = Part<AAReportBattlePassTab>(Inactive("Tab").transform);
+            var scroller = Part<EnhancedScroller>(tab);
+            var prefab = Inactive("Tier").AddComponent<ItemRenderer>();
+            Engine.Wire(prefab.gameObject.AddComponent<BattlePassItemViewModel>(), ("_lootItemViewModel", Part<LootItemViewModel>(prefab)));
+            Engine.Wire(Part<EnhancedCollectionBinder>(tab), ("_scroller", scroller), ("_prefab", prefab), ("_input", new (string, object)[] { ("_path", "BattlePassItems") }));
+            Engine.Wire(tab, ("_scroller", scroller));
+            var level = Part<UnlockedOnLevelViewModel>(tab);
+            var popup = Inactive("Popup").AddComponent<BattlePassPurchasedPopup>();
+            var video = Part<VideoPlayer>(popup);
+            video.clip = new VideoClip { length = 1 };
+            var content = Inactive("Content", popup);
+            Engine.Wire(popup, ("_content", content), ("_videoPlayer", video));
+            Held(Popups, "_BattlePassPurchasedPopup", popup);
             var window = Inactive("BattlePassWindow").AddComponent<BattlePassWindow>();
             Engine.Wire(window, ("_aarBattlePassTab", tab));
             Open(window);
-            var tiers = Get<Collection>(tab, "BattlePassItems").ToList<BattlePassItem>();
-            Assert.Equal(new[] { (0, true), (1, false), (2, true), (3, false), (4, true) }, tiers.Select(tier => ((int)tier.Level, tier.IsPaid)));
+            BattlePassItemViewModel[] Cells() => scroller.Cells.Select(cell => cell.GetComponent<BattlePassItemViewModel>()).ToArray();
+            Assert.Equal(new[] { (0, true), (1, false), (2, true), (3, false), (4, true) }, Cells().Select(cell => (Get<int>(cell, "Level"), !Get<bool>(cell, "IsFreeItem"))));
             Assert.Equal(0, Get<int>(tab, "CurrentLevel"));
             Assert.True(Get<object[]>(tab, "TimeToEndBattlePass")[0] is int days && days > 0);
             Assert.Equal("Buy", Get<string>(tab, "BattlePassBuyButton"));
-
-            var cell = Part<BattlePassItemViewModel>(tab);
-            Engine.Wire(cell, ("_lootItemViewModel", Part<LootItemViewModel>(cell)));
-            cell.Setup(tiers[2], Player.Profile.Loot._battlePassDatas[0]);
-            Assert.False(Get<bool>(cell, "IsFreeItem") || Get<bool>(cell, "IsBattlePassBought"));
-            Assert.Equal("Camo", Get<string>(cell, "ItemRewardType"));
+            Assert.False(Get<bool>(Cells()[2], "IsBattlePassBought"));
+            Assert.Equal("Camo", Get<string>(Cells()[2], "ItemRewardType"));
 
             Call(tab, "BuyBattlePass");
-            Assert.False(Get<bool>(tab, "IsBoughtBattlePass"));
+            Assert.False(Get<bool>(tab, "IsBoughtBattlePass") || popup.gameObject.activeSelf);
             StoreController.Approve("battlepass.season1");
             Call(tab, "BuyBattlePass");
+            Assert.True(popup.gameObject.activeSelf && video.isPlaying && !content.activeSelf);
+            Assert.True(Engine.RunUntil(() => content.activeSelf, 100));
+            Assert.True(Get<bool>(Cells()[2], "IsBattlePassBought"));
             StoreController.Approve("battlepass.season1.levels");
             Call(tab, "BuyBattlePassLevels");
-            Assert.True(Get<bool>(tab, "IsBoughtBattlePass"));
             Assert.Equal(1, Get<int>(tab, "CurrentLevel"));
             Assert.Equal("BuyLevels", Get<string>(tab, "BattlePassBuyButton"));
             Assert.True(Player.Profile.Loot._battlePassDatas[0].IsBought);
 
-            var level = Part<UnlockedOnLevelViewModel>(tab);
-            level.Setup(1);
+            Call(Cells()[1], "SelectBattlePassItem");
             Assert.Equal(("InProcess", "1500 XP"), (Get<string>(level, "LevelAccess"), Get<string>(level, "ExpToNextLevel")));
-            level.Setup(2);
+            Call(Cells()[2], "SelectBattlePassItem");
             Assert.Equal("Locked", Get<string>(level, "LevelAccess"));
             Assert.Equal(EntityType.Parse("Attachment:8:1"), Get<Collection>(level, "UnlockedItems").ToList<LootItem>().Single().EntityType);
-
-            var popup = Inactive("Popup").AddComponent<BattlePassPurchasedPopup>();
-            var video = Part<VideoPlayer>(popup);
-            video.clip = new VideoClip { length = 1 };
-            Engine.Wire(popup, ("_content", Inactive("Content", popup)), ("_videoPlayer", video));
-            popup.Show(BattlePassPurchasedPopup.EState.UnlockLevels);
-            Assert.Equal("UnlockLevels", Get<string>(popup, "CurrentState"));
-            popup.Skip();
-            Assert.False(video.isPlaying);
-            popup.Close();
-            Assert.False(popup.gameObject.activeSelf);
+            Player.Profile.AddMatchExperience(10000);
+            Call(Cells()[3], "SelectBattlePassItem");
+            Assert.Equal(("InProcess", "", 1f), (Get<string>(level, "LevelAccess"), Get<string>(level, "ExpToNextLevel"), Get<float>(level, "Percent")));
         }
 
         [Fact]

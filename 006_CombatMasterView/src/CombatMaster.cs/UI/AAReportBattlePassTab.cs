@@ -131,6 +131,7 @@ namespace CombatMaster.View.UI
 			ShownBattlePassData = data;
 			SetRealLevel((uint)Math.Min(RealLevel + _battlePassInfo.PremiumEnterAdditionLevels, _battlePassInfo.MaxLevel));
 			Refresh();
+			FindObjectOfType<LobbyUIManager>().Popups().BattlePassPurchasedPopup.Show(PopUps.BattlePassPurchasedPopup.EState.Enter);
 		}
 
 		private bool IsDoubleXpActive()
@@ -181,6 +182,8 @@ namespace CombatMaster.View.UI
 			()
 		{
 			OnPropertyChanged();
+			foreach (var cell in _scroller.Cells)
+				OnCellViewCreated(cell.gameObject, cell.data, cell.dataIndex);
 		}
 
 		[Bindable]
@@ -376,6 +379,8 @@ namespace CombatMaster.View.UI
 		private void OnSelect(short dataIndex
 			)
 		{
+			_lastSelectedIndex = dataIndex;
+			GetComponentInChildren<UnlockedOnLevelViewModel>(true).Setup(dataIndex);
 		}
 
 		private void Update()
@@ -394,6 +399,7 @@ namespace CombatMaster.View.UI
 
 		private void OnCellViewCreated(GameObject cellView, object data, int dataIndex)
 		{
+			cellView.GetComponent<BattlePassItemViewModel>().Setup((BattlePassItem)data, ShownBattlePassData, OnSelect);
 		}
 
 		private BattlePassData GetShownBattlePassData()

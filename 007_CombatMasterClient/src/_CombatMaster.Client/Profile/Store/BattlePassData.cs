@@ -26,7 +26,7 @@ namespace CombatMaster.Client.Profile.Store
         }
         public float ExperiencePercent
         {
-            get { return ExperienceOnLevel * 1.0f / MaxExperienceOnLevel; }
+            get { return Level >= MaxLevel ? 1f : ExperienceOnLevel * 1.0f / MaxExperienceOnLevel; }
         }
         public bool IsBought
         {

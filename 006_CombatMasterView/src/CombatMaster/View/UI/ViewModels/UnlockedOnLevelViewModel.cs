@@ -72,7 +72,7 @@ namespace CombatMaster.View.UI.ViewModels
         private bool IsGamepadInput { get; }
 
         [Bindable()]
-        private string ExpToNextLevel => LevelAccess == AccessState.InProcess ? $"{Pass.MaxExperienceOnLevel - Pass.ExperienceOnLevel} XP" : string.Empty;
+        private string ExpToNextLevel => LevelAccess == AccessState.InProcess && Pass.Level < Pass.MaxLevel ? $"{Pass.MaxExperienceOnLevel - Pass.ExperienceOnLevel} XP" : string.Empty;
 
         private void ResetState()
         {

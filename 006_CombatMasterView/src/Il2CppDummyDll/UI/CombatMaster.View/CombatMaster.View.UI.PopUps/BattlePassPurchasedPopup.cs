@@ -1,3 +1,4 @@
+using Cysharp.Threading.Tasks;
 using Telnovik.Audio;
 using Telnovik.Binding;
 using UnityEngine;
@@ -40,9 +41,11 @@ namespace CombatMaster.View.UI.PopUps
 			}
 		}
 
-		private void PlayVideo()
+		private async void PlayVideo()
 		{
 			_videoPlayer.Play();
+			await UniTask.WaitWhile(() => _videoPlayer.isPlaying);
+			OnVideoFinished();
 		}
 
 		private void StopVideo()
@@ -62,6 +65,7 @@ namespace CombatMaster.View.UI.PopUps
 
 		private void OnVideoFinished()
 		{
+			UpdateObjects();
 		}
 
 		public void Skip()
