@@ -194,7 +194,7 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
-        public void TheMatchEndShowsTheSummaryGivesTheProfileItsXpAndClosingItReturnsToTheLobby()
+        public void TheMatchEndShowsTheSummaryGivesTheProfileItsXpAndDailyTasksAndClosingItReturnsToTheLobby()
         {
             InMatch((state, hud, tdm) =>
             {
@@ -210,6 +210,7 @@ namespace CombatMaster.Tests
                 Assert.True(HudScene.B(summary, "IsWinState(Victory)") && !state.IsInGame);
                 var gained = (uint)(GDI.BattleHighlightExtensions.GetScore(GDI.Managers.GameBins.Entities.BattleInfo, new GDI.BattleHighlight(GDI.BattleHighlight.BaseKill)) * 1.5f) + 500;
                 Assert.Equal((xp + gained, pass + gained), (profile.Stats.Experience, profile.Loot._battlePassDatas[0].TotalExperience));
+                Assert.Equal(new[] { 1, 1, 0 }, profile.Quests.GetDailyChallenges().Tasks.Select(task => task.CounterValue));
                 HudScene.Call(summary, "Close");
                 Engine.RunUntil(() => Object.FindObjectOfType<LobbyUIManager>()?.DesktopWindow != null && !TelnovikApp.Instance.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown, 600);
                 Assert.IsType<Launcher.Launcher>(TelnovikApp.Instance.Loader.Current);

@@ -229,6 +229,10 @@ namespace CombatMaster.Tests
             Assert.Equal("Claimed", Get<string>(rows[0], "ProgressState"));
             Assert.Single(Player.Profile.Character._boughtCallingCards, owned => owned == card);
             Assert.True(quests.GetDailyChallenges().Tasks[0].IsClaimed);
+
+            quests.DailyChallenges.CurrentDate--;
+            var today = quests.GetDailyChallenges();
+            Assert.Equal(((int)(AccountManager.PreciseTime - System.DateTime.UnixEpoch).TotalDays, false, 0), (today.CurrentDate, today.Tasks[0].IsClaimed, today.Tasks[0].CounterValue));
         }
     }
 }

@@ -89,11 +89,14 @@ namespace CombatMaster.View.UI
 
         private int _highlightsScore;
 
-        /// <summary>A highlight of the local player counts toward the match's XP.</summary>
+        /// <summary>A highlight of the local player counts toward the match's XP and moves its daily tasks.</summary>
         public void OnEvent(BattleHighlightGlobalEvent evnt)
         {
             if (PlayerServer.GetMyPlayerInstance() is { } me && me.entity.NetworkId == evnt.Player)
+            {
                 _highlightsScore += GameBins.Entities.BattleInfo.GetScore(evnt.Highlight);
+                Player.Profile.Quests.ApplyHighlight(ProfileState.Changed, evnt.Highlight);
+            }
         }
 
         public void OnEvent(MatchFinishGlobalEvent evnt) => MatchFinished(evnt.WinnerTeam).Forget();
@@ -106,6 +109,8 @@ namespace CombatMaster.View.UI
             var won = winnerTeam != 0 && PlayerServer.GetMyPlayerInstance()?.Info?.TeamId == winnerTeam;
             var xp = (uint)(_highlightsScore * match.HighlightExpMultiplier) + (won ? match.VictoryExpBonus : 0u);
             Player.Profile.AddMatchExperience(xp);
+            for (var i = PlayerServer.GetMyPlayerInstance()?.Info?.Headshots ?? 0; i > 0; i--)
+                Player.Profile.Quests.ApplyHighlight(ProfileState.Changed, new BattleHighlight(BattleHighlight.Headshot));
             Debug.Log($"[match] {match.name} over, {(won ? "won" : winnerTeam == 0 ? "draw" : "lost")}: +{xp} XP, profile {Player.Profile.Stats.Experience} XP");
             var windows = _playerUIManager.Windows();
             var summary = match.Mode switch

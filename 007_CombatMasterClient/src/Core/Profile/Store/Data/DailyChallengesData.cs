@@ -34,11 +34,20 @@ namespace CombatMaster.Client.Profile.Store
             };
         }
 
-        internal void Prepare() { }
+        /// <summary>
+        /// On a new day, the day's new tasks replace the last day's
+        /// </summary>
+        internal void Prepare()
+        {
+            var today = NewData().DailyChallenges;
+            if (today.CurrentDate != DailyChallenges.CurrentDate)
+                DailyChallenges = today;
+        }
         public DailyChallengesData GetDailyChallengesSnapshot() => DailyChallenges.DeepClone();
         internal void ValidateContext(StreamingContext context) { }
         internal void ApplyHighlight(ProfileState state, CombatMaster.GDI.BattleHighlight highlight)
         {
+            Prepare();
             var tasks = DailyChallenges.Tasks ?? new List<DailyChallengeTaskData>();
             for (var i = 0; i < tasks.Count; i++)
             {
@@ -48,7 +57,11 @@ namespace CombatMaster.Client.Profile.Store
                 tasks[i] = task;
             }
         }
-        public DailyChallengesData GetDailyChallenges() => DailyChallenges;
+        public DailyChallengesData GetDailyChallenges()
+        {
+            Prepare();
+            return DailyChallenges;
+        }
         public int GetVersion() => (int)(uint)Version;
         internal void PrepareContext(StreamingContext context) { }
         public int GetChallengeCount() => DailyChallenges.Tasks?.Count ?? 0;
