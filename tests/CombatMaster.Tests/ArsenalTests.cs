@@ -27,12 +27,6 @@ namespace CombatMaster.Tests
         private static readonly EntityType Ak = EntityType.Parse("Weapon:4:1"), Shotgun = EntityType.Parse("Weapon:2:1"), Launcher = EntityType.Parse("Weapon:6:1"),
             Woodland = EntityType.Parse("Attachment:8:1"), Gold = EntityType.Parse("Attachment:14:1");
 
-        /// <summary>The lobby's preview opener, on a preview window the scene built.</summary>
-        private class Preview : PreviewWeaponOpener
-        {
-            public Preview(ItemPreviewWindow window) => _windowInstance = window;
-        }
-
         public ArsenalTests() => Part<EventSystem>(Inactive("EventSystem").transform);
 
         private static T Window<T>(out OrbitRotateDragPanel panel) where T : UIWindow
@@ -57,8 +51,11 @@ namespace CombatMaster.Tests
             Engine.Wire(prefab, ("_itemButton", prefab.gameObject.AddComponent<Button>()));
             var window = Inactive("WeaponSelectWindow").AddComponent<WeaponSelectWindow>();
             var stats = Part<WeaponStatsViewModel>(window);
+            var rate = Part<Text>(stats);
+            Engine.Wire(rate.gameObject.AddComponent<TextBinder>(), ("_input", new (string, object)[] { ("_path", "RateOfFire") }));
             Engine.Wire(window, ("_weaponStatsViewModel", stats), ("_weaponPrefab", prefab), ("_weaponsScrollRect", Part<ScrollRect>(window)), ("_lethalWeaponsScrollRect", Part<ScrollRect>(window)));
             Open(window, ((byte)1, Quadania.LoadoutSlot.Primary));
+            Assert.Equal("600", rate.text);
 
             string[] Names() => Get<Collection>(window, "Weapons").ToList<WeaponViewModel>().Select(weapon => Get<string>(weapon, "Name")).ToArray();
             Assert.Equal(new[] { "AK-12", "Pump Shotgun" }, Names());
@@ -70,10 +67,11 @@ namespace CombatMaster.Tests
 
             Call(Get<Collection>(window, "Weapons").ToList<WeaponViewModel>()[1], "Select");
             Assert.Equal((70f, 8f, 90f), (stats.RateOfFire, stats.BulletCountValue, stats.BulletDamage));
+            Assert.Equal("70", rate.text);
             Assert.Equal(Shotgun, Player.Profile.Arsenal.Loadouts[1][Quadania.LoadoutSlot.Primary].Item);
 
             var preview = PreviewWindow(out _);
-            PreviewWeaponOpener.Default = new Preview(preview);
+            Held(Windows, "ItemPreviewWindow", preview);
             Call(window, "OpenPreviewWeaponWindow");
             Engine.Run(5);
             Assert.Same(preview, Ui.CurrentWindow);
@@ -84,7 +82,7 @@ namespace CombatMaster.Tests
         public void ItemPreviewShowsAWristbandAsOneNotAsAWeaponAndSwingsInItsShowcaseUntilStopped()
         {
             var preview = PreviewWindow(out var panel);
-            PreviewWeaponOpener.Default = new Preview(preview);
+            Held(Windows, "ItemPreviewWindow", preview);
             PreviewWeaponOpener.Default.OpenWithWristband(EntityType.Parse("Character:2:1"));
             Engine.Run(5);
             Assert.True(Get<bool>(preview.GetComponentInChildren<WristbandViewModel>(true), "IsWatches"));

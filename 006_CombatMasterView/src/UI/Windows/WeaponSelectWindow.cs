@@ -229,6 +229,7 @@ namespace CombatMaster.View.UI.Windows
             _weaponStatsViewModel.RightIndicatorSize = weaponViewModel.RightIndicatorSize;
             _weaponStatsViewModel.RightIndicatorOffset = weaponViewModel.RightIndicatorOffset;
             _weaponStatsViewModel.RightIndicatorExpand = weaponViewModel.RightIndicatorExpand;
+            _weaponStatsViewModel.OnPropertyChanged();
         }
 
         private void SetWeapon(WeaponViewModel weaponViewModel)

@@ -32,7 +32,7 @@ public class UIWindows : ScriptableObject, IDynamicSource
     public SimpleOpenUIWindow<LoadoutsWindow>.Opener LoadoutsWindow;
     public EditLoadoutWindow.Opener EditLoadoutWindow;
     public WeaponSelectWindow.Opener WeaponSelectWindow;
-    public ItemPreviewWindow.Opener ItemPreviewWindow;
+    public Commands.PreviewWeaponOpener ItemPreviewWindow;
     public WeaponAttachmentsWindow.Opener WeaponAttachmentsWindow;
     public WeaponCustomizeWindow.Opener WeaponCustomizeWindow;
     public WeaponShootingRangeWindow.Opener WeaponShootingRangeWindow;
