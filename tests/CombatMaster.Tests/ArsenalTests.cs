@@ -9,6 +9,7 @@ using CombatMaster.View.Battle;
 using CombatMaster.View.Lobby;
 using CombatMaster.View.UI;
 using CombatMaster.View.UI.Commands;
+using CombatMaster.View.UI.Common;
 using CombatMaster.View.UI.ViewModels;
 using CombatMaster.View.UI.Windows;
 using Cysharp.Threading.Tasks;
@@ -96,44 +97,56 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
-        public void CamoWindowCountsAndPricesTheWeaponsCamosAndLockedCamosAndColoursExplainOrEquip()
+        public void CamoAndColourWindowsListTheirItemsAndALockedPickExplainsWhileAnOwnedOneGoesOnTheWeapon()
         {
             PreviewWeaponOpener.Target = Ak;
             var window = Window<CamoCategorySelectWindow>(out var panel);
             var weapon = Part<WeaponViewModel>(window);
             var mods = Part<ModsViewModel>(window);
+            var equipped = Part<CamoViewModel>(window);
             Engine.Wire(mods, ("_weapon", weapon), ("_categoryPrefab", Inactive("Category").AddComponent<CamoCategoryViewModel>()));
-            Engine.Wire(window, ("_dragRotatePanel", panel), ("_weaponViewModel", weapon), ("_scrollRect", Part<ScrollRect>(window)));
+            Engine.Wire(window, ("_dragRotatePanel", panel), ("_weaponViewModel", weapon), ("_scrollRect", Part<ScrollRect>(window)), ("_equippedCamoViewModel", equipped));
+            var camos = Inactive("CamoSelectWindow").AddComponent<CamoSelectWindow>();
+            Held(Windows, "CamoSelectWindow", Engine.Wire(camos, ("_camoPrefab", Inactive("Camo").AddComponent<CamoViewModel>())));
             weapon.Setup(new WeaponData { Id = Ak });
             Open(window);
             Engine.Run(10);
 
             Assert.Equal(new[] { "Unlocked 0", "1" }, Get<string[]>(window, "UnlockedCamoText"));
+            Assert.True(Get<bool>(equipped, "IsNone"));
             var category = Get<Collection>(window, "CamoCategories").ToList<CamoCategoryViewModel>().Single();
             Assert.Equal(("SprayPaint", 0, 1, "$1.99"), (Get<string>(category, "CategoryName"), Get<int>(category, "UnlockedCount"), Get<int>(category, "CamosCount"), Get<string>(category, "Price")));
 
-            EntityType picked = default;
-            var camo = Part<CamoViewModel>(window);
-            camo.Setup(Woodland, isAvailable: false, isCategoryAvailable: true, onSelect: type => picked = type);
+            Call(category, "Select");
+            Engine.Run(5);
+            Assert.Same(camos, Ui.CurrentWindow);
+            var camo = Get<Collection>(camos, "Camos").ToList<CamoViewModel>().Single();
             Call(camo, "Select");
-            Assert.Equal(("toast.1019.message", Woodland), (BottomToastController.Instance.Message, picked));
+            Assert.Equal(("toast.1019.message", (EntityType)EntityType.N), (BottomToastController.Instance.Message, CommonUtils.GetEquippedCamoAttachment()));
             Assert.True(Get<bool>(camo, "IsShowChallengeInfo"));
             Assert.Equal("1/10", Get<string>(camo, "ChallengeValueText"));
 
-            var info = GameBins.Entities.Get<DetailColorAttachmentInfo>(Gold);
-            var color = Part<DetailColorViewModel>(window);
-            color.Setup(Ak, new DetailColorSlotData { info = info });
+            var colours = Inactive("DetailColorSelectWindow").AddComponent<DetailColorSelectWindow>();
+            Held(Windows, "DetailColorSelectWindow", Engine.Wire(colours, ("_colorPrefab", Inactive("Colour").AddComponent<DetailColorViewModel>())));
+            var categories = Inactive("DetailColorCategorySelectWindow").AddComponent<DetailColorCategorySelectWindow>();
+            Open(Engine.Wire(categories, ("_categoryPrefab", Inactive("Finish").AddComponent<DetailColorCategoryViewModel>())));
+            var finish = Get<Collection>(categories, "Categories").ToList<DetailColorCategoryViewModel>().Single();
+            Assert.Equal("0/1", Get<string>(finish, "UnlockedColorsText"));
+            Call(finish, "Press");
+            Engine.Run(5);
+            Assert.Same(colours, Ui.CurrentWindow);
+            var color = Get<Collection>(colours, "Colors").ToList<DetailColorViewModel>().Single();
             Call(color, "Select");
             Assert.Null(User.GetDetailColor(Ak));
+
             var ak = Player.Profile.Arsenal.WeaponInfo(Ak, out var index);
-            ak.Items.Add(Gold);
+            ak.Items.AddRange(new[] { Gold, Woodland });
             Player.Profile.Arsenal.SetWeaponInfo(index, ak);
             Call(color, "Select");
-            Assert.True(Get<bool>(color, "IsEquipped") && Get<Color>(color, "Color") == info.Color);
-
-            var colours = Part<DetailColorCategoryViewModel>(window);
-            colours.Setup(new DetailColorCategory { Colors = { info } }, 0, new DetailColorCategoryParameters { UnlockedAtWeaponLevel = 2 }, WeaponColorsProgress.OfWeapon());
-            Assert.Equal(("1/1", true, "Category"), (Get<string>(colours, "UnlockedColorsText"), Get<bool>(colours, "IsEquipped"), Get<string>(colours, "Flag")));
+            Assert.True(Get<bool>(color, "IsEquipped") && Get<Color>(color, "Color") == GameBins.Entities.Get<DetailColorAttachmentInfo>(Gold).Color);
+            Call(camo, "Select");
+            Assert.Equal(Woodland, CommonUtils.GetEquippedCamoAttachment());
+            Assert.False(Player.Profile.Arsenal.HasItem(Ak, EntityType.Null) || Player.Profile.Arsenal.TryEquipAttachment(0, Quadania.LoadoutSlot.Primary, EntityType.Null));
         }
 
         [Fact]

@@ -47,6 +47,9 @@ namespace CombatMaster.GDI
 
 		public TracerColor TracerType => _tracerType;
 
-		public WeaponInfo WeaponInfo { get; }
+		public WeaponInfo WeaponInfo { get; private set; }
+
+		// A blueprint is a variant of its kind's default weapon (index 1 of its category and subcategory).
+		public override void InitWithGDInfo(GDInfoRuntime info) => WeaponInfo = info.Get<WeaponInfo>(new EntityType(Type.Kind, Type.SubCategory, 1));
 	}
 }

@@ -5,6 +5,7 @@ using CombatMaster.GDI;
 using CombatMaster.GDI.Managers;
 using CombatMaster.Master;
 using CombatMaster.View.Lobby;
+using CombatMaster.View.UI.Common;
 using CombatMaster.View.UI.ViewModels;
 using Cysharp.Threading.Tasks;
 using Telnovik.Binding;
@@ -44,6 +45,7 @@ namespace CombatMaster.View.UI.Windows
                 _weaponViewModel.SelectAndPreviewTarget();
                 await _weaponViewModel.PreviewEquipmentAsync(equipped: true);
             }
+            _equippedCamoViewModel.Setup(CommonUtils.GetEquippedCamoAttachment(), true, true);
 
             _dragRotatePanel.SetScroll(_scrollRect);
             List<CamoCategoryViewModel> camoCategories = CamoCategories.ToList<CamoCategoryViewModel>();
@@ -79,8 +81,11 @@ namespace CombatMaster.View.UI.Windows
                     EventSystem.current.SetSelectedGameObject(category.ExpandingCellView.gameObject);
             }
 
-            _weaponViewModel.SetVisible(true);
-            _weaponViewModel.BindEvents();
+            if (_weaponViewModel != null)
+            {
+                _weaponViewModel.SetVisible(true);
+                _weaponViewModel.BindEvents();
+            }
             _dragRotatePanel.ResetRotationToDefault();
         }
 

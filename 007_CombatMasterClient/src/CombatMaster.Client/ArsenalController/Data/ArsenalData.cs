@@ -182,7 +182,7 @@ public struct ArsenalData
 
     public bool TryEquipCamo(byte loadoutIndex, LoadoutSlot slot, EntityType camo)
     {
-        return false;
+        return TryEquipAttachment(loadoutIndex, slot, camo);
     }
 
     public readonly bool IsBattlePerkUnlocked(EntityType target)
@@ -452,7 +452,7 @@ public struct ArsenalData
         var attachments = GameBins.Entities.Get<global::CombatMaster.GDI.WeaponInfo>(weaponStoreData.Weapon)?.Attachments;
         var withLevel = item.Kind == EntityType.Category.Attachment && attachments != null && attachments.TryGetValue((AttachmentSlot)item.SubCategory, out var list) && list != null
             ? list.FirstOrDefault(attachment => attachment.Id == item) : default;
-        return withLevel.Id == item && IsUnlockConditionMet(weaponStoreData, new UnlockCondition { RequiredLevel = withLevel.RequiredLevel });
+        return item != EntityType.Null && withLevel.Id == item && IsUnlockConditionMet(weaponStoreData, new UnlockCondition { RequiredLevel = withLevel.RequiredLevel });
     }
 
     private ushort GetCamoUnlockProgress(in ProfileWeaponInfo weaponStoreData, CamoAttachmentInfo camoInfo)

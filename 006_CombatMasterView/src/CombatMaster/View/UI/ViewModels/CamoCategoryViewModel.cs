@@ -14,7 +14,7 @@ namespace CombatMaster.View.UI.ViewModels
 {
     /// <summary>
     /// A camo category of the weapon being customised: its camos, how many the player unlocked, and the price of the
-    /// cheapest shop loot that gives one of its locked camos (found in the background, then applied).
+    /// cheapest shop loot that gives one of its locked camos (found in the background, then applied); selecting it opens its camos.
     /// </summary>
     public class CamoCategoryViewModel : APropertyBindableBehaviour
     {
@@ -49,6 +49,9 @@ namespace CombatMaster.View.UI.ViewModels
         private string Price { get; set; }
 
         public void Setup(EntityType weapon, CamoType type) => (_weapon, Type) = (weapon, type);
+
+        [Callable]
+        private void Select() => FindObjectOfType<LobbyUIManager>().Windows().CamoSelectWindow.Open(Type);
 
         public void Initialize()
         {

@@ -1,8 +1,34 @@
+using System.Linq;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
+using CombatMaster.Master;
+using CombatMaster.View.UI.ViewModels;
+using Telnovik.Binding;
 using Telnovik.UI;
+using UnityEngine;
 
 namespace CombatMaster.View.UI.Windows
 {
+    /// <summary>The camos of a category (the window's data) on the weapon being customised; a picked one the weapon owns goes on it.</summary>
     public class CamoSelectWindow : SimpleOpenUIWindow<CamoSelectWindow>
     {
+        [SerializeField] private CamoViewModel _camoPrefab;
+
+        [Bindable]
+        private Collection Camos { get; set; }
+
+        protected override void Show(bool instant)
+        {
+            Camos = new Collection(GameBins.Entities.Attachments.Infos.OfType<CamoAttachmentInfo>().Where(camo => camo.CamoType == (CamoType)HistoryData).Select(camo =>
+            {
+                var view = Instantiate(_camoPrefab, transform);
+                view.Setup(camo.Type, Player.Profile.Arsenal.HasItem(User.Weapon, camo.Type), true, onSelect: Equip);
+                return view;
+            }).ToList());
+            OnPropertyChanged();
+        }
+
+        private static void Equip(EntityType camo) =>
+            Player.Profile.Arsenal.TryEquipCamo(Player.Profile.Arsenal.FavoriteLoadoutIndex, GameBins.Entities.Get<WeaponInfo>(User.Weapon).LoadoutSlotType, camo);
     }
 }

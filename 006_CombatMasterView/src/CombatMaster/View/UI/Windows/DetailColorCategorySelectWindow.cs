@@ -1,8 +1,32 @@
+using System.Linq;
+using CombatMaster.GDI;
+using CombatMaster.GDI.Managers;
+using CombatMaster.View.UI.ViewModels;
+using Telnovik.Binding;
 using Telnovik.UI;
+using UnityEngine;
 
 namespace CombatMaster.View.UI.Windows
 {
+    /// <summary>The detail colours by finish, as categories of the weapon being customised; pressing one opens its colours.</summary>
     public class DetailColorCategorySelectWindow : SimpleOpenUIWindow<DetailColorCategorySelectWindow>
     {
+        [SerializeField] private DetailColorCategoryViewModel _categoryPrefab;
+
+        [Bindable]
+        private Collection Categories { get; set; }
+
+        protected override void Show(bool instant)
+        {
+            var progress = WeaponColorsProgress.OfWeapon();
+            Categories = new Collection(GameBins.Entities.Attachments.Infos.OfType<DetailColorAttachmentInfo>().GroupBy(color => color.DetailColorType).Select((colors, index) =>
+            {
+                var view = Instantiate(_categoryPrefab, transform);
+                view.Setup(new DetailColorCategory { Finish = colors.Key, Colors = colors.ToList() }, (byte)index, default, progress,
+                    category => ((LobbyUIManager)Manager).Windows().DetailColorSelectWindow.Open(category));
+                return view;
+            }).ToList());
+            OnPropertyChanged();
+        }
     }
 }

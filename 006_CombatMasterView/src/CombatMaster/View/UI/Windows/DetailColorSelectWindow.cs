@@ -1,8 +1,29 @@
+using System.Linq;
+using CombatMaster.Master;
+using CombatMaster.View.UI.ViewModels;
+using Telnovik.Binding;
 using Telnovik.UI;
+using UnityEngine;
 
 namespace CombatMaster.View.UI.Windows
 {
+    /// <summary>The colours of a detail colour category (the window's data) for the weapon being customised; a picked one goes on it.</summary>
     public class DetailColorSelectWindow : SimpleOpenUIWindow<DetailColorSelectWindow>
     {
+        [SerializeField] private DetailColorViewModel _colorPrefab;
+
+        [Bindable]
+        private Collection Colors { get; set; }
+
+        protected override void Show(bool instant)
+        {
+            Colors = new Collection(((DetailColorCategory)HistoryData).Colors.Select(color =>
+            {
+                var view = Instantiate(_colorPrefab, transform);
+                view.Setup(User.Weapon, new DetailColorSlotData { info = color, isCategoryAvailable = true });
+                return view;
+            }).ToList());
+            OnPropertyChanged();
+        }
     }
 }
