@@ -91,7 +91,8 @@ namespace CombatMaster.View.UI.ViewModels {
             OnSelected = callback ;
             BundleInfo = ShopProduct.Library.GetLootInfoByEntityType(type);
             BundleProduct = InAAPManage.GetProductByEntityType(Type)!;
-            if ( BundleInfo.HasPromoVideo)
+            // a list item made in code (StoreWindow's Apply) has no video player to load the promo into
+            if ( BundleInfo.HasPromoVideo && _promoBundleVideoPlayer != null)
             {
                 GetPromoVideoClipAsync().Forget();
             }
