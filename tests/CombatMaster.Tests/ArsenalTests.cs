@@ -9,6 +9,7 @@ using CombatMaster.View.Battle;
 using CombatMaster.View.Lobby;
 using CombatMaster.View.UI;
 using CombatMaster.View.UI.Commands;
+using CombatMaster.View.UI.Common;
 using CombatMaster.View.UI.ViewModels;
 using CombatMaster.View.UI.Windows;
 using Cysharp.Threading.Tasks;
@@ -26,12 +27,6 @@ namespace CombatMaster.Tests
     {
         private static readonly EntityType Ak = EntityType.Parse("Weapon:4:1"), Shotgun = EntityType.Parse("Weapon:2:1"), Launcher = EntityType.Parse("Weapon:6:1"),
             Woodland = EntityType.Parse("Attachment:8:1"), Gold = EntityType.Parse("Attachment:14:1");
-
-        /// <summary>The lobby's preview opener, on a preview window the scene built.</summary>
-        private class Preview : PreviewWeaponOpener
-        {
-            public Preview(ItemPreviewWindow window) => _windowInstance = window;
-        }
 
         public ArsenalTests() => Part<EventSystem>(Inactive("EventSystem").transform);
 
@@ -57,8 +52,11 @@ namespace CombatMaster.Tests
             Engine.Wire(prefab, ("_itemButton", prefab.gameObject.AddComponent<Button>()));
             var window = Inactive("WeaponSelectWindow").AddComponent<WeaponSelectWindow>();
             var stats = Part<WeaponStatsViewModel>(window);
+            var rate = Part<Text>(stats);
+            Engine.Wire(rate.gameObject.AddComponent<TextBinder>(), ("_input", new (string, object)[] { ("_path", "RateOfFire") }));
             Engine.Wire(window, ("_weaponStatsViewModel", stats), ("_weaponPrefab", prefab), ("_weaponsScrollRect", Part<ScrollRect>(window)), ("_lethalWeaponsScrollRect", Part<ScrollRect>(window)));
             Open(window, ((byte)1, Quadania.LoadoutSlot.Primary));
+            Assert.Equal("600", rate.text);
 
             string[] Names() => Get<Collection>(window, "Weapons").ToList<WeaponViewModel>().Select(weapon => Get<string>(weapon, "Name")).ToArray();
             Assert.Equal(new[] { "AK-12", "Pump Shotgun" }, Names());
@@ -70,10 +68,11 @@ namespace CombatMaster.Tests
 
             Call(Get<Collection>(window, "Weapons").ToList<WeaponViewModel>()[1], "Select");
             Assert.Equal((70f, 8f, 90f), (stats.RateOfFire, stats.BulletCountValue, stats.BulletDamage));
+            Assert.Equal("70", rate.text);
             Assert.Equal(Shotgun, Player.Profile.Arsenal.Loadouts[1][Quadania.LoadoutSlot.Primary].Item);
 
             var preview = PreviewWindow(out _);
-            PreviewWeaponOpener.Default = new Preview(preview);
+            Held(Windows, "ItemPreviewWindow", preview);
             Call(window, "OpenPreviewWeaponWindow");
             Engine.Run(5);
             Assert.Same(preview, Ui.CurrentWindow);
@@ -84,7 +83,7 @@ namespace CombatMaster.Tests
         public void ItemPreviewShowsAWristbandAsOneNotAsAWeaponAndSwingsInItsShowcaseUntilStopped()
         {
             var preview = PreviewWindow(out var panel);
-            PreviewWeaponOpener.Default = new Preview(preview);
+            Held(Windows, "ItemPreviewWindow", preview);
             PreviewWeaponOpener.Default.OpenWithWristband(EntityType.Parse("Character:2:1"));
             Engine.Run(5);
             Assert.True(Get<bool>(preview.GetComponentInChildren<WristbandViewModel>(true), "IsWatches"));
@@ -98,44 +97,56 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
-        public void CamoWindowCountsAndPricesTheWeaponsCamosAndLockedCamosAndColoursExplainOrEquip()
+        public void CamoAndColourWindowsListTheirItemsAndALockedPickExplainsWhileAnOwnedOneGoesOnTheWeapon()
         {
             PreviewWeaponOpener.Target = Ak;
             var window = Window<CamoCategorySelectWindow>(out var panel);
             var weapon = Part<WeaponViewModel>(window);
             var mods = Part<ModsViewModel>(window);
+            var equipped = Part<CamoViewModel>(window);
             Engine.Wire(mods, ("_weapon", weapon), ("_categoryPrefab", Inactive("Category").AddComponent<CamoCategoryViewModel>()));
-            Engine.Wire(window, ("_dragRotatePanel", panel), ("_weaponViewModel", weapon), ("_scrollRect", Part<ScrollRect>(window)));
+            Engine.Wire(window, ("_dragRotatePanel", panel), ("_weaponViewModel", weapon), ("_scrollRect", Part<ScrollRect>(window)), ("_equippedCamoViewModel", equipped));
+            var camos = Inactive("CamoSelectWindow").AddComponent<CamoSelectWindow>();
+            Held(Windows, "CamoSelectWindow", Engine.Wire(camos, ("_camoPrefab", Inactive("Camo").AddComponent<CamoViewModel>())));
             weapon.Setup(new WeaponData { Id = Ak });
             Open(window);
             Engine.Run(10);
 
             Assert.Equal(new[] { "Unlocked 0", "1" }, Get<string[]>(window, "UnlockedCamoText"));
+            Assert.True(Get<bool>(equipped, "IsNone"));
             var category = Get<Collection>(window, "CamoCategories").ToList<CamoCategoryViewModel>().Single();
             Assert.Equal(("SprayPaint", 0, 1, "$1.99"), (Get<string>(category, "CategoryName"), Get<int>(category, "UnlockedCount"), Get<int>(category, "CamosCount"), Get<string>(category, "Price")));
 
-            EntityType picked = default;
-            var camo = Part<CamoViewModel>(window);
-            camo.Setup(Woodland, isAvailable: false, isCategoryAvailable: true, onSelect: type => picked = type);
+            Call(category, "Select");
+            Engine.Run(5);
+            Assert.Same(camos, Ui.CurrentWindow);
+            var camo = Get<Collection>(camos, "Camos").ToList<CamoViewModel>().Single();
             Call(camo, "Select");
-            Assert.Equal(("toast.1019.message", Woodland), (BottomToastController.Instance.Message, picked));
+            Assert.Equal(("toast.1019.message", (EntityType)EntityType.N), (BottomToastController.Instance.Message, CommonUtils.GetEquippedCamoAttachment()));
             Assert.True(Get<bool>(camo, "IsShowChallengeInfo"));
             Assert.Equal("1/10", Get<string>(camo, "ChallengeValueText"));
 
-            var info = GameBins.Entities.Get<DetailColorAttachmentInfo>(Gold);
-            var color = Part<DetailColorViewModel>(window);
-            color.Setup(Ak, new DetailColorSlotData { info = info });
+            var colours = Inactive("DetailColorSelectWindow").AddComponent<DetailColorSelectWindow>();
+            Held(Windows, "DetailColorSelectWindow", Engine.Wire(colours, ("_colorPrefab", Inactive("Colour").AddComponent<DetailColorViewModel>())));
+            var categories = Inactive("DetailColorCategorySelectWindow").AddComponent<DetailColorCategorySelectWindow>();
+            Open(Engine.Wire(categories, ("_categoryPrefab", Inactive("Finish").AddComponent<DetailColorCategoryViewModel>())));
+            var finish = Get<Collection>(categories, "Categories").ToList<DetailColorCategoryViewModel>().Single();
+            Assert.Equal("0/1", Get<string>(finish, "UnlockedColorsText"));
+            Call(finish, "Press");
+            Engine.Run(5);
+            Assert.Same(colours, Ui.CurrentWindow);
+            var color = Get<Collection>(colours, "Colors").ToList<DetailColorViewModel>().Single();
             Call(color, "Select");
             Assert.Null(User.GetDetailColor(Ak));
+
             var ak = Player.Profile.Arsenal.WeaponInfo(Ak, out var index);
-            ak.Items.Add(Gold);
+            ak.Items.AddRange(new[] { Gold, Woodland });
             Player.Profile.Arsenal.SetWeaponInfo(index, ak);
             Call(color, "Select");
-            Assert.True(Get<bool>(color, "IsEquipped") && Get<Color>(color, "Color") == info.Color);
-
-            var colours = Part<DetailColorCategoryViewModel>(window);
-            colours.Setup(new DetailColorCategory { Colors = { info } }, 0, new DetailColorCategoryParameters { UnlockedAtWeaponLevel = 2 }, WeaponColorsProgress.OfWeapon());
-            Assert.Equal(("1/1", true, "Category"), (Get<string>(colours, "UnlockedColorsText"), Get<bool>(colours, "IsEquipped"), Get<string>(colours, "Flag")));
+            Assert.True(Get<bool>(color, "IsEquipped") && Get<Color>(color, "Color") == GameBins.Entities.Get<DetailColorAttachmentInfo>(Gold).Color);
+            Call(camo, "Select");
+            Assert.Equal(Woodland, CommonUtils.GetEquippedCamoAttachment());
+            Assert.False(Player.Profile.Arsenal.HasItem(Ak, EntityType.Null) || Player.Profile.Arsenal.TryEquipAttachment(0, Quadania.LoadoutSlot.Primary, EntityType.Null));
         }
 
         [Fact]
