@@ -7,7 +7,7 @@ using UnityEngine;
 
 /// <summary>
 /// The first scene's root: lives through scene loads and switches the app modules. It loads the game data, signs in,
-/// loads or makes the local profile, readies the texts and starts the launcher.
+/// loads or makes the local profile, connects the friends and chat storage, readies the texts and starts the launcher.
 /// </summary>
 public class TelnovikApp : MonoBehaviour
 {
@@ -37,6 +37,12 @@ public class TelnovikApp : MonoBehaviour
 		Debug.Log(signedIn ? $"[app] signed in, player {PlayFabSettings.staticPlayer.PlayFabId}" : "[app] not signed in");
 		CombatMaster.View.Player.Profile = profile ?? ProfileStorage.NewProfile(null);
 		Debug.Log($"[app] profile: {CombatMaster.View.Player.Profile.Stats.Experience} XP, {CombatMaster.View.Player.Profile.Resources.Hard} hard");
+		if (signedIn)
+		{
+			FriendsStorage.Instance = new FriendsStorage();
+			FriendsStorage.Instance.Connect(await Account.GetPhotonChatAuth(), CombatMaster.View.Player.Profile.Nickname);
+			Debug.Log("[app] friends and chat connecting");
+		}
 		LocalizationManager.Init("English");
 		await Loader.GoToAppModule<Launcher.Launcher>(null);
 	}

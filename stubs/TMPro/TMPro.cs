@@ -23,7 +23,14 @@ namespace TMPro
 
     public class TextMeshProUGUI : TMP_Text { }
 
-    public class TMP_InputField : Selectable { }
+    public class TMP_InputField : Selectable
+    {
+        [Serializable] public class OnChangeEvent : UnityEvent<string> { }
+        [Serializable] public class SubmitEvent : UnityEvent<string> { }
+
+        public OnChangeEvent onValueChanged { get; set; } = new();
+        public SubmitEvent onSubmit { get; set; } = new();
+    }
 
     public class TMP_Dropdown : Selectable
     {

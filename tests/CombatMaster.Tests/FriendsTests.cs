@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using CombatMaster.View.Binders;
 using CombatMaster.View.UI;
 using CombatMaster.View.UI.Lobby;
@@ -51,14 +50,21 @@ namespace CombatMaster.Tests
 
         private static T Get<T>(APropertyBindableBehaviour viewModel, string path) => PropertyContext.GetGetFunc<T>(viewModel, path)();
 
+        /// <summary>The app started and signed in (the last of the accounts made), then the lobby: the player's id.</summary>
+        private static string Start(out LobbyUIManager lobby)
+        {
+            new GameObject("App").AddComponent<TelnovikApp>();
+            Engine.RunUntil(() => TelnovikApp.Instance.Loader.Current is Launcher.Launcher, 600);
+            lobby = Lobby(out _);
+            return PlayFab.PlayFabSettings.staticPlayer.PlayFabId;
+        }
+
         [Fact]
         public void FriendsAreFoundInvitedAcceptedAndTheNewOnesMarked()
         {
-            var lobby = Lobby(out _);
             var bob = Chat(Account("Bob"), "Bob");
             var carl = Chat(Account("Carl"), "Carl");
-            var ann = SignIn("Ann");
-            FriendsStorage.Instance = Chat(ann, "Ann");
+            var ann = Start(out var lobby);
             Click(lobby.DesktopWindow, "OpenFriendsWindow");
             var friends = Assert.IsType<FriendsWindow>(lobby.CurrentWindow);
             var list = List<FriendInfoViewModel>(friends, "FriendsList");
@@ -96,25 +102,27 @@ namespace CombatMaster.Tests
         [Fact]
         public void TheLobbyChatSendsToTheSelectedChannelAndShowsEachMessageInItsList()
         {
-            var lobby = Lobby(out _);
             var gus = Chat(Account("Gus"), "Gus");
             gus.Subscribe("Global", "Friends");
-            FriendsStorage.Instance = Chat(SignIn("Hal"), "Hal");
+            Start(out var lobby);
+            View.Player.Profile.Nickname = "Hal";
             var go = new GameObject("Chat", typeof(RectTransform));
             go.SetActive(false);
             go.transform.SetParent(lobby.transform);
             var chat = go.AddComponent<LobbyGlobalChat>();
             var (global, friends) = (List<ChatMessageViewModel>(chat, "GlobalMessages"), List<ChatMessageViewModel>(chat, "FriendsMessages"));
-            Engine.Wire(chat, ("_globalScroller", global), ("_friendsScroller", friends));
+            var field = new GameObject("Message").AddComponent<TMP_InputField>();
+            field.transform.SetParent(go.transform);
+            Engine.Wire(chat, ("_globalScroller", global), ("_friendsScroller", friends), ("_sendMessageInputField", field));
             go.SetActive(true);
             Engine.Run(3);
-            // the message field's events, as the scene hands them to the chat
-            void Field(string method, params object[] args) => typeof(LobbyGlobalChat).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(chat, args);
 
             Click(chat, "TabClick(Friends)");
-            Field("OnInputValueChanged", "gg wp");
-            Field("OnSubmit");
-            Field("OnSubmit");
+            foreach (var typed in new[] { " ", "gg wp" })
+            {
+                field.onValueChanged.Invoke(typed);
+                field.onSubmit.Invoke(typed);
+            }
             Engine.Run(2);
             gus.ChatClient.PublishMessage("Global", new[] { "Gus", "hi all" });
             Engine.Run(2);

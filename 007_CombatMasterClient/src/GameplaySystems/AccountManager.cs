@@ -125,7 +125,7 @@ public partial class AccountManager
   #region PHOTON CHAT
   public async UniTask<AuthenticationValues> GetPhotonChatAuth()
   {
-    return null;
+    return new AuthenticationValues(PlayFabSettings.staticPlayer.PlayFabId);
   }
   #endregion
   #region PUSH NOTIOFICATIONS

@@ -146,7 +146,12 @@ namespace CombatMaster.View.UI.Lobby
 
         private void Update() { }
 
-        private void Start() => Initialize();
+        private void Start()
+        {
+            _sendMessageInputField.onValueChanged.AddListener(OnInputValueChanged);
+            _sendMessageInputField.onSubmit.AddListener(_ => OnSubmit());
+            Initialize();
+        }
 
         [Bindable]
         private Collection GlobalMessages
