@@ -44,19 +44,27 @@ namespace CombatMaster.Tests
 
         private static T Get<T>(APropertyBindableBehaviour viewModel, string path) => PropertyContext.GetGetFunc<T>(viewModel, path)();
 
-        /// <summary>The lobby header, on the desktop, with a text bound to the profile's double-XP timer.</summary>
-        private static PlayerInfoViewModel Header(LobbyUIManager lobby, out Text timer)
+        /// <summary>A window of the lobby's registry, loaded from the asset bundles.</summary>
+        private static (string, object) Ref(string field, string name) => (field, new (string, object)[] { ("_windowRef", new AssetRef("ui/windows/" + name)) });
+
+        /// <summary>The lobby header, on the desktop, with texts bound to the profile's double-XP timer and the player's name.</summary>
+        internal static PlayerInfoViewModel Header(LobbyUIManager lobby, out Text timer, out Text name)
         {
             var header = new GameObject("PlayerInfo", typeof(RectTransform));
             header.SetActive(false);
             header.transform.SetParent(lobby.DesktopWindow.transform);
             var info = header.AddComponent<PlayerInfoViewModel>();
-            var text = new GameObject("Timer", typeof(RectTransform), typeof(Text));
-            text.transform.SetParent(header.transform);
-            Engine.Wire(text.AddComponent<TextBinder>(), ("_input", new (string, object)[] { ("_path", "ProfileDoubleXpEndTimeFormat") }));
+            var texts = new[] { "ProfileDoubleXpEndTimeFormat", "PlayerName" }.Select(path =>
+            {
+                var text = new GameObject(path, typeof(RectTransform), typeof(Text));
+                text.transform.SetParent(header.transform);
+                Engine.Wire(text.AddComponent<TextBinder>(), ("_input", new (string, object)[] { ("_path", path) }));
+                return text.GetComponent<Text>();
+            }).ToArray();
             header.SetActive(true);
             Engine.Run(2);
-            timer = text.GetComponent<Text>();
+            timer = texts[0];
+            name = texts[1];
             return info;
         }
 
@@ -68,7 +76,7 @@ namespace CombatMaster.Tests
             var raw = LocalProfileController.Instance.Profile.Raw;
             raw.Stats._experience = 1500;
             raw.Resources.XpTokens.Add(ProfileToken);
-            var header = Header(lobby, out var timer);
+            var header = Header(lobby, out var timer, out _);
             Assert.Equal(("Hana", 2, "1000 / 2500", true), (Get<string>(header, "PlayerName"), Get<int>(header, "Level"),
                 Get<string>(header, "XpToNextLevelFormat"), Get<bool>(header, "IsXpTokensExist")));
             Assert.Equal(1 / 3f, Get<float>(header, "ExperiencePercent"), 3);
@@ -78,6 +86,12 @@ namespace CombatMaster.Tests
             Assert.False(LocalProfileController.Instance.ActivateXpToken(ProfileToken));
             Assert.Equal((true, false, false), (Get<bool>(header, "ProfileDoubleXpEnabled"), Get<bool>(header, "WeaponDoubleXpEnabled"), Get<bool>(header, "IsXpTokensExist")));
             Assert.Equal("2X XP ends in 0h 59m", timer.text);
+            // half an hour later, by the server's clock
+            var account = new AccountManager();
+            account.UpdatePreciseTime(AccountManager.PreciseTime.AddMinutes(30).ToString("o"));
+            Engine.Run(1);
+            account.UpdatePreciseTime(DateTime.UtcNow.ToString("o"));
+            Assert.Equal("2X XP ends in 0h 29m", timer.text);
 
             raw.Stats._experience = 12000;
             Assert.Equal((6, 1f, "0 / 10000"), (Get<int>(header, "Level"), Get<float>(header, "ExperiencePercent"), Get<string>(header, "XpToNextLevelFormat")));
@@ -87,13 +101,12 @@ namespace CombatMaster.Tests
         public void TheAccountWindowRenamesListsAndActivatesTokensAndOpensItsSubWindows()
         {
             var lobby = Lobby(out _);
-            (string, object) Ref(string field, string name) => (field, new (string, object)[] { ("_windowRef", new AssetRef("ui/windows/" + name)) });
             Engine.Wire(lobby.Windows(), Ref("AccountMainWindow", "account"), Ref("AccountLevelsWindow", "accountlevels"), Ref("AccountStatsWindow", "accountstats"),
                 Ref("AccountPrestigeWindow", "accountprestige"), Ref("AccountWeaponProgressWindow", "accountweaponprogress"), Ref("EmblemsWindow", "emblems"), Ref("CallingCardsWindow", "callingcards"));
             Account("Oleg");
             SignIn("Ivan");
             LocalProfileController.Instance.Profile.Raw.Resources.XpTokens.AddRange(new[] { ProfileToken, WeaponToken, ProfileToken });
-            var header = Header(lobby, out _);
+            var header = Header(lobby, out _, out var name);
             Click(header, "OpenAccountWindow");
             Assert.IsType<AccountMainWindow>(lobby.CurrentWindow);
             lobby.Back();
@@ -138,6 +151,9 @@ namespace CombatMaster.Tests
                 Engine.Run(5);
                 Assert.Same(account, lobby.CurrentWindow);
             }
+            lobby.Back();
+            Engine.Run(5);
+            Assert.Equal("Ivan the Great", name.text);
         }
 
         [Fact]

@@ -100,7 +100,7 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
-        public void OfflineTheLobbyOpensAndAMatchSearchSaysThereIsNoConnection()
+        public void OfflineTheLobbyOpensAndEachMatchSearchSaysThereIsNoConnectionWithThePopupLoadedOnce()
         {
             var log = new List<string>();
             Engine.Log = log.Add;
@@ -108,8 +108,10 @@ namespace CombatMaster.Tests
             var lobby = Object.FindObjectOfType<LobbyUIManager>();
             Assert.IsType<LobbyDesktopWindow>(lobby.DesktopWindow);
             Assert.False(SceneManager.GetSceneByName("Lobby").isLoaded);
-            Click((LobbyDesktopWindow)lobby.DesktopWindow, "QuickPlay");
+            for (var press = 0; press < 2; press++)
+                Click((LobbyDesktopWindow)lobby.DesktopWindow, "QuickPlay");
             Assert.True(lobby.Popups().NoInternetConnection.activeSelf);
+            Assert.Single(Object.FindObjectsOfType<GameObject>(true), go => go.name == "ui/popups/NoInternetConnection");
             Assert.Contains("[lobby] no internet connection: match search not started", log);
             Assert.DoesNotContain(log, line => line.StartsWith("[lobby] search match"));
         }

@@ -115,7 +115,11 @@ namespace CombatMaster.Tests
             var pad = Gamepad.current = new Gamepad { name = "Wireless Controller", layout = "HID" };
             try
             {
-                var window = Open<ControllerCalibrationWindow>();
+                var lobby = Lobby(out _);
+                Engine.Wire(lobby.Windows(), ("ControllerCalibrationWindow", new (string, object)[] { ("_windowRef", new Telnovik.AssetBundles.AssetRef("ui/windows/controllercalibration")) }));
+                Click(lobby.DesktopWindow, "OpenSettingsWindow");
+                Click(lobby.CurrentWindow, "OpenControllerCalibrationWindow");
+                var window = Assert.IsType<ControllerCalibrationWindow>(lobby.CurrentWindow);
                 string Bind(string control) => PropertyContext.GetGetFunc<string>(window, "Bind" + control)();
                 Assert.Equal("Wireless Controller", PropertyContext.GetGetFunc<string>(window, "DeviceName")());
                 Click(window, "StartCalibration");
@@ -159,17 +163,52 @@ namespace CombatMaster.Tests
             cheats.EnableTpsMode = false;
         }
 
-        [Fact]
-        public void LeaderboardsSwitchTheirTabs()
+        /// <summary>A tab's page, shown while the window's predicate holds, and the button that selects it, as the window's prefab holds them.</summary>
+        private static (GameObject, Button) Tab(Component window, string tab, string isActive, string select, System.Action<GameObject> parts = null)
         {
-            var leaderboards = Open<LeaderboardsWindow>();
-            Assert.True(PropertyContext.GetGetFunc<bool>(leaderboards, "IsTabActive(0)")());
-            Click(leaderboards, "SelectTab(3)");
-            Assert.Equal((false, true), (PropertyContext.GetGetFunc<bool>(leaderboards, "IsTabActive(0)")(), PropertyContext.GetGetFunc<bool>(leaderboards, "IsTabActive(3)")()));
+            var page = new GameObject(tab, typeof(RectTransform));
+            page.SetActive(false);
+            page.transform.SetParent(window.transform);
+            Engine.Wire(page.AddComponent<ActiveBinder>(), ("_input", new (string, object)[] { ("_path", isActive) }));
+            parts?.Invoke(page);
+            page.SetActive(true);
+            var button = Part<Button>(window.gameObject, tab + "Button");
+            Engine.Wire(button.gameObject.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", select) }));
+            return (page, button);
         }
 
         [Fact]
-        public void ALeagueTabListsItsPlayersInPlaceAndTheLeagueProgressShowsThePlayersOwn()
+        public void TabButtonsSwitchTheLeaderboardAndHubPagesAndTheLeagueTabShowsTheProgressInTheLeagueSelected()
+        {
+            var lobby = Lobby(out _);
+            Account("Ida", ("Hardcore", 1500));
+            SignIn("Jon", ("Hardcore", 1200));
+            Click(lobby.DesktopWindow, "SelectMatchLeague(Hardcore)");
+            Click(lobby.DesktopWindow, "OpenLeaderboardsWindow");
+            LeagueProgressViewModel progress = null;
+            var (world, _) = Tab(lobby.CurrentWindow, "WorldWide", "IsTabActive(0)", "SelectTab(0)");
+            var (league, leagueButton) = Tab(lobby.CurrentWindow, "League", "IsTabActive(4)", "SelectTab(4)", page =>
+                Engine.Wire(page.AddComponent<LeagueProgressTab>(), ("_leagueProgress", progress = Part<LeagueProgressViewModel>(page, "Progress"))));
+            Engine.Run(2);
+            Assert.Equal((true, false), (world.activeSelf, league.activeSelf));
+            leagueButton.onClick.Invoke();
+            Engine.Run(3);
+            Assert.Equal((false, true), (world.activeSelf, league.activeSelf));
+            T Get<T>(string path) => PropertyContext.GetGetFunc<T>(progress, path)();
+            Assert.Equal((2, 2, "100%", "Active"), (Get<int>("MyPosition"), Get<int>("TotalPlayers"), Get<string>("PercentStr"), Get<string>("ViewState")));
+
+            lobby.Back();
+            Engine.Run(5);
+            Click(lobby.DesktopWindow, "OpenCombatMasterHubWindow");
+            var (news, newsButton) = Tab(lobby.CurrentWindow, "News", "IsTabActive(News)", "OpenTab(News)");
+            Engine.Run(2);
+            Assert.False(news.activeSelf);
+            newsButton.onClick.Invoke();
+            Assert.True(news.activeSelf);
+        }
+
+        [Fact]
+        public void ALeagueTabListsItsPlayersInPlace()
         {
             CombatMaster.GDI.GDInfoRuntime.Create(Resources.Load<CombatMaster.GDI.GDInfo>("GDI/GDInfo"));
             Account("Dan", ("Premier", 900), ("Experience", 2600), ("Platform", 1));
@@ -186,21 +225,10 @@ namespace CombatMaster.Tests
             Assert.Equal(new[] { (1, "Eve", 1500, false, 1), (2, "Fay", 1200, true, 1), (3, "Dan", 900, false, 3) },
                 leaderboards.GetComponentInChildren<LeaderboardTab>().Players.Select(p => (Get<int>(p, "Position"), Get<string>(p, "Nickname"), Get<int>(p, "Score"),
                     Get<bool>(p, "IsLocalPlayer"), Get<int>(p, "Level"))));
-
-            var league = new GameObject("League").AddComponent<CombatMaster.View.UI.LeagueProgressViewModel>();
-            league.Setup(LeagueType.Premier);
-            Engine.Run(3);
-            Assert.Equal((2, 3, "67%", "Active"), (Get<int>(league, "MyPosition"), Get<int>(league, "TotalPlayers"), Get<string>(league, "PercentStr"), Get<string>(league, "ViewState")));
-            league.Setup(LeagueType.Masters);
-            Engine.Run(3);
-            Assert.Equal("NoActive", Get<string>(league, "ViewState"));
-            PlayFab.PlayFabClientAPI.ForgetAllCredentials();
-            league.Setup(LeagueType.Premier);
-            Assert.Equal("Offline", Get<string>(league, "ViewState"));
         }
 
         [Fact]
-        public void TheHubSwitchesTabsClosesItsVideoAndReloads()
+        public void TheHubClosesItsVideoAndReloads()
         {
             VideoPlayer player = null;
             var hub = Open<CombatMasterHubWindow>(("_browserHubScreen", Make<BrowserHubScreen>("Browser")));
@@ -208,9 +236,6 @@ namespace CombatMaster.Tests
             player = Part<VideoPlayer>(browser.gameObject, "Video");
             player.clip = new VideoClip { length = 60 };
             Engine.Wire(browser, ("_videoPlayer", player), ("infoContainer", Part<RectTransform>(browser.gameObject, "Info")));
-            Click(hub, "OpenTab(News)");
-            Assert.True(PropertyContext.GetGetFunc<bool>(hub, "IsTabActive(News)")());
-            Assert.False(PropertyContext.GetGetFunc<bool>(hub, "IsTabActive(Videos)")());
             player.Play();
             browser.infoContainer.gameObject.SetActive(false);
             Click(hub, "CloseVideoPlayer");

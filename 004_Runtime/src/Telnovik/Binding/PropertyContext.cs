@@ -8,7 +8,8 @@ namespace Telnovik.Binding
     /// <summary>
     /// Resolves a binding path on a view model: "Name" names a [Bindable] property (or a [Callable] method of no
     /// argument), "Name(argument)" a method of one argument, called with that argument. Private members and those
-    /// of base classes count. A path naming no such member gives null, with a warning.
+    /// of base classes count. A path naming no such member gives null, with a warning. A call leaves the view model's
+    /// bindings current.
     /// </summary>
     public static class PropertyContext
     {
@@ -31,7 +32,13 @@ namespace Telnovik.Binding
         public static Action GetCallAction(object context, string path)
         {
             var call = Resolve(context, path, typeof(CallableAttribute));
-            return call == null ? null : () => call();
+            return call == null ? null : () =>
+            {
+                call();
+                // what the call changed shows in the bindings of the view model's object (a tab's pages, say)
+                if (context is APropertyBindableBehaviour viewModel && viewModel && viewModel.gameObject)
+                    viewModel.OnPropertyChanged();
+            };
         }
 
         private static Func<object> Resolve(object context, string path, Type attribute)

@@ -172,6 +172,7 @@ namespace CombatMaster.View.UI.Windows
         [Callable]
         private void OpenControllerCalibrationWindow()
         {
+            ((LobbyUIManager)Manager).Windows().ControllerCalibrationWindow.Open();
         }
 
         [Bindable]

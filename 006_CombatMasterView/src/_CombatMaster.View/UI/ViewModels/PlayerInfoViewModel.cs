@@ -135,10 +135,15 @@ namespace CombatMaster.View.UI.ViewModels
                 Setup(_localProfileController.Profile.Sure());
 
             _localProfileController.OnXpBoostTrigger += TokenContainerOnOnChange;
+            OnPropertyChanged();
         }
 
+        // The double-XP timers count down.
         private void Update()
         {
+            OnPropertyChanged(nameof(ProfileDoubleXpEndTimeFormat));
+            OnPropertyChanged(nameof(WeaponDoubleXpEndTimeFormat));
+            OnPropertyChanged(nameof(BattlePassDoubleXpEndTimeFormat));
         }
 
         private string StopWatch(DateTime deadLineDateTime)

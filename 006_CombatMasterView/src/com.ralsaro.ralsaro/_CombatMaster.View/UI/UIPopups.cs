@@ -271,7 +271,8 @@ namespace CombatMaster.View.UI.Windows
                 if (CachedPrefabPopups.TryGetValue(assetRef, out var cached) && cached != null)
                     return cached as T;
 
-                var prefab = assetRef.Asset is GameObject go && typeof(T) != typeof(GameObject) ? go.GetComponent(typeof(T)) as T : assetRef.Asset as T;
+                var asset = assetRef.Asset;
+                var prefab = asset is GameObject go && typeof(T) != typeof(GameObject) ? go.GetComponent(typeof(T)) as T : asset as T;
                 if (prefab != null)
                     CachedPrefabPopups[assetRef] = prefab;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Telnovik.Binding;
 using EnhancedUI.EnhancedScroller;
 using UnityEngine;
@@ -39,9 +40,11 @@ namespace CombatMaster.View.Binders
             SetupSetter<Collection>(Reload);
         }
 
-        // A new or changed collection: the scroller builds its cells again.
+        // A new or changed collection: the scroller builds its cells again. Another with the same items leaves them as they are.
         private void Reload(Collection collection)
         {
+            if (_collection != null && collection != null && _collection != collection && _collection.Items.SequenceEqual(collection.Items))
+                return;
             _collection = collection;
             TotalCount = collection?.Length ?? 0;
             if (!_useCache)
