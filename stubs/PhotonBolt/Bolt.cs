@@ -51,6 +51,9 @@ namespace Photon.Bolt
         public UdpEndPoint RemoteEndPoint { get; }
         public IProtocolToken ConnectToken { get; }
         public bool IsConnected { get; private set; } = true;
+        /// <summary>A packet's round trip in seconds: one frame each way in this process.</summary>
+        public float PingNetwork => 2f * Engine.FrameStep;
+        public float PacketLoss => 0f;
 
         public void Disconnect()
         {
@@ -118,6 +121,8 @@ namespace Photon.Bolt
 
         public static bool IsRunning { get; internal set; }
         public static bool IsServer => IsRunning;
+        /// <summary>The connection to the server: none, this process being the server.</summary>
+        public static BoltConnection Server => null;
         public static IProtocolToken SessionToken { get; private set; }
 
         public static void RegisterTokenClass<T>() where T : IProtocolToken, new()

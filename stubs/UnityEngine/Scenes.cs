@@ -1,8 +1,10 @@
 // Stand-in for UnityEngine.SceneManagement, AsyncOperation and AssetBundle (Unity's engine, not rebuilt).
 // Scenes are not written: loading one makes an empty scene and raises sceneLoaded, where the code that builds
 // it (the example, or a test) adds its objects. An asset bundle file is plain text, one asset a line:
-// "name<TAB>type[<TAB>component type]" or "scene<TAB>name"; loading an asset gives a blank placeholder of that
-// type, and a prefab is a GameObject holding the component it names.
+// "name<TAB>type[<TAB>component types[<TAB>part]...]" or "scene<TAB>name"; loading an asset gives a blank placeholder
+// of that type, and a prefab is a GameObject holding the components it names (comma-separated). Each part "name:type"
+// is a child of that name holding a component of the type (a plain rect, or object, without one), set in the prefab's serialized
+// field of its name (added to it if the field is an array); serialized arrays left unset are empty, as Unity leaves them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -110,7 +112,7 @@ namespace UnityEngine
             {
                 var prefab = new GameObject(name);
                 prefab.SetActive(false);
-                if (cells.Length > 2) prefab.AddComponent(FindType(cells[2]));
+                if (cells.Length > 2) Build(prefab, cells[2].Split(',').Select(type => prefab.AddComponent(FindType(type))).ToArray(), cells.Skip(3));
                 asset = prefab;
             }
             else asset = assetType == typeof(Texture2D) ? new Texture2D(256, 256) : (Object)Activator.CreateInstance(assetType, true);
@@ -140,6 +142,39 @@ namespace UnityEngine
         {
             Loaded.Remove(this);
             IsDestroyed = true;
+        }
+
+        private static void Build(GameObject prefab, Component[] components, IEnumerable<string> parts)
+        {
+            foreach (var part in parts.Select(cell => cell.Split(':')))
+            {
+                var child = new GameObject(part[0], typeof(RectTransform));
+                child.transform.SetParent(prefab.transform, false);
+                object value = part.Length > 1 ? child.AddComponent(FindType(part[1])) : child.transform;
+                foreach (var field in components.SelectMany(c => Fields(c).Where(f => f.Name == part[0]).Select(f => (c, f))))
+                {
+                    if (!field.f.FieldType.IsArray)
+                    {
+                        field.f.SetValue(field.c, field.f.FieldType == typeof(GameObject) ? child : value);
+                        continue;
+                    }
+                    var old = (Array)field.f.GetValue(field.c);
+                    var array = Array.CreateInstance(field.f.FieldType.GetElementType()!, (old?.Length ?? 0) + 1);
+                    old?.CopyTo(array, 0);
+                    array.SetValue(value, array.Length - 1);
+                    field.f.SetValue(field.c, array);
+                }
+            }
+            foreach (var component in prefab.GetComponentsInChildren<MonoBehaviour>(true))
+                foreach (var field in Fields(component).Where(f => f.FieldType.IsArray && f.GetValue(component) == null))
+                    field.SetValue(component, Array.CreateInstance(field.FieldType.GetElementType()!, 0));
+        }
+
+        private static IEnumerable<System.Reflection.FieldInfo> Fields(Component component)
+        {
+            for (var type = component.GetType(); type != typeof(MonoBehaviour) && type != null; type = type.BaseType)
+                foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    yield return field;
         }
 
         private static Type FindType(string name) =>

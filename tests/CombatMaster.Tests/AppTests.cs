@@ -136,38 +136,39 @@ namespace CombatMaster.Tests
             Assert.True(hud.gameObject.activeSelf);
         }
 
+        private static void InMatch(Action<GameStateManager, PlayerUIManager, TDMGameModeSystem> play) => InMatch("QuickPlay", play);
+
         /// <summary>
-        /// The app up in its lobby, with the first scene's game state manager, map loader and battle UI (the HUD, the summary's
-        /// bundle ref); the match scene's map and mode entity and the launcher scene's lobby are built as their scenes load.
+        /// The app up in its lobby, with the first scene's game state manager, map loader and battle UI (the HUD, the windows'
+        /// bundle refs); the match scene's map, camera and mode entity and the launcher scene's lobby are built as their scenes
+        /// load. The player presses the lobby's button of the mode.
         /// </summary>
-        private static void InMatch(Action<GameStateManager, PlayerUIManager, TDMGameModeSystem> play)
+        internal static void InMatch<T>(string button, Action<GameStateManager, PlayerUIManager, T> play) where T : BaseGameModeSystem
         {
             var app = App(offline: false);
-            var hud = (PlayerUIManager)HudScene.Open().Manager;
-            hud.gameObject.SetActive(false);
+            var hud = HudScene.Build();
             hud.transform.SetParent(app.transform);
-            Engine.Wire(hud, ("_windows", Engine.Wire(ScriptableObject.CreateInstance<UIWindows>(),
-                ("TdmBattleSummaryWindow", new (string, object)[] { ("_windowRef", new AssetRef("ui/windows/tdmbattlesummary")) }))));
             var root = BattleScene.Inactive("GameState", app.transform);
             var state = Engine.Wire(root.AddComponent<GameStateManager>(), ("_mapLoaderScreen", HudScene.Under<MapLoaderScreen>(root.transform, "MapLoader")),
                 ("_lobbyLoaderScreen", app.GetComponentInChildren<LobbyLoaderScreen>(true)), ("_playerUIManager", hud));
             root.SetActive(true);
-            TDMGameModeSystem tdm = null;
+            T system = null;
             void OnLoaded(Scene scene, LoadSceneMode mode)
             {
                 if (scene.name == "Launcher") LobbyWithPopups();
                 if (scene.name != "ServerMatch") return;
                 BattleScene.Map();
-                var prefab = BattleScene.Inactive("TeamDeathmatch");
-                Engine.Wire(prefab.AddComponent<TDMGameModeSystem>(), ("_playerPrefab", BattleScene.PlayerPrefab()));
-                tdm = Photon.Bolt.BoltNetwork.Instantiate(prefab, null, Vector3.zero, Quaternion.identity).GetComponent<TDMGameModeSystem>();
+                new GameObject("Camera").AddComponent<Camera>().tag = "MainCamera";
+                var prefab = BattleScene.Inactive(typeof(T).Name);
+                Engine.Wire(prefab.AddComponent<T>(), ("_playerPrefab", BattleScene.PlayerPrefab()));
+                system = Photon.Bolt.BoltNetwork.Instantiate(prefab, null, Vector3.zero, Quaternion.identity).GetComponent<T>();
             }
             SceneManager.sceneLoaded += OnLoaded;
             try
             {
-                Click((LobbyDesktopWindow)Object.FindObjectOfType<LobbyUIManager>().DesktopWindow, "QuickPlay");
+                Click((LobbyDesktopWindow)Object.FindObjectOfType<LobbyUIManager>().DesktopWindow, button);
                 Engine.RunUntil(() => state.IsInGame, 100);
-                play(state, hud, tdm);
+                play(state, hud, system);
             }
             finally
             {

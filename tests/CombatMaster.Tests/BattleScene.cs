@@ -107,6 +107,12 @@ namespace CombatMaster.Tests
                 ("_transformPairs", new object[] { new (string, object)[] { ("Joint", pose), ("RagdollJoint", head.transform) } }));
             Engine.Wire(view.gameObject.AddComponent<PlayerMobView>(), ("_playerRagdoll", playerRagdoll), ("_headTransform", pose), ("_chestTransform", Child(view, "Chest", new Vector3(0, 1.3f, 0))));
             Engine.Wire(player.gameObject.AddComponent<PlayerRoot>(), ("body", body), ("_motor", Child(player, "Motor")), ("_lockRoot", camera));
+            player.gameObject.AddComponent<CombatMaster.View.UI.ViewModels.CallingCardViewModel>();
+            var watch = Child(camera, "Watch");
+            var face = Child(watch, "Face").gameObject;
+            face.AddComponent<CombatMaster.View.WatchFaceKillPerDeathViewModel>();
+            Engine.Wire(watch.gameObject.AddComponent<CombatMaster.Battle.Gameplay.WatchesWristbandView>(), ("_watchFaces", Child(watch, "Faces")), ("_highlight", Child(watch, "Light").gameObject),
+                ("_watchfaceCanvas", face.AddComponent<Canvas>()));
             player.gameObject.AddComponent<PlayerArming>();
             Engine.Wire(player.gameObject.AddComponent<ThirdPersonRotate>(), ("rotationSpeedMax", 360f), ("cameraSpacePlayerPos", Child(player, "CameraSpace")));
             return player.gameObject;

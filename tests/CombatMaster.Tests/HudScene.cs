@@ -27,17 +27,20 @@ namespace CombatMaster.Tests
         public static T Under<T>(Transform parent, string name, params (string, object)[] fields) where T : Component =>
             Engine.Wire(Child(parent, name).gameObject.AddComponent<T>(), fields);
 
-        public static PlayerHudWindow Open()
+        /// <summary>The battle UI as the first scene holds it, hidden: the HUD prefab with its parts wired, and the windows' registry.</summary>
+        public static PlayerUIManager Build()
         {
             var root = Inactive("PlayerUI");
-            var hud = Inactive("PlayerHud");
+            var assets = Inactive("Prefabs").transform; // prefabs are assets: scene loads leave them
+            Object.DontDestroyOnLoad(assets.gameObject);
+            var hud = Inactive("PlayerHud", assets);
             hud.AddComponent<CanvasGroup>();
             var input = Child(hud.transform, "Input");
             var pickUp = Rect(input, "PickUp").gameObject.AddComponent<PickUpItemButton>();
             var controller = Under<HudInputController>(input, "Controller", ("_joystickView", Under<MovingJoystickView>(input, "Joystick")),
                 ("_pickUpWeaponButton", pickUp), ("_clampButtonRect", Rect(input, "Clamp")), ("_openLoadoutDropButton", Rect(input, "LoadoutDrop")));
             controller.gameObject.AddComponent<HudInputBinder>();
-            var highlight = Inactive("Highlight");
+            var highlight = Inactive("Highlight", assets);
             highlight.AddComponent<BindableDataStore>();
             Child(highlight.transform, "Text").gameObject.AddComponent<TextMeshProUGUI>();
             var xp = Child(hud.transform, "XP").gameObject;
@@ -46,9 +49,31 @@ namespace CombatMaster.Tests
                 ("_highlightCommonDelay", 0.5f), ("_highlightRemoveDelay", 2f), ("_scoreDelay", 0.1f));
             Engine.Wire(hud.AddComponent<PlayerHudWindow>(), ("_hudInputController", controller), ("_crosshair", Under<Crosshair>(hud.transform, "Crosshair")),
                 ("_xpCounter", xp.GetComponent<XPCounter>()));
-            var manager = Engine.Wire(root.AddComponent<PlayerUIManager>(), ("_windowsContainer", Child(root.transform, "Windows")),
+            var parts = hud.transform;
+            Engine.Wire(Rect(parts, "Compass").gameObject.AddComponent<CompassViewModel>(), ("_miniDegreesParent", Rect(parts, "Degrees")), ("_playersParent", Rect(parts, "Players")),
+                ("_playerIndicatorPrefab", Inactive("Mark", assets).AddComponent<CompassPlayerIndicator>().gameObject));
+            Under<HeightMeterViewModel>(parts, "Height", ("_heightMarker", Rect(parts, "Marker")));
+            Under<PingCounter>(parts, "Ping");
+            var nuke = Under<NukeScreen>(parts, "Nuke", ("_light", Under<UnityEngine.UI.Image>(parts, "Light")), ("_nukeVideoPlayer", Under<UnityEngine.Video.VideoPlayer>(parts, "Video")));
+            nuke.gameObject.SetActive(false);
+            Under<MatchScreenUI>(parts, "Screens", ("_nukeScreen", nuke));
+            Engine.Wire(Rect(parts, "Marks").gameObject.AddComponent<PlayerIndicatorManager>(), ("_playerIndicatorPrefab", Inactive("Indicator", assets).AddComponent<CombatMaster.View.UI.ViewModels.PlayerIndicatorViewModel>()));
+            Under<SNDTeamPlayersStatus>(parts, "Snd", ("_sndAnnounceAlives", Under<SNDAnnounceAlivesPlayers>(parts, "Alive", ("_playerTeamText", Under<TextMeshProUGUI>(parts, "Ours")),
+                ("_enemyTeamText", Under<TextMeshProUGUI>(parts, "Theirs")))));
+            Under<BRPeopleStatsViewModel>(parts, "People");
+            Under<CombatMaster.View.UI.ViewModels.BRCashViewModel>(parts, "Cash");
+            (string, object) Window(string field, string name) => (field, new (string, object)[] { ("_windowRef", new Telnovik.AssetBundles.AssetRef("ui/windows/" + name)) });
+            var windows = Engine.Wire(ScriptableObject.CreateInstance<CombatMaster.View.UI.Windows.UIWindows>(), Window("TdmBattleSummaryWindow", "tdmbattlesummary"),
+                Window("SndBattleSummaryWindow", "sndbattlesummary"), Window("DsBattleSummaryWindow", "dsbattlesummary"), Window("CmBattleSummaryWindow", "cmbattlesummary"),
+                Window("AfterActionReportWindow", "afteractionreport"), Window("BRMapWindow", "brmap"));
+            return Engine.Wire(root.AddComponent<PlayerUIManager>(), ("_windowsContainer", Child(root.transform, "Windows")), ("_windows", windows),
                 ("_desktopOpener", new (string, object)[] { ("_window", hud.GetComponent<PlayerHudWindow>()) }));
-            root.SetActive(true);
+        }
+
+        public static PlayerHudWindow Open()
+        {
+            var manager = Build();
+            manager.gameObject.SetActive(true);
             Engine.Run(3);
             return (PlayerHudWindow)manager.DesktopWindow;
         }

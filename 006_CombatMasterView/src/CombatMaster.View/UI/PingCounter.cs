@@ -37,5 +37,14 @@ namespace CombatMaster.View.UI
 		private int pendingPing;
 
 		private int pendingPacketsLoss;
+
+		/// <summary>The ping and packet loss of the connection to the server (none when this peer hosts the match).</summary>
+		private void Update()
+		{
+			var server = Photon.Bolt.BoltNetwork.Server;
+			Ping = server != null ? (int)(server.PingNetwork * 1000f) : 0;
+			PacketsLoss = server != null ? (int)(server.PacketLoss * 100f) : 0;
+			RefreshAll();
+		}
 	}
 }

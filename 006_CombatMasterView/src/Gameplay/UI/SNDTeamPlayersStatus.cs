@@ -57,6 +57,12 @@ namespace CombatMaster.View.UI.Gameplay
         private void Awake() {
             BaseGameModeSystem.Started += _OnGameModeStarted;
             PlayerRoot.LocalPlayerSpawned += _OnLocalPlayerSpawned;
+            var system = FindObjectOfType<BaseGameModeSystem>();
+            if (system != null)
+                _OnGameModeStarted(system);
+            var player = PlayerServer.GetMyPlayerInstance();
+            if (player != null)
+                _OnLocalPlayerSpawned(player);
         }
 
         private void OnDestroy() {

@@ -1,8 +1,16 @@
+using CombatMaster.Battle.GameSession;
 using Telnovik.UI;
 
 namespace CombatMaster.View.UI
 {
     public class BRMapWindow : SimpleOpenUIWindow<BRMapWindow>
     {
+        /// <summary>The map follows the battle royale under way.</summary>
+        protected override void Show(bool fromHistory)
+        {
+            var system = FindObjectOfType<BRGameModeSystem>();
+            if (system != null)
+                GetComponentInChildren<BRMapViewModelBase>(true).Setup(system.MatchInfoExt, system);
+        }
     }
 }

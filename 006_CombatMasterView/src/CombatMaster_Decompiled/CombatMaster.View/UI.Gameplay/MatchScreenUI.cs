@@ -49,6 +49,9 @@ namespace CombatMaster.View.UI.Gameplay
 		[SerializeField]
 		private AudioItem _nukeInBoundSound;
 
+		[SerializeField]
+		private NukeScreen _nukeScreen;
+
 		private PlayerRoot _player;
 
 		private int _lastHealth;
@@ -132,6 +135,12 @@ namespace CombatMaster.View.UI.Gameplay
 			if (_lastTimeLeft > 10f && timeLeft <= 10f && timeLeft > 0f && _10SecondsToEnd)
 				_10SecondsToEnd.PlayOneShot();
 			_lastTimeLeft = timeLeft;
+			if (_nukeTime > 0f && !NukeInboard)
+			{
+				_nukeTime = -1f;
+				if (_nukeScreen != null)
+					_nukeScreen.Show();
+			}
 			RefreshAll();
 		}
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using CombatMaster.Battle;
+using CombatMaster.Battle.GameSession;
 using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.View.UI.ViewModels;
 using UnityEngine;
@@ -16,25 +17,36 @@ namespace CombatMaster.View.UI {
         private Camera _camera;
         private RectTransform _rectParent;
 
+        private BaseGameModeSystem _system;
+
+        /// <summary>The other players of the local player's team have their marks.</summary>
         private void LateUpdate() {
             if (_playerRoot == null) {
                 return;
             }
 
-            var indicator = GetOrCreateIndicator(_playerRoot);
-            UpdateIndicator(indicator, _playerRoot);
+            foreach (var player in _system.Players)
+                if (player.Root != null && player.Root != _playerRoot && player.TeamId == _playerRoot.Info.TeamId)
+                    UpdateIndicator(GetOrCreateIndicator(player.Root), player.Root);
+        }
+
+        private void OnDestroy() {
+            EventManager.BattleStart -= OnBattleStart;
         }
 
         private void Awake() {
             _camera = LocatableGameObject.CameraMain;
             _rectParent = (RectTransform)gameObject.transform;
             EventManager.BattleStart += OnBattleStart;
+            var system = FindObjectOfType<BaseGameModeSystem>();
+            if (system != null)
+                OnBattleStart(new Game(system), new BattleDescriptor(system));
         }
 
         private void OnBattleStart(Game game, BattleDescriptor obj) {
             var player = game.GetPlayer();
+            _system = obj.GameModeSystem;
             _playerRoot = player.PlayerRoot;
-            GetOrCreateIndicator(_playerRoot);
         }
 
         private PlayerIndicatorViewModel GetOrCreateIndicator(PlayerRoot player) {

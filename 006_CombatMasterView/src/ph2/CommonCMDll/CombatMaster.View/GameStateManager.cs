@@ -115,6 +115,7 @@ namespace CombatMaster.View.UI
                 Quadania.GameMode.ArmsRace => windows.ArBattleSummaryWindow.Open(),
                 Quadania.GameMode.SearchAndDestroy => windows.SndBattleSummaryWindow.Open(),
                 Quadania.GameMode.DemonSlayer => windows.DsBattleSummaryWindow.Open(),
+                Quadania.GameMode.BattleRoyale or Quadania.GameMode.Workout => windows.AfterActionReportWindow.Open(),
                 _ => windows.TdmBattleSummaryWindow.Open()
             };
             await summary.WaitClose();

@@ -74,6 +74,14 @@ namespace CombatMaster.View.UI.Gameplay
 			return default(int);
 		}
 
+		/// <summary>The stats follow the battle royale under way.</summary>
+		private void Start()
+		{
+			var system = FindObjectOfType<BRGameModeSystem>();
+			if (system != null)
+				Setup(system);
+		}
+
 		public void Setup(BRGameModeSystem gameModeSystem)
 		{
 			_gameModeSystem = gameModeSystem;

@@ -28,8 +28,11 @@ namespace CombatMaster.View.UI.Gameplay
             _heightMarker.anchorMin = _heightMarker.anchorMax = new Vector2(_heightMarker.anchorMin.x, NormalizedHeight);
         }
 
+        /// <summary>The meter follows the local player in a battle royale, from its drop.</summary>
         public void OnPlayerSpawned(PlayerRoot player)
         {
+            if (CombatMaster.Battle.Server.Scenes.SceneCenter.Instance.IsBattleRoyale)
+                Setup(player);
         }
 
         private float CurrentHeight
@@ -43,10 +46,12 @@ namespace CombatMaster.View.UI.Gameplay
 
         private void Subscribe()
         {
+            PlayerRoot.LocalPlayerSpawned += OnPlayerSpawned;
         }
 
         private void Unsubscribe()
         {
+            PlayerRoot.LocalPlayerSpawned -= OnPlayerSpawned;
         }
 
         private void Update()
@@ -74,6 +79,15 @@ namespace CombatMaster.View.UI.Gameplay
 
         private void Awake()
         {
+            Subscribe();
+            var player = PlayerServer.GetMyPlayerInstance();
+            if (player != null)
+                OnPlayerSpawned(player);
+        }
+
+        private void OnDestroy()
+        {
+            Unsubscribe();
         }
 
         private float MinHeight

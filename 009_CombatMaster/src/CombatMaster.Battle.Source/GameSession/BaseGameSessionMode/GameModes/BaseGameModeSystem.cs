@@ -156,6 +156,7 @@ namespace CombatMaster.Battle.GameSession
             player.TeamId = returning?.TeamId ?? (Players.Count(p => p.TeamId == 1) > Players.Count(p => p.TeamId == 2) ? 2 : 1);
             player.Kills = returning?.Kills ?? 0;
             player.Deaths = returning?.Deaths ?? 0;
+            player.Perk = GameBins.Entities.Get<BattlePerkInfo>(GameBins.Entities.ProfileFreshData.BattlePerk);
         }
 
         public override void SimulateController()

@@ -80,5 +80,36 @@ namespace CombatMaster.Battle.Gameplay.Player
     private bool _isReloading;
     private bool _isUnEquipping;
 
+    /// <summary>
+    /// The battle perk button uses the player's perk once its kill streak is reached, which all peers hear of; while
+    /// the check-watch button is held, the watch face shows.
+    /// </summary>
+    private void Update()
+    {
+      if (Root == null)
+        return;
+      var input = Root.GameSession.InputController;
+      if (input.IsBattlePerkButtonPressed)
+      {
+        input.IsBattlePerkButtonPressed = false;
+        var info = Root.Info;
+        if (info?.Perk != null && info.KillStreak >= info.Perk.KillStreakForActivate)
+        {
+          info.KillStreak = 0;
+          new Photon.Bolt.UseBattlePerkGlobalEvent { Perk = info.Perk.Type }.Send();
+        }
+      }
+      var watch = Root.Actors.SecondaryWeapons.CheckWatch;
+      if (watch == null || input.ControelectValue.CheckWatchController == _isCheckingWatch)
+        return;
+      _isCheckingWatch = input.ControelectValue.CheckWatchController;
+      if (!_isCheckingWatch)
+      {
+        watch.DisableWatchFace();
+        return;
+      }
+      watch.EnableWatchFace(default, Root);
+      OnCheckWatch.Raise();
+    }
   }
 }

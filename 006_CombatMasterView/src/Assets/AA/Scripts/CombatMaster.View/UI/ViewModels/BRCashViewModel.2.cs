@@ -1,3 +1,4 @@
+using System.Linq;
 using CombatMaster.GDI;
 using CombatMaster.GDI.Managers;
 using UnityEngine;
@@ -10,6 +11,14 @@ namespace CombatMaster.View.UI.ViewModels
         [SerializeField] private UIInfo.ThemeUIInfo _theme;
 
         private ResourceInfo Info => _resourceInfo != null && _resourceInfo.Type == _entityType ? _resourceInfo : _resourceInfo = GameBins.Entities.Get<ResourceInfo>(_entityType);
+
+        /// <summary>The card shows the match's cash as the game data has it.</summary>
+        private void Start()
+        {
+            var cash = GameBins.Entities.Resources.Infos.OfType<CashResourceInfo>().FirstOrDefault();
+            if (cash != null)
+                Setup(cash.Type);
+        }
 
         private Sprite GetIcon() => Info?.Icon;
         private string GetName() => Info?.name;

@@ -37,6 +37,11 @@ namespace CombatMaster.View.UI.Gameplay
             ((PlayerUIManager)Manager).Windows().BattleMenuWindow.Open();
         }
 
+		[Callable]
+        private void OpenBRMapWindow() {
+            ((PlayerUIManager)Manager).Windows().BRMapWindow.Open();
+        }
+
 		/// <summary>The HUD hides while the local player is dead.</summary>
 		private void Update() {
             if (_canvasGroup != null)

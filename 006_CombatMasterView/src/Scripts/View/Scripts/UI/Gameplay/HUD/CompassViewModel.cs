@@ -114,6 +114,8 @@ namespace CombatMaster.View.UI.Gameplay
             }
 
             UpdateMiniDegrees().Forget();
+            PlayerRoot.LocalPlayerSpawned += Setup;
+            Setup(PlayerServer.GetMyPlayerInstance());
         }
 
         private void Update()
@@ -135,6 +137,7 @@ namespace CombatMaster.View.UI.Gameplay
         
         private void OnDestroy()
         {
+            PlayerRoot.LocalPlayerSpawned -= Setup;
             _cancellationTokenSource?.Cancel();
             _cancellationTokenSource?.Dispose();            
         }
