@@ -46,6 +46,91 @@ namespace CombatMaster.Tests
                 Assert.Equal("Mate", S(hud.GetComponentInChildren<PlayerIndicatorViewModel>(true), "Nickname"));
                 Engine.Run(700);
                 Assert.True(hud.GetComponentInChildren<NukeScreen>(true).gameObject.activeSelf);
+                tdm.Cvars.ScoreLimit = 1;
+                Close<TDMBattleSummaryWindow>(ui);
+                LobbyTests.Click((LobbyDesktopWindow)Object.FindObjectOfType<LobbyUIManager>().DesktopWindow, "QuickPlay");
+                Engine.RunUntil(() => state.IsInGame, 100);
+                Join(1, "Guest");
+                RunToBattle();
+                Assert.Equal("N", S(hud.GetComponentInChildren<CompassViewModel>(), "MainDegree"));
+            });
+        }
+
+        /// <summary>The mode's summary shows at the match's end; the player's Continue returns to the lobby.</summary>
+        private static T Close<T>(PlayerUIManager ui) where T : Telnovik.UI.UIWindow
+        {
+            Engine.RunUntil(() => ui.GetComponentInChildren<T>() is { IsOpened: true }, 20000);
+            var window = ui.GetComponentInChildren<T>();
+            Call(window, "Close");
+            BackInTheLobby();
+            return window;
+        }
+
+        private static void Duel<T>(string button, System.Action<PlayerUIManager, T> play) where T : BaseGameModeSystem =>
+            AppTests.InMatch<T>(button, (state, ui, mode) =>
+            {
+                Join(1, "Guest");
+                RunToBattle();
+                play(ui, mode);
+            });
+
+        [Fact(Skip = "wip")]
+        public void SndStatusCountsThePlayersAndItsSummaryShowsAtTheEnd()
+        {
+            Duel<SNDGameModeSystem>("SearchAndDestroyPlay", (ui, snd) =>
+            {
+                var status = ui.GetComponentInChildren<SNDTeamPlayersStatus>();
+                Assert.Equal((1, 1), (I(status, "PlayerTeamAliveCount"), I(status, "EnemyTeamAliveCount")));
+                Kill(snd.Players[1].Root, snd.Players[0].Root);
+                Engine.Frame();
+                Assert.Equal(0, I(status, "EnemyTeamAliveCount"));
+                Assert.True(B(Close<SNDBattleSummaryWindow>(ui), "IsWinState(Victory)"));
+            });
+        }
+
+        [Fact]
+        public void DemonSlayerFromItsLobbyButtonEndsInItsSummary() =>
+            Duel<DSGameModeSystem>("DemonSlayerCaribbeanNightPlay", (ui, ds) =>
+            {
+                Kill(ds.Players[1].Root, ds.Players[0].Root);
+                Assert.True(B(Close<DsBattleSummaryWindow>(ui), "IsSlayersWin"));
+            });
+
+        [Fact]
+        public void CombatMasterEndsInItsSummary()
+        {
+            Duel<CMGameModeSystem>("CombatMasterPlay", (ui, cm) =>
+            {
+                for (var i = 0; i < CMGameModeSystem.Lives; i++)
+                {
+                    Engine.RunUntil(() => !cm.Players[1].Root.IsDead);
+                    Kill(cm.Players[1].Root, cm.Players[0].Root);
+                }
+                Close<CmBattleSummaryWindow>(ui);
+            });
+        }
+
+        [Fact(Skip = "wip")]
+        public void BattleRoyaleShowsHeightMapPeopleAndCashThenTheReportsTopPlayersAndScoreLines()
+        {
+            Duel<BRGameModeSystem>("BattleRoyalePlay", (ui, br) =>
+            {
+                Assert.Equal(1f, ui.GetComponentInChildren<HeightMeterViewModel>().transform.parent.Find("Marker").GetComponent<RectTransform>().anchorMax.y);
+                Call(ui.DesktopWindow, "OpenBRMapWindow");
+                Engine.Frame();
+                var map = ui.GetComponentInChildren<BRMapViewModel>();
+                var (people, cash) = (ui.GetComponentInChildren<BRPeopleStatsViewModel>(true), ui.GetComponentInChildren<BRCashViewModel>(true));
+                Assert.Equal((2, 2, 2, "100"), (I(map, "Survivors"), I(map, "Teams"), I(people, "Survivors"), S(cash, "Description")));
+                Assert.Single(map.GetComponentsInChildren<RectTransform>().Where(icon => icon.name.StartsWith("OtherPlayerPrefab(Clone)")));
+                Kill(br.Players[1].Root, br.Players[0].Root);
+                Kill(br.Players[1].Root, br.Players[0].Root);
+                Engine.RunUntil(() => ui.GetComponentInChildren<AfterActionReportWindow>() is { IsOpened: true }, 2000);
+                var report = ui.GetComponentInChildren<AfterActionReportWindow>();
+                var cards = report.GetComponentsInChildren<NetPlayerInfoViewModel>(true);
+                var lines = report.GetComponentsInChildren<PlayerScoreLineViewModel>();
+                Assert.Equal(("Host", "Guest", false, 2), (S(cards[0], "Nickname"), S(cards[1], "Nickname"), B(cards[2], "PlayerExist"), lines.Length));
+                Assert.Equal(("Host", 1, "Guest", 0), (S(lines[0], "Nickname"), I(lines[0], "Kills"), S(lines[1], "Nickname"), I(lines[1], "Kills")));
+                Close<AfterActionReportWindow>(ui);
             });
         }
     }
