@@ -1,8 +1,9 @@
 // Stand-in for UnityEngine.SceneManagement, AsyncOperation and AssetBundle (Unity's engine, not rebuilt).
 // Scenes are not written: loading one makes an empty scene and raises sceneLoaded, where the code that builds
 // it (the example, or a test) adds its objects. An asset bundle file is plain text, one asset a line:
-// "name<TAB>type[<TAB>component type]" or "scene<TAB>name"; loading an asset gives a blank placeholder of that
-// type, and a prefab is a GameObject holding the component it names.
+// "name<TAB>type[<TAB>component type[<TAB>field:part type]...]" or "scene<TAB>name"; loading an asset gives a blank
+// placeholder of that type, and a prefab is a GameObject holding the component it names, with a child per part that
+// holds the part's component and is set in that component's field.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -111,6 +112,12 @@ namespace UnityEngine
                 var prefab = new GameObject(name);
                 prefab.SetActive(false);
                 if (cells.Length > 2) prefab.AddComponent(FindType(cells[2]));
+                foreach (var part in cells.Skip(3).Select(cell => cell.Split(':')))
+                {
+                    var child = new GameObject(part[0], typeof(RectTransform));
+                    child.transform.SetParent(prefab.transform);
+                    Engine.Wire(prefab.GetComponent(FindType(cells[2])), (part[0], child.AddComponent(FindType(part[1]))));
+                }
                 asset = prefab;
             }
             else asset = assetType == typeof(Texture2D) ? new Texture2D(256, 256) : (Object)Activator.CreateInstance(assetType, true);

@@ -186,5 +186,51 @@ namespace CombatMaster.Tests
             Assert.Equal(Wolf, EmblemViewModel.CurrentEquipmentRowSelected);
             Assert.Equal(("Wolf", 3, 2), (Get<string>(preview, "Name"), Get<int>(preview, "LevelLockEmblem"), Get<int>(preview, "IconState")));
         }
+
+        [Fact]
+        public void TheHeaderPreviewsTheEquippedOperatorOnTheLobbysStageAndAnUnknownOneShowsNone()
+        {
+            var log = new System.Collections.Generic.List<string>();
+            Engine.Log = log.Add;
+            var lobby = Lobby(out _);
+            Engine.Wire(lobby.Windows(), Ref("OperatorPreviewWindow", "operatorpreview"));
+            SignIn("Kai");
+            var stage = new GameObject("OperatorPreview").AddComponent<CombatMaster.View.Lobby.OperatorPreview>();
+            var spawn = new GameObject("Spawn").transform;
+            spawn.SetParent(stage.transform);
+            lobby.OperatorPreview = Engine.Wire(stage, ("_operatorSpawns", new[] { spawn }));
+            var header = Header(lobby, out _, out _);
+            string Preview()
+            {
+                Click(header, "OpenOperatorPreview");
+                return Get<string>(Assert.IsType<OperatorsPreviewWindow>(lobby.CurrentWindow).GetComponentInChildren<OperatorViewModel>(), "Name");
+            }
+            Assert.Equal(("Leghar", new Color(0.2f, 0.3f, 0.4f, 1f)), (Preview(), Get<Color>(stage, "FractionBackColor")));
+
+            lobby.Back();
+            Engine.Run(5);
+            LocalProfileController.Instance.Profile.Raw.Character._equippedOperator = EntityType.Parse("Operators:0:99");
+            Assert.Null(Preview());
+            Assert.DoesNotContain(log, line => line.StartsWith("Exception"));
+        }
+
+        [Fact]
+        public void AnEmblemsLinksOpenTheBattlePassAndTheDailyChallengesAndAnUnknownViewOpensNothing()
+        {
+            var lobby = Lobby(out _);
+            Engine.Wire(lobby.Windows(), Ref("AccountMainWindow", "account"), Ref("BattlePassWindow", "battlepass"));
+            SignIn("Lea");
+            Click(Header(lobby, out _, out _), "OpenAccountWindow");
+            var emblem = lobby.CurrentWindow.GetComponentInChildren<EmblemViewModel>(true);
+            Click(emblem, "OpenBattlePass");
+            Assert.IsType<BattlePassWindow>(lobby.CurrentWindow);
+            lobby.Back();
+            Engine.Run(5);
+            Click(emblem, "OpenDailyChallenges");
+            Assert.IsType<DailyChallengesWindow>(lobby.CurrentWindow);
+            NavigationSystem.PushView("store", null);
+            Engine.Run(2);
+            Assert.IsType<DailyChallengesWindow>(lobby.CurrentWindow);
+        }
     }
 }

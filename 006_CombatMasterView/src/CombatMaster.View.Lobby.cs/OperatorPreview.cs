@@ -308,12 +308,20 @@ namespace CombatMaster.View.Lobby
             CancellationToken token)
         {
             _operatorInfo = GameBins.Entities.Get<OperatorInfo>(operatorId);
-            var fraction = GameBins.Entities.Get<OperatorFractionInfo>(_operatorInfo.Fraction);
-            (FractionBackColor, FractionGradColor, FractionIcon, FractionArtwork) = (fraction.BgColor, fraction.GradientColor, fraction.Icon, fraction.Artwork);
-            OnPropertyChanged();
-            var prefab = await _operatorInfo.ThirdPersonView.LoadPrefabAsyncUniTask();
-            var view = prefab ? Instantiate(prefab, spawnPoint) : null;
-            view?.SetActive(true);
+            GameObject view = null;
+            // an operator not in the game data shows nothing (nor its weapons, below)
+            if (_operatorInfo != null)
+            {
+                var fraction = GameBins.Entities.Get<OperatorFractionInfo>(_operatorInfo.Fraction);
+                FractionBackColor = fraction.BgColor;
+                FractionGradColor = fraction.GradientColor;
+                FractionIcon = fraction.Icon;
+                FractionArtwork = fraction.Artwork;
+                OnPropertyChanged();
+                var prefab = await _operatorInfo.ThirdPersonView.LoadPrefabAsyncUniTask();
+                view = prefab ? Instantiate(prefab, spawnPoint) : null;
+                view?.SetActive(true);
+            }
             spawnPoint.localPosition = new Vector3();
             spawnPoint.localScale = new Vector3(3f, 3f, 3f);
             spawnPoint.localRotation = Quaternion.Euler(0, (307 - 360) , 0);

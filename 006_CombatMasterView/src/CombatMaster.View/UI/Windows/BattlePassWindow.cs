@@ -141,6 +141,8 @@ namespace CombatMaster.View.UI.Windows {
 
         [Serializable]
         public class Opener : UIManager.OpenerBase<BattlePassWindow> {
+            public new UIManager.WindowHandle Open(object data = null, UIManager.EOpenType openType = UIManager.EOpenType.Open) => base.Open(data, openType);
+
             public void Open01([Optional] EntityType entityType) {
             }
 

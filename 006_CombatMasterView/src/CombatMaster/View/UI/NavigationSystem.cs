@@ -3,8 +3,8 @@ using UnityEngine;
 namespace CombatMaster.View.UI
 {
     /// <summary>
-    /// Opens a lobby screen by name for the view models that are not windows: "dailychallenges". A name whose window
-    /// is not in the build ("battlepass") is logged and opens nothing.
+    /// Opens a lobby screen by name for the view models that are not windows: "dailychallenges", "battlepass". Another
+    /// name is logged and opens nothing.
     /// </summary>
     public static class NavigationSystem
     {
@@ -13,6 +13,8 @@ namespace CombatMaster.View.UI
             var lobby = Object.FindObjectOfType<LobbyUIManager>();
             if (lobby != null && view == "dailychallenges")
                 lobby.Windows().DailyChallengesWindow.Open(data);
+            else if (lobby != null && view == "battlepass")
+                lobby.Windows().BattlePassWindow.Open(data);
             else
                 Debug.LogWarning($"[ui] no view '{view}' to open");
         }

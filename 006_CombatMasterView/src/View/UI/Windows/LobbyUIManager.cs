@@ -143,7 +143,7 @@ namespace CombatMaster.View.UI
 
         public void OpenLevelUpBoostPopup() => Popups().XpBoostEventPopup.gameObject.SetActive(true);
 
-        // The operators' screen, until the operator preview window (OperatorPreviewWindow) is in the build.
-        public void OpenOperatorPreviewPopup() => Windows().OperatorsWindow.Open();
+        // The preview of the operator the player has equipped.
+        public void OpenOperatorPreviewPopup() => Windows().OperatorPreviewWindow.Open(Player.Profile.Character._equippedOperator);
     }
 }

@@ -123,6 +123,9 @@ namespace CombatMaster.View.UI.Windows
         protected override void Show(bool isAnimated)
         {
             _previewOperatorInfo.Setup((EntityType)HistoryData);
+            // the lobby's stage shows the operator behind the window
+            if (Manager is LobbyUIManager lobby)
+                lobby.OperatorPreview.ShowOperator((EntityType)HistoryData).Forget();
             HandleCheckBodyIsVisibleProp();
             OnPropertyChanged();
         }
