@@ -150,6 +150,24 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
+        public void CamoWindowWithoutAWeaponViewStillPricesItsCategoriesToTheEnd()
+        {
+            PreviewWeaponOpener.Target = Ak;
+            var window = Window<CamoCategorySelectWindow>(out var panel);
+            var mods = Part<ModsViewModel>(window);
+            var weapon = Part<WeaponViewModel>(mods);
+            Engine.Wire(mods, ("_weapon", weapon), ("_categoryPrefab", Inactive("Category").AddComponent<CamoCategoryViewModel>()));
+            Engine.Wire(window, ("_dragRotatePanel", panel), ("_scrollRect", Part<ScrollRect>(window)), ("_equippedCamoViewModel", Part<CamoViewModel>(window)));
+            weapon.Setup(new WeaponData { Id = Ak });
+            var log = new System.Collections.Generic.List<string>();
+            Engine.Log = log.Add;
+            Open(window);
+            Engine.Run(10);
+            Assert.Equal("$1.99", Get<string>(Get<Collection>(window, "CamoCategories").ToList<CamoCategoryViewModel>().Single(), "Price"));
+            Assert.DoesNotContain(log, line => line.Contains("Exception"));
+        }
+
+        [Fact]
         public void OperatorPreviewsShowTheOperatorInFactionColoursWithWeaponsPlacedPerTypeAndTheStageFollowsTheCamera()
         {
             var window = Window<OperatorsPreviewWindow>(out var panel);
