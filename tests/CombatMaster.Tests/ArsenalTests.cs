@@ -96,21 +96,28 @@ namespace CombatMaster.Tests
             Assert.False(Get<bool>(preview, "IsShowcaseAnimationPlaying"));
         }
 
-        [Fact]
-        public void CamoAndColourWindowsListTheirItemsAndALockedPickExplainsWhileAnOwnedOneGoesOnTheWeapon()
+        /// <summary>The camo categories window on the AK, opened, its weapon view model wired or left out.</summary>
+        private CamoCategorySelectWindow CamoWindow(bool weaponView, out CamoViewModel equipped)
         {
             PreviewWeaponOpener.Target = Ak;
             var window = Window<CamoCategorySelectWindow>(out var panel);
-            var weapon = Part<WeaponViewModel>(window);
             var mods = Part<ModsViewModel>(window);
-            var equipped = Part<CamoViewModel>(window);
+            var weapon = Part<WeaponViewModel>(weaponView ? window : mods);
+            equipped = Part<CamoViewModel>(window);
             Engine.Wire(mods, ("_weapon", weapon), ("_categoryPrefab", Inactive("Category").AddComponent<CamoCategoryViewModel>()));
-            Engine.Wire(window, ("_dragRotatePanel", panel), ("_weaponViewModel", weapon), ("_scrollRect", Part<ScrollRect>(window)), ("_equippedCamoViewModel", equipped));
-            var camos = Inactive("CamoSelectWindow").AddComponent<CamoSelectWindow>();
-            Held(Windows, "CamoSelectWindow", Engine.Wire(camos, ("_camoPrefab", Inactive("Camo").AddComponent<CamoViewModel>())));
+            Engine.Wire(window, ("_dragRotatePanel", panel), ("_scrollRect", Part<ScrollRect>(window)), ("_equippedCamoViewModel", equipped), ("_weaponViewModel", weaponView ? weapon : null));
             weapon.Setup(new WeaponData { Id = Ak });
             Open(window);
             Engine.Run(10);
+            return window;
+        }
+
+        [Fact]
+        public void CamoAndColourWindowsListTheirItemsAndALockedPickExplainsWhileAnOwnedOneGoesOnTheWeapon()
+        {
+            var window = CamoWindow(true, out var equipped);
+            var camos = Inactive("CamoSelectWindow").AddComponent<CamoSelectWindow>();
+            Held(Windows, "CamoSelectWindow", Engine.Wire(camos, ("_camoPrefab", Inactive("Camo").AddComponent<CamoViewModel>())));
 
             Assert.Equal(new[] { "Unlocked 0", "1" }, Get<string[]>(window, "UnlockedCamoText"));
             Assert.True(Get<bool>(equipped, "IsNone"));
@@ -152,17 +159,9 @@ namespace CombatMaster.Tests
         [Fact]
         public void CamoWindowWithoutAWeaponViewStillPricesItsCategoriesToTheEnd()
         {
-            PreviewWeaponOpener.Target = Ak;
-            var window = Window<CamoCategorySelectWindow>(out var panel);
-            var mods = Part<ModsViewModel>(window);
-            var weapon = Part<WeaponViewModel>(mods);
-            Engine.Wire(mods, ("_weapon", weapon), ("_categoryPrefab", Inactive("Category").AddComponent<CamoCategoryViewModel>()));
-            Engine.Wire(window, ("_dragRotatePanel", panel), ("_scrollRect", Part<ScrollRect>(window)), ("_equippedCamoViewModel", Part<CamoViewModel>(window)));
-            weapon.Setup(new WeaponData { Id = Ak });
             var log = new System.Collections.Generic.List<string>();
             Engine.Log = log.Add;
-            Open(window);
-            Engine.Run(10);
+            var window = CamoWindow(false, out _);
             Assert.Equal("$1.99", Get<string>(Get<Collection>(window, "CamoCategories").ToList<CamoCategoryViewModel>().Single(), "Price"));
             Assert.DoesNotContain(log, line => line.Contains("Exception"));
         }
