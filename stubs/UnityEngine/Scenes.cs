@@ -4,7 +4,8 @@
 // "name<TAB>type[<TAB>component types[<TAB>part]...]" or "scene<TAB>name"; loading an asset gives a blank placeholder
 // of that type, and a prefab is a GameObject holding the components it names (comma-separated). Each part "name:type"
 // is a child of that name holding a component of the type (a plain rect, or object, without one), set in the prefab's serialized
-// field of its name (added to it if the field is an array); serialized arrays left unset are empty, as Unity leaves them.
+// field of its name (added to it if the field is an array); a field of one of the prefab's components holds the other
+// component of its type; serialized arrays left unset are empty, as Unity leaves them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -146,6 +147,9 @@ namespace UnityEngine
 
         private static void Build(GameObject prefab, Component[] components, IEnumerable<string> parts)
         {
+            foreach (var component in components)
+                foreach (var field in Fields(component).Where(f => f.GetValue(component) == null))
+                    field.SetValue(component, components.FirstOrDefault(other => other != component && field.FieldType.IsInstanceOfType(other)));
             foreach (var part in parts.Select(cell => cell.Split(':')))
             {
                 var child = new GameObject(part[0], typeof(RectTransform));

@@ -172,16 +172,17 @@ namespace CombatMaster.Tests
             var window = Window<OperatorsPreviewWindow>(out var panel);
             var info = Part<OperatorViewModel>(window);
             Engine.Wire(window, ("_previewOperatorInfo", info), ("_dragRotatePanel", panel));
-            Open(window, EntityType.Parse("Operators:0:1"));
-            var vanguard = new Color(0.2f, 0.3f, 0.4f, 1f);
-            Assert.Equal(("Leghar", vanguard), (Get<string>(info, "Name"), Get<Color>(info, "FractionColor")));
-            Assert.True(Get<bool>(window, "IsPlayerBodyVisible"));
-
             AssetBundleLoader.BundlesPath = Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");
             var stage = Inactive("OperatorPreview").AddComponent<OperatorPreview>();
             var spawn = Part<Transform>(stage.transform, "Spawn");
             Engine.Wire(stage, ("_operatorSpawns", new[] { spawn }));
             stage.gameObject.SetActive(true);
+            ((LobbyUIManager)Ui).OperatorPreview = stage;
+            Open(window, EntityType.Parse("Operators:0:1"));
+            var vanguard = new Color(0.2f, 0.3f, 0.4f, 1f);
+            Assert.Equal(("Leghar", vanguard), (Get<string>(info, "Name"), Get<Color>(info, "FractionColor")));
+            Assert.True(Get<bool>(window, "IsPlayerBodyVisible"));
+
             var show = stage.ShowPreviewOperator(EntityType.Parse("Operators:0:2"), new WeaponPreviewData { Id = EntityType.AutomaticRifleDefault },
                 new WeaponPreviewData { Id = EntityType.RODDefault }, default, default);
             Assert.True(Engine.RunUntil(() => show.Status != UniTaskStatus.Pending, 10));
