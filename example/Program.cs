@@ -63,7 +63,7 @@ var hudInput = Rect(hudPrefab.transform, "Input");
 var hudController = Under<HudInputController>(hudInput, "Controller", ("_joystickView", Under<MovingJoystickView>(hudInput, "Joystick")),
     ("_pickUpWeaponButton", Under<PickUpItemButton>(hudInput, "PickUp")), ("_clampButtonRect", Rect(hudInput, "Clamp")), ("_openLoadoutDropButton", Rect(hudInput, "LoadoutDrop")));
 hudController.gameObject.AddComponent<HudInputBinder>();
-foreach (var (name, path) in new[] { ("CrouchButton", "ButtonCrouch"), ("JumpButton", "ButtonJump") })
+foreach (var (name, path) in new[] { ("CrouchButton", "ButtonCrouch"), ("JumpButton", "ButtonJump"), ("ShootButton", "ButtonShoot") })
     Engine.Wire(Under<Button>(hudController.transform, name).gameObject.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", path) }));
 var highlight = new GameObject("Highlight", typeof(RectTransform));
 highlight.SetActive(false);
@@ -261,7 +261,12 @@ void BuildMatchScene()
     playerPrefab.SetActive(false);
     var eye = new GameObject("Camera").transform;
     eye.SetParent(playerPrefab.transform);
+    var body = new GameObject("Body").AddComponent<Collider>();
+    body.transform.SetParent(playerPrefab.transform);
+    (body.center, body.size) = (new Vector3(0, 0.8f, 0), new Vector3(1, 1.6f, 1));
+    body.gameObject.AddComponent<Photon.Bolt.LagCompensation.BoltHitbox>();
     Engine.Wire(playerPrefab.AddComponent<CombatMaster.Battle.Gameplay.Player.PlayerRoot>(), ("_lockRoot", eye));
+    playerPrefab.AddComponent<CombatMaster.Battle.Gameplay.Player.PlayerArming>();
     var modePrefab = new GameObject("TeamDeathmatch");
     modePrefab.SetActive(false);
     Engine.Wire(modePrefab.AddComponent<CombatMaster.Battle.GameSession.TDMGameModeSystem>(), ("_playerPrefab", playerPrefab));
@@ -291,10 +296,12 @@ Press(controls.Find("CrouchButton").gameObject);
 Press(controls.Find("JumpButton").gameObject);
 var input = me.GameSession.InputController;
 Console.WriteLine($"[hud] local player input: crouch {input.CrouchMode}, jump {input.IsJumping}");
-// Bolt's stand-in simulates no weapons: the host's shot that hits the guest is applied as the battle applies a hit.
+// The host turns to the guest, as the look input turns the player's camera, and holds the HUD's shoot button: the
+// rifle of the host's loadout fires at its rate until the guest falls.
 var guest = mode.Players[1].Root;
-Console.WriteLine($"-- the host's shot hits {guest.Info}");
-guest.TakeDamage(me.entity, null, Photon.Bolt.LagCompensation.BoltHitboxType.Head, default, Quadania.DamageType.Shoot, default, 1000);
+me.LockRoot.rotation = Quaternion.LookRotation(guest.transform.position + Vector3.up - me.LockRoot.position);
+me.Arming.OnHit.Subscribe(killed => Console.WriteLine($"[battle] {me.Info}'s {me.Arming.CurrentWeapon.Info.name} hits {guest.Info}: health {guest.Health.Current}{(killed ? ", killed" : "")}"));
+Press(controls.Find("ShootButton").gameObject, () => Engine.RunUntil(() => guest.IsDead, 120));
 
 // The match end: the mode ends it when the time is over; the summary shows, the XP reaches the profile, and the
 // player's Continue returns to the launcher and the lobby.

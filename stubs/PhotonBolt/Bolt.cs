@@ -37,6 +37,8 @@ namespace Photon.Bolt
     {
         public NetworkId NetworkId { get; internal set; }
         public bool IsAttached { get; internal set; }
+        /// <summary>The token the entity was instantiated with, as it crossed.</summary>
+        public IProtocolToken AttachToken { get; internal set; }
         public bool IsOwner => IsAttached;
         public BoltConnection Controller { get; private set; }
         public bool HasControl => IsAttached && Controller == null;
@@ -167,7 +169,7 @@ namespace Photon.Bolt
             go.SetActive(true); // a prefab is kept inactive, as an asset; its instances live
             var entity = go.GetComponent<BoltEntity>() ?? go.AddComponent<BoltEntity>();
             entity.NetworkId = new NetworkId(++_lastEntityId);
-            Transfer(token);
+            entity.AttachToken = Transfer(token);
             entity.IsAttached = true;
             Entities.Add(entity);
             foreach (var behaviour in go.GetComponents<EntityBehaviour>()) behaviour.Attached();

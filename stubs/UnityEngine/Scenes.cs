@@ -1,8 +1,8 @@
 // Stand-in for UnityEngine.SceneManagement, AsyncOperation and AssetBundle (Unity's engine, not rebuilt).
 // Scenes are not written: loading one makes an empty scene and raises sceneLoaded, where the code that builds
 // it (the example, or a test) adds its objects. An asset bundle file is plain text, one asset a line:
-// "name<TAB>type[<TAB>component type]" or "scene<TAB>name"; loading an asset gives a blank placeholder of that
-// type, and a prefab is a GameObject holding the component it names.
+// "name<TAB>type[<TAB>component type…]" or "scene<TAB>name"; loading an asset gives a blank placeholder of that
+// type, and a prefab is a GameObject holding the components it names.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -110,7 +110,7 @@ namespace UnityEngine
             {
                 var prefab = new GameObject(name);
                 prefab.SetActive(false);
-                if (cells.Length > 2) prefab.AddComponent(FindType(cells[2]));
+                foreach (var component in cells.Skip(2)) prefab.AddComponent(FindType(component));
                 asset = prefab;
             }
             else asset = assetType == typeof(Texture2D) ? new Texture2D(256, 256) : (Object)Activator.CreateInstance(assetType, true);

@@ -14,17 +14,6 @@ namespace CombatMaster.Tests
 {
     public class BattlePlayerTests : EngineTest
     {
-        /// <summary>A rifle as the player's loadout gives it: the AK with the standard magazine, held at the root.</summary>
-        internal static WeaponBase Rifle(PlayerRoot player)
-        {
-            var rifle = new GameObject("AK").AddComponent<WeaponBase>();
-            rifle.Initialize(new WeaponInitializeParameter { Data = new WeaponData { Id = Ak, Attachments = { CombatMaster.GDI.EntityType.Parse("Attachment:6:1") } }, Parent = player.transform });
-            player.Arming.PickUpWeapon(rifle);
-            player.Arming.EquipWeapon(Ak).Forget();
-            Engine.Frame();
-            return rifle;
-        }
-
         [Fact]
         public void PlayerTurnsArmsAndFiresThenDiesIntoItsRagdoll()
         {
@@ -43,14 +32,13 @@ namespace CombatMaster.Tests
             Assert.Equal(Quaternion.Euler(0, 90, 0), host.body.rotation);
 
             var events = new List<string>();
-            host.Arming.OnPickUpWeapon.Subscribe(() => events.Add("pick up"));
             host.Arming.OnUseWeapon.Subscribe(() => events.Add("use"));
             host.Arming.OnStartReload.Subscribe(() => events.Add("reload"));
-            var rifle = Rifle(host);
+            var rifle = host.Arming.CurrentWeapon;
             Assert.True(host.Arming.UseWeapon());
             Assert.False(host.Arming.UseWeapon());
             host.Arming.Reload().Forget();
-            Assert.Equal(new[] { "pick up", "use", "reload" }, events);
+            Assert.Equal(new[] { "use", "reload" }, events);
             Assert.True(Engine.RunUntil(() => !host.Arming.IsReloading));
             Assert.Equal(30u, rifle.Ammo);
 

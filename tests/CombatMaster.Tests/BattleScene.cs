@@ -7,6 +7,7 @@ using Photon.Bolt;
 using Photon.Bolt.LagCompensation;
 using UdpKit;
 using UnityEngine;
+using Xunit;
 
 namespace CombatMaster.Tests
 {
@@ -110,6 +111,15 @@ namespace CombatMaster.Tests
             player.gameObject.AddComponent<PlayerArming>();
             Engine.Wire(player.gameObject.AddComponent<ThirdPersonRotate>(), ("rotationSpeedMax", 360f), ("cameraSpacePlayerPos", Child(player, "CameraSpace")));
             return player.gameObject;
+        }
+
+        /// <summary>The local player's profile: a new one whose favourite loadout's rifle has the standard magazine, as the arsenal equips it.</summary>
+        public static void ProfileWithMagazine()
+        {
+            GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
+            var profile = ProfileStorage.NewProfile(null);
+            Assert.True(profile.Arsenal.TryEquipAttachment(profile.Arsenal.FavoriteLoadoutIndex, Quadania.LoadoutSlot.Primary, EntityType.Parse("Attachment:6:1")));
+            CombatMaster.View.Player.Profile = profile;
         }
 
         /// <summary>The server starts with the game data and the map loaded, attaches the mode's entity and loads the match's scene.</summary>

@@ -1,13 +1,19 @@
+using System;
 using CombatMaster.Battle;
 using CombatMaster.Battle.GameSession;
 using CombatMaster.Battle.Gameplay;
 using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.View.Battle;
 using CombatMaster.View.Battle.Projectiles;
+using CombatMaster.View.UI.Gameplay;
 using Photon.Bolt;
+using Telnovik.Binding;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 using static CombatMaster.Tests.BattleScene;
+using static CombatMaster.Tests.HudScene;
 
 namespace CombatMaster.Tests
 {
@@ -26,15 +32,65 @@ namespace CombatMaster.Tests
             return effect;
         }
 
-        /// <summary>The host with a rifle, and the guest standing 10 m ahead of it, in a round of team deathmatch.</summary>
+        /// <summary>The host with the rifle of its profile's loadout, and the guest standing 10 m ahead of it, in a round of team deathmatch.</summary>
         private static (PlayerRoot host, PlayerRoot guest, WeaponBase rifle) Duel()
         {
+            ProfileWithMagazine();
             var tdm = StartMatch<TDMGameModeSystem>();
             Join(1, "Guest");
             RunToBattle();
             var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
             guest.transform.position = host.transform.position + new Vector3(0, 0, 10);
-            return (host, guest, BattlePlayerTests.Rifle(host));
+            return (host, guest, host.Arming.CurrentWeapon);
+        }
+
+        /// <summary>The HUD's shoot button, as its prefab holds it, pressed (true) or let go as the pointer does.</summary>
+        private static Action<bool> ShootButton(out HudInputController controller)
+        {
+            controller = Open().GetComponentInChildren<HudInputController>();
+            var shoot = Rect(controller.transform, "Shoot").gameObject;
+            shoot.AddComponent<Button>();
+            Engine.Wire(shoot.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", "ButtonShoot") }));
+            Engine.Frame();
+            return down =>
+            {
+                if (down)
+                    ExecuteEvents.Execute(shoot, new PointerEventData(EventSystem.current), ExecuteEvents.pointerDownHandler);
+                else
+                    ExecuteEvents.Execute(shoot, new PointerEventData(EventSystem.current), ExecuteEvents.pointerUpHandler);
+            };
+        }
+
+        [Fact]
+        public void HoldingTheHudShootButtonFiresTheRifleAtItsRateUntilLetGo()
+        {
+            var (host, guest, rifle) = Duel();
+            var shoot = ShootButton(out var controller);
+            shoot(true);
+            Engine.Run(8);
+            Assert.True(host.PlayerInput.IsShooting && B(controller, "IsShooting"));
+            Assert.Equal((28u, 100 - 2 * 47), (rifle.Ammo, guest.Health.Current));
+            shoot(false);
+            Engine.Run(12);
+            Assert.Equal((28u, false, false), (rifle.Ammo, host.PlayerInput.IsShooting, B(controller, "IsShooting")));
+        }
+
+        [Fact]
+        public void FiringAnEmptyRifleDryFiresOnceAndReloads()
+        {
+            var (host, _, rifle) = Duel();
+            var shoot = ShootButton(out _);
+            shoot(true);
+            Assert.True(Engine.RunUntil(() => rifle.Ammo == 0));
+            shoot(false);
+            Engine.Run(10);
+            var dryFires = 0;
+            host.Arming.OnDryFire.Subscribe(() => dryFires++);
+            shoot(true);
+            Engine.Run(10);
+            shoot(false);
+            Assert.Equal((1, true), (dryFires, host.Arming.IsReloading));
+            Assert.True(Engine.RunUntil(() => rifle.Ammo == 30));
         }
 
         [Fact]

@@ -13,6 +13,21 @@ namespace CombatMaster.Tests
         public BattleWeaponTests() => GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
 
         [Fact]
+        public void PlayersSpawnWithTheirLoadoutsWeaponsThePrimaryInHand()
+        {
+            ProfileWithMagazine();
+            var tdm = StartMatch<CombatMaster.Battle.GameSession.TDMGameModeSystem>();
+            Join(1, "Guest");
+            RunToBattle();
+            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+            Assert.True(host.Arming.CurrentWeapon.IsEquipped && guest.Arming.CurrentWeapon.IsEquipped);
+            Assert.Equal((Ak, Quadania.TracerColor.Green, Ak, Quadania.TracerColor.None),
+                (host.Arming.CurrentWeapon.Type, host.Arming.CurrentWeapon.Tracer, guest.Arming.CurrentWeapon.Type, guest.Arming.CurrentWeapon.Tracer));
+            var knife = host.GetComponentInChildren<MeleeWeapon>(true);
+            Assert.Equal((EntityType.Parse("Weapon:0:1"), false), (knife.WeaponView.WeaponId, knife.gameObject.activeSelf));
+        }
+
+        [Fact]
         public void WeaponsTakeTheirPlaceBlueprintJointsAndEquipSound()
         {
             var hand = new GameObject("Hand").transform;

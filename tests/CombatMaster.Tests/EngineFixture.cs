@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 using Xunit;
 
-// The engine stand-in is one process-wide player loop: tests run one at a time, each on a fresh engine.
+// The engine stand-in is one process-wide player loop: tests run one at a time, each on a fresh engine, with no local
+// profile and the program's asset bundles.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace CombatMaster.Tests
@@ -13,6 +14,8 @@ namespace CombatMaster.Tests
         {
             Engine.Reset();
             Engine.Log = _ => { };
+            CombatMaster.View.Player.Profile = null;
+            Telnovik.AssetBundles.AssetBundleLoader.BundlesPath = System.IO.Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");
         }
 
         public void Dispose() => Engine.Reset();

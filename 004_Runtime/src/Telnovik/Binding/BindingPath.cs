@@ -24,6 +24,8 @@ namespace Telnovik.Binding
 
         public Action Caller(Transform from) => PropertyContext.GetCallAction(Holder(from), Stripped);
 
+        public Action<T> Caller<T>(Transform from) => PropertyContext.GetCallAction<T>(Holder(from), Stripped);
+
         private static IBindablePropertyHolder Holder(Transform from) => from.GetComponentInParent<IBindablePropertyHolder>(true);
     }
 }

@@ -34,6 +34,12 @@ namespace Telnovik.Binding
             return call == null ? null : () => call();
         }
 
+        /// <summary>The [Callable] method of one argument of the type that a path with no argument names, or null.</summary>
+        public static Action<T> GetCallAction<T>(object context, string path) =>
+            Find(context, path, typeof(CallableAttribute), 1) is MethodInfo method && method.GetParameters()[0].ParameterType == typeof(T)
+                ? value => method.Invoke(context, new object[] { value })
+                : null;
+
         private static Func<object> Resolve(object context, string path, Type attribute)
         {
             var open = path?.IndexOf('(') ?? -1;

@@ -26,10 +26,10 @@ namespace CombatMaster.View.Battle
 
         public virtual bool IsActive => IsEquipped;
         public virtual bool IsBlocked => false;
-        public virtual WeaponView WeaponView => _weaponView;
+        public virtual WeaponView WeaponView => _weaponView != null ? _weaponView : GetComponent<WeaponView>();
         public Animator Animator => _animator;
 
-        /// <summary>Puts the weapon in its holder with a full magazine.</summary>
+        /// <summary>Puts the weapon in its holder with a full magazine, and gives its view the weapon's look.</summary>
         public virtual void Initialize(WeaponInitializeParameter parameter)
         {
             Data = parameter.Data;
@@ -37,6 +37,11 @@ namespace CombatMaster.View.Battle
             transform.SetParent(parameter.Parent, false);
             transform.localPosition = parameter.LocalPosition;
             transform.localRotation = Quaternion.Euler(parameter.LocalRotation);
+            var view = WeaponView;
+            if (view == null)
+                return;
+            view.Initialize();
+            view.UpdateWeaponData(Data).Forget();
         }
 
         /// <summary>The colour of the tracers of the magazine put on the weapon.</summary>

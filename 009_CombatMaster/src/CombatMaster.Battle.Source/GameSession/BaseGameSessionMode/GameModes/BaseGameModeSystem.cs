@@ -97,7 +97,10 @@ namespace CombatMaster.Battle.GameSession
         {
             var player = new PlayerBaseInfo { Id = connectData.PlayerId, Name = connectData.PlayerName, Connection = conn };
             PreparePlayer(player);
-            var entity = BoltNetwork.Instantiate(_playerPrefab, null, Vector3.zero, Quaternion.identity);
+            // the local player's loadout is its profile's favourite; a guest with no client here gets a new profile's
+            var profile = conn == null ? CombatMaster.Client.WebApiControllers.Features.Profile.LocalProfileController.Instance.Profile?.Raw : null;
+            var loadout = new WeaponLoadoutToken { Loadout = (profile ?? ProfileStorage.NewProfile(null)).Arsenal.FavoriteLoadout };
+            var entity = BoltNetwork.Instantiate(_playerPrefab, loadout, Vector3.zero, Quaternion.identity);
             if (conn != null)
                 entity.AssignControl(conn);
             player.Root = entity.GetComponent<PlayerRoot>();
@@ -318,6 +321,7 @@ namespace CombatMaster.Battle.GameSession
         {
             entity.transform.SetPositionAndRotation(location.Position, location.Rotation);
             entity.GetComponent<PlayerRoot>().Spawn(spawnData.Health, (options & SpawnOptions.Freeze) != 0);
+            entity.GetComponent<PlayerArming>()?.Arm();
             spawnData.Player.IsSpawned = true;
             return ++spawnedPlayersCount;
         }

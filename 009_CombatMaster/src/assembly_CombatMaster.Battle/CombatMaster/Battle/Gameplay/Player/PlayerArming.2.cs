@@ -18,6 +18,39 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             Root = Player;
             _isAlive = true;
+            if (entity.AttachToken is WeaponLoadoutToken token)
+                _weaponLoadout = token.Loadout;
+        }
+
+        /// <summary>
+        /// Each tick the controls' input reaches the player's input state; while fire is held the weapon in hand fires,
+        /// and an empty one reloads.
+        /// </summary>
+        public override void SimulateController()
+        {
+            var input = Root.GameSession.InputController;
+            Root.PlayerInput.IsCrouch = input.CrouchMode;
+            Root.PlayerInput.IsShooting = input.IsShooting;
+            if (input.IsShooting && !Root.IsDead && !UseWeapon() && _cachedCurrentWeapon != null && _cachedCurrentWeapon.Ammo == 0)
+                Reload().Forget();
+        }
+
+        /// <summary>At spawn: the weapons of the player's loadout, taken the first time, and the primary one in hand.</summary>
+        public void Arm()
+        {
+            if (_weapons.Count == 0)
+                foreach (var slot in new[] { LoadoutSlot.Primary, LoadoutSlot.Secondary })
+                {
+                    var item = _weaponLoadout[slot];
+                    var prefab = GDI.Managers.GameBins.Entities.Get<WeaponInfo>(item.Item)?.Prefab;
+                    if (prefab == null)
+                        continue;
+                    var weapon = Instantiate(prefab).GetComponent<WeaponBase>();
+                    weapon.Initialize(new WeaponInitializeParameter { Data = new WeaponData { Id = item.Item, Attachments = item.Attachments ?? new() }, Parent = Root.LockRoot });
+                    PickUpWeapon(weapon);
+                }
+            if (_primaryWeapon != null)
+                EquipWeapon(_primaryWeapon.Type).Forget();
         }
 
         /// <summary>Takes the weapon into the slot of its loadout (a melee weapon into the melee slot).</summary>
