@@ -12,10 +12,12 @@ namespace CombatMaster.Tests
 {
     public class BattleModeTests : EngineTest
     {
-        private class Listener : IMatchFinishGlobalEventListener
+        private class Listener : IMatchFinishGlobalEventListener, IBattleHighlightGlobalEventListener
         {
             public MatchFinishGlobalEvent Finish;
+            public BattleHighlightGlobalEvent Highlight;
             public void OnEvent(MatchFinishGlobalEvent evnt) => Finish = evnt;
+            public void OnEvent(BattleHighlightGlobalEvent evnt) => Highlight = evnt;
         }
 
         private static void Kill(PlayerBaseInfo victim, PlayerBaseInfo killer) =>
@@ -51,6 +53,23 @@ namespace CombatMaster.Tests
             Assert.True(Engine.RunUntil(() => listener.Finish != null, 20000));
             Assert.Equal(1, listener.Finish.WinnerTeam);
             Assert.Equal(RoundPhase.Done, Session<ITDMGameModeDataState>().Phase);
+        }
+
+        [Fact]
+        public void ATeamKillScoresNothing()
+        {
+            var tdm = StartMatch<TDMGameModeSystem>();
+            Join(1, "Guest");
+            Join(2, "Mate");
+            var listener = new Listener();
+            BoltNetwork.AddGlobalEventListener(listener);
+            RunToBattle();
+            var (host, mate) = (tdm.Players[0], tdm.Players[2]);
+            Assert.Equal(host.TeamId, mate.TeamId);
+            Kill(mate, host);
+            Engine.Frame();
+            Assert.Equal((0, 1, null), (host.Kills, mate.Deaths, listener.Highlight));
+            Assert.Equal((0, 0), (Session<ITDMGameModeDataState>().BlueTeamKills, Session<ITDMGameModeDataState>().RedTeamKills));
         }
 
         [Fact]
@@ -105,6 +124,8 @@ namespace CombatMaster.Tests
             Assert.Equal(30, guest.Root.Health.Current);
             Kill(guest, host);
             Assert.True(guest.Root.IsDead);
+            Engine.Frame();
+            Assert.Equal(0, Session<IBRGameModeDataState>().PlayersInHelicopter);
             Engine.Run(300);
             Assert.True(guest.Root.IsDead);
             Assert.Equal(RoundPhase.Done, Session<IBRGameModeDataState>().Phase);

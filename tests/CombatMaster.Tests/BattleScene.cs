@@ -72,7 +72,7 @@ namespace CombatMaster.Tests
             Child(drops, "Drop", new Vector3(10, 0, 10)).gameObject.AddComponent<LoadoutDropSpawnPoint>();
             var br = Engine.Wire(map.AddComponent<BRMapLevelDesign>(), ("PlayerSkySpawnPoint", Child(map.transform, "Sky", new Vector3(0, 300, 0))), ("_loadoutDropSpawnPointGroup", drops));
             var snd = Engine.Wire(map.AddComponent<SNDMapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm));
-            var design = Engine.Wire(map.AddComponent<MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm), ("_playersDeathMatchSpawnPointsGroup", dm),
+            var design = Engine.Wire(map.AddComponent<MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm), ("_playersDeathMatchSpawnPointsGroup", dm), ("_playersWorkoutSpawnPointsGroup", tdm),
                 ("_brMapLevelDesign", br), ("_sndMapLevelDesign", snd));
             map.SetActive(true);
             return design;
@@ -107,7 +107,7 @@ namespace CombatMaster.Tests
             var playerRagdoll = Engine.Wire(view.gameObject.AddComponent<PlayerRagdoll>(), ("_root", ragdoll.gameObject), ("_headRigidbody", head), ("_spineRigidbody", spine),
                 ("_transformPairs", new object[] { new (string, object)[] { ("Joint", pose), ("RagdollJoint", head.transform) } }));
             Engine.Wire(view.gameObject.AddComponent<PlayerMobView>(), ("_playerRagdoll", playerRagdoll), ("_headTransform", pose), ("_chestTransform", Child(view, "Chest", new Vector3(0, 1.3f, 0))));
-            Engine.Wire(player.gameObject.AddComponent<PlayerRoot>(), ("body", body), ("_motor", Child(player, "Motor")), ("_lockRoot", camera));
+            Engine.Wire(player.gameObject.AddComponent<PlayerRoot>(), ("body", body), ("_motor", Child(player, "Motor")), ("_lockRoot", camera), ("_impactParticle", Inactive("Impact")));
             player.gameObject.AddComponent<PlayerArming>();
             Engine.Wire(player.gameObject.AddComponent<ThirdPersonRotate>(), ("rotationSpeedMax", 360f), ("cameraSpacePlayerPos", Child(player, "CameraSpace")));
             return player.gameObject;

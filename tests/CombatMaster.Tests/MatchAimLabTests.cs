@@ -12,21 +12,25 @@ namespace CombatMaster.Tests
     public class MatchAimLabTests : EngineTest
     {
         [Fact]
-        public void BubblesScoreRelightAndTimeWhileThePlayerMoves()
+        public void InAnAimLabMatchShotsScoreOnBubblesAndDestroyTheirTarget()
         {
-            var player = StartMatch<TDMGameModeSystem>().Players[0].Root;
+            var workout = StartMatch<WorkoutGameModeSystem>("Match:0:4");
+            RunToBattle();
+            var player = workout.Players[0].Root;
             var motor = player.Motor.gameObject.AddComponent<Rigidbody>();
-            (player.Hit.ImpactParticle, motor.velocity) = (Inactive("Impact"), new Vector3(0.5f, 0, 0));
-            player.Turret.Attribute.Set("BulletPower", 25.0);
+            motor.velocity = new Vector3(0.5f, 0, 0);
             var lab = Inactive("Bubbles");
             lab.transform.position = player.LockRoot.position + new Vector3(1, 0, 10);
             lab.AddComponent<Collider>().size = new Vector3(3, 1, 1);
+            var alive = Inactive("Alive");
+            var target = Engine.Wire(lab.AddComponent<AimLabTargetView>(), ("_aliveView", alive), ("_destroyedView", Make<ParticlesController>("Debris")));
             var bubbles = Engine.Wire(lab.AddComponent<AimLabBubbles>(), ("_timerTime", 6000f), ("_tickSound", Sound("tick")), ("_startSound", Sound("start")));
             lab.SetActive(true);
             Engine.Frame();
             Call(bubbles, "ShootToBubble(3)");
             Engine.Run(30);
             Assert.Equal((10, false), (I(bubbles, "CurrentScore"), B(bubbles, "IsBubbleActive(3)")));
+            Assert.Equal((false, false, 100f), (target.IsAlive, alive.activeSelf, workout.MatchInfoExt.VisualState.TargetsDestroyedPercent));
             Engine.Run(40);
             Assert.True(B(bubbles, "IsBubbleActive(3)"));
             player.LockRoot.rotation = Quaternion.Euler(0, 90, 0);
@@ -40,11 +44,6 @@ namespace CombatMaster.Tests
             Assert.True(Engine.RunUntil(() => Get<TimeSpan>(bubbles, "Timer") <= TimeSpan.Zero));
             Call(bubbles, "Restart");
             Assert.Equal((0, 6000.0), (I(bubbles, "CurrentScore"), Get<TimeSpan>(bubbles, "Timer").TotalSeconds));
-            var alive = Inactive("Alive");
-            var target = Make<AimLabTargetView>("Target", ("_aliveView", alive), ("_destroyedView", Make<ParticlesController>("Debris")));
-            target.PlayDeathEffect();
-            Engine.Frame();
-            Assert.False(alive.activeSelf || target.IsAlive);
         }
     }
 }

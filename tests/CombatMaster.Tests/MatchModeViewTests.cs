@@ -1,7 +1,5 @@
 using CombatMaster.Battle.GameSession;
-using CombatMaster.GDI;
 using CombatMaster.View.UI.Gameplay;
-using Photon.Bolt;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -58,14 +56,9 @@ namespace CombatMaster.Tests
         public void WorkoutViewTimesTheRunAndResetMakesItTheBest()
         {
             var view = Make<WorkoutGameModeView>("Workout", ("_roundAnnouncer", new GameObject("Race")));
-            BoltLauncher.StartServer();
-            GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
-            var map = Map();
-            Engine.Wire(map, ("_playersWorkoutSpawnPointsGroup", map.transform.Find("TdmSpawns")));
-            var prefab = Inactive("Workout");
-            Engine.Wire(prefab.AddComponent<WorkoutGameModeSystem>(), ("_playerPrefab", PlayerPrefab()));
-            BoltNetwork.Instantiate(prefab, null, Vector3.zero, Quaternion.identity);
-            BoltNetwork.LoadScene("Warehouse", new BoltMapToken { mapName = "Warehouse", MatchId = EntityType.Parse("Match:0:4") });
+            StartMatch<WorkoutGameModeSystem>("Match:0:4");
+            Engine.Run(2);
+            Call(view, "ResetRound"); // in the warm-up: no run to end
             RunToBattle();
             Engine.Run(90);
             Assert.True(B(view, "IsRecording") && GameObject.Find("Race").activeSelf);

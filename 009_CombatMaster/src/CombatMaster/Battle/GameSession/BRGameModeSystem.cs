@@ -71,7 +71,7 @@ namespace CombatMaster.Battle.GameSession
         protected override RoundPhase OnRoundLoop(bool enteringState)
         {
             State.Survivors = Survivors;
-            State.PlayersInHelicopter = Players.Count(p => !p.IsSpawned);
+            State.PlayersInHelicopter = Players.Count(p => !p.IsSpawned && !p.Root.IsDead);
             return base.OnRoundLoop(enteringState);
         }
     }

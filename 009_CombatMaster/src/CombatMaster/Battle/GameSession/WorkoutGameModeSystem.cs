@@ -1,3 +1,4 @@
+using System.Linq;
 using CombatMaster.GDI;
 using Photon.Bolt;
 using UdpKit;
@@ -38,8 +39,13 @@ namespace CombatMaster.Battle.GameSession
         {
             State.TimeInRound = RoundDuration - RoundTimeLeft;
             var round = MatchInfoExt?.VisualState;
+            if (round != null && enteringState)
+                MatchInfoExt.IsResetRoundOrdered = false; // a reset ordered in the warm-up has no run to end
             if (round != null)
                 (round.TimeInRound, round.RoundIsRecording) = (State.TimeInRound, true);
+            var targets = FindObjectsOfType<View.UI.ViewModels.AimLabTargetView>();
+            if (round != null && targets.Length > 0)
+                round.TargetsDestroyedPercent = 100f * targets.Count(target => !target.IsAlive) / targets.Length;
             if (round != null && MatchInfoExt.IsResetRoundOrdered)
             {
                 // the run so far ends: its time is the last one, the best one if shorter, and the round starts over

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-	public class AimLabTargetView : MonoBehaviour
+	public class AimLabTargetView : MonoBehaviour, IRayDamage
 	{
 		[SerializeField]
 		private ParticlesController _destroyedView;
@@ -36,6 +36,20 @@ namespace CombatMaster.View.UI.ViewModels
 			if (_boxCollider != null)
 				_boxCollider.enabled = IsAlive;
 		}
+
+		public bool IsRayHit(Ray ray) => Physics.Raycast(ray, out var hit) && hit.collider.gameObject == gameObject;
+
+		public bool isDeath => !IsAlive;
+
+		public int Health => IsAlive ? 1 : 0;
+
+		public bool isDamageable => IsAlive;
+
+		public bool IsCritical => false;
+
+		/// <summary>A hit destroys the target.</summary>
+		public void TakeDamage(Photon.Bolt.BoltEntity attacker, WeaponData weapon, Photon.Bolt.LagCompensation.BoltHitboxType hitType, HitInfo hitInfo, DamageType damageType, ShotInfo shot, int damage) =>
+			PlayDeathEffect();
 
 		/// <summary>The target is destroyed: its particles and its sound play.</summary>
 		public void PlayDeathEffect()

@@ -251,7 +251,7 @@ namespace CombatMaster.Battle.GameSession
             victim.Info.KillStreak = 0;
             victim.Info.IsSpawned = false;
             var killer = Players.Find(p => p.Root != null && p.Root.entity == attacker);
-            if (killer != null && killer != victim.Info)
+            if (killer != null && killer.TeamId != victim.Info.TeamId)
             {
                 killer.Kills++;
                 killer.KillStreak++;

@@ -139,6 +139,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         [SerializeField] public Transform body;
         [SerializeField] private Transform _motor;
         [SerializeField] private Transform _lockRoot;
+        [SerializeField] private GameObject _impactParticle;
         public PlayerLockParams lockParams = new PlayerLockParams();
 
         public readonly MovementState Movement = new MovementState();
@@ -148,11 +149,11 @@ namespace CombatMaster.Battle.Gameplay.Player
         public readonly ArmorState ArmorManager = new ArmorState();
         public readonly BombState CharacterBomb = new BombState();
         public readonly SpawnerState PlayerSpawner = new SpawnerState();
-        public readonly HitState Hit = new HitState();
         private Actors.Actors _actors;
         private SessionState _gameSession;
         private CamState _cam;
         private TurretState _turret;
+        private HitState _hit;
 
         public event Action<PlayerRoot, BoltEntity> Died;
 
@@ -171,6 +172,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         public SessionState GameSession => _gameSession ??= new SessionState(this);
         public CamState Cam => _cam ??= new CamState(this);
         public TurretState Turret => _turret ??= new TurretState(this) { GunTip = _lockRoot };
+        public HitState Hit => _hit ??= new HitState { ImpactParticle = _impactParticle };
         public Rigidbody MotorRigidbody => _motor != null ? _motor.GetComponent<Rigidbody>() : null;
         public bool IsMovingBackward => MotorRigidbody != null && Vector3.Dot(MotorRigidbody.velocity, transform.forward) < 0f;
         /// <summary>Holding an object that takes both hands: no weapon of its own works meanwhile.</summary>

@@ -76,6 +76,7 @@ namespace CombatMaster.Battle.Gameplay.Player
             _reloadTokenSource?.Cancel();
             var previous = _cachedCurrentWeapon;
             (_previousWeaponType, _currentWeaponType, _cachedCurrentWeapon) = (_currentWeaponType, type, weapon);
+            Root.Turret.Attribute.Set("BulletPower", (double)(weapon.Info?.Damage?.Evaluate(0) ?? 0f));
             if (previous != null)
             {
                 _isUnEquipping = true;
