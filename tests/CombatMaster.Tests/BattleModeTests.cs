@@ -14,10 +14,12 @@ namespace CombatMaster.Tests
 {
     public class BattleModeTests : EngineTest
     {
-        private class Listener : IMatchFinishGlobalEventListener
+        private class Listener : IMatchFinishGlobalEventListener, IBattleHighlightGlobalEventListener
         {
             public MatchFinishGlobalEvent Finish;
+            public BattleHighlightGlobalEvent Highlight;
             public void OnEvent(MatchFinishGlobalEvent evnt) => Finish = evnt;
+            public void OnEvent(BattleHighlightGlobalEvent evnt) => Highlight = evnt;
         }
 
         private static void Kill(PlayerBaseInfo victim, PlayerBaseInfo killer) =>
@@ -53,6 +55,23 @@ namespace CombatMaster.Tests
             Assert.True(Engine.RunUntil(() => listener.Finish != null, 20000));
             Assert.Equal(1, listener.Finish.WinnerTeam);
             Assert.Equal(RoundPhase.Done, Session<ITDMGameModeDataState>().Phase);
+        }
+
+        [Fact]
+        public void ATeamKillScoresNothing()
+        {
+            var tdm = StartMatch<TDMGameModeSystem>();
+            Join(1, "Guest");
+            Join(2, "Mate");
+            var listener = new Listener();
+            BoltNetwork.AddGlobalEventListener(listener);
+            RunToBattle();
+            var (host, mate) = (tdm.Players[0], tdm.Players[2]);
+            Assert.Equal(host.TeamId, mate.TeamId);
+            Kill(mate, host);
+            Engine.Frame();
+            Assert.Equal((0, 1, null), (host.Kills, mate.Deaths, listener.Highlight));
+            Assert.Equal((0, 0), (Session<ITDMGameModeDataState>().BlueTeamKills, Session<ITDMGameModeDataState>().RedTeamKills));
         }
 
         [Fact]
@@ -172,7 +191,7 @@ namespace CombatMaster.Tests
             Kill(host, third);
             Engine.Run(300);
             Assert.True(guest.Root.IsDead && host.Root.IsDead);
-            Assert.Equal(2, Session<IBRGameModeDataState>().Survivors);
+            Assert.Equal((2, 0), (Session<IBRGameModeDataState>().Survivors, Session<IBRGameModeDataState>().PlayersInHelicopter));
         }
     }
 }

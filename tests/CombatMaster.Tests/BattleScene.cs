@@ -8,6 +8,7 @@ using Photon.Bolt;
 using Photon.Bolt.LagCompensation;
 using UdpKit;
 using UnityEngine;
+using Xunit;
 
 namespace CombatMaster.Tests
 {
@@ -91,7 +92,7 @@ namespace CombatMaster.Tests
             }
             var snd = Engine.Wire(map.AddComponent<SNDMapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm), ("_sndBombSpawnPoint", bombSpawn),
                 ("_plantedZoneA", Zone("ZoneA", 20)), ("_plantedZoneB", Zone("ZoneB", -20)));
-            var design = Engine.Wire(map.AddComponent<MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm), ("_playersDeathMatchSpawnPointsGroup", dm),
+            var design = Engine.Wire(map.AddComponent<MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm), ("_playersDeathMatchSpawnPointsGroup", dm), ("_playersWorkoutSpawnPointsGroup", tdm),
                 ("_brMapLevelDesign", br), ("_sndMapLevelDesign", snd));
             map.SetActive(true);
             return design;
@@ -126,7 +127,7 @@ namespace CombatMaster.Tests
             var playerRagdoll = Engine.Wire(view.gameObject.AddComponent<PlayerRagdoll>(), ("_root", ragdoll.gameObject), ("_headRigidbody", head), ("_spineRigidbody", spine),
                 ("_transformPairs", new object[] { new (string, object)[] { ("Joint", pose), ("RagdollJoint", head.transform) } }));
             Engine.Wire(view.gameObject.AddComponent<PlayerMobView>(), ("_playerRagdoll", playerRagdoll), ("_headTransform", pose), ("_chestTransform", Child(view, "Chest", new Vector3(0, 1.3f, 0))));
-            Engine.Wire(player.gameObject.AddComponent<PlayerRoot>(), ("body", body), ("_motor", Child(player, "Motor")), ("_lockRoot", camera));
+            Engine.Wire(player.gameObject.AddComponent<PlayerRoot>(), ("body", body), ("_motor", Child(player, "Motor")), ("_lockRoot", camera), ("_impactParticle", Inactive("Impact")));
             player.gameObject.AddComponent<CombatMaster.View.UI.ViewModels.CallingCardViewModel>();
             var watch = Child(camera, "Watch");
             var face = Child(watch, "Face").gameObject;
@@ -136,6 +137,15 @@ namespace CombatMaster.Tests
             player.gameObject.AddComponent<PlayerArming>();
             Engine.Wire(player.gameObject.AddComponent<ThirdPersonRotate>(), ("rotationSpeedMax", 360f), ("cameraSpacePlayerPos", Child(player, "CameraSpace")));
             return player.gameObject;
+        }
+
+        /// <summary>The local player's profile: a new one whose favourite loadout's rifle has the standard magazine, as the arsenal equips it.</summary>
+        public static void ProfileWithMagazine()
+        {
+            GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
+            var profile = ProfileStorage.NewProfile(null);
+            Assert.True(profile.Arsenal.TryEquipAttachment(profile.Arsenal.FavoriteLoadoutIndex, Quadania.LoadoutSlot.Primary, EntityType.Parse("Attachment:6:1")));
+            CombatMaster.View.Player.Profile = profile;
         }
 
         /// <summary>The server starts with the game data and the map loaded, attaches the mode's entity and loads the match's scene.</summary>

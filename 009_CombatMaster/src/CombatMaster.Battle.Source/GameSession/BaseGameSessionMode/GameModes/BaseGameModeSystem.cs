@@ -97,7 +97,10 @@ namespace CombatMaster.Battle.GameSession
         {
             var player = new PlayerBaseInfo { Id = connectData.PlayerId, Name = connectData.PlayerName, Connection = conn };
             PreparePlayer(player);
-            var entity = BoltNetwork.Instantiate(_playerPrefab, null, Vector3.zero, Quaternion.identity);
+            // the local player's loadout is its profile's favourite; a guest with no client here gets a new profile's
+            var profile = conn == null ? CombatMaster.Client.WebApiControllers.Features.Profile.LocalProfileController.Instance.Profile?.Raw : null;
+            var loadout = new WeaponLoadoutToken { Loadout = (profile ?? ProfileStorage.NewProfile(null)).Arsenal.FavoriteLoadout };
+            var entity = BoltNetwork.Instantiate(_playerPrefab, loadout, Vector3.zero, Quaternion.identity);
             if (conn != null)
                 entity.AssignControl(conn);
             player.Root = entity.GetComponent<PlayerRoot>();
@@ -249,7 +252,7 @@ namespace CombatMaster.Battle.GameSession
             victim.Info.KillStreak = 0;
             victim.Info.IsSpawned = false;
             var killer = Players.Find(p => p.Root != null && p.Root.entity == attacker);
-            if (killer != null && killer != victim.Info)
+            if (killer != null && killer.TeamId != victim.Info.TeamId)
             {
                 killer.Kills++;
                 killer.KillStreak++;
@@ -319,6 +322,7 @@ namespace CombatMaster.Battle.GameSession
         {
             entity.transform.SetPositionAndRotation(location.Position, location.Rotation);
             entity.GetComponent<PlayerRoot>().Spawn(spawnData.Health, (options & SpawnOptions.Freeze) != 0);
+            entity.GetComponent<PlayerArming>()?.Arm();
             spawnData.Player.IsSpawned = true;
             return ++spawnedPlayersCount;
         }
