@@ -39,7 +39,6 @@ namespace Photon.Bolt
         public bool IsAttached { get; internal set; }
         /// <summary>The token the entity was instantiated with, as it crossed.</summary>
         public IProtocolToken AttachToken { get; internal set; }
-        public bool IsOwner => IsAttached;
         public BoltConnection Controller { get; private set; }
         public bool HasControl => IsAttached && Controller == null;
 

@@ -50,13 +50,6 @@ namespace Photon.Chat
             return true;
         }
 
-        public void Disconnect()
-        {
-            Connected.Remove(this);
-            CanChat = false;
-            _channels.Clear();
-        }
-
         /// <summary>Hands what reached this client since the last call to its listener.</summary>
         public void Service()
         {

@@ -21,10 +21,7 @@ namespace UnityEngine
     public sealed class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
-
-    public enum AudioRolloffMode { Logarithmic, Linear, Custom }
 
     public sealed class AudioSource : Behaviour
     {
@@ -34,25 +31,12 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public AudioMixerGroup outputAudioMixerGroup { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public bool playOnAwake { get; set; } = true;
-        public float spatialBlend { get; set; }
-        public float minDistance { get; set; } = 1f;
-        public float maxDistance { get; set; } = 500f;
-        public int priority { get; set; } = 128;
-        public AudioRolloffMode rolloffMode { get; set; }
 
         public bool isPlaying =>
             float.IsNaN(_pausedAt) && (Time.time < _oneShotsUntil ||
                                        (_started && clip != null && Time.time >= _startedAt && (loop || Time.time - _startedAt < clip.length)));
-
-        public float time
-        {
-            get => clip == null || !_started ? 0f : ((float.IsNaN(_pausedAt) ? Time.time : _pausedAt) - _startedAt) % Mathf.Max(clip.length, 1e-6f);
-            set => _startedAt = Time.time - value;
-        }
 
         public void Play()
         {
@@ -62,21 +46,12 @@ namespace UnityEngine
             Engine.Log($"[audio] {name} plays {clip?.name}{(loop ? " (looped)" : "")} -> {outputAudioMixerGroup?.name}");
         }
 
-        public void PlayDelayed(float delay)
-        {
-            Play();
-            _startedAt += delay;
-        }
-
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
         {
             if (clip == null) return;
             _oneShotsUntil = Mathf.Max(_oneShotsUntil, Time.time + clip.length);
             Engine.Log($"[audio] {name} plays one shot {clip.name} -> {outputAudioMixerGroup?.name}");
         }
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1f) =>
-            Engine.Log($"[audio] plays {clip?.name} at {position}");
 
         public void Stop()
         {
@@ -118,8 +93,6 @@ namespace UnityEngine.Audio
             foreach (var parameter in exposedParameters) _parameters[parameter] = 0f;
         }
 
-        public AudioMixerGroup outputAudioMixerGroup { get; set; }
-
         public AudioMixerGroup[] FindMatchingGroups(string subPath) =>
             _groups.Where(g => ("/" + g.Path + "/").Contains("/" + subPath + "/")).OrderBy(g => g.Path.Length).ToArray();
 
@@ -131,7 +104,6 @@ namespace UnityEngine.Audio
         }
 
         public bool GetFloat(string name, out float value) => _parameters.TryGetValue(name, out value);
-        public bool ClearFloat(string name) => _parameters.ContainsKey(name) && SetFloat(name, 0f);
     }
 
     public class AudioMixerGroup : Object

@@ -7,30 +7,19 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum LogType { Error, Assert, Warning, Log, Exception }
 
     public static class Debug
     {
-        public static bool isDebugBuild => true;
         public static void Log(object message) => Engine.Log($"{message}");
-        public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogWarning(object message) => Engine.Log($"Warning: {message}");
-        public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
         public static void LogError(object message) => Engine.Log($"Error: {message}");
-        public static void LogError(object message, Object context) => LogError(message);
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
         public static void LogException(Exception exception) => Engine.Log($"Exception: {exception}");
-        public static void LogException(Exception exception, Object context) => LogException(exception);
 
         public static void Assert(bool condition, string message = "Assertion failed")
         {
             if (!condition) LogError(message);
         }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0f) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0f) { }
     }
 
     public static class Random
@@ -41,11 +30,8 @@ namespace UnityEngine
         public static float value => (float)_random.NextDouble();
         public static int Range(int minInclusive, int maxExclusive) => maxExclusive <= minInclusive ? minInclusive : _random.Next(minInclusive, maxExclusive);
         public static float Range(float minInclusive, float maxInclusive) => minInclusive + (maxInclusive - minInclusive) * value;
-        public static Vector2 insideUnitCircle => (Quaternion.AngleAxis(Range(0f, 360f), Vector3.forward) * Vector3.right) * Mathf.Sqrt(value);
         public static Vector3 insideUnitSphere => onUnitSphere * Mathf.Pow(value, 1f / 3f);
         public static Vector3 onUnitSphere => new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)).normalized;
-        public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
-        public static Color ColorHSV() => Color.HSVToRGB(value, value, value);
     }
 
     /// <summary>
@@ -57,27 +43,12 @@ namespace UnityEngine
         private static readonly System.Collections.Generic.Dictionary<string, Object[]> Loaded = new();
 
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
-        public static Object Load(string path) => Load(path, typeof(Object));
 
         public static Object Load(string path, Type type)
         {
             var asset = Assets(path)?[0];
             return asset != null && type.IsInstanceOfType(asset) ? asset : null;
         }
-
-        /// <summary>The assets of the type in the folder and its subfolders (or in the file), sub-assets included.</summary>
-        public static T[] LoadAll<T>(string path) where T : Object => LoadAll(path, typeof(T)).Cast<T>().ToArray();
-
-        public static Object[] LoadAll(string path, Type type) =>
-            Folders().Where(dir => Directory.Exists(Path.Combine(dir, path)))
-                .SelectMany(dir => Directory.EnumerateFiles(Path.Combine(dir, path), "*", SearchOption.AllDirectories)
-                    .Where(file => Path.GetExtension(file) != ".meta")
-                    .Select(file => Path.ChangeExtension(Path.GetRelativePath(dir, file), null)))
-                .Append(path).Distinct().SelectMany(file => Assets(file) ?? Array.Empty<Object>())
-                .Where(type.IsInstanceOfType).Distinct().ToArray();
-
-        public static void UnloadAsset(Object assetToUnload) { }
-        public static AsyncOperation UnloadUnusedAssets() => AsyncOperation.Done();
 
         internal static void Reset() => Loaded.Clear();
 
@@ -110,42 +81,22 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         internal byte[] Bytes;
-
-        public TextAsset() : this("") { }
         public TextAsset(string text) => this.text = text;
 
         public string text { get; }
-        public byte[] bytes => Bytes ?? System.Text.Encoding.UTF8.GetBytes(text);
     }
 
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17, WSAPlayerX86 = 18, WSAPlayerX64 = 19, WSAPlayerARM = 20, PSP2 = 24, PS4 = 25, XboxOne = 27, tvOS = 31, Switch = 32, GameCoreXboxSeries = 36, GameCoreXboxOne = 37, PS5 = 44 }
     public enum SystemLanguage { English = 10, Russian = 30, Unknown = 42 }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
         public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
-        public static bool isFocused => true;
         public static RuntimePlatform platform => RuntimePlatform.WindowsPlayer;
         public static string version { get; set; } = "1.0.0";
-        public static string productName => "Combat Master";
-        public static string companyName => "Alfa Bravo";
-        public static string identifier => "com.alfabravo.combatmaster";
-        public static SystemLanguage systemLanguage => SystemLanguage.English;
-        public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static string dataPath => AppContext.BaseDirectory;
         public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-        public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "CombatMaster");
-        public static string temporaryCachePath => Path.GetTempPath();
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static event Action quitting;
-        public static event Action<bool> focusChanged;
-        public static event Action<string, string, LogType> logMessageReceived;
         public static void Quit() => quitting?.Invoke();
-        public static void OpenURL(string url) => Debug.Log($"OpenURL {url}");
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
@@ -154,13 +105,10 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteAlways : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class SelectionBaseAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public abstract class PropertyAttribute : Attribute
     {
-        public int order { get; set; }
     }
 
     public sealed class HeaderAttribute : PropertyAttribute
@@ -193,21 +141,11 @@ namespace UnityEngine
         public MinAttribute(float min) => this.min = min;
     }
 
-    public sealed class TextAreaAttribute : PropertyAttribute
-    {
-        public TextAreaAttribute() { }
-        public TextAreaAttribute(int minLines, int maxLines) { }
-    }
-
-    public sealed class MultilineAttribute : PropertyAttribute { }
-
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
         public readonly Type[] Types;
         public RequireComponent(Type type) => Types = new[] { type };
-        public RequireComponent(Type type, Type type2) => Types = new[] { type, type2 };
-        public RequireComponent(Type type, Type type2, Type type3) => Types = new[] { type, type2, type3 };
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -224,26 +162,11 @@ namespace UnityEngine
         public AddComponentMenu(string menuName, int order = 0) { }
     }
 
-    [AttributeUsage(AttributeTargets.Method)]
-    public sealed class RuntimeInitializeOnLoadMethodAttribute : Attribute
-    {
-        public RuntimeInitializeOnLoadMethodAttribute() { }
-        public RuntimeInitializeOnLoadMethodAttribute(RuntimeInitializeLoadType loadType) { }
-    }
-
-    public enum RuntimeInitializeLoadType { AfterSceneLoad, BeforeSceneLoad, AfterAssembliesLoaded, BeforeSplashScreen, SubsystemRegistration }
-
     public class Texture : Object
     {
         public int width { get; set; }
         public int height { get; set; }
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
     }
-
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp, Mirror, MirrorOnce }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
     public class Texture2D : Texture
     {
@@ -252,24 +175,6 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
         }
-
-        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) : this(width, height) { }
-
-        public static Texture2D whiteTexture => new(4, 4);
-        public void SetPixel(int x, int y, Color color) { }
-        public Color GetPixel(int x, int y) => Color.white;
-        public void Apply() { }
-    }
-
-    public class RenderTexture : Texture
-    {
-        public RenderTexture(int width, int height, int depth)
-        {
-            this.width = width;
-            this.height = height;
-        }
-
-        public void Release() { }
     }
 
     public class Sprite : Object
@@ -277,7 +182,6 @@ namespace UnityEngine
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
         public Vector2 pivot { get; private set; }
-        public Bounds bounds => new(Vector3.zero, new Vector3(rect.width, rect.height, 0f));
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) =>
             new() { texture = texture, rect = rect, pivot = pivot, name = texture?.name };
@@ -286,25 +190,20 @@ namespace UnityEngine
     public class Material : Object
     {
         public Material(Shader shader) => this.shader = shader;
-        public Material(Material source) : this(source.shader) => color = source.color;
 
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
-        public Texture mainTexture { get; set; }
     }
 
     public class Shader : Object
     {
-        public static Shader Find(string name) => new() { name = name };
         public static int PropertyToID(string name) => name.GetHashCode();
     }
 
     public class Mesh : Object
     {
         public Vector3[] vertices { get; set; } = Array.Empty<Vector3>();
-        public Bounds bounds { get; set; }
     }
 
     public class RuntimeAnimatorController : Object { }
-    public class PhysicMaterial : Object { }
 }

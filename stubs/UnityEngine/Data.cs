@@ -25,8 +25,6 @@ namespace UnityEngine
 
         public AnimationCurve(params Keyframe[] keys) => this.keys = keys;
 
-        public int length => keys.Length;
-
         public float Evaluate(float time)
         {
             if (keys.Length == 0) return 0f;

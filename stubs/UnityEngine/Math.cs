@@ -18,23 +18,15 @@ namespace UnityEngine
         public static float Tan(float f) => MathF.Tan(f);
         public static float Asin(float f) => MathF.Asin(f);
         public static float Acos(float f) => MathF.Acos(f);
-        public static float Atan(float f) => MathF.Atan(f);
         public static float Atan2(float y, float x) => MathF.Atan2(y, x);
         public static float Sqrt(float f) => MathF.Sqrt(f);
         public static float Abs(float f) => Math.Abs(f);
-        public static int Abs(int value) => Math.Abs(value);
         public static float Min(float a, float b) => a < b ? a : b;
-        public static float Min(params float[] values) => values.Length == 0 ? 0 : System.Linq.Enumerable.Min(values);
         public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
-        public static float Max(params float[] values) => values.Length == 0 ? 0 : System.Linq.Enumerable.Max(values);
         public static int Max(int a, int b) => a > b ? a : b;
         public static float Pow(float f, float p) => MathF.Pow(f, p);
-        public static float Exp(float power) => MathF.Exp(power);
-        public static float Log(float f) => MathF.Log(f);
-        public static float Log(float f, float p) => MathF.Log(f, p);
         public static float Log10(float f) => MathF.Log10(f);
-        public static float Ceil(float f) => MathF.Ceiling(f);
         public static float Floor(float f) => MathF.Floor(f);
         public static float Round(float f) => MathF.Round(f);
         public static int CeilToInt(float f) => (int)MathF.Ceiling(f);
@@ -48,8 +40,6 @@ namespace UnityEngine
         public static float LerpUnclamped(float a, float b, float t) => a + (b - a) * t;
         public static float InverseLerp(float a, float b, float value) => a != b ? Clamp01((value - a) / (b - a)) : 0f;
         public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0f, length);
-        public static float PingPong(float t, float length) => length - Abs(Repeat(t, length * 2f) - length);
-        public static bool Approximately(float a, float b) => Abs(b - a) < Max(1E-06f * Max(Abs(a), Abs(b)), Epsilon * 8f);
         public static float MoveTowards(float current, float target, float maxDelta) => Abs(target - current) <= maxDelta ? target : current + Sign(target - current) * maxDelta;
         public static float DeltaAngle(float current, float target)
         {
@@ -57,35 +47,6 @@ namespace UnityEngine
             return delta > 180f ? delta - 360f : delta;
         }
         public static float LerpAngle(float a, float b, float t) => a + DeltaAngle(a, b) * Clamp01(t);
-        public static float MoveTowardsAngle(float current, float target, float maxDelta) => MoveTowards(current, current + DeltaAngle(current, target), maxDelta);
-        public static float SmoothStep(float from, float to, float t)
-        {
-            t = Clamp01(t);
-            t = -2f * t * t * t + 3f * t * t;
-            return to * t + from * (1f - t);
-        }
-        public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed = Infinity) =>
-            SmoothDamp(current, target, ref currentVelocity, smoothTime, maxSpeed, Time.deltaTime);
-        public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime, float maxSpeed, float deltaTime)
-        {
-            smoothTime = Max(0.0001f, smoothTime);
-            var omega = 2f / smoothTime;
-            var x = omega * deltaTime;
-            var exp = 1f / (1f + x + 0.48f * x * x + 0.235f * x * x * x);
-            var change = Clamp(current - target, -maxSpeed * smoothTime, maxSpeed * smoothTime);
-            var temp = (currentVelocity + omega * change) * deltaTime;
-            currentVelocity = (currentVelocity - omega * temp) * exp;
-            var output = current - change + (change + temp) * exp;
-            if (target - current > 0f == output > target)
-            {
-                output = target;
-                currentVelocity = (output - target) / deltaTime;
-            }
-            return output;
-        }
-        public static bool IsPowerOfTwo(int value) => value > 0 && (value & (value - 1)) == 0;
-        public static int NextPowerOfTwo(int value) => value <= 1 ? 1 : 1 << (32 - System.Numerics.BitOperations.LeadingZeroCount((uint)(value - 1)));
-        public static float PerlinNoise(float x, float y) => 0.5f + 0.5f * Sin(x * 12.9898f + y * 78.233f);
     }
 
     [Serializable]
@@ -108,52 +69,17 @@ namespace UnityEngine
         public static Vector2 zero => new(0, 0);
         public static Vector2 one => new(1, 1);
         public static Vector2 up => new(0, 1);
-        public static Vector2 down => new(0, -1);
-        public static Vector2 left => new(-1, 0);
         public static Vector2 right => new(1, 0);
 
         public float magnitude => Mathf.Sqrt(x * x + y * y);
-        public float sqrMagnitude => x * x + y * y;
-        public Vector2 normalized => magnitude > 1E-05f ? this / magnitude : zero;
-
-        public void Set(float newX, float newY)
-        {
-            x = newX;
-            y = newY;
-        }
-
-        public void Normalize() => this = normalized;
-        public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
         public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
-        public static float Angle(Vector2 from, Vector2 to)
-        {
-            var denominator = Mathf.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
-            return denominator < 1E-15f ? 0f : Mathf.Acos(Mathf.Clamp(Dot(from, to) / denominator, -1f, 1f)) * Mathf.Rad2Deg;
-        }
-        public static float SignedAngle(Vector2 from, Vector2 to) => Angle(from, to) * Mathf.Sign(from.x * to.y - from.y * to.x);
         public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => a + (b - a) * Mathf.Clamp01(t);
         public static Vector2 LerpUnclamped(Vector2 a, Vector2 b, float t) => a + (b - a) * t;
-        public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta)
-        {
-            var delta = target - current;
-            var distance = delta.magnitude;
-            return distance <= maxDistanceDelta || distance == 0f ? target : current + delta / distance * maxDistanceDelta;
-        }
-        public static Vector2 Scale(Vector2 a, Vector2 b) => new(a.x * b.x, a.y * b.y);
-        public static Vector2 Min(Vector2 a, Vector2 b) => new(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y));
-        public static Vector2 Max(Vector2 a, Vector2 b) => new(Mathf.Max(a.x, b.x), Mathf.Max(a.y, b.y));
-        public static Vector2 ClampMagnitude(Vector2 vector, float maxLength) => vector.sqrMagnitude > maxLength * maxLength ? vector.normalized * maxLength : vector;
 
         public static Vector2 operator +(Vector2 a, Vector2 b) => new(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new(a.x - b.x, a.y - b.y);
-        public static Vector2 operator -(Vector2 a) => new(-a.x, -a.y);
         public static Vector2 operator *(Vector2 a, float d) => new(a.x * d, a.y * d);
-        public static Vector2 operator *(float d, Vector2 a) => new(a.x * d, a.y * d);
-        public static Vector2 operator *(Vector2 a, Vector2 b) => new(a.x * b.x, a.y * b.y);
         public static Vector2 operator /(Vector2 a, float d) => new(a.x / d, a.y / d);
-        public static Vector2 operator /(Vector2 a, Vector2 b) => new(a.x / b.x, a.y / b.y);
-        public static bool operator ==(Vector2 a, Vector2 b) => (a - b).sqrMagnitude < 9.99999944E-11f;
-        public static bool operator !=(Vector2 a, Vector2 b) => !(a == b);
         public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
         public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0f);
 
@@ -175,8 +101,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public Vector3(float x, float y) : this(x, y, 0f) { }
-
         public float this[int index]
         {
             get => index switch { 0 => x, 1 => y, 2 => z, _ => throw new IndexOutOfRangeException() };
@@ -196,23 +120,13 @@ namespace UnityEngine
         public static Vector3 one => new(1, 1, 1);
         public static Vector3 up => new(0, 1, 0);
         public static Vector3 down => new(0, -1, 0);
-        public static Vector3 left => new(-1, 0, 0);
         public static Vector3 right => new(1, 0, 0);
         public static Vector3 forward => new(0, 0, 1);
         public static Vector3 back => new(0, 0, -1);
-        public static Vector3 positiveInfinity => new(float.PositiveInfinity, float.PositiveInfinity, float.PositiveInfinity);
-        public static Vector3 negativeInfinity => new(float.NegativeInfinity, float.NegativeInfinity, float.NegativeInfinity);
 
         public float magnitude => Mathf.Sqrt(x * x + y * y + z * z);
         public float sqrMagnitude => x * x + y * y + z * z;
         public Vector3 normalized => Normalize(this);
-
-        public void Set(float newX, float newY, float newZ)
-        {
-            x = newX;
-            y = newY;
-            z = newZ;
-        }
 
         public void Normalize() => this = Normalize(this);
         public static Vector3 Normalize(Vector3 value)
@@ -224,47 +138,15 @@ namespace UnityEngine
         public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
         public static Vector3 Cross(Vector3 a, Vector3 b) => new(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-        public static float Magnitude(Vector3 vector) => vector.magnitude;
-        public static float SqrMagnitude(Vector3 vector) => vector.sqrMagnitude;
         public static Vector3 Scale(Vector3 a, Vector3 b) => new(a.x * b.x, a.y * b.y, a.z * b.z);
-        public void Scale(Vector3 scale) => this = Scale(this, scale);
         public static Vector3 Min(Vector3 a, Vector3 b) => new(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Min(a.z, b.z));
         public static Vector3 Max(Vector3 a, Vector3 b) => new(Mathf.Max(a.x, b.x), Mathf.Max(a.y, b.y), Mathf.Max(a.z, b.z));
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
         public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t) => a + (b - a) * t;
-        public static Vector3 Slerp(Vector3 a, Vector3 b, float t) => Quaternion.Slerp(Quaternion.identity, Quaternion.FromToRotation(a, b), t) * a.normalized * Mathf.Lerp(a.magnitude, b.magnitude, t);
-        public static Vector3 ClampMagnitude(Vector3 vector, float maxLength) => vector.sqrMagnitude > maxLength * maxLength ? vector.normalized * maxLength : vector;
-        public static Vector3 Project(Vector3 vector, Vector3 onNormal)
-        {
-            var sqr = Dot(onNormal, onNormal);
-            return sqr < Mathf.Epsilon ? zero : onNormal * Dot(vector, onNormal) / sqr;
-        }
-        public static Vector3 ProjectOnPlane(Vector3 vector, Vector3 planeNormal) => vector - Project(vector, planeNormal);
-        public static Vector3 Reflect(Vector3 inDirection, Vector3 inNormal) => -2f * Dot(inNormal, inDirection) * inNormal + inDirection;
         public static float Angle(Vector3 from, Vector3 to)
         {
             var denominator = Mathf.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
             return denominator < 1E-15f ? 0f : Mathf.Acos(Mathf.Clamp(Dot(from, to) / denominator, -1f, 1f)) * Mathf.Rad2Deg;
-        }
-        public static float SignedAngle(Vector3 from, Vector3 to, Vector3 axis) => Angle(from, to) * Mathf.Sign(Dot(axis, Cross(from, to)));
-        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-        {
-            var delta = target - current;
-            var distance = delta.magnitude;
-            return distance <= maxDistanceDelta || distance == 0f ? target : current + delta / distance * maxDistanceDelta;
-        }
-        public static Vector3 RotateTowards(Vector3 current, Vector3 target, float maxRadiansDelta, float maxMagnitudeDelta)
-        {
-            var rotation = Quaternion.RotateTowards(Quaternion.identity, Quaternion.FromToRotation(current, target), maxRadiansDelta * Mathf.Rad2Deg);
-            return rotation * current.normalized * Mathf.MoveTowards(current.magnitude, target.magnitude, maxMagnitudeDelta);
-        }
-        public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime, float maxSpeed = Mathf.Infinity)
-        {
-            float vx = currentVelocity.x, vy = currentVelocity.y, vz = currentVelocity.z;
-            var result = new Vector3(Mathf.SmoothDamp(current.x, target.x, ref vx, smoothTime, maxSpeed),
-                Mathf.SmoothDamp(current.y, target.y, ref vy, smoothTime, maxSpeed), Mathf.SmoothDamp(current.z, target.z, ref vz, smoothTime, maxSpeed));
-            currentVelocity = new Vector3(vx, vy, vz);
-            return result;
         }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -280,85 +162,6 @@ namespace UnityEngine
         public override bool Equals(object other) => other is Vector3 v && Equals(v);
         public override int GetHashCode() => HashCode.Combine(x, y, z);
         public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
-        public string ToString(string format) => $"({x.ToString(format)}, {y.ToString(format)}, {z.ToString(format)})";
-    }
-
-    [Serializable]
-    public struct Vector4 : IEquatable<Vector4>
-    {
-        public float x, y, z, w;
-
-        public Vector4(float x, float y, float z, float w)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
-
-        public static Vector4 zero => default;
-        public static Vector4 one => new(1, 1, 1, 1);
-        public static Vector4 operator +(Vector4 a, Vector4 b) => new(a.x + b.x, a.y + b.y, a.z + b.z, a.w + b.w);
-        public static Vector4 operator -(Vector4 a, Vector4 b) => new(a.x - b.x, a.y - b.y, a.z - b.z, a.w - b.w);
-        public static Vector4 operator *(Vector4 a, float d) => new(a.x * d, a.y * d, a.z * d, a.w * d);
-        public static bool operator ==(Vector4 a, Vector4 b) => a.Equals(b);
-        public static bool operator !=(Vector4 a, Vector4 b) => !a.Equals(b);
-        public static implicit operator Vector4(Vector3 v) => new(v.x, v.y, v.z, 0f);
-        public static implicit operator Vector3(Vector4 v) => new(v.x, v.y, v.z);
-        public static implicit operator Vector4(Vector2 v) => new(v.x, v.y, 0f, 0f);
-        public bool Equals(Vector4 other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
-        public override bool Equals(object other) => other is Vector4 v && Equals(v);
-        public override int GetHashCode() => HashCode.Combine(x, y, z, w);
-        public override string ToString() => $"({x:F2}, {y:F2}, {z:F2}, {w:F2})";
-    }
-
-    [Serializable]
-    public struct Vector2Int : IEquatable<Vector2Int>
-    {
-        public int x, y;
-
-        public Vector2Int(int x, int y)
-        {
-            this.x = x;
-            this.y = y;
-        }
-
-        public static Vector2Int zero => default;
-        public static Vector2Int one => new(1, 1);
-        public static Vector2Int operator +(Vector2Int a, Vector2Int b) => new(a.x + b.x, a.y + b.y);
-        public static Vector2Int operator -(Vector2Int a, Vector2Int b) => new(a.x - b.x, a.y - b.y);
-        public static Vector2Int operator *(Vector2Int a, int d) => new(a.x * d, a.y * d);
-        public static bool operator ==(Vector2Int a, Vector2Int b) => a.Equals(b);
-        public static bool operator !=(Vector2Int a, Vector2Int b) => !a.Equals(b);
-        public static implicit operator Vector2(Vector2Int v) => new(v.x, v.y);
-        public bool Equals(Vector2Int other) => x == other.x && y == other.y;
-        public override bool Equals(object other) => other is Vector2Int v && Equals(v);
-        public override int GetHashCode() => HashCode.Combine(x, y);
-        public override string ToString() => $"({x}, {y})";
-    }
-
-    [Serializable]
-    public struct Vector3Int : IEquatable<Vector3Int>
-    {
-        public int x, y, z;
-
-        public Vector3Int(int x, int y, int z)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-        }
-
-        public static Vector3Int zero => default;
-        public static Vector3Int operator +(Vector3Int a, Vector3Int b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
-        public static Vector3Int operator -(Vector3Int a, Vector3Int b) => new(a.x - b.x, a.y - b.y, a.z - b.z);
-        public static bool operator ==(Vector3Int a, Vector3Int b) => a.Equals(b);
-        public static bool operator !=(Vector3Int a, Vector3Int b) => !a.Equals(b);
-        public static implicit operator Vector3(Vector3Int v) => new(v.x, v.y, v.z);
-        public bool Equals(Vector3Int other) => x == other.x && y == other.y && z == other.z;
-        public override bool Equals(object other) => other is Vector3Int v && Equals(v);
-        public override int GetHashCode() => HashCode.Combine(x, y, z);
-        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     [Serializable]
@@ -404,8 +207,6 @@ namespace UnityEngine
                 return length < Mathf.Epsilon ? identity : new Quaternion(x / length, y / length, z / length, w / length);
             }
         }
-
-        public static Quaternion Normalize(Quaternion q) => q.normalized;
 
         public static Quaternion AngleAxis(float angle, Vector3 axis)
         {
@@ -511,8 +312,6 @@ namespace UnityEngine
             return new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t).normalized;
         }
 
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
-
         public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
         {
             var angle = Angle(from, to);
@@ -523,36 +322,6 @@ namespace UnityEngine
         public override bool Equals(object other) => other is Quaternion q && Equals(q);
         public override int GetHashCode() => HashCode.Combine(x, y, z, w);
         public override string ToString() => $"({x:F5}, {y:F5}, {z:F5}, {w:F5})";
-    }
-
-    [Serializable]
-    public struct Matrix4x4
-    {
-        private Quaternion _rotation;
-        private Vector3 _position, _scale;
-
-        public static Matrix4x4 identity => TRS(Vector3.zero, Quaternion.identity, Vector3.one);
-
-        public static Matrix4x4 TRS(Vector3 position, Quaternion rotation, Vector3 scale) =>
-            new() { _position = position, _rotation = rotation, _scale = scale };
-
-        public Quaternion rotation => _rotation;
-        public Vector3 lossyScale => _scale;
-        public Vector3 GetPosition() => _position;
-
-        public Matrix4x4 inverse
-        {
-            get
-            {
-                var inverseRotation = Quaternion.Inverse(_rotation);
-                var inverseScale = new Vector3(1f / _scale.x, 1f / _scale.y, 1f / _scale.z);
-                return TRS(-Vector3.Scale(inverseScale, inverseRotation * _position), inverseRotation, inverseScale);
-            }
-        }
-
-        public Vector3 MultiplyPoint(Vector3 point) => _position + _rotation * Vector3.Scale(_scale, point);
-        public Vector3 MultiplyPoint3x4(Vector3 point) => MultiplyPoint(point);
-        public Vector3 MultiplyVector(Vector3 vector) => _rotation * Vector3.Scale(_scale, vector);
     }
 
     [Serializable]
@@ -569,76 +338,17 @@ namespace UnityEngine
         }
 
         public static Color white => new(1, 1, 1);
-        public static Color black => new(0, 0, 0);
         public static Color clear => new(0, 0, 0, 0);
         public static Color red => new(1, 0, 0);
-        public static Color green => new(0, 1, 0);
         public static Color blue => new(0, 0, 1);
-        public static Color yellow => new(1, 0.92156863f, 0.015686275f);
-        public static Color gray => new(0.5f, 0.5f, 0.5f);
-        public static Color grey => gray;
-        public static Color cyan => new(0, 1, 1);
-        public static Color magenta => new(1, 0, 1);
-
-        public static Color Lerp(Color a, Color b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
-        }
-
-        public static void RGBToHSV(Color rgb, out float h, out float s, out float v)
-        {
-            var max = Mathf.Max(rgb.r, Mathf.Max(rgb.g, rgb.b));
-            var min = Mathf.Min(rgb.r, Mathf.Min(rgb.g, rgb.b));
-            var delta = max - min;
-            v = max;
-            s = max > 0f ? delta / max : 0f;
-            if (delta == 0f) h = 0f;
-            else if (max == rgb.r) h = Mathf.Repeat((rgb.g - rgb.b) / delta, 6f) / 6f;
-            else if (max == rgb.g) h = ((rgb.b - rgb.r) / delta + 2f) / 6f;
-            else h = ((rgb.r - rgb.g) / delta + 4f) / 6f;
-        }
-
-        public static Color HSVToRGB(float h, float s, float v)
-        {
-            var sector = Mathf.Repeat(h, 1f) * 6f;
-            var i = Mathf.FloorToInt(sector);
-            var f = sector - i;
-            float p = v * (1 - s), q = v * (1 - s * f), t = v * (1 - s * (1 - f));
-            return i switch { 0 => new Color(v, t, p), 1 => new Color(q, v, p), 2 => new Color(p, v, t), 3 => new Color(p, q, v), 4 => new Color(t, p, v), _ => new Color(v, p, q) };
-        }
-
-        public static Color operator *(Color c, float f) => new(c.r * f, c.g * f, c.b * f, c.a * f);
         public static Color operator *(Color x, Color y) => new(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);
-        public static Color operator +(Color x, Color y) => new(x.r + y.r, x.g + y.g, x.b + y.b, x.a + y.a);
-        public static Color operator -(Color x, Color y) => new(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a);
         public static bool operator ==(Color x, Color y) => x.Equals(y);
         public static bool operator !=(Color x, Color y) => !x.Equals(y);
-        public static implicit operator Vector4(Color c) => new(c.r, c.g, c.b, c.a);
-        public static implicit operator Color(Vector4 v) => new(v.x, v.y, v.z, v.w);
 
         public bool Equals(Color other) => r.Equals(other.r) && g.Equals(other.g) && b.Equals(other.b) && a.Equals(other.a);
         public override bool Equals(object other) => other is Color c && Equals(c);
         public override int GetHashCode() => HashCode.Combine(r, g, b, a);
         public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
-    }
-
-    [Serializable]
-    public struct Color32
-    {
-        public byte r, g, b, a;
-
-        public Color32(byte r, byte g, byte b, byte a)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
-
-        public static implicit operator Color(Color32 c) => new(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-        public static implicit operator Color32(Color c) =>
-            new((byte)Mathf.RoundToInt(Mathf.Clamp01(c.r) * 255f), (byte)Mathf.RoundToInt(Mathf.Clamp01(c.g) * 255f), (byte)Mathf.RoundToInt(Mathf.Clamp01(c.b) * 255f), (byte)Mathf.RoundToInt(Mathf.Clamp01(c.a) * 255f));
     }
 
     [Serializable]
@@ -653,26 +363,6 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
         }
-
-        public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y) { }
-
-        public static Rect zero => default;
-        public Vector2 position { get => new(x, y); set { x = value.x; y = value.y; } }
-        public Vector2 size { get => new(width, height); set { width = value.x; height = value.y; } }
-        public Vector2 center => new(x + width / 2f, y + height / 2f);
-        public Vector2 min => new(xMin, yMin);
-        public Vector2 max => new(xMax, yMax);
-        public float xMin { get => x; set { width += x - value; x = value; } }
-        public float yMin { get => y; set { height += y - value; y = value; } }
-        public float xMax { get => x + width; set => width = value - x; }
-        public float yMax { get => y + height; set => height = value - y; }
-
-        public bool Contains(Vector2 point) => point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        public bool Contains(Vector3 point) => Contains((Vector2)point);
-        public bool Overlaps(Rect other) => other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
-
-        public static bool operator ==(Rect a, Rect b) => a.Equals(b);
-        public static bool operator !=(Rect a, Rect b) => !a.Equals(b);
         public bool Equals(Rect other) => x.Equals(other.x) && y.Equals(other.y) && width.Equals(other.width) && height.Equals(other.height);
         public override bool Equals(object other) => other is Rect r && Equals(r);
         public override int GetHashCode() => HashCode.Combine(x, y, width, height);
@@ -689,8 +379,6 @@ namespace UnityEngine
             this.center = center;
             extents = size * 0.5f;
         }
-
-        public Vector3 size { get => extents * 2f; set => extents = value * 0.5f; }
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
 
@@ -710,25 +398,5 @@ namespace UnityEngine
 
         public bool Contains(Vector3 point) =>
             point.x >= min.x && point.x <= max.x && point.y >= min.y && point.y <= max.y && point.z >= min.z && point.z <= max.z;
-
-        public bool Intersects(Bounds other) =>
-            min.x <= other.max.x && max.x >= other.min.x && min.y <= other.max.y && max.y >= other.min.y && min.z <= other.max.z && max.z >= other.min.z;
-
-        public Vector3 ClosestPoint(Vector3 point) => Vector3.Min(Vector3.Max(point, min), max);
-        public float SqrDistance(Vector3 point) => (ClosestPoint(point) - point).sqrMagnitude;
-    }
-
-    [Serializable]
-    public struct RangeInt
-    {
-        public int start, length;
-
-        public RangeInt(int start, int length)
-        {
-            this.start = start;
-            this.length = length;
-        }
-
-        public int end => start + length;
     }
 }

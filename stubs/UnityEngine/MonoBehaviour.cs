@@ -13,10 +13,6 @@ namespace UnityEngine
         private readonly List<Coroutine> _coroutines = new();
         private readonly Dictionary<string, Coroutine> _invokes = new();
 
-        public bool useGUILayout { get; set; }
-
-        public static void print(object message) => Debug.Log(message);
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             var coroutine = new Coroutine(routine);
@@ -26,52 +22,10 @@ namespace UnityEngine
             return coroutine;
         }
 
-        public Coroutine StartCoroutine(string methodName) =>
-            StartCoroutine((IEnumerator)GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)!.Invoke(this, null));
-
-        public void StopCoroutine(Coroutine coroutine)
-        {
-            if (coroutine == null) return;
-            coroutine.Done = true;
-            _coroutines.Remove(coroutine);
-        }
-
-        public void StopCoroutine(IEnumerator routine) => StopCoroutine(_coroutines.Find(c => c.Routine == routine));
-
         public void StopAllCoroutines()
         {
             foreach (var coroutine in _coroutines) coroutine.Done = true;
             _coroutines.Clear();
-        }
-
-        public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, -1f);
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            IEnumerator Run()
-            {
-                yield return new WaitForSeconds(time);
-                do
-                {
-                    Engine.Invoke(this, methodName);
-                    if (repeatRate >= 0) yield return new WaitForSeconds(repeatRate);
-                } while (repeatRate >= 0);
-                _invokes.Remove(methodName);
-            }
-            _invokes[methodName] = StartCoroutine(Run());
-        }
-
-        public bool IsInvoking(string methodName) => _invokes.ContainsKey(methodName);
-
-        public void CancelInvoke()
-        {
-            foreach (var invoke in _invokes.Values) StopCoroutine(invoke);
-            _invokes.Clear();
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            if (_invokes.Remove(methodName, out var invoke)) StopCoroutine(invoke);
         }
 
         // Called by the player loop after Update (endOfFrame false) and at the end of the frame (true).
@@ -146,25 +100,12 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public class WaitForSeconds : YieldInstruction
     {
         internal readonly float Seconds;
         internal readonly bool Realtime;
         internal float Until;
-
-        public WaitForSeconds(float seconds) : this(seconds, false) { }
-        internal WaitForSeconds(float seconds, bool realtime)
-        {
-            Seconds = seconds;
-            Realtime = realtime;
-        }
-    }
-
-    public sealed class WaitForSecondsRealtime : WaitForSeconds
-    {
-        public WaitForSecondsRealtime(float time) : base(time, true) { }
     }
 
     public abstract class CustomYieldInstruction : IEnumerator
@@ -175,35 +116,12 @@ namespace UnityEngine
         public virtual void Reset() { }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> _predicate;
-        public WaitUntil(Func<bool> predicate) => _predicate = predicate;
-        public override bool keepWaiting => !_predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> _predicate;
-        public WaitWhile(Func<bool> predicate) => _predicate = predicate;
-        public override bool keepWaiting => _predicate();
-    }
-
     public static class Time
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float realtimeSinceStartup => unscaledTime;
-        public static double timeAsDouble => time;
-        public static double realtimeSinceStartupAsDouble => unscaledTime;
-        public static float timeSinceLevelLoad => time - SceneManagement.SceneManager.LevelLoadTime;
-        public static float smoothDeltaTime => deltaTime;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime => time;
-        public static float fixedUnscaledDeltaTime => unscaledDeltaTime;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
 

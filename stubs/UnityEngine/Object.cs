@@ -8,9 +8,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 52, HideAndDontSave = 61 }
-    public enum FindObjectsSortMode { None, InstanceID }
-    public enum FindObjectsInactive { Exclude, Include }
 
     public class Object
     {
@@ -19,9 +16,6 @@ namespace UnityEngine
         internal bool IsDestroyed;
 
         public string name { get; set; }
-        public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID() => _instanceId;
         public override int GetHashCode() => _instanceId;
         public override bool Equals(object other) => other is Object o ? this == o : other == null && !this;
         public override string ToString() => $"{name} ({GetType().FullName})";
@@ -54,7 +48,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, true);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent, false);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Engine.Clone(original, parent, worldPositionStays);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Instantiate(original, position, rotation, null);
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
@@ -65,15 +58,7 @@ namespace UnityEngine
             return clone;
         }
 
-        public static Object Instantiate(Object original) => Engine.Clone(original, null, true);
-        public static Object Instantiate(Object original, Transform parent) => Engine.Clone(original, parent, false);
-
         public static T FindObjectOfType<T>(bool includeInactive = false) where T : Object => FindObjectsOfType<T>(includeInactive).FirstOrDefault();
-        public static T FindAnyObjectByType<T>() where T : Object => FindObjectOfType<T>();
-        public static T FindFirstObjectByType<T>() where T : Object => FindObjectOfType<T>();
-        public static T[] FindObjectsByType<T>(FindObjectsSortMode sortMode) where T : Object => FindObjectsOfType<T>();
-        public static T[] FindObjectsByType<T>(FindObjectsInactive inactive, FindObjectsSortMode sortMode) where T : Object => FindObjectsOfType<T>(inactive == FindObjectsInactive.Include);
-        public static Object FindObjectOfType(Type type) => Engine.FindAll(type, false).FirstOrDefault();
         public static T[] FindObjectsOfType<T>(bool includeInactive = false) where T : Object => Engine.FindAll(typeof(T), includeInactive).Cast<T>().ToArray();
     }
 
@@ -100,7 +85,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => _activeSelf;
         public bool activeInHierarchy => _activeSelf && (_transform.parent == null || _transform.parent.gameObject.activeInHierarchy);
-        public bool isStatic { get; set; }
         public int layer { get; set; }
         public string tag { get; set; } = "Untagged";
         public SceneManagement.Scene scene { get; internal set; } = SceneManagement.SceneManager.GetActiveScene();
@@ -144,7 +128,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type type) => Components.FirstOrDefault(c => c && type.IsInstanceOfType(c));
-        public Component GetComponent(string type) => Components.FirstOrDefault(c => c && c.GetType().Name == type);
 
         public bool TryGetComponent<T>(out T component)
         {
@@ -153,14 +136,10 @@ namespace UnityEngine
         }
 
         public T[] GetComponents<T>() => Components.Where(c => c is T && c).Cast<T>().ToArray();
-        public void GetComponents<T>(List<T> results) => results.AddRange(GetComponents<T>());
         public Component[] GetComponents(Type type) => Components.Where(c => c && type.IsInstanceOfType(c)).ToArray();
 
         public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-        public Component GetComponentInChildren(Type type, bool includeInactive = false) => (Component)GetComponentsInChildren(type, includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray();
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) => results.AddRange(GetComponentsInChildren<T>(includeInactive));
-        public void GetComponentsInChildren<T>(List<T> results) => results.AddRange(GetComponentsInChildren<T>());
 
         public IEnumerable<object> GetComponentsInChildren(Type type, bool includeInactive)
         {
@@ -172,7 +151,6 @@ namespace UnityEngine
         }
 
         public T GetComponentInParent<T>(bool includeInactive = false) => GetComponentsInParent<T>(includeInactive).FirstOrDefault();
-        public Component GetComponentInParent(Type type) => (Component)(object)GetComponentsInParent<Component>(true).FirstOrDefault(type.IsInstanceOfType);
 
         public T[] GetComponentsInParent<T>(bool includeInactive = false)
         {
@@ -193,37 +171,9 @@ namespace UnityEngine
             if (wasActive != activeInHierarchy) Engine.HierarchyActiveChanged(this, !wasActive);
         }
 
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (var component in Components.ToArray())
-            {
-                var method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
-            }
-        }
-
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(methodName, value, options);
-            foreach (var child in _transform.Children.ToArray()) child.gameObject.BroadcastMessage(methodName, value, options);
-        }
-
         public static GameObject Find(string name) => Engine.FindAll(typeof(GameObject), false).Cast<GameObject>().FirstOrDefault(g => g.name == name);
-        public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.FindAll(typeof(GameObject), false).Cast<GameObject>().Where(g => g.tag == tag).ToArray();
-
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            var go = new GameObject(type.ToString());
-            go.AddComponent<MeshFilter>();
-            go.AddComponent<MeshRenderer>();
-            return go;
-        }
     }
-
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
     public class Component : Object
     {
@@ -235,21 +185,10 @@ namespace UnityEngine
 
         public bool CompareTag(string tag) => Owner.CompareTag(tag);
         public T GetComponent<T>() => Owner.GetComponent<T>();
-        public Component GetComponent(Type type) => Owner.GetComponent(type);
-        public bool TryGetComponent<T>(out T component) => Owner.TryGetComponent(out component);
         public T[] GetComponents<T>() => Owner.GetComponents<T>();
-        public void GetComponents<T>(List<T> results) => Owner.GetComponents(results);
-        public Component[] GetComponents(Type type) => Owner.GetComponents(type);
         public T GetComponentInChildren<T>(bool includeInactive = false) => Owner.GetComponentInChildren<T>(includeInactive);
-        public Component GetComponentInChildren(Type type, bool includeInactive = false) => Owner.GetComponentInChildren(type, includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Owner.GetComponentsInChildren<T>(includeInactive);
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) => Owner.GetComponentsInChildren(includeInactive, results);
-        public void GetComponentsInChildren<T>(List<T> results) => Owner.GetComponentsInChildren(results);
         public T GetComponentInParent<T>(bool includeInactive = false) => Owner.GetComponentInParent<T>(includeInactive);
-        public Component GetComponentInParent(Type type) => Owner.GetComponentInParent(type);
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) => Owner.GetComponentsInParent<T>(includeInactive);
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => Owner.SendMessage(methodName, value, options);
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => Owner.BroadcastMessage(methodName, value, options);
     }
 
     public class Behaviour : Component

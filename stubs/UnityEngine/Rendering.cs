@@ -8,14 +8,6 @@ namespace UnityEngine
     {
         public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera"));
         public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
-        public bool orthographic { get; set; }
-        public float orthographicSize { get; set; } = 5f;
-        public Color backgroundColor { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public RenderTexture targetTexture { get; set; }
     }
 
     public class Renderer : Component
@@ -24,24 +16,17 @@ namespace UnityEngine
         public Material material { get; set; }
         public Material sharedMaterial { get; set; }
         public Material[] materials { get; set; } = System.Array.Empty<Material>();
-        public Material[] sharedMaterials { get; set; } = System.Array.Empty<Material>();
         public Bounds bounds { get; set; }
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
     }
 
     public class MeshRenderer : Renderer { }
 
     public class SkinnedMeshRenderer : Renderer
     {
-        public Transform[] bones { get; set; } = System.Array.Empty<Transform>();
-        public Transform rootBone { get; set; }
-        public Mesh sharedMesh { get; set; }
     }
 
     public class MeshFilter : Component
     {
-        public Mesh mesh { get; set; }
-        public Mesh sharedMesh { get; set; }
     }
 
     public class RectTransform : Transform

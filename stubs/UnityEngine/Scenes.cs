@@ -25,12 +25,9 @@ namespace UnityEngine
             if (step != null) Engine.AddAction(Step);
         }
 
-        internal static AsyncOperation Done() => new() { isDone = true, progress = 1f };
-
         public bool isDone { get; private set; }
         public float progress { get; internal set; }
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
 
         public event Action<AsyncOperation> completed
         {
@@ -56,12 +53,6 @@ namespace UnityEngine
     {
         internal AssetBundleCreateRequest(Func<bool> step) : base(step) { }
         public AssetBundle assetBundle { get; internal set; }
-    }
-
-    public class AssetBundleRequest : AsyncOperation
-    {
-        internal AssetBundleRequest(Func<bool> step) : base(step) { }
-        public Object asset { get; internal set; }
     }
 
     public sealed class AssetBundle : Object
@@ -95,14 +86,7 @@ namespace UnityEngine
             return request;
         }
 
-        public static IEnumerable<AssetBundle> GetAllLoadedAssetBundles() => Loaded.Where(b => b).ToArray();
-        public bool isStreamedSceneAssetBundle => _scenes.Count > 0;
-        public string[] GetAllAssetNames() => _assets.Keys.ToArray();
-        public string[] GetAllScenePaths() => _scenes.ToArray();
-        public bool Contains(string name) => _assets.ContainsKey(name);
-
         public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
-        public T LoadAsset<T>(string name) where T : Object => (T)LoadAsset(name, typeof(T));
 
         public Object LoadAsset(string name, Type type)
         {
@@ -125,25 +109,6 @@ namespace UnityEngine
         public Object[] LoadAssetWithSubAssets(string name) =>
             _assets.Keys.Where(k => k.Equals(name, StringComparison.OrdinalIgnoreCase) || k.StartsWith(name + "/", StringComparison.OrdinalIgnoreCase))
                 .Select(k => LoadAsset(k, typeof(Object))).Select(o => { o.name = o.name.Split('/').Last(); return o; }).ToArray();
-
-        public AssetBundleRequest LoadAssetAsync(string name, Type type)
-        {
-            AssetBundleRequest request = null;
-            request = new AssetBundleRequest(() =>
-            {
-                request.asset = LoadAsset(name, type);
-                return true;
-            });
-            return request;
-        }
-
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object => LoadAssetAsync(name, typeof(T));
-
-        public void Unload(bool unloadAllLoadedObjects)
-        {
-            Loaded.Remove(this);
-            IsDestroyed = true;
-        }
 
         private static void Build(GameObject prefab, Component[] components, IEnumerable<string> parts)
         {
@@ -196,11 +161,7 @@ namespace UnityEngine.SceneManagement
         internal int Handle;
 
         public string name { get; internal set; }
-        public string path => name;
         public bool isLoaded => Handle != 0 && SceneManager.Scenes.Contains(this);
-        public bool IsValid() => Handle != 0;
-        public int buildIndex => -1;
-        public int rootCount => GetRootGameObjects().Length;
 
         public GameObject[] GetRootGameObjects()
         {
@@ -211,8 +172,6 @@ namespace UnityEngine.SceneManagement
         public bool Equals(Scene other) => Handle == other.Handle;
         public override bool Equals(object obj) => obj is Scene other && Equals(other);
         public override int GetHashCode() => Handle;
-        public static bool operator ==(Scene a, Scene b) => a.Handle == b.Handle;
-        public static bool operator !=(Scene a, Scene b) => a.Handle != b.Handle;
     }
 
     public static class SceneManager
@@ -224,24 +183,12 @@ namespace UnityEngine.SceneManagement
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
         public static event Action<Scene> sceneUnloaded;
-        public static event Action<Scene, Scene> activeSceneChanged;
-
-        public static int sceneCount => Scenes.Count;
-        public static Scene GetSceneAt(int index) => Scenes[index];
         public static Scene GetSceneByName(string name) => Scenes.FirstOrDefault(s => s.name == name);
 
         public static Scene GetActiveScene()
         {
             if (_active.Handle == 0) _active = Add("Main");
             return _active;
-        }
-
-        public static bool SetActiveScene(Scene scene)
-        {
-            var previous = _active;
-            _active = scene;
-            activeSceneChanged?.Invoke(previous, scene);
-            return true;
         }
 
         public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) => Load(sceneName, mode);
@@ -257,18 +204,6 @@ namespace UnityEngine.SceneManagement
                 return true;
             });
             return operation;
-        }
-
-        public static AsyncOperation UnloadSceneAsync(string sceneName)
-        {
-            Unload(GetSceneByName(sceneName));
-            return AsyncOperation.Done();
-        }
-
-        public static AsyncOperation UnloadSceneAsync(Scene scene)
-        {
-            Unload(scene);
-            return AsyncOperation.Done();
         }
 
         private static void Load(string sceneName, LoadSceneMode mode)

@@ -13,10 +13,4 @@ namespace UnityEngine.Serialization
 
 namespace UnityEngine.Pool
 {
-    /// <summary>A list taken from a shared pool and given back when done.</summary>
-    public static class ListPool<T>
-    {
-        public static System.Collections.Generic.List<T> Get() => new();
-        public static void Release(System.Collections.Generic.List<T> toRelease) => toRelease.Clear();
-    }
 }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum Space { World, Self }
 
     public class Transform : Component, IEnumerable
     {
@@ -62,23 +61,6 @@ namespace UnityEngine
 
         private static float Div(float a, float b) => b == 0 ? a : a / b;
 
-        public int GetSiblingIndex() => _parent == null ? 0 : _parent.Children.IndexOf(this);
-
-        public void SetSiblingIndex(int index)
-        {
-            if (_parent == null) return;
-            _parent.Children.Remove(this);
-            _parent.Children.Insert(Mathf.Clamp(index, 0, _parent.Children.Count), this);
-        }
-
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
-        public void DetachChildren()
-        {
-            foreach (var child in Children.ToArray()) child.SetParent(null);
-        }
-
         public bool IsChildOf(Transform parent) => this == parent || (_parent != null && _parent.IsChildOf(parent));
 
         public Transform Find(string n)
@@ -116,69 +98,19 @@ namespace UnityEngine
         public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
         public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
 
-        public Matrix4x4 localToWorldMatrix => Matrix4x4.TRS(position, rotation, lossyScale);
-        public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
-
         public void SetPositionAndRotation(Vector3 position, Quaternion rotation)
         {
             this.position = position;
             this.rotation = rotation;
         }
 
-        public void GetPositionAndRotation(out Vector3 position, out Quaternion rotation)
-        {
-            position = this.position;
-            rotation = this.rotation;
-        }
-
-        public void SetLocalPositionAndRotation(Vector3 localPosition, Quaternion localRotation)
-        {
-            this.localPosition = localPosition;
-            this.localRotation = localRotation;
-        }
-
         public Vector3 TransformPoint(Vector3 point) => position + rotation * Vector3.Scale(lossyScale, point);
-        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
-        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-        public Vector3 TransformVector(Vector3 vector) => rotation * Vector3.Scale(lossyScale, vector);
 
         public Vector3 InverseTransformPoint(Vector3 point)
         {
             var local = Quaternion.Inverse(rotation) * (point - position);
             var scale = lossyScale;
             return new Vector3(Div(local.x, scale.x), Div(local.y, scale.y), Div(local.z, scale.z));
-        }
-
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
-
-        public void Translate(Vector3 translation, Space relativeTo = Space.Self) =>
-            position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
-
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-        {
-            var rotationDelta = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = _localRotation * rotationDelta;
-            else rotation = rotationDelta * rotation;
-        }
-
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self) => Rotate(Quaternion.AngleAxis(angle, axis).eulerAngles, relativeTo);
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            var q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-
-        public void LookAt(Transform target) => LookAt(target.position);
-        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            var direction = worldPosition - position;
-            if (direction != Vector3.zero) rotation = Quaternion.LookRotation(direction, worldUp);
         }
     }
 }

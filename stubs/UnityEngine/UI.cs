@@ -11,12 +11,9 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<in T0>(T0 arg0);
-    public delegate void UnityAction<in T0, in T1>(T0 arg0, T1 arg1);
 
     public abstract class UnityEventBase
     {
-        public void RemoveAllListeners() => Clear();
-        protected abstract void Clear();
     }
 
     [Serializable]
@@ -25,7 +22,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction> _listeners = new();
         public void AddListener(UnityAction call) => _listeners.Add(call);
         public void RemoveListener(UnityAction call) => _listeners.Remove(call);
-        protected override void Clear() => _listeners.Clear();
 
         public void Invoke()
         {
@@ -39,7 +35,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction<T0>> _listeners = new();
         public void AddListener(UnityAction<T0> call) => _listeners.Add(call);
         public void RemoveListener(UnityAction<T0> call) => _listeners.Remove(call);
-        protected override void Clear() => _listeners.Clear();
 
         public void Invoke(T0 arg0)
         {
@@ -65,26 +60,18 @@ namespace UnityEngine.EventSystems
     {
         public BaseEventData(EventSystem eventSystem) => currentInputModule = eventSystem;
         public EventSystem currentInputModule { get; }
-        public GameObject selectedObject { get; set; }
-        public bool used { get; private set; }
-        public void Use() => used = true;
     }
 
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton { Left, Right, Middle }
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public InputButton button { get; set; }
-        public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
-        public int clickCount { get; set; } = 1;
         public GameObject pointerPress { get; set; }
     }
 
     public class UIBehaviour : MonoBehaviour
     {
-        public virtual bool IsActive() => isActiveAndEnabled;
         protected virtual void Awake() { }
         protected virtual void OnEnable() { }
         protected virtual void Start() { }
@@ -97,7 +84,6 @@ namespace UnityEngine.EventSystems
         public static EventSystem current { get; set; }
         public GameObject currentSelectedGameObject { get; private set; }
         public GameObject firstSelectedGameObject { get; set; }
-        public bool sendNavigationEvents { get; set; } = true;
         public int pixelDragThreshold { get; set; } = 10;
 
         /// <summary>Selects the object and sends OnSelect to its select handlers.</summary>
@@ -107,8 +93,6 @@ namespace UnityEngine.EventSystems
             if (selected != null)
                 foreach (var handler in selected.GetComponents<ISelectHandler>()) handler.OnSelect(new BaseEventData(this));
         }
-
-        public bool IsPointerOverGameObject() => false;
         protected override void OnEnable()
         {
             if (current == null) current = this;
@@ -127,8 +111,6 @@ namespace UnityEngine.EventSystems
         public static EventFunction<IPointerDownHandler> pointerDownHandler => (h, d) => h.OnPointerDown((PointerEventData)d);
         public static EventFunction<IPointerUpHandler> pointerUpHandler => (h, d) => h.OnPointerUp((PointerEventData)d);
         public static EventFunction<IPointerClickHandler> pointerClickHandler => (h, d) => h.OnPointerClick((PointerEventData)d);
-        public static EventFunction<IPointerEnterHandler> pointerEnterHandler => (h, d) => h.OnPointerEnter((PointerEventData)d);
-        public static EventFunction<IPointerExitHandler> pointerExitHandler => (h, d) => h.OnPointerExit((PointerEventData)d);
 
         /// <summary>Sends the event to every active handler of type T on the target object; true if one took it.</summary>
         public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
@@ -224,8 +206,6 @@ namespace UnityEngine.UI
             }
         }
 
-        public void SetIsOnWithoutNotify(bool value) => _isOn = value;
-
         public virtual void OnPointerClick(PointerEventData eventData)
         {
             if (IsInteractable()) isOn = !isOn;
@@ -241,7 +221,6 @@ namespace UnityEngine.UI
         public float minValue { get; set; }
         public float maxValue { get; set; } = 1f;
         public bool wholeNumbers { get; set; }
-        public float normalizedValue { get => Mathf.InverseLerp(minValue, maxValue, _value); set => this.value = Mathf.Lerp(minValue, maxValue, value); }
 
         public float value
         {
@@ -254,8 +233,6 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(clamped);
             }
         }
-
-        public void SetValueWithoutNotify(float input) => _value = Mathf.Clamp(input, minValue, maxValue);
     }
 
     public class ToggleGroup : UIBehaviour
