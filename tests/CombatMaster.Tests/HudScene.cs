@@ -51,7 +51,7 @@ namespace CombatMaster.Tests
                 ("_xpCounter", xp.GetComponent<XPCounter>()));
             var parts = hud.transform;
             Engine.Wire(Rect(parts, "Compass").gameObject.AddComponent<CompassViewModel>(), ("_miniDegreesParent", Rect(parts, "Degrees")), ("_playersParent", Rect(parts, "Players")),
-                ("_playerIndicatorPrefab", Inactive("Mark", assets).AddComponent<CompassPlayerIndicator>().gameObject));
+                ("_playerIndicatorPrefab", Rect(assets, "Mark").gameObject.AddComponent<CompassPlayerIndicator>().gameObject));
             Under<HeightMeterViewModel>(parts, "Height", ("_heightMarker", Rect(parts, "Marker")));
             Under<PingCounter>(parts, "Ping");
             var nuke = Under<NukeScreen>(parts, "Nuke", ("_light", Under<UnityEngine.UI.Image>(parts, "Light")), ("_nukeVideoPlayer", Under<UnityEngine.Video.VideoPlayer>(parts, "Video")));
