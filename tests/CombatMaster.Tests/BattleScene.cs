@@ -72,7 +72,7 @@ namespace CombatMaster.Tests
             var br = Engine.Wire(map.AddComponent<BRMapLevelDesign>(), ("PlayerSkySpawnPoint", Child(map.transform, "Sky", new Vector3(0, 300, 0))), ("_loadoutDropSpawnPointGroup", drops));
             var snd = Engine.Wire(map.AddComponent<SNDMapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm));
             var design = Engine.Wire(map.AddComponent<MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm), ("_playersDeathMatchSpawnPointsGroup", dm),
-                ("_brMapLevelDesign", br), ("_sndMapLevelDesign", snd));
+                ("_brMapLevelDesign", br), ("_sndMapLevelDesign", snd), ("_playersWorkoutSpawnPointsGroup", tdm));
             map.SetActive(true);
             return design;
         }

@@ -60,8 +60,7 @@ namespace CombatMaster.Tests
             var view = Make<WorkoutGameModeView>("Workout", ("_roundAnnouncer", new GameObject("Race")));
             BoltLauncher.StartServer();
             GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
-            var map = Map();
-            Engine.Wire(map, ("_playersWorkoutSpawnPointsGroup", map.transform.Find("TdmSpawns")));
+            Map();
             var prefab = Inactive("Workout");
             Engine.Wire(prefab.AddComponent<WorkoutGameModeSystem>(), ("_playerPrefab", PlayerPrefab()));
             BoltNetwork.Instantiate(prefab, null, Vector3.zero, Quaternion.identity);

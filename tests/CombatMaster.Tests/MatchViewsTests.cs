@@ -56,14 +56,14 @@ namespace CombatMaster.Tests
             });
         }
 
-        /// <summary>The mode's summary shows at the match's end; the player's Continue returns to the lobby.</summary>
-        private static T Close<T>(PlayerUIManager ui) where T : Telnovik.UI.UIWindow
+        /// <summary>The mode's summary shows at the match's end (with what it shows true); the player's Continue returns to the lobby.</summary>
+        private static void Close<T>(PlayerUIManager ui, string shows = null) where T : Telnovik.UI.UIWindow
         {
             Engine.RunUntil(() => ui.GetComponentInChildren<T>() is { IsOpened: true }, 20000);
             var window = ui.GetComponentInChildren<T>();
+            Assert.True(shows == null || B(window, shows));
             Call(window, "Close");
             BackInTheLobby();
-            return window;
         }
 
         private static void Duel<T>(string button, System.Action<PlayerUIManager, T> play) where T : BaseGameModeSystem =>
@@ -75,7 +75,7 @@ namespace CombatMaster.Tests
             });
 
         [Fact]
-        public void SndStatusCountsTheAlivePlayersOfAMatchFromTheLobby()
+        public void SndStatusCountsTheAlivePlayersAndItsSummaryShowsAtTheEnd()
         {
             Duel<SNDGameModeSystem>("SearchAndDestroyPlay", (ui, snd) =>
             {
@@ -84,6 +84,8 @@ namespace CombatMaster.Tests
                 Kill(snd.Players[1].Root, snd.Players[0].Root);
                 Engine.Frame();
                 Assert.Equal(0, I(status, "EnemyTeamAliveCount"));
+                snd.Cvars.RoundsToWin = 1;
+                Close<SNDBattleSummaryWindow>(ui, "IsWinState(Victory)");
             });
         }
 
@@ -92,7 +94,7 @@ namespace CombatMaster.Tests
             Duel<DSGameModeSystem>("DemonSlayerCaribbeanNightPlay", (ui, ds) =>
             {
                 Kill(ds.Players[1].Root, ds.Players[0].Root);
-                Assert.True(B(Close<DsBattleSummaryWindow>(ui), "IsSlayersWin"));
+                Close<DsBattleSummaryWindow>(ui, "IsSlayersWin");
             });
 
         [Fact]
@@ -110,16 +112,20 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
+        public void WorkoutEndsInTheReportThenTheLobby() =>
+            AppTests.InMatch<WorkoutGameModeSystem>("WorkoutPlay", (state, ui, workout) => Close<AfterActionReportWindow>(ui));
+
+        [Fact]
         public void BattleRoyaleShowsHeightMapPeopleAndCashThenTheReportsTopPlayersAndScoreLines()
         {
             Duel<BRGameModeSystem>("BattleRoyalePlay", (ui, br) =>
             {
                 Assert.Equal(1f, ui.GetComponentInChildren<HeightMeterViewModel>().transform.parent.Find("Marker").GetComponent<RectTransform>().anchorMax.y);
                 Call(ui.DesktopWindow, "OpenBRMapWindow");
-                Engine.Run(3);
+                Engine.Run(10);
                 var map = ui.GetComponentInChildren<BRMapViewModel>(true);
                 var (people, cash) = (ui.GetComponentInChildren<BRPeopleStatsViewModel>(true), ui.GetComponentInChildren<BRCashViewModel>(true));
-                Assert.Equal((2, 2, 2, "100"), (I(map, "Survivors"), I(map, "Teams"), I(people, "Survivors"), S(cash, "Description")));
+                Assert.Equal((2, 2, 2, "100", 1), (I(map, "Survivors"), I(map, "Teams"), I(people, "Survivors"), S(cash, "Description"), map.transform.Find("OtherPlayersParent").childCount));
                 Kill(br.Players[1].Root, br.Players[0].Root);
                 Kill(br.Players[1].Root, br.Players[0].Root);
                 Engine.RunUntil(() => ui.GetComponentInChildren<AfterActionReportWindow>() is { IsOpened: true }, 2000);
