@@ -31,7 +31,16 @@ var musicLibrary = Engine.Wire(ScriptableObject.CreateInstance<AudioLibrary>(), 
 AudioItem Item(AudioLibrary library, int key) => Engine.Wire(new AudioItem(), ("_library", library), ("_clip", key), ("_volume", 1f));
 
 // The first scene: the app root with its loader screens and network, and the audio manager with its sources. Run
-// with "offline" to set the network stand-in offline, with "update" to have the title ask for a newer app version.
+// with "offline" to set the network stand-in offline, with "update" to have the title ask for a newer app version, with
+// a mode's name to play that mode's match (the lobby's button of the mode, and the mode's entity in the match scene).
+var modes = new System.Collections.Generic.Dictionary<string, (string Button, Type System)>
+{
+    ["tdm"] = ("QuickPlay", typeof(CombatMaster.Battle.GameSession.TDMGameModeSystem)), ["snd"] = ("SearchAndDestroyPlay", typeof(CombatMaster.Battle.GameSession.SNDGameModeSystem)),
+    ["br"] = ("BattleRoyalePlay", typeof(CombatMaster.Battle.GameSession.BRGameModeSystem)), ["ds"] = ("DemonSlayerCaribbeanNightPlay", typeof(CombatMaster.Battle.GameSession.DSGameModeSystem)),
+    ["cm"] = ("CombatMasterPlay", typeof(CombatMaster.Battle.GameSession.CMGameModeSystem)), ["workout"] = ("WorkoutPlay", typeof(CombatMaster.Battle.GameSession.WorkoutGameModeSystem))
+};
+var chosenMode = args.FirstOrDefault(modes.ContainsKey);
+var (playPath, modeSystem) = modes[chosenMode ?? "tdm"];
 if (args.Contains("update")) PlayFab.PlayFabClientAPI.TitleData["AppVersion"] = "1.1.0";
 var app = new GameObject("App").AddComponent<TelnovikApp>();
 foreach (var screen in new[] { typeof(LobbyLoaderScreen), typeof(MapLoaderScreen), typeof(NetworkManager) })
@@ -73,7 +82,31 @@ var xpCounter = Under<CombatMaster.View.UI.XPCounter>(hudPrefab.transform, "XP",
     ("_highlightPrefab", highlight.AddComponent<BindableDataStore>()), ("_highlightCommonDelay", 0.5f), ("_highlightRemoveDelay", 2f), ("_scoreDelay", 0.1f));
 xpCounter.gameObject.AddComponent<CanvasGroup>();
 Engine.Wire(hudPrefab.AddComponent<PlayerHudWindow>(), ("_hudInputController", hudController), ("_crosshair", Under<Crosshair>(hudPrefab.transform, "Crosshair")), ("_xpCounter", xpCounter));
-var battleWindows = Engine.Wire(ScriptableObject.CreateInstance<UIWindows>(), ("TdmBattleSummaryWindow", new (string, object)[] { ("_windowRef", new AssetRef("ui/windows/tdmbattlesummary")) }));
+// The HUD's match views: compass, height meter, ping, the match screens with the nuke's, the team's marks, the S&D
+// status, the battle royale's people and cash; each finds the match under way and the local player.
+var hudParts = hudPrefab.transform;
+GameObject Asset<T>(string name) where T : Component
+{
+    var asset = Rect(null, name).gameObject;
+    asset.SetActive(false);
+    UnityEngine.Object.DontDestroyOnLoad(asset);
+    return asset.AddComponent<T>().gameObject;
+}
+Under<CompassViewModel>(hudParts, "Compass", ("_miniDegreesParent", Rect(hudParts, "Degrees")), ("_playersParent", Rect(hudParts, "Players")), ("_playerIndicatorPrefab", Asset<CompassPlayerIndicator>("Mark")));
+Under<HeightMeterViewModel>(hudParts, "Height", ("_heightMarker", Rect(hudParts, "Marker")));
+Under<CombatMaster.View.UI.PingCounter>(hudParts, "Ping");
+var nukeScreen = Under<NukeScreen>(hudParts, "Nuke", ("_light", Under<Image>(hudParts, "Light")), ("_nukeVideoPlayer", Under<UnityEngine.Video.VideoPlayer>(hudParts, "Video")));
+nukeScreen.gameObject.SetActive(false);
+Under<MatchScreenUI>(hudParts, "Screens", ("_nukeScreen", nukeScreen));
+Under<CombatMaster.View.UI.PlayerIndicatorManager>(hudParts, "Marks", ("_playerIndicatorPrefab", Asset<CombatMaster.View.UI.ViewModels.PlayerIndicatorViewModel>("Indicator").GetComponent<CombatMaster.View.UI.ViewModels.PlayerIndicatorViewModel>()));
+Under<SNDTeamPlayersStatus>(hudParts, "Snd", ("_sndAnnounceAlives", Under<SNDAnnounceAlivesPlayers>(hudParts, "Alive", ("_playerTeamText", Under<TMPro.TextMeshProUGUI>(hudParts, "Ours")),
+    ("_enemyTeamText", Under<TMPro.TextMeshProUGUI>(hudParts, "Theirs")))));
+Under<BRPeopleStatsViewModel>(hudParts, "People");
+Under<CombatMaster.View.UI.ViewModels.BRCashViewModel>(hudParts, "Cash");
+(string, object) BattleWindow(string field, string name) => (field, new (string, object)[] { ("_windowRef", new AssetRef("ui/windows/" + name)) });
+var battleWindows = Engine.Wire(ScriptableObject.CreateInstance<UIWindows>(), BattleWindow("TdmBattleSummaryWindow", "tdmbattlesummary"), BattleWindow("SndBattleSummaryWindow", "sndbattlesummary"),
+    BattleWindow("DsBattleSummaryWindow", "dsbattlesummary"), BattleWindow("CmBattleSummaryWindow", "cmbattlesummary"), BattleWindow("DmBattleSummaryWindow", "dmbattlesummary"),
+    BattleWindow("ArBattleSummaryWindow", "arbattlesummary"), BattleWindow("AfterActionReportWindow", "afteractionreport"), BattleWindow("BRMapWindow", "brmap"));
 var hud = Engine.Wire(playerUI.AddComponent<PlayerUIManager>(), ("_windowsContainer", Rect(playerUI.transform, "Windows")), ("_windows", battleWindows),
     ("_desktopOpener", new (string, object)[] { ("_window", hudPrefab.GetComponent<PlayerHudWindow>()) }));
 var gameState = new GameObject("GameState");
@@ -147,7 +180,7 @@ void BuildLauncherScene()
     Engine.Wire(friendsButton.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", "OpenFriendsWindow") }));
     var playButton = new GameObject("PlayButton", typeof(RectTransform), typeof(Button));
     playButton.transform.SetParent(desktopPrefab.transform);
-    Engine.Wire(playButton.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", "QuickPlay") }));
+    Engine.Wire(playButton.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", playPath) }));
     ui = Engine.Wire(uiRoot.AddComponent<LobbyUIManager>(), ("_windowsContainer", windows.transform), ("_popupsContainer", popups.transform),
         ("_windows", uiWindows), ("_popups", uiPopups), ("_desktopOpener", new (string, object)[] { ("_window", desktopPrefab.AddComponent<LobbyDesktopWindow>()) }));
     ui.WindowSwitch += window => Console.WriteLine($"[ui] {window.GetType().Name} on top, {ui.CountOpened} open");
@@ -240,8 +273,9 @@ Press(slider, () => slider.GetComponent<Slider>().value = 0.75f);
 Engine.Run(60);
 Console.WriteLine($"frames run: {Time.frameCount}, time: {Time.time:F2}s, UI source playing: {uiSource.isPlaying}");
 
-// The match scene, built when it loads, as its scene file holds it: a map with team spawn points, and the team-deathmatch
-// mode's entity (with the player prefab) that the server attaches.
+// The match scene, built when it loads, as its scene file holds it: a map with team spawn points (and the battle royale's
+// sky point), a camera, and the mode's entity (team deathmatch unless another is chosen, with the player prefab) that the
+// server attaches.
 void BuildMatchScene()
 {
     var battleMap = new GameObject("Map");
@@ -255,16 +289,31 @@ void BuildMatchScene()
         spawn.transform.position = new Vector3(x, 0, 0);
         Engine.Wire(spawn.AddComponent<CombatMaster.Battle.PlayerSpawnPoint>(), ("TeamId", team));
     }
-    Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", teamSpawns), ("_playersDeathMatchSpawnPointsGroup", teamSpawns));
+    var sky = new GameObject("Sky").transform;
+    sky.SetParent(battleMap.transform);
+    sky.position = new Vector3(0, 300, 0);
+    var br = Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.BRMapLevelDesign>(), ("PlayerSkySpawnPoint", sky), ("_loadoutDropSpawnPointGroup", sky));
+    var snd = Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.SNDMapLevelDesign>(), ("_playersTdmSpawnPointsGroup", teamSpawns));
+    Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", teamSpawns), ("_playersDeathMatchSpawnPointsGroup", teamSpawns),
+        ("_playersWorkoutSpawnPointsGroup", teamSpawns), ("_brMapLevelDesign", br), ("_sndMapLevelDesign", snd));
     battleMap.SetActive(true);
+    new GameObject("MainCamera").AddComponent<Camera>().tag = "MainCamera";
+    // The player prefab: its root, arming, body view and calling card, and the wristband's watch with the K/D face.
     var playerPrefab = new GameObject("PlayerPrefab");
     playerPrefab.SetActive(false);
     var eye = new GameObject("Camera").transform;
     eye.SetParent(playerPrefab.transform);
     Engine.Wire(playerPrefab.AddComponent<CombatMaster.Battle.Gameplay.Player.PlayerRoot>(), ("_lockRoot", eye));
-    var modePrefab = new GameObject("TeamDeathmatch");
+    playerPrefab.AddComponent<CombatMaster.Battle.Gameplay.Player.PlayerArming>();
+    playerPrefab.AddComponent<CombatMaster.View.UI.ViewModels.CallingCardViewModel>();
+    Under<CombatMaster.Battle.Gameplay.Player.PlayerMobView>(playerPrefab.transform, "View");
+    var watch = Rect(eye, "Watch");
+    var watchFace = Under<CombatMaster.View.WatchFaceKillPerDeathViewModel>(watch, "Face");
+    Engine.Wire(watch.gameObject.AddComponent<CombatMaster.Battle.Gameplay.WatchesWristbandView>(), ("_watchFaces", Rect(watch, "Faces")), ("_highlight", Rect(watch, "Light").gameObject),
+        ("_watchfaceCanvas", watchFace.gameObject.AddComponent<Canvas>()));
+    var modePrefab = new GameObject(modeSystem.Name);
     modePrefab.SetActive(false);
-    Engine.Wire(modePrefab.AddComponent<CombatMaster.Battle.GameSession.TDMGameModeSystem>(), ("_playerPrefab", playerPrefab));
+    Engine.Wire(modePrefab.AddComponent(modeSystem), ("_playerPrefab", playerPrefab));
     Photon.Bolt.BoltNetwork.Instantiate(modePrefab, null, Vector3.zero, Quaternion.identity);
 }
 
@@ -273,6 +322,11 @@ void BuildMatchScene()
 if (args.Contains("offline")) return;
 Press(ui.DesktopWindow.transform.Find("PlayButton").gameObject);
 Engine.RunUntil(() => stateManager.IsInGame && hud.DesktopWindow != null, 100);
+if (chosenMode != null)
+{
+    PlayMode();
+    return;
+}
 var mode = UnityEngine.Object.FindObjectOfType<CombatMaster.Battle.GameSession.TDMGameModeSystem>();
 Photon.Bolt.BoltNetwork.Connect(new UdpKit.UdpEndPoint(0x7F000001, 40001), new CombatMaster.Battle.GameSession.PlayerConnectData { PlayerId = 1, PlayerName = "Guest" });
 var me = CombatMaster.Battle.Gameplay.Player.PlayerServer.GetMyPlayerInstance();
@@ -311,3 +365,75 @@ Console.WriteLine("-- player presses Continue");
 Telnovik.Binding.PropertyContext.GetCallAction(summary, "Close")();
 Engine.RunUntil(() => app.Loader.Current is Launcher.Launcher && ui != null && ui.DesktopWindow != null && !app.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown, 600);
 Console.WriteLine($"[app] back in the lobby at t={Time.time:F0}s: {ui.DesktopWindow.GetType().Name}, in game {stateManager.IsInGame}");
+
+// A chosen mode's match: a guest joins (none in a workout, a match of one) and the HUD's views print; the stand-in
+// simulates no weapons, so the example applies the host's kills as the battle would. In team deathmatch the host's 15th
+// kill readies the battle perk: the player presses its button and, the nuke's countdown over, its screen shows; then the
+// player holds check-watch. In a battle royale the player presses the map button. The host wins, the mode's summary (the
+// after-action report after a battle royale or a workout) shows, and Continue returns to the lobby.
+void PlayMode()
+{
+    T View<T>() where T : Component => hud.GetComponentInChildren<T>(true);
+    void Call(Component viewModel, string path) => Telnovik.Binding.PropertyContext.GetCallAction(viewModel, path)();
+    Photon.Bolt.BoltNetwork.Connect(new UdpKit.UdpEndPoint(0x7F000001, 40001), new CombatMaster.Battle.GameSession.PlayerConnectData { PlayerId = 1, PlayerName = "Guest" });
+    var system = (CombatMaster.Battle.GameSession.BaseGameModeSystem)UnityEngine.Object.FindObjectOfType(modeSystem);
+    bool Fighting() => Photon.Bolt.BoltNetwork.SessionToken is Photon.Bolt.IBaseGameModeState { Phase: CombatMaster.Battle.RoundPhase.BattlePlay };
+    Engine.RunUntil(Fighting, 30000);
+    Engine.Run(2);
+    var host = system.Players[0].Root;
+    var guest = system.Players.Count > 1 ? system.Players[1].Root : null;
+    void Kill() => guest.TakeDamage(host.entity, null, Photon.Bolt.LagCompensation.BoltHitboxType.Head, default, Quadania.DamageType.Shoot, default, 1000);
+    Console.WriteLine($"[hud] t={Time.time:F0}s {system.GetType().Name}: {system.Players.Count} players, compass {Bound<string>(View<CompassViewModel>(), "MainDegree")}, " +
+                      $"ping {Bound<int>(View<CombatMaster.View.UI.PingCounter>(), "Ping")} ms, team marks {hud.GetComponentsInChildren<CombatMaster.View.UI.ViewModels.PlayerIndicatorViewModel>(true).Length}");
+    if (chosenMode == "snd")
+        Console.WriteLine($"[hud] S&D alive {Bound<int>(View<SNDTeamPlayersStatus>(), "PlayerTeamAliveCount")} vs {Bound<int>(View<SNDTeamPlayersStatus>(), "EnemyTeamAliveCount")}");
+    if (chosenMode == "br")
+    {
+        Console.WriteLine($"[hud] height meter {View<HeightMeterViewModel>().transform.parent.Find("Marker").GetComponent<RectTransform>().anchorMax.y:F2} at {host.transform.position.y:F0} m, " +
+                          $"people {Bound<int>(View<BRPeopleStatsViewModel>(), "Survivors")} survivors, cash: {Bound<string>(View<CombatMaster.View.UI.ViewModels.BRCashViewModel>(), "Name")} " +
+                          Bound<string>(View<CombatMaster.View.UI.ViewModels.BRCashViewModel>(), "Description"));
+        Console.WriteLine("-- player presses Map");
+        Call(hud.DesktopWindow, "OpenBRMapWindow");
+        Engine.Run(10);
+        var map = View<BRMapViewModel>();
+        Console.WriteLine($"[map] {Bound<int>(map, "Survivors")} survivors, {Bound<int>(map, "Teams")} teams, {map.transform.Find("OtherPlayersParent").childCount} other player marked");
+        Call(map.GetComponent<CombatMaster.View.UI.BRMapWindow>(), "Close");
+        Engine.Run(5);
+    }
+    if (chosenMode == "tdm")
+    {
+        for (var kill = 0; kill < 15; kill++)
+        {
+            Kill();
+            Engine.RunUntil(() => !guest.IsDead);
+        }
+        Console.WriteLine($"-- the host killed {guest.Info} 15 times; player presses the battle perk");
+        Call(View<HudInputController>(), "ButtonUseBattlePerk");
+        Engine.Frame();
+        Console.WriteLine($"[hud] nuke inbound: {Bound<string>(View<MatchScreenUI>(), "NukeTimeLeftFormatted")}");
+        Engine.RunUntil(() => View<NukeScreen>().isActiveAndEnabled, 2000);
+        Console.WriteLine($"[hud] t={Time.time:F0}s nuke screen shown");
+        Console.WriteLine("-- player holds check-watch");
+        Call(View<HudInputController>(), "ButtonCheckWatch(True)");
+        Engine.Run(2);
+        Console.WriteLine($"[watch] K/D {Bound<float>(host.GetComponentInChildren<CombatMaster.View.WatchFaceKillPerDeathViewModel>(), "KillsPerDeath")}");
+    }
+    Telnovik.UI.UIWindow Summary() => hud.GetComponentsInChildren<Telnovik.UI.UIWindow>().FirstOrDefault(window => window != hud.DesktopWindow && window.IsOpened);
+    Engine.RunUntil(() =>
+    {
+        if (guest != null && Fighting() && !guest.IsDead)
+            Kill();
+        return Summary() != null;
+    }, 40000);
+    var summary = Summary();
+    Console.WriteLine($"[summary] t={Time.time:F0}s {summary.GetType().Name}");
+    if (summary is CombatMaster.View.UI.Windows.AfterActionReportWindow)
+        Console.WriteLine("[report] top: " + string.Join(", ", summary.GetComponentsInChildren<CombatMaster.View.UI.ViewModels.NetPlayerInfoViewModel>(true)
+            .Where(card => Bound<bool>(card, "PlayerExist")).Select(card => Bound<string>(card, "Nickname"))) + "; score lines: " +
+            string.Join(", ", summary.GetComponentsInChildren<CombatMaster.View.UI.ViewModels.PlayerScoreLineViewModel>()
+                .Select(line => $"{Bound<string>(line, "Nickname")} {Bound<int>(line, "Kills")}/{Bound<int>(line, "Death")} score {Bound<int>(line, "Score")}")));
+    Console.WriteLine("-- player presses Continue");
+    Call(summary, "Close");
+    Engine.RunUntil(() => app.Loader.Current is Launcher.Launcher && ui != null && ui.DesktopWindow != null && !app.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown, 600);
+    Console.WriteLine($"[app] back in the lobby at t={Time.time:F0}s: {ui.DesktopWindow.GetType().Name}, in game {stateManager.IsInGame}");
+}
