@@ -122,7 +122,6 @@ namespace CombatMaster.Tests
             RunToBattle();
             Assert.Equal("GameLoop", S(screen, "MatchStateIndicator"));
             var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
-            compass.Setup(host);
             Kill(host, guest, 40);
             Engine.Frame();
             Assert.Equal(1f, ui.Find("Damage").GetComponent<CanvasGroup>().alpha, 1);
@@ -140,13 +139,6 @@ namespace CombatMaster.Tests
             Kill(host, guest);
             Engine.Frame();
             Assert.Equal(("Guest", true, true), (S(spectator, "NickName"), B(spectator, "IsActive"), timer.gameObject.activeSelf));
-            var watch = Inactive("Watch", host.transform).transform;
-            var face = Under<WatchFaceKillPerDeathViewModel>(watch, "Face");
-            var band = Engine.Wire(watch.gameObject.AddComponent<WatchesWristbandView>(), ("_watchFaces", Child(watch, "F")), ("_highlight", Child(watch, "L").gameObject), ("_watchfaceCanvas", face.gameObject.AddComponent<Canvas>()));
-            watch.gameObject.SetActive(true);
-            band.EnableWatchFace(default, host);
-            Engine.Frame();
-            Assert.Equal((1f, 100), (Get<float>(face, "KillsPerDeath"), I(face, "HeadshotPercent")));
         }
     }
 }

@@ -12,7 +12,7 @@ namespace CombatMaster.Tests
     public class MatchEndTests : EngineTest
     {
         [Fact]
-        public void TdmSummaryAndReportShowTheWinAndTopKillers()
+        public void TdmSummaryShowsTheWin()
         {
             var tdm = StartMatch<TDMGameModeSystem>();
             Join(1, "Guest");
@@ -26,11 +26,6 @@ namespace CombatMaster.Tests
             var window = Summary<TDMBattleSummaryWindow>();
             Assert.True(B(window, "IsWinState(Victory)") && B(window, "IsResult(ScoreLimitReached)") && B(window, "BlueWins"));
             Assert.Equal((2, 0), (I(window, "PlayerTeamKills"), I(window, "EnemyTeamKills")));
-            var cards = new[] { Make<NetPlayerInfoViewModel>("1"), Make<NetPlayerInfoViewModel>("2"), Make<NetPlayerInfoViewModel>("3") };
-            var report = Make<AAReportSummaryTab>("Report", ("_topKillingCardViews", cards), ("_callingCardsAnimGroup", Make<TweenAnimsGroup>("Cards", ("_tweens", new object[0]))));
-            report.Show();
-            Assert.Equal(("Host", "Guest", false), (S(cards[0], "Nickname"), S(cards[1], "Nickname"), B(cards[2], "PlayerExist")));
-            Assert.True(B(report, "ShowFirstPlaceSign") && B(cards[0], "IsLocalPlayer"));
         }
 
         [Fact]

@@ -18,8 +18,6 @@ namespace CombatMaster.Tests
             Join(1, "Guest");
             RunToBattle();
             var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
-            host.gameObject.AddComponent<CallingCardViewModel>();
-            guest.gameObject.AddComponent<CallingCardViewModel>();
             Kill(guest, host);
             Engine.Run(5);
             var line = Make<PlayerScoreLineViewModel>("Line");
