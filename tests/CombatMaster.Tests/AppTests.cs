@@ -158,7 +158,6 @@ namespace CombatMaster.Tests
                 if (scene.name == "Launcher") LobbyWithPopups();
                 if (scene.name != "ServerMatch") return;
                 BattleScene.Map();
-                new GameObject("Camera").AddComponent<Camera>().tag = "MainCamera";
                 var prefab = BattleScene.Inactive(typeof(T).Name);
                 Engine.Wire(prefab.AddComponent<T>(), ("_playerPrefab", BattleScene.PlayerPrefab()));
                 system = Photon.Bolt.BoltNetwork.Instantiate(prefab, null, Vector3.zero, Quaternion.identity).GetComponent<T>();

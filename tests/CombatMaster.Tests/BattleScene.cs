@@ -59,7 +59,7 @@ namespace CombatMaster.Tests
                 Engine.Wire(Child(group, "Spawn", position).gameObject.AddComponent<PlayerSpawnPoint>(), ("TeamId", team), ("FirstSpawnPriority", priority));
         }
 
-        /// <summary>Team spawn points 1 (west) and 2 (east), free-for-all points north and south, a sky point and a loadout drop.</summary>
+        /// <summary>Team spawn points 1 (west) and 2 (east), free-for-all points north and south, a sky point, a loadout drop and the camera.</summary>
         public static MapLevelDesign Map()
         {
             var map = Inactive("Map");
@@ -74,6 +74,7 @@ namespace CombatMaster.Tests
             var design = Engine.Wire(map.AddComponent<MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm), ("_playersDeathMatchSpawnPointsGroup", dm),
                 ("_brMapLevelDesign", br), ("_sndMapLevelDesign", snd), ("_playersWorkoutSpawnPointsGroup", tdm));
             map.SetActive(true);
+            new GameObject("Camera").AddComponent<Camera>().tag = "MainCamera";
             return design;
         }
 

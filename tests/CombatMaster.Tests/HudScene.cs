@@ -57,7 +57,7 @@ namespace CombatMaster.Tests
             var nuke = Under<NukeScreen>(parts, "Nuke", ("_light", Under<UnityEngine.UI.Image>(parts, "Light")), ("_nukeVideoPlayer", Under<UnityEngine.Video.VideoPlayer>(parts, "Video")));
             nuke.gameObject.SetActive(false);
             Under<MatchScreenUI>(parts, "Screens", ("_nukeScreen", nuke));
-            Engine.Wire(Rect(parts, "Marks").gameObject.AddComponent<PlayerIndicatorManager>(), ("_playerIndicatorPrefab", Inactive("Indicator", assets).AddComponent<CombatMaster.View.UI.ViewModels.PlayerIndicatorViewModel>()));
+            Engine.Wire(Rect(parts, "Marks").gameObject.AddComponent<PlayerIndicatorManager>(), ("_playerIndicatorPrefab", Rect(assets, "Indicator").gameObject.AddComponent<CombatMaster.View.UI.ViewModels.PlayerIndicatorViewModel>()));
             Under<SNDTeamPlayersStatus>(parts, "Snd", ("_sndAnnounceAlives", Under<SNDAnnounceAlivesPlayers>(parts, "Alive", ("_playerTeamText", Under<TextMeshProUGUI>(parts, "Ours")),
                 ("_enemyTeamText", Under<TextMeshProUGUI>(parts, "Theirs")))));
             Under<BRPeopleStatsViewModel>(parts, "People");

@@ -107,7 +107,6 @@ namespace CombatMaster.Tests
         {
             var tdm = StartMatch<TDMGameModeSystem>();
             Join(1, "Guest");
-            new GameObject("Camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
             var ui = Rect(null, "Screens");
             var timer = Under<CountdownTimer>(ui, "Respawn", ("_text", Child(ui, "T").gameObject.AddComponent<TextMeshProUGUI>()));
             var screen = Under<MatchScreenUI>(ui, "Match", ("_damageOverlay", Child(ui, "Damage").gameObject.AddComponent<CanvasGroup>()), ("_respawnTimer", timer));
