@@ -20,6 +20,8 @@ namespace CombatMaster.Tests
         [Fact]
         public void TheHudShowsHeadingMarksPingNukeAndWatchOfAMatchFromTheLobbyAndASecondMatchStarts()
         {
+            var log = new System.Collections.Generic.List<string>();
+            Engine.Log = log.Add;
             AppTests.InMatch<TDMGameModeSystem>("QuickPlay", (state, ui, tdm) =>
             {
                 Join(1, "Guest");
@@ -51,8 +53,10 @@ namespace CombatMaster.Tests
                 LobbyTests.Click((LobbyDesktopWindow)Object.FindObjectOfType<LobbyUIManager>().DesktopWindow, "QuickPlay");
                 Engine.RunUntil(() => state.IsInGame, 100);
                 Join(1, "Guest");
+                Join(2, "Mate");
                 RunToBattle();
-                Assert.Equal("N", S(hud.GetComponentInChildren<CompassViewModel>(), "MainDegree"));
+                Assert.Equal(("N", "Mate"), (S(hud.GetComponentInChildren<CompassViewModel>(), "MainDegree"), S(hud.GetComponentsInChildren<PlayerIndicatorViewModel>(true)[^1], "Nickname")));
+                Assert.DoesNotContain(log, line => line.Contains("Exception"));
             });
         }
 

@@ -46,6 +46,7 @@ namespace CombatMaster.View.UI {
         private void OnBattleStart(Game game, BattleDescriptor obj) {
             var player = game.GetPlayer();
             _system = obj.GameModeSystem;
+            _camera = LocatableGameObject.CameraMain;
             _playerRoot = player.PlayerRoot;
         }
 
