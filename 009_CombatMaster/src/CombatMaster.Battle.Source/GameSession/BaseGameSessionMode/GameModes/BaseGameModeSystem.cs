@@ -156,7 +156,9 @@ namespace CombatMaster.Battle.GameSession
             player.TeamId = returning?.TeamId ?? (Players.Count(p => p.TeamId == 1) > Players.Count(p => p.TeamId == 2) ? 2 : 1);
             player.Kills = returning?.Kills ?? 0;
             player.Deaths = returning?.Deaths ?? 0;
-            player.Perk = GameBins.Entities.Get<BattlePerkInfo>(GameBins.Entities.ProfileFreshData.BattlePerk);
+            // The battle perk the player equipped (a guest in this process, whose profile is not here, a new profile's).
+            var profile = player.IsLocal ? View.Player.Profile : null;
+            player.Perk = GameBins.Entities.Get<BattlePerkInfo>(profile != null ? profile.Arsenal.EquippedBattlePerks[0] : GameBins.Entities.ProfileFreshData.BattlePerk);
         }
 
         public override void SimulateController()
