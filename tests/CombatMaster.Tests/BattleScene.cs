@@ -64,7 +64,7 @@ namespace CombatMaster.Tests
         /// <summary>
         /// Team spawn points 1 (west) and 2 (east), free-for-all points north and south, a sky point, a loadout drop and
         /// the gulag's wait and battle points;
-        /// the S&amp;D bomb at team 2's first point, plant zones A (north) and B (south).
+        /// the S&amp;D bomb at team 2's first point, plant zones A (north) and B (south); the camera.
         /// </summary>
         public static MapLevelDesign Map()
         {
@@ -95,6 +95,7 @@ namespace CombatMaster.Tests
             var design = Engine.Wire(map.AddComponent<MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", tdm), ("_playersDeathMatchSpawnPointsGroup", dm), ("_playersWorkoutSpawnPointsGroup", tdm),
                 ("_brMapLevelDesign", br), ("_sndMapLevelDesign", snd));
             map.SetActive(true);
+            new GameObject("Camera").AddComponent<Camera>().tag = "MainCamera";
             return design;
         }
 

@@ -55,13 +55,13 @@ namespace CombatMaster.Tests
                 ("_xpCounter", xp.GetComponent<XPCounter>()), ("_gulagViewModel", gulagView));
             var parts = hud.transform;
             Engine.Wire(Rect(parts, "Compass").gameObject.AddComponent<CompassViewModel>(), ("_miniDegreesParent", Rect(parts, "Degrees")), ("_playersParent", Rect(parts, "Players")),
-                ("_playerIndicatorPrefab", Inactive("Mark", assets).AddComponent<CompassPlayerIndicator>().gameObject));
+                ("_playerIndicatorPrefab", Rect(assets, "Mark").gameObject.AddComponent<CompassPlayerIndicator>().gameObject));
             Under<HeightMeterViewModel>(parts, "Height", ("_heightMarker", Rect(parts, "Marker")));
             Under<PingCounter>(parts, "Ping");
             var nuke = Under<NukeScreen>(parts, "Nuke", ("_light", Under<UnityEngine.UI.Image>(parts, "Light")), ("_nukeVideoPlayer", Under<UnityEngine.Video.VideoPlayer>(parts, "Video")));
             nuke.gameObject.SetActive(false);
             Under<MatchScreenUI>(parts, "Screens", ("_nukeScreen", nuke));
-            Engine.Wire(Rect(parts, "Marks").gameObject.AddComponent<PlayerIndicatorManager>(), ("_playerIndicatorPrefab", Inactive("Indicator", assets).AddComponent<CombatMaster.View.UI.ViewModels.PlayerIndicatorViewModel>()));
+            Engine.Wire(Rect(parts, "Marks").gameObject.AddComponent<PlayerIndicatorManager>(), ("_playerIndicatorPrefab", Rect(assets, "Indicator").gameObject.AddComponent<CombatMaster.View.UI.ViewModels.PlayerIndicatorViewModel>()));
             Under<SNDTeamPlayersStatus>(parts, "Snd", ("_sndAnnounceAlives", Under<SNDAnnounceAlivesPlayers>(parts, "Alive", ("_playerTeamText", Under<TextMeshProUGUI>(parts, "Ours")),
                 ("_enemyTeamText", Under<TextMeshProUGUI>(parts, "Theirs")))));
             Under<BRPeopleStatsViewModel>(parts, "People");
