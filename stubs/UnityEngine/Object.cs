@@ -59,6 +59,7 @@ namespace UnityEngine
         }
 
         public static T FindObjectOfType<T>(bool includeInactive = false) where T : Object => FindObjectsOfType<T>(includeInactive).FirstOrDefault();
+        public static Object FindObjectOfType(Type type) => Engine.FindAll(type, false).FirstOrDefault();
         public static T[] FindObjectsOfType<T>(bool includeInactive = false) where T : Object => Engine.FindAll(typeof(T), includeInactive).Cast<T>().ToArray();
     }
 
