@@ -50,9 +50,6 @@ namespace CombatMaster.GDI
 
 		public AttachmentInfo() {}
 
-		/// <summary>
-		/// The stat changes of this attachment, in the order of its Mod fields
-		/// </summary>
 		public virtual IEnumerable<ModificationStatsInfo> EnumModificationStatsInfo()
 		{
 			yield return ModDamage;

@@ -1,9 +1,6 @@
 using Cysharp.Threading.Tasks;
 using UnityEngine;
 
-/// <summary>
-/// Switches the app between its modules (launcher, lobby, match): the current one exits and is destroyed, the next one enters.
-/// </summary>
 public class AppModuleLoader
 {
 	private readonly Transform _root;

@@ -5,10 +5,6 @@ using Cysharp.Threading.Tasks;
 using PlayFab;
 using UnityEngine;
 
-/// <summary>
-/// The first scene's root: lives through scene loads and switches the app modules. It loads the game data, signs in,
-/// loads or makes the local profile, connects the friends and chat storage, readies the texts and starts the launcher.
-/// </summary>
 public class TelnovikApp : MonoBehaviour
 {
 	public static TelnovikApp Instance { get; private set; }

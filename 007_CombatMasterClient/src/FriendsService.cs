@@ -1,8 +1,5 @@
 public class FriendsService
 {
-    /// <summary>
-    /// A friend whose status changed
-    /// </summary>
     public struct FriendInfo
     {
     }

@@ -1,6 +1,3 @@
-/// <summary>
-/// Where a profile is kept
-/// </summary>
 public interface IStorage
 {
 }

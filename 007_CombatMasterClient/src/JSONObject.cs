@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 
-/// <summary>
-/// The JSON settings the client saves and loads its data with
-/// </summary>
 public static class JSONObject
 {
     public static readonly JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings
@@ -13,15 +10,9 @@ public static class JSONObject
         Converters = { new StructArrayJsonConverter() }
     };
 
-    /// <summary>
-    /// A copy that shares nothing with the value: written to JSON and read back
-    /// </summary>
     public static T DeepClone<T>(this T value) =>
         JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(value, jsonSerializerSettings), jsonSerializerSettings);
 
-    /// <summary>
-    /// StructArrayN&lt;T&gt; (Telnovik.Utils.StructBuffer) as a JSON array of its elements
-    /// </summary>
     private sealed class StructArrayJsonConverter : JsonConverter
     {
         public override bool CanConvert(Type objectType) =>

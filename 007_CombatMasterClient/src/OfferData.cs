@@ -1,6 +1,3 @@
-/// <summary>
-/// A store offer the client receives
-/// </summary>
 public struct OfferData
 {
 }

@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// An event the client raises: every subscriber is called, in the order it subscribed
-/// </summary>
 public class Signal
 {
     private Action _subscribers;
@@ -14,9 +11,6 @@ public class Signal
     public void Raise() => _subscribers?.Invoke();
 }
 
-/// <summary>
-/// An event the client raises with a value: every subscriber is called with it, in the order it subscribed
-/// </summary>
 public class Signal<T>
 {
     private Action<T> _subscribers;

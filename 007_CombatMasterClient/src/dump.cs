@@ -18,9 +18,6 @@ public struct LootData
   [JsonProperty]
   internal List<BattlePassData> _battlePassDatas;
 
-  /// <summary>
-  /// The loot of a new player: no shop bundle bought, the game data's current battle pass not bought, at its start
-  /// </summary>
   public LootData InitNewLoot() => new LootData
   {
     Version = ProfileStorage.VERSION, _boughtShopBundles = new List<EntityType>(),

@@ -2,17 +2,10 @@ using Photon.Bolt;
 using Photon.Bolt.LagCompensation;
 using UnityEngine;
 
-/// <summary>
-/// Casts shots: finds what a shot hits first and hands the damage to it when it takes damage
-/// </summary>
 public static class RaycastManager
 {
     public const float MaxDistance = 1000f;
 
-    /// <summary>
-    /// Whether the shot hit anything; the damage is the weapon's damage at the distance, times its head multiplier on a
-    /// head hitbox.
-    /// </summary>
     public static bool Cast(BoltEntity attacker, WeaponData weapon, ShotInfo shot, DamageType damageType, out RaycastHit hit, out IRayDamage target)
     {
         target = null;

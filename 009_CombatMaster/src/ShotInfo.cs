@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// One shot: where it starts, where it goes and how many shots it is into the burst
-/// </summary>
 public struct ShotInfo
 {
     public Vector3 Origin;

@@ -1,6 +1,3 @@
-/// <summary>
-/// What a unit state token reports about a unit
-/// </summary>
 public enum UnitStateKind
 {
     None,

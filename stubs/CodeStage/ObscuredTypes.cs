@@ -82,7 +82,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         Type IObscuredValue.PlainType => typeof(string);
     }
 
-    /// <summary>Writes an Obscured* value as its plain value, and reads it back through the plain type.</summary>
     public sealed class ObscuredJsonConverter : JsonConverter
     {
         public override bool CanConvert(Type objectType) => typeof(IObscuredValue).IsAssignableFrom(Nullable.GetUnderlyingType(objectType) ?? objectType);

@@ -107,7 +107,6 @@ namespace DG.Tweening.Core
     public delegate T DOGetter<out T>();
     public delegate void DOSetter<in T>(T pNewValue);
 
-    /// <summary>A tween of a value from where it is at its start to an end value (T1 and T2 are the same here).</summary>
     public sealed class TweenerCore<T1, T2, TPlugOptions> : Tweener where TPlugOptions : struct
     {
         private readonly DOGetter<T1> _getter;

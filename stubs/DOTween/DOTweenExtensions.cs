@@ -23,7 +23,6 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
-        /// <summary>Stops the tween for good; with complete, first puts it on its end value (OnComplete fires).</summary>
         public static void Kill(this Tween t, bool complete = false) => t.Finish(complete);
     }
 

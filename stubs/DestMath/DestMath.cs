@@ -13,7 +13,6 @@ namespace Dest.Math
         public Vector3 Direction => (P1 - P0).normalized;
         public float Length => (P1 - P0).magnitude;
 
-        /// <summary>The point of the segment nearest to the given point.</summary>
         public Vector3 Project(Vector3 point) =>
             Length < 1e-6f ? P0 : P0 + Direction * Mathf.Clamp(Vector3.Dot(point - P0, Direction), 0f, Length);
     }

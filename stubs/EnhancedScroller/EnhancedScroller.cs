@@ -26,13 +26,10 @@ namespace EnhancedUI.EnhancedScroller
 
         public IEnhancedScrollerDelegate Delegate { get; set; }
 
-        /// <summary>The cell views of the last reload, in data order.</summary>
         public IReadOnlyList<EnhancedScrollerCellView> Cells => _cells;
 
-        /// <summary>A new cell view from the prefab, under the scroller.</summary>
         public EnhancedScrollerCellView GetCellView(EnhancedScrollerCellView cellPrefab) => Instantiate(cellPrefab, transform);
 
-        /// <summary>Drops the cell views and builds one per cell the delegate counts.</summary>
         public void ReloadData(float scrollPositionFactor = 0f)
         {
             foreach (var cell in _cells) if (cell) Destroy(cell.gameObject);

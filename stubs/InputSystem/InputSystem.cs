@@ -13,7 +13,6 @@ namespace UnityEngine.InputSystem
         public string name { get; set; }
         public string layout { get; set; }
 
-        /// <summary>Stand-in only: the raw input report the device last sent (a HID pad's bytes).</summary>
         public byte[] RawReport { get; } = new byte[16];
     }
 
@@ -29,7 +28,6 @@ namespace UnityEngine.InputSystem
         public ButtonControl rightTrigger { get; } = new();
         private readonly Dictionary<LowLevel.GamepadButton, ButtonControl> _buttons = new();
 
-        /// <summary>A button by its name; the shoulders, the triggers and the d-pad's sides are the controls above.</summary>
         public ButtonControl this[LowLevel.GamepadButton button] => button switch
         {
             LowLevel.GamepadButton.LeftShoulder => leftShoulder, LowLevel.GamepadButton.RightShoulder => rightShoulder,
@@ -56,14 +54,12 @@ namespace UnityEngine.InputSystem
         public string name { get; }
         public IReadOnlyList<InputBinding> bindings => _bindings;
 
-        /// <summary>Stand-in only: adds a binding as authored in the actions asset.</summary>
         public void AddBinding(string path, string groups) => _bindings.Add(new InputBinding { path = path, groups = groups });
 
         public void ApplyBindingOverride(int bindingIndex, string path) => _bindings[bindingIndex] = _bindings[bindingIndex] with { overridePath = path };
         public void RemoveBindingOverride(int bindingIndex) => ApplyBindingOverride(bindingIndex, null);
     }
 
-    /// <summary>The game's input actions; a collection initializer lists them (stand-in only).</summary>
     public class InputActionAsset : ScriptableObject, IEnumerable<InputAction>
     {
         private readonly List<InputAction> _actions = new();
@@ -83,7 +79,6 @@ namespace UnityEngine.InputSystem.Controls
         private float _value;
         private int _pressFrame = -1;
 
-        /// <summary>Stand-in only: sets the control's value, seen from the next frame on.</summary>
         public void Set(float value)
         {
             if (value >= 0.5f && _value < 0.5f) _pressFrame = Time.frameCount + 1;

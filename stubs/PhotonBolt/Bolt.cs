@@ -32,12 +32,10 @@ namespace Photon.Bolt
         public static bool operator !=(NetworkId a, NetworkId b) => !a.Equals(b);
     }
 
-    /// <summary>Bolt's part of a networked object. This process owns every entity; a connection may be given control.</summary>
     public class BoltEntity : MonoBehaviour
     {
         public NetworkId NetworkId { get; internal set; }
         public bool IsAttached { get; internal set; }
-        /// <summary>The token the entity was instantiated with, as it crossed.</summary>
         public IProtocolToken AttachToken { get; internal set; }
         public BoltConnection Controller { get; private set; }
         public bool HasControl => IsAttached && Controller == null;
@@ -52,7 +50,6 @@ namespace Photon.Bolt
         public UdpEndPoint RemoteEndPoint { get; }
         public IProtocolToken ConnectToken { get; }
         public bool IsConnected { get; private set; } = true;
-        /// <summary>A packet's round trip in seconds: one frame each way in this process.</summary>
         public float PingNetwork => 2f * Engine.FrameStep;
         public float PacketLoss => 0f;
 
@@ -73,7 +70,6 @@ namespace Photon.Bolt
 
     public abstract class EntityBehaviour<TState> : EntityBehaviour where TState : IState { }
 
-    /// <summary>Created when Bolt starts, on a new object, for each class marked [BoltGlobalBehaviour].</summary>
     public abstract class GlobalEventListener : MonoBehaviour
     {
         public virtual void BoltStartBegin() { }
@@ -82,7 +78,6 @@ namespace Photon.Bolt
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class BoltGlobalBehaviourAttribute : Attribute { }
 
-    /// <summary>A global event: Send hands it to every listener added with AddGlobalEventListener.</summary>
     public abstract class Event
     {
         public void Send()
@@ -122,7 +117,6 @@ namespace Photon.Bolt
 
         public static bool IsRunning { get; internal set; }
         public static bool IsServer => IsRunning;
-        /// <summary>The connection to the server: none, this process being the server.</summary>
         public static BoltConnection Server => null;
         public static IProtocolToken SessionToken { get; private set; }
 
@@ -131,7 +125,6 @@ namespace Photon.Bolt
             if (!TokenClasses.Contains(typeof(T))) TokenClasses.Add(typeof(T));
         }
 
-        /// <summary>What the other end receives of a token: its class id and what it wrote, read into a new instance.</summary>
         public static IProtocolToken Transfer(IProtocolToken token)
         {
             if (token == null) return null;
@@ -148,14 +141,11 @@ namespace Photon.Bolt
 
         public static void UpdateSession(IProtocolToken token) => SessionToken = Transfer(token);
 
-        /// <summary>Registers an object for the session callbacks, which it receives by name as Unity sends messages:
-        /// VerifyCanConnect, OnConnected, OnDisconnected, OnSceneLoadLocalDone.</summary>
         public static void AddCallbacks(object callbacks) => Callbacks.Add(callbacks);
 
         public static void AddGlobalEventListener(object listener) => Listeners.Add(listener);
         public static void RemoveGlobalEventListener(object listener) => Listeners.Remove(listener);
 
-        /// <summary>A client at the end point asks to join with its token; null if the server refused it.</summary>
         public static BoltConnection Connect(UdpEndPoint endPoint, IProtocolToken token)
         {
             token = Transfer(token);
@@ -220,7 +210,6 @@ namespace Photon.Bolt.LagCompensation
 {
     public enum BoltHitboxType { Unknown, Body, Head, Limb }
 
-    /// <summary>Marks a collider of an entity as a hitbox of the given type.</summary>
     public class BoltHitbox : MonoBehaviour
     {
         public BoltHitboxType hitboxType = BoltHitboxType.Body;

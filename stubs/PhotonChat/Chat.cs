@@ -50,7 +50,6 @@ namespace Photon.Chat
             return true;
         }
 
-        /// <summary>Hands what reached this client since the last call to its listener.</summary>
         public void Service()
         {
             for (var count = _incoming.Count; count > 0; count--)
@@ -73,7 +72,6 @@ namespace Photon.Chat
             return true;
         }
 
-        /// <summary>Sends to the clients of the target user and echoes to the sender, in the channel "sender:target".</summary>
         public bool SendPrivateMessage(string target, object message)
         {
             if (!CanChat) return false;

@@ -34,7 +34,6 @@ namespace PlayFab
             public readonly Dictionary<string, string> Data = new();
         }
 
-        /// <summary>The title's data (key and value), as the game's maker sets it: the stand-in's own entry, filled by a test or the example.</summary>
         public static readonly Dictionary<string, string> TitleData = new();
 
         private static readonly List<Player> Players = new();
@@ -59,7 +58,6 @@ namespace PlayFab
             resultCallback?.Invoke(new LoginResult { PlayFabId = player.Id });
         }
 
-        /// <summary>Display names are 3 to 25 characters and one player's each.</summary>
         public static void UpdateUserTitleDisplayName(UpdateUserTitleDisplayNameRequest request, Action<UpdateUserTitleDisplayNameResult> resultCallback, Action<PlayFabError> errorCallback)
         {
             var name = request.DisplayName ?? "";
@@ -73,7 +71,6 @@ namespace PlayFab
             }
         }
 
-        /// <summary>The account of the player with the display name (any case).</summary>
         public static void GetAccountInfo(GetAccountInfoRequest request, Action<GetAccountInfoResult> resultCallback, Action<PlayFabError> errorCallback)
         {
             var player = Me == null ? null : Players.Find(p => string.Equals(p.DisplayName, request.TitleDisplayName, StringComparison.OrdinalIgnoreCase));
@@ -95,7 +92,6 @@ namespace PlayFab
             resultCallback?.Invoke(new UpdatePlayerStatisticsResult());
         }
 
-        /// <summary>The players with the statistic, highest value first, from the start position.</summary>
         public static void GetLeaderboard(GetLeaderboardRequest request, Action<GetLeaderboardResult> resultCallback, Action<PlayFabError> errorCallback)
         {
             if (Me == null)
@@ -104,7 +100,6 @@ namespace PlayFab
                 resultCallback?.Invoke(new GetLeaderboardResult { Leaderboard = Board(request.StatisticName).Skip(request.StartPosition).Take(request.MaxResultsCount ?? 10).ToList() });
         }
 
-        /// <summary>The players with the statistic around the caller, the caller in the middle when it has the statistic.</summary>
         public static void GetLeaderboardAroundPlayer(GetLeaderboardAroundPlayerRequest request, Action<GetLeaderboardAroundPlayerResult> resultCallback, Action<PlayFabError> errorCallback)
         {
             if (Me == null)
@@ -119,14 +114,12 @@ namespace PlayFab
             resultCallback?.Invoke(new GetLeaderboardAroundPlayerResult { Leaderboard = mine < 0 ? new List<PlayerLeaderboardEntry>() : board.Skip(start).Take(count).ToList() });
         }
 
-        /// <summary>The server's time: this machine's clock.</summary>
         public static void GetTime(GetTimeRequest request, Action<GetTimeResult> resultCallback, Action<PlayFabError> errorCallback) =>
             resultCallback?.Invoke(new GetTimeResult { Time = DateTime.UtcNow });
 
         public static void GetTitleData(GetTitleDataRequest request, Action<GetTitleDataResult> resultCallback, Action<PlayFabError> errorCallback) =>
             resultCallback?.Invoke(new GetTitleDataResult { Data = TitleData.Where(d => request.Keys == null || request.Keys.Contains(d.Key)).ToDictionary(d => d.Key, d => d.Value) });
 
-        /// <summary>The caller's own data, the keys asked for (all when none).</summary>
         public static void GetUserData(GetUserDataRequest request, Action<GetUserDataResult> resultCallback, Action<PlayFabError> errorCallback)
         {
             if (Me == null)

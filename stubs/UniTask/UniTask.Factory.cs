@@ -16,7 +16,6 @@ namespace Cysharp.Threading.Tasks
 
         public static UniTask<T> FromResult<T>(T value) => new(value);
 
-        /// <summary>Resumes on the next frame's player loop.</summary>
         public static UniTask Yield() => Yield(CancellationToken.None);
 
         public static UniTask Yield(CancellationToken cancellationToken)
@@ -47,17 +46,14 @@ namespace Cysharp.Threading.Tasks
         public static UniTask WaitWhile(Func<bool> predicate, PlayerLoopTiming timing = PlayerLoopTiming.Update,
             CancellationToken cancellationToken = default) => Wait(() => !predicate(), cancellationToken, timing >= PlayerLoopTiming.PreLateUpdate);
 
-        /// <summary>Resumes after LateUpdate of the current frame.</summary>
         public static UniTask WaitForEndOfFrame(MonoBehaviour coroutineRunner) => Wait(() => true, CancellationToken.None, late: true);
 
-        /// <summary>Runs the action on the player loop's next pass.</summary>
         public static void Post(Action action) => Engine.AddAction(() =>
         {
             action();
             return false;
         });
 
-        /// <summary>Completes when every task has; fails with the first failure.</summary>
         public static UniTask WhenAll(params UniTask[] tasks)
         {
             if (tasks.Length == 0) return CompletedTask;
@@ -80,7 +76,6 @@ namespace Cysharp.Threading.Tasks
             return new UniTask(promise);
         }
 
-        /// <summary>Completes with the index of the first task to complete (or its failure).</summary>
         public static UniTask<int> WhenAny(params UniTask[] tasks)
         {
             var promise = new Promise<int>();

@@ -19,7 +19,6 @@ namespace Cysharp.Threading.Tasks
 
         internal UniTask(Promise promise) => _promise = promise;
 
-        /// <summary>A default UniTask is a completed one.</summary>
         public UniTaskStatus Status => _promise?.Status ?? UniTaskStatus.Succeeded;
 
         public Awaiter GetAwaiter() => new(_promise);
@@ -72,7 +71,6 @@ namespace Cysharp.Threading.Tasks
         }
     }
 
-    /// <summary>Return type of fire-and-forget async methods: their exceptions are logged, not observed.</summary>
     [AsyncMethodBuilder(typeof(AsyncUniTaskVoidMethodBuilder))]
     public readonly struct UniTaskVoid
     {

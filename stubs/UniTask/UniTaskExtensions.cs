@@ -9,7 +9,6 @@ namespace Cysharp.Threading.Tasks
 {
     public static class UniTaskExtensions
     {
-        /// <summary>Runs the task without awaiting it; a failure other than cancellation is logged.</summary>
         public static void Forget(this UniTask task)
         {
             var awaiter = task.GetAwaiter();
@@ -20,7 +19,6 @@ namespace Cysharp.Threading.Tasks
             });
         }
 
-        /// <summary>The task, or OperationCanceledException as soon as the token is cancelled.</summary>
         public static UniTask AttachExternalCancellation(this UniTask task, CancellationToken cancellationToken)
         {
             if (!cancellationToken.CanBeCanceled || task.Status != UniTaskStatus.Pending) return task;
@@ -44,7 +42,6 @@ namespace Cysharp.Threading.Tasks
         public static CancellationToken GetCancellationTokenOnDestroy(this MonoBehaviour monoBehaviour) =>
             monoBehaviour.gameObject.GetCancellationTokenOnDestroy();
 
-        /// <summary>A token cancelled when the GameObject is destroyed.</summary>
         public static CancellationToken GetCancellationTokenOnDestroy(this GameObject gameObject)
         {
             if (!gameObject) return new CancellationToken(true);
@@ -71,7 +68,6 @@ namespace Cysharp.Threading.Tasks
 
         public static UniTask.Awaiter GetAwaiter(this AsyncOperation asyncOperation) => asyncOperation.ToUniTask().GetAwaiter();
 
-        /// <summary>Completes when the tween completes or is killed.</summary>
         public static UniTask ToUniTask(this Tween tween)
         {
             if (tween == null || !tween.Active) return UniTask.CompletedTask;

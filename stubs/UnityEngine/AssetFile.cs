@@ -32,10 +32,6 @@ namespace UnityEngine
 
         private AssetFile(string file) => _file = file;
 
-        /// <summary>
-        /// Reads the file: the main asset first, then its sub-assets. <paramref name="created"/> gets them before their
-        /// fields are read, so that files referring to each other find them. Null (and an error logged) if unreadable.
-        /// </summary>
         internal static Object[] Read(string file, Action<Object[]> created)
         {
             var reader = new AssetFile(file);

@@ -79,13 +79,11 @@ namespace UnityEngine
 
 namespace UnityEngine.Audio
 {
-    /// <summary>A mixer asset: groups by path from its master group ("Master/Music/Lobby") and exposed float parameters.</summary>
     public class AudioMixer : Object
     {
         private readonly List<AudioMixerGroup> _groups = new();
         private readonly Dictionary<string, float> _parameters = new();
 
-        /// <summary>Stand-in only: a mixer as authored in the editor, with its group paths and exposed parameters.</summary>
         public AudioMixer(string name, string[] groupPaths, params string[] exposedParameters)
         {
             this.name = name;

@@ -34,10 +34,6 @@ namespace UnityEngine
         public static Vector3 onUnitSphere => new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)).normalized;
     }
 
-    /// <summary>
-    /// Files in any folder named Resources beside the program (the parts' Resources folders are copied there): a
-    /// <c>.asset</c> file is a serialized asset (see AssetFile), any other file a TextAsset. Loaded once per path.
-    /// </summary>
     public static class Resources
     {
         private static readonly System.Collections.Generic.Dictionary<string, Object[]> Loaded = new();

@@ -17,7 +17,6 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>A curve through its keys, linear between them and flat past the ends.</summary>
     [Serializable]
     public class AnimationCurve
     {

@@ -28,7 +28,6 @@ namespace UnityEngine
         public Renderer[] renderers;
     }
 
-    /// <summary>Keeps the level of detail it is forced to (-1: chosen by distance).</summary>
     public class LODGroup : Component
     {
         public int forcedLod = -1;

@@ -18,13 +18,10 @@ namespace UnityEngine
         private static readonly List<Func<bool>> LateActions = new();
         private static readonly Dictionary<(Type, string), MethodInfo> Methods = new();
 
-        /// <summary>Seconds that one frame moves <see cref="Time"/> on.</summary>
         public static float FrameStep = 1f / 60f;
 
-        /// <summary>Writes to the console what the player loop does (Debug.Log included).</summary>
         public static Action<string> Log = Console.WriteLine;
 
-        /// <summary>Runs one frame of the player loop: Start, Update, coroutines and awaiting tasks, LateUpdate, destroys.</summary>
         public static void Frame()
         {
             Time.Advance(FrameStep);
@@ -49,20 +46,17 @@ namespace UnityEngine
                 }
         }
 
-        /// <summary>Runs the given number of frames.</summary>
         public static void Run(int frames)
         {
             for (var i = 0; i < frames; i++) Frame();
         }
 
-        /// <summary>Runs frames until the condition holds; false if it still does not after maxFrames.</summary>
         public static bool RunUntil(Func<bool> condition, int maxFrames = 10000)
         {
             for (var i = 0; i < maxFrames && !condition(); i++) Frame();
             return condition();
         }
 
-        /// <summary>Destroys every object and forgets all pending work: a fresh engine, as for a new test.</summary>
         public static void Reset()
         {
             foreach (var go in GameObjects.ToArray()) if (go && go.transform.parent == null) DestroyNow(go);
@@ -76,11 +70,6 @@ namespace UnityEngine
             Resources.Reset();
         }
 
-        /// <summary>
-        /// Sets serialized fields by name as a scene file would, then runs the deserialization callback. A value for a
-        /// list or array field may be an object[] of its elements; a value for a serialized struct or class may be its
-        /// own (field, value)[].
-        /// </summary>
         public static T Wire<T>(T target, params (string field, object value)[] fields)
         {
             object boxed = target;
@@ -112,7 +101,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Adds work to the player loop after Update (or after LateUpdate); it stays while it returns true.</summary>
         public static void AddAction(Func<bool> keepRunning, bool late = false) => (late ? LateActions : UpdateActions).Add(keepRunning);
 
         private static void RunActions(List<Func<bool>> actions)

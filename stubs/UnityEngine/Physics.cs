@@ -30,7 +30,6 @@ namespace UnityEngine
         public Bounds bounds => new(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size));
     }
 
-    /// <summary>A box collider: a collider, which is a box here already.</summary>
     public class BoxCollider : Collider { }
 
     public class Rigidbody : Component

@@ -13,7 +13,6 @@ namespace UnityEngine
         public Vector3 normal { get; }
         public float distance { get; }
 
-        /// <summary>The signed distance of the point from the plane, positive on the side the normal points to.</summary>
         public float GetDistanceToPoint(Vector3 point) => Vector3.Dot(normal, point) + distance;
     }
 }

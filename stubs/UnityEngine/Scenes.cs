@@ -105,7 +105,6 @@ namespace UnityEngine
             return type.IsInstanceOfType(asset) ? asset : null;
         }
 
-        /// <summary>The asset and the sub-assets listed under it as "name/sub-asset".</summary>
         public Object[] LoadAssetWithSubAssets(string name) =>
             _assets.Keys.Where(k => k.Equals(name, StringComparison.OrdinalIgnoreCase) || k.StartsWith(name + "/", StringComparison.OrdinalIgnoreCase))
                 .Select(k => LoadAsset(k, typeof(Object))).Select(o => { o.name = o.name.Split('/').Last(); return o; }).ToArray();

@@ -86,7 +86,6 @@ namespace UnityEngine.EventSystems
         public GameObject firstSelectedGameObject { get; set; }
         public int pixelDragThreshold { get; set; } = 10;
 
-        /// <summary>Selects the object and sends OnSelect to its select handlers.</summary>
         public void SetSelectedGameObject(GameObject selected)
         {
             currentSelectedGameObject = selected;
@@ -112,7 +111,6 @@ namespace UnityEngine.EventSystems
         public static EventFunction<IPointerUpHandler> pointerUpHandler => (h, d) => h.OnPointerUp((PointerEventData)d);
         public static EventFunction<IPointerClickHandler> pointerClickHandler => (h, d) => h.OnPointerClick((PointerEventData)d);
 
-        /// <summary>Sends the event to every active handler of type T on the target object; true if one took it.</summary>
         public static bool Execute<T>(GameObject target, BaseEventData eventData, EventFunction<T> functor) where T : IEventSystemHandler
         {
             var handled = false;
@@ -141,7 +139,6 @@ namespace UnityEngine.UI
         public Selectable selectOnRight { get; set; }
     }
 
-    /// <summary>A widget the pointer and the selection move over; its state goes through DoStateTransition.</summary>
     public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler, ISelectHandler
     {
         protected enum SelectionState { Normal, Highlighted, Pressed, Selected, Disabled }
@@ -181,7 +178,6 @@ namespace UnityEngine.UI
         private ToggleGroup _group;
         public ToggleEvent onValueChanged { get; set; } = new();
 
-        /// <summary>The group in which at most one toggle is on.</summary>
         public ToggleGroup group
         {
             get => _group;
@@ -240,7 +236,6 @@ namespace UnityEngine.UI
         internal readonly List<Toggle> Toggles = new();
     }
 
-    /// <summary>Scales a canvas to the screen; the canvas draws nothing, so the scale is all it keeps.</summary>
     public class CanvasScaler : UIBehaviour
     {
         protected virtual void HandleScaleWithScreenSize() { }
@@ -251,7 +246,6 @@ namespace UnityEngine
 {
     public class CanvasRenderer : Component { }
 
-    /// <summary>The alpha and input switches of a group of UI objects.</summary>
     public class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1f;
@@ -278,7 +272,6 @@ namespace UnityEngine.UI
         bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera);
     }
 
-    /// <summary>The mesh a graphic fills; nothing is drawn, so it holds nothing.</summary>
     public class VertexHelper
     {
         public void Clear() { }
@@ -326,7 +319,6 @@ namespace UnityEngine.UI
         public float preferredHeight { get; private set; }
         protected List<RectTransform> rectChildren { get; } = new();
 
-        /// <summary>Collects the active RectTransform children to lay out.</summary>
         public virtual void CalculateLayoutInputHorizontal()
         {
             rectChildren.Clear();
@@ -346,7 +338,6 @@ namespace UnityEngine.UI
 
         protected void SetProperty<T>(ref T currentValue, T newValue) => currentValue = newValue;
 
-        /// <summary>Anchors the child to the upper left corner and sets its size and position along one axis.</summary>
         protected void SetChildAlongAxis(RectTransform rect, int axis, float pos, float size)
         {
             rect.anchorMin = rect.anchorMax = Vector2.up;
@@ -371,7 +362,6 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.UI
 {
-    /// <summary>Places its children left to right after the left padding, each keeping its size.</summary>
     public class HorizontalLayoutGroup : LayoutGroup
     {
         public float spacing { get; set; }

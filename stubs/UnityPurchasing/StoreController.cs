@@ -31,7 +31,6 @@ namespace UnityEngine.Purchasing
         private static readonly Dictionary<Product, Entry> Entries = new();
         private static readonly HashSet<string> Approved = new();
 
-        /// <summary>The product with this id, made on the first ask.</summary>
         public static Product GetProduct(string id, ProductType type, string localizedPrice)
         {
             if (Products.TryGetValue(id, out var product)) return product;
@@ -40,7 +39,6 @@ namespace UnityEngine.Purchasing
             return product;
         }
 
-        /// <summary>Answers the purchase: bought only if a test approved it, else not bought.</summary>
         public static void InitiatePurchase(Product product, Action<bool> onResult)
         {
             var entry = Entries[product];
@@ -49,10 +47,8 @@ namespace UnityEngine.Purchasing
             onResult(bought);
         }
 
-        /// <summary>A test's own call: the next purchase of the product is bought.</summary>
         public static void Approve(string id) => Approved.Add(id);
 
-        /// <summary>Forgets every product, receipt and approval.</summary>
         public static void Reset()
         {
             Products.Clear();

@@ -21,7 +21,6 @@ namespace CombatMaster.Tests
         private static readonly EntityType ProfileToken = EntityType.Parse("Resource:15:3"), WeaponToken = EntityType.Parse("Resource:15:4"),
             Skull = EntityType.Parse("Character:0:1"), Wolf = EntityType.Parse("Character:0:3");
 
-        /// <summary>A player's account in the PlayFab stand-in's title (signed in to it), with a display name and statistics.</summary>
         internal static string Account(string name, params (string, int)[] statistics)
         {
             string id = null;
@@ -32,7 +31,6 @@ namespace CombatMaster.Tests
             return id;
         }
 
-        /// <summary>The local player: signed in under a new account, with a new profile of that name.</summary>
         internal static string SignIn(string name, params (string, int)[] statistics)
         {
             var id = Account(name, statistics);
@@ -44,10 +42,8 @@ namespace CombatMaster.Tests
 
         private static T Get<T>(APropertyBindableBehaviour viewModel, string path) => PropertyContext.GetGetFunc<T>(viewModel, path)();
 
-        /// <summary>A window of the lobby's registry, loaded from the asset bundles.</summary>
         private static (string, object) Ref(string field, string name) => (field, new (string, object)[] { ("_windowRef", new AssetRef("ui/windows/" + name)) });
 
-        /// <summary>The lobby header, on the desktop, with texts bound to the profile's double-XP timer and the player's name.</summary>
         internal static PlayerInfoViewModel Header(LobbyUIManager lobby, out Text timer, out Text name)
         {
             var header = new GameObject("PlayerInfo", typeof(RectTransform));

@@ -20,7 +20,6 @@ namespace CombatMaster.Tests
 {
     public class AppTests : EngineTest
     {
-        /// <summary>The first scene (the app root with its loader screen and network) and the launcher scene's lobby UI, built when loaded.</summary>
         private static TelnovikApp App(bool offline)
         {
             var app = new GameObject("App").AddComponent<TelnovikApp>();
@@ -39,7 +38,6 @@ namespace CombatMaster.Tests
             return app;
         }
 
-        /// <summary>The launcher scene's lobby UI: the manager with its desktop and popups registry, as LobbyTests.Lobby without running frames.</summary>
         private static LobbyUIManager LobbyWithPopups()
         {
             AssetBundleLoader.BundlesPath = Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");
@@ -140,11 +138,6 @@ namespace CombatMaster.Tests
 
         private static void InMatch(Action<GameStateManager, PlayerUIManager, TDMGameModeSystem> play) => InMatch("QuickPlay", play);
 
-        /// <summary>
-        /// The app up in its lobby, with the first scene's game state manager, map loader and battle UI (the HUD, the windows'
-        /// bundle refs); the match scene's map, camera and mode entity and the launcher scene's lobby are built as their scenes
-        /// load. The player presses the lobby's button of the mode.
-        /// </summary>
         internal static void InMatch<T>(string button, Action<GameStateManager, PlayerUIManager, T> play) where T : BaseGameModeSystem
         {
             var app = App(offline: false);

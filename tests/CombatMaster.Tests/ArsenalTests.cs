@@ -96,7 +96,6 @@ namespace CombatMaster.Tests
             Assert.False(Get<bool>(preview, "IsShowcaseAnimationPlaying"));
         }
 
-        /// <summary>The camo categories window on the AK, opened, its weapon view model wired or left out.</summary>
         private CamoCategorySelectWindow CamoWindow(bool weaponView, out CamoViewModel equipped)
         {
             PreviewWeaponOpener.Target = Ak;

@@ -12,10 +12,6 @@ using Xunit;
 
 namespace CombatMaster.Tests
 {
-    /// <summary>
-    /// What the battle scene file and its prefabs would hold (a map with its spawn points, a player), and the steps
-    /// the client and the server take to start a match in it
-    /// </summary>
     internal static class BattleScene
     {
         public static readonly EntityType Ak = EntityType.Parse("Weapon:4:1");
@@ -28,7 +24,6 @@ namespace CombatMaster.Tests
             return go;
         }
 
-        /// <summary>An object with a component wired before it wakes, as a scene file gives it.</summary>
         public static T Make<T>(string name, params (string, object)[] fields) where T : Component
         {
             var go = Inactive(name);
@@ -37,7 +32,6 @@ namespace CombatMaster.Tests
             return component;
         }
 
-        /// <summary>A sound of one clip, from its own library.</summary>
         public static Telnovik.Audio.AudioItem Sound(string clip)
         {
             var library = Engine.Wire(ScriptableObject.CreateInstance<Telnovik.Audio.AudioLibrary>(), ("_clips", new object[]
@@ -61,11 +55,6 @@ namespace CombatMaster.Tests
                 Engine.Wire(Child(group, "Spawn", position).gameObject.AddComponent<PlayerSpawnPoint>(), ("TeamId", team), ("FirstSpawnPriority", priority));
         }
 
-        /// <summary>
-        /// Team spawn points 1 (west) and 2 (east), free-for-all points north and south, a sky point, a loadout drop and
-        /// the gulag's wait and battle points;
-        /// the S&amp;D bomb at team 2's first point, plant zones A (north) and B (south); the camera.
-        /// </summary>
         public static MapLevelDesign Map()
         {
             var map = Inactive("Map");
@@ -107,10 +96,6 @@ namespace CombatMaster.Tests
             return box;
         }
 
-        /// <summary>
-        /// The player prefab: root, arming and body turn; camera (lock) root at eye height; body and head hitboxes; the
-        /// third-person view with chest and head bones and its ragdoll (head, spine and an arm).
-        /// </summary>
         public static GameObject PlayerPrefab()
         {
             var player = Inactive("PlayerPrefab").transform;
@@ -140,7 +125,6 @@ namespace CombatMaster.Tests
             return player.gameObject;
         }
 
-        /// <summary>The local player's profile: a new one whose favourite loadout's rifle has the standard magazine, as the arsenal equips it.</summary>
         public static void ProfileWithMagazine()
         {
             GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
@@ -149,7 +133,6 @@ namespace CombatMaster.Tests
             CombatMaster.View.Player.Profile = profile;
         }
 
-        /// <summary>The server starts with the game data and the map loaded, attaches the mode's entity and loads the match's scene.</summary>
         public static T StartMatch<T>(string match = "Match:0:1") where T : BaseGameModeSystem
         {
             BoltLauncher.StartServer();
@@ -167,7 +150,6 @@ namespace CombatMaster.Tests
 
         public static TState Session<TState>() where TState : IBaseGameModeState => (TState)BoltNetwork.SessionToken;
 
-        /// <summary>Runs frames until the round is being fought (the players are free to move).</summary>
         public static void RunToBattle() => Engine.RunUntil(() => BoltNetwork.SessionToken is IBaseGameModeState { Phase: RoundPhase.BattlePlay });
     }
 }

@@ -32,7 +32,6 @@ namespace CombatMaster.Tests
             return effect;
         }
 
-        /// <summary>The host with the rifle of its profile's loadout, and the guest standing 10 m ahead of it, in a round of team deathmatch.</summary>
         private static (PlayerRoot host, PlayerRoot guest, WeaponBase rifle) Duel()
         {
             ProfileWithMagazine();
@@ -44,7 +43,6 @@ namespace CombatMaster.Tests
             return (host, guest, host.Arming.CurrentWeapon);
         }
 
-        /// <summary>The HUD's shoot button, as its prefab holds it, pressed (true) or let go as the pointer does.</summary>
         private static Action<bool> ShootButton(out HudInputController controller)
         {
             controller = Open().GetComponentInChildren<HudInputController>();

@@ -17,7 +17,6 @@ namespace CombatMaster.Tests
 {
     public class FriendsTests : EngineTest
     {
-        /// <summary>A player's friends storage, connected to the chat as the account's id.</summary>
         private static FriendsStorage Chat(string id, string name)
         {
             var storage = new FriendsStorage();
@@ -26,7 +25,6 @@ namespace CombatMaster.Tests
             return storage;
         }
 
-        /// <summary>A list in the view model's object: a scroller filled from the bound collection, a row of type T per item.</summary>
         private static EnhancedScroller List<T>(Component viewModel, string collection) where T : Component
         {
             var row = new GameObject("Row", typeof(RectTransform));
@@ -50,7 +48,6 @@ namespace CombatMaster.Tests
 
         private static T Get<T>(APropertyBindableBehaviour viewModel, string path) => PropertyContext.GetGetFunc<T>(viewModel, path)();
 
-        /// <summary>The app started and signed in (the last of the accounts made), then the lobby: the player's id.</summary>
         private static string Start(out LobbyUIManager lobby)
         {
             new GameObject("App").AddComponent<TelnovikApp>();

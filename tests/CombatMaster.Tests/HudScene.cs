@@ -8,7 +8,6 @@ using static CombatMaster.Tests.BattleScene;
 
 namespace CombatMaster.Tests
 {
-    /// <summary>The battle UI as its prefab is wired (the HUD as the manager's desktop); a view model read as its binders do.</summary>
     internal static class HudScene
     {
         public static T Get<T>(APropertyBindableBehaviour vm, string path) => PropertyContext.GetGetFunc<T>(vm, path)();
@@ -27,7 +26,6 @@ namespace CombatMaster.Tests
         public static T Under<T>(Transform parent, string name, params (string, object)[] fields) where T : Component =>
             Engine.Wire(Child(parent, name).gameObject.AddComponent<T>(), fields);
 
-        /// <summary>The battle UI as the first scene holds it, hidden: the HUD prefab with its parts wired, and the windows' registry.</summary>
         public static PlayerUIManager Build()
         {
             var root = Inactive("PlayerUI");

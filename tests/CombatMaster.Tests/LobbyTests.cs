@@ -17,7 +17,6 @@ namespace CombatMaster.Tests
 {
     public class LobbyTests : EngineTest
     {
-        /// <summary>The lobby scene: the manager with its desktop, windows and popups registries and containers.</summary>
         internal static LobbyUIManager Lobby(out Transform popups)
         {
             AssetBundleLoader.BundlesPath = Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");

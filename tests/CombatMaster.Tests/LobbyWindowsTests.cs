@@ -32,7 +32,6 @@ namespace CombatMaster.Tests
             return go.AddComponent<T>();
         }
 
-        /// <summary>A window object under a plain UI manager, wired by the test, then opened.</summary>
         private static T Open<T>(params (string, object)[] fields) where T : UIWindow
         {
             var root = new GameObject("UI", typeof(RectTransform));
@@ -163,7 +162,6 @@ namespace CombatMaster.Tests
             cheats.EnableTpsMode = false;
         }
 
-        /// <summary>A tab's page, shown while the window's predicate holds, and the button that selects it, as the window's prefab holds them.</summary>
         private static (GameObject, Button) Tab(Component window, string tab, string isActive, string select, System.Action<GameObject> parts = null)
         {
             var page = new GameObject(tab, typeof(RectTransform));

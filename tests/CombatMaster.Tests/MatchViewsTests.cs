@@ -60,7 +60,6 @@ namespace CombatMaster.Tests
             });
         }
 
-        /// <summary>The mode's summary shows at the match's end (with what it shows true); the player's Continue returns to the lobby.</summary>
         private static void Close<T>(PlayerUIManager ui, string shows = null) where T : Telnovik.UI.UIWindow
         {
             Engine.RunUntil(() => ui.GetComponentInChildren<T>() is { IsOpened: true }, 20000);

@@ -22,7 +22,6 @@ using Xunit;
 
 namespace CombatMaster.Tests
 {
-    /// <summary>The lobby as its scene holds it: a UIManager over a desktop, and the overlay; a new player's profile.</summary>
     public abstract class LobbyScene : EngineTest
     {
         protected readonly UIManager Ui;
@@ -42,7 +41,6 @@ namespace CombatMaster.Tests
             Engine.Run(5);
         }
 
-        /// <summary>The registry's opener (or popup) on the instance the scene holds.</summary>
         protected static void Held(ScriptableObject registry, string field, Object instance) =>
             Engine.Wire(registry, (field, new (string, object)[] { (instance is UIWindow ? "_windowInstance" : "_instance", instance) }));
 
@@ -66,7 +64,6 @@ namespace CombatMaster.Tests
             return part;
         }
 
-        /// <summary>Opens the window in the manager with the data its opener would send, and lets it show.</summary>
         protected T Open<T>(T window, object data = null) where T : UIWindow
         {
             Ui.Open(window, data);

@@ -20,9 +20,6 @@ public class EntityTypeFilterAttribute : PropertyAttribute
 	}
 }
 
-/// <summary>
-/// A category and sub-category of entities that a field may hold.
-/// </summary>
 [Serializable]
 public struct SelectableEntityType
 {

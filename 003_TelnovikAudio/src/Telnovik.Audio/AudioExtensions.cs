@@ -6,17 +6,11 @@ namespace Telnovik.Audio
 {
     public static class AudioExtensions
     {
-        /// <summary>
-        /// Переводит источник в группу микшера; если такой группы нет, источник остаётся в своей
-        /// </summary>
         public static void ChangeGroup(this AudioSource source, AudioMixer mixer, string groupName)
         {
             source.outputAudioMixerGroup = mixer.FindMatchingGroups(groupName).FirstOrDefault() ?? source.outputAudioMixerGroup;
         }
 
-        /// <summary>
-        /// Громкость канала (0..1) в открытый параметр микшера "[группа]Volume", в децибелах
-        /// </summary>
         public static void SetQualityVolume(this AudioMixer mixer, int channel, float value)
         {
             var decibels = value > 0.0001f ? 20f * Mathf.Log10(value) : -80f;

@@ -2,10 +2,6 @@ using System.Collections.Generic;
 
 namespace Telnovik.Audio
 {
-    /// <summary>
-    /// Пути групп микшера. Канал клипа - тысячи его ключа (каналы громкости AudioManager:
-    /// 0 - звуки интерфейса, 1 - звуки боя, 30 - музыка лобби, 31 - музыка боя)
-    /// </summary>
     public static class AudioHelpers
     {
         public const string MasterGroup = "Master";

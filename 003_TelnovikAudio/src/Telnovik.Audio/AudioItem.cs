@@ -51,9 +51,6 @@ namespace Telnovik.Audio
                 source.transform.position = position;
         }
 
-        /// <summary>
-        /// Проигрывает до конца; отмена останавливает звук
-        /// </summary>
         public async UniTask PlayAway(CancellationToken calledCT)
         {
             Play();

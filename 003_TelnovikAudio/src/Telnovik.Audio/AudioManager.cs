@@ -94,9 +94,6 @@ namespace Telnovik.Audio
             }
         }
 
-        /// <summary>
-        /// Делает звук проигрываемым, даже если его библиотеку не подключает сцена: при bindToUISource библиотека получает UI-источник
-        /// </summary>
         public static AudioItem LoadAudioItem(AudioItem item, bool bindToUISource)
         {
             if (bindToUISource && item.HasValue && Ref != null)

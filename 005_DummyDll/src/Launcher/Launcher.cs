@@ -7,10 +7,6 @@ using UnityEngine.SceneManagement;
 
 namespace Launcher
 {
-	/// <summary>
-	/// The app module the app starts in: behind the lobby loader, it checks the app's version against the title's,
-	/// loads the launcher scene that holds the lobby UI, and has the lobby update the app and load the lobby.
-	/// </summary>
 	public class Launcher : AppModule
 	{
 		public override async UniTask Enter(object args)

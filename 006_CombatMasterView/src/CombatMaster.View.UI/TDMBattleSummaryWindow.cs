@@ -60,7 +60,6 @@ public class TDMBattleSummaryWindow : SimpleOpenUIWindow<TDMBattleSummaryWindow>
 
     private ITDMGameModeDataState _gameModeDataState;
 
-    /// <summary>The match's result as the session ended it, with the sound of the local team's win, loss or draw.</summary>
     protected override void Show(bool autoHide)
     {
         _gameModeSystem = FindObjectOfType<TDMGameModeSystem>();

@@ -55,7 +55,6 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
       _otherPlayerIcons = new ObjectPool<RectTransform>(_SpawnObject, icon => icon.gameObject.SetActive(true), icon => icon.gameObject.SetActive(false));
    }
 
-   /// <summary>The map follows the match: the local player, the others alive, the loadout drops, the buy stations near, the zones and the helicopter.</summary>
    protected virtual void Update()
    {
       if (_brGameModeSystem == null)
@@ -97,7 +96,6 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
       _loadoutDropData = new LoadoutDropData { Root = ld, UI = icon };
    }
 
-   /// <summary>The other players alive have their marks; a mark goes back to the pool when its player dies or leaves.</summary>
    private void HandlePlayersChanged()
    {
       _playerTd.RemoveAll(data =>
@@ -147,7 +145,6 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
    {
    }
 
-   /// <summary>Places a zone's circle: at its centre, as wide as the zone.</summary>
    private void HandlePostEnum(BRZoneData data, RectTransform parent)
    {
       parent.anchoredPosition = ConvertMapPosToAnchoredUIPosition(new Vector3(data.Center.x, 0f, data.Center.y));
@@ -158,14 +155,12 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
    {
    }
 
-   /// <summary>The outer circle is the zone now, the inner one the zone it closes to.</summary>
    protected virtual void HandleZoneDataChanged()
    {
       HandlePostEnum(_brGameModeSystem.CurrentZone, OuterZone);
       HandlePostEnum(_brGameModeSystem.NextZone, InnerZone);
    }
 
-   /// <summary>While players are still in the helicopter, its path shows with it over the drop point.</summary>
    protected virtual void HandleHelicopterPathDataChanged()
    {
       var flying = _brGameModeDataState.PlayersInHelicopter > 0;
@@ -188,13 +183,11 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
       Player.localRotation = Quaternion.Euler(0f, 0f, _GetRotation(player.transform.eulerAngles.y));
    }
 
-   /// <summary>A heading on the map's face, which turns the other way.</summary>
    protected float _GetRotation(float rotation)
    {
       return -rotation;
    }
 
-   /// <summary>A map point (x, z) on the map's image, the map's size scaled to the image's width.</summary>
    protected Vector2 ConvertMapPosToAnchoredUIPosition(Vector3 mapPos)
    {
       return new Vector2(mapPos.x, mapPos.z) * (_holderRect.width / _matchInfo.MapSize);

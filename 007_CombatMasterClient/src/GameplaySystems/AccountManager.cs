@@ -41,7 +41,6 @@ public partial class AccountManager
     return (false, app.Major < target.Major || app.Minor < target.Minor ? AppVersionStatus.UpdateRequired : AppVersionStatus.UpdateAvailable);
   }
 
-  /// <summary>The version the title asks for (its "AppVersion" data), null when it sets none.</summary>
   public async UniTask<string> GetTargetAppVersion()
   {
     var (data, _) = await Call<PlayFab.ClientModels.GetTitleDataRequest, PlayFab.ClientModels.GetTitleDataResult>(PlayFabClientAPI.GetTitleData, new() { Keys = new List<string> { AppVersion } });
@@ -74,8 +73,6 @@ public partial class AccountManager
 
   }
 
-  /// <summary>Signs in with the device's id (an account is made on the first time), then reads the server time and the
-  /// player's profile saved in the account, or makes a new one and saves it there.</summary>
   public async UniTask<(bool result, string ip, ProfileStorage profileStorage)> Login(string customId)
   {
     var (login, _) = await Call<PlayFab.ClientModels.LoginWithCustomIDRequest, PlayFab.ClientModels.LoginResult>(PlayFabClientAPI.LoginWithCustomID, new() { CustomId = customId, CreateAccount = true });
@@ -90,7 +87,6 @@ public partial class AccountManager
     return (true, "127.0.0.1", profile);
   }
 
-  /// <summary>A PlayFab call, awaited: its result, or its error.</summary>
   static async UniTask<(TResult result, PlayFabError error)> Call<TRequest, TResult>(Action<TRequest, Action<TResult>, Action<PlayFabError>> call, TRequest request) where TResult : class
   {
     (TResult, PlayFabError)? answer = null;

@@ -197,7 +197,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             }
         }
 
-        /// <summary>The kills, deaths and hits of the player this body belongs to, as the match counts them.</summary>
         public PlayerStatSheet GetCurrentStatSheet() => GetComponentInParent<PlayerRoot>()?.Info is { } info ? new PlayerStatSheet(info) : null;
 
         public Animator GetAnimator()
@@ -386,7 +385,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             }
         }
 
-        /// <summary>The hands are seen in first person only, the body in third person only.</summary>
         public void ApplyViewLayer(PlayerViewLayer viewLayer = PlayerViewLayer.None, bool force = false)
         {
             foreach (var renderer in _renderers)

@@ -93,15 +93,10 @@ namespace CombatMaster.Battle
                 _brMapLevelDesign.Init();
         }
 
-        /// <summary>A spawn point of the team (0: every player for himself) for a player entering the fight.</summary>
         public PlayerSpawnPoint ChooseSpawnPoint(int teamId, IReadOnlyCollection<Vector3> enemies, bool usePriorityPoints) =>
             ChooseSpawnPoint(teamId switch { 0 => _playersDeathMatchSpawnPoints, 1 => _playersTdmSpawnPointsTeam1, 2 => _playersTdmSpawnPointsTeam2, _ => _playersTdmSpawnPoints },
                 enemies, usePriorityPoints);
 
-        /// <summary>
-        /// The point farthest from the nearest enemy, among the priority points when asked and there are some (the
-        /// first of them when there is no enemy).
-        /// </summary>
         public static PlayerSpawnPoint ChooseSpawnPoint(PlayerSpawnPoint[] points, IReadOnlyCollection<Vector3> enemies, bool usePriorityPoints)
         {
             var candidates = usePriorityPoints && points.Any(p => p.FirstSpawnPriority) ? points.Where(p => p.FirstSpawnPriority) : points;

@@ -142,7 +142,6 @@ namespace CombatMaster.Battle
       SetLodState(value ? LodState.ForceLod0 : LodState.Auto);
     }
 
-    /// <summary>The bounds of the weapon's renderers, leaving out those its bounds ignore.</summary>
     public Bounds GetRendererBounds()
     {
       _renderersBuffer.Clear();
@@ -160,7 +159,6 @@ namespace CombatMaster.Battle
     {
     }
 
-    /// <summary>Colours the detail mask of every material with the weapon's detail colour (white without one).</summary>
     protected void ApplyBlueprints()
     {
       var detailColor = GDI.Managers.GameBins.Entities?.Get<DetailColorAttachmentInfo>(_weaponData.GetAttachment(AttachmentSlot.DetailColor));

@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace CombatMaster
 {
-    /// <summary>
-    /// A gulag duel: two dead players fight for their way back into the match; after its time, an overtime
-    /// </summary>
     public class GulagDuel
     {
         public PlayerBaseInfo PlayerA;

@@ -5,10 +5,6 @@ using UnityEngine;
 
 namespace CombatMaster
 {
-    /// <summary>
-    /// A battle royale's gulag: dead players wait in it in turn and fight two by two; the winner goes back into the
-    /// match, the loser leaves the gulag
-    /// </summary>
     public class GulagService
     {
         public float DuelDuration = 30f;
@@ -25,7 +21,6 @@ namespace CombatMaster
             StartNextDuel();
         }
 
-        /// <summary>The duel is over (the winner goes back into the match, the loser leaves); the next two waiting fight.</summary>
         public void EndDuel()
         {
             var duel = CurrentDuel;

@@ -9,10 +9,6 @@ using Object = UnityEngine.Object;
 
 namespace Telnovik.AssetBundles
 {
-	/// <summary>
-	/// Resolves addressable names and scene names to the bundles that hold them, loads those bundles from the
-	/// build target's folder (its "catalog" file lists "name&lt;TAB&gt;bundle" a line) and loads assets and scenes out of them.
-	/// </summary>
 	public static class AssetBundleLoader
 	{
 		public static string BundlesPath { get; set; } = Path.Combine(Application.streamingAssetsPath, TelnovikAssetBundlesConstants.BuildTarget);

@@ -5,9 +5,6 @@ using UnityEngine;
 
 namespace Telnovik.Synchronizer
 {
-    /// <summary>
-    /// Server error codes by table, read from Resources/DTO/&lt;type name&gt;: TSV rows, code in column 0, message in column 5
-    /// </summary>
     public static class DTO
     {
         public static readonly Dictionary<int, ErrorBody> data = Load((code, message) => new ErrorBody { Code = code, Message = message });

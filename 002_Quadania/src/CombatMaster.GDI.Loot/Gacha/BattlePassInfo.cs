@@ -44,14 +44,8 @@ namespace CombatMaster.GDI.Loot
 
         public byte MaxLevel => LevelsBattlePassItems.Length == 0 ? (byte)0 : LevelsBattlePassItems.Max(item => item.Level);
 
-        /// <summary>
-        /// Experience that the level takes to reach
-        /// </summary>
         public uint GetExperienceOnLevel(byte level) => (uint)LevelsBattlePassItems.Where(item => item.Level == level).Select(item => (long)item.ExpForLevel).DefaultIfEmpty(0).Max();
 
-        /// <summary>
-        /// Experience from the start up to and with the level
-        /// </summary>
         public uint GetTotalExperience(byte level)
         {
             uint total = 0;

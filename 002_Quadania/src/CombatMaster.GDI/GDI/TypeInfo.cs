@@ -18,14 +18,8 @@ namespace CombatMaster.GDI
         public virtual void NewType(GDInfoRuntime runtime) { }
         protected virtual void InitializeTexts() { }
 
-        /// <summary>
-        /// Called once the runtime holds every section, to take what this entity reads from the others
-        /// </summary>
         public virtual void InitWithGDInfo(GDInfoRuntime info) { }
 
-        /// <summary>
-        /// The value a challenge on this entity counts up to; none by default
-        /// </summary>
         public ushort GetChallengeTargetValue(bool isPrefix = false, bool isIgnorePrestige = false) => 0;
 
         protected Sprite GetAssetOrDefault(AssetRef assetRef) => assetRef.IsNone ? null : assetRef.LoadSprite();

@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace CombatMaster.GDI
 {
-    /// <summary>
-    /// A safe zone of a battle royale map: its centre on the map (x, z) and its radius, in metres.
-    /// </summary>
     [Serializable]
     public struct BRZoneData
     {

@@ -3,10 +3,6 @@ using System.Reflection;
 
 namespace CombatMaster.GDI
 {
-    /// <summary>
-    /// The battle highlights by flag: a highlight's name (its flag's), whether a mask holds it, and the score the
-    /// battle info gives it (the field of the same name). A highlight keeps its flags in its private serialized field.
-    /// </summary>
     public static class BattleHighlightExtensions
     {
         private static readonly FieldInfo Data = typeof(BattleHighlight).GetField("_data", BindingFlags.Instance | BindingFlags.NonPublic);

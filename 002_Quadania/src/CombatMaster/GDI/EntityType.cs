@@ -4,10 +4,6 @@ using UnityEngine;
 
 namespace CombatMaster.GDI
 {
-    /// <summary>
-    /// Id of a game entity: its category (bits 24-31), sub-category (bits 16-23) and index in that sub-category (bits 0-15).
-    /// Written in data as a number or as "Category:sub:index".
-    /// </summary>
     [Serializable, JsonConverter(typeof(EntityTypeJsonConverter))]
     public struct EntityType : IEquatable<EntityType>
     {

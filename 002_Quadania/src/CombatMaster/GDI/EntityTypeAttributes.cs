@@ -2,10 +2,6 @@ using System;
 
 namespace CombatMaster.GDI
 {
-    /// <summary>
-    /// Editor metadata on entity classes and id fields: which category (and sub-category) of entity they hold.
-    /// One attribute under the names the files use; nothing reads it at runtime.
-    /// </summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Field)]
     public class EntityTypeAttribute : EntityTypeFilterAttribute
     {
@@ -27,11 +23,9 @@ namespace CombatMaster.GDI
     public sealed class TypeInfoKeyAttribute : EntityTypeAttribute { public TypeInfoKeyAttribute(EntityType.Category category, byte subCategory = 0) : base(category, subCategory) { } }
     public sealed class CategoryAttribute : EntityTypeAttribute { public CategoryAttribute(EntityType.Category category, byte subCategory = 0) : base(category, subCategory) { } }
 
-    /// <summary>Shown read-only in the inspector.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class ReadOnlyAttribute : UnityEngine.PropertyAttribute { }
 
-    /// <summary>Limits a range field in the inspector.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class MinMaxAttribute : UnityEngine.PropertyAttribute
     {
@@ -39,7 +33,6 @@ namespace CombatMaster.GDI
         public MinMaxAttribute(int min, int max) => (Min, Max) = (min, max);
     }
 
-    /// <summary>Draws a battle highlight field with its flags.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class HighlightAttribute : UnityEngine.PropertyAttribute
     {

@@ -8,10 +8,6 @@ namespace CombatMaster.GDI
         Race
     }
 
-    /// <summary>
-    /// Workout: the kind of workout its matches are; while one runs, the round as its view shows it (the times, the
-    /// targets destroyed), and a reset of the round the player ordered.
-    /// </summary>
     [Serializable]
     public class WorkoutMatchInfoExt : MatchInfoExt
     {

@@ -17,14 +17,8 @@ namespace CombatMaster.GDI.Loot
             public LootItem Loot;
         }
 
-        /// <summary>
-        /// The loot given per level, first level first
-        /// </summary>
         public LevelLoot[] PerLevelInfo => LootItems.Select(loot => new LevelLoot { Loot = loot }).ToArray();
 
-        /// <summary>
-        /// Weight of each loot type this loot rolls from (the item's value)
-        /// </summary>
         public Dictionary<EntityType, int> Table => LootItems.ToDictionary(loot => loot.EntityType, loot => loot.Value);
     }
 }

@@ -3,12 +3,6 @@ using UnityEngine;
 
 namespace Telnovik.Binding
 {
-    /// <summary>
-    /// A component that joins a widget to a member of the nearest view model above it (its <see cref="_input"/>).
-    /// It binds itself on Start, and whenever that view model notifies a change. <see cref="Bind"/> sets the
-    /// binding up; the value of the source given to <see cref="SetupGetters{T}"/> then goes to the sink given to
-    /// <see cref="SetupSetter{T}"/> when bound and on each change notification of its member.
-    /// </summary>
     public abstract class ABinder : MonoBehaviour, IBindableBase
     {
         [SerializeField] protected BindingPath _input = new BindingPath();
@@ -18,10 +12,8 @@ namespace Telnovik.Binding
         private Func<object> _getter;
         private Action<object> _setter;
 
-        /// <summary>This binder's path: <c>My.Getter&lt;T&gt;(transform)</c> reads its member, <c>My.Setter</c> writes it.</summary>
         protected BindingPath My => _input;
 
-        /// <summary>Sets the binding up (<paramref name="unbind"/> false), or drops it before binding elsewhere (true).</summary>
         protected abstract void Bind(bool unbind);
 
         protected virtual void LateUpdate()

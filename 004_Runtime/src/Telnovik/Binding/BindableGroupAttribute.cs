@@ -2,7 +2,6 @@ using System;
 
 namespace Telnovik.Binding
 {
-    /// <summary>Puts a bindable in a named group ("Audio", "UI", "Gamepad" on the settings pages).</summary>
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Method)]
     public sealed class BindableGroupAttribute : Attribute
     {

@@ -5,10 +5,6 @@ namespace Telnovik.Binding
 {
     public static class BindingExtensions
     {
-        /// <summary>
-        /// The T components of this object and of its children, inactive ones too, leaving out the children that
-        /// hold another view model: what lies beneath that one is its own.
-        /// </summary>
         public static IEnumerable<T> GetComponentsOnHierarchy<T>(this Component component)
         {
             foreach (var found in component.GetComponents<T>())

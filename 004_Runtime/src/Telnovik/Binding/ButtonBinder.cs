@@ -5,11 +5,6 @@ using UnityEngine.UI;
 
 namespace Telnovik.Binding
 {
-    /// <summary>
-    /// Calls the bound [Callable] method ("Name" or "Name(argument)") when the Button beside it is clicked. A method of
-    /// one bool named alone (the HUD's "ButtonShoot") is held instead: called with true as the pointer goes down on the
-    /// button, with false as it goes up.
-    /// </summary>
     [RequireComponent(typeof(Button))]
     public class ButtonBinder : ABinder, IPointerDownHandler, IPointerUpHandler
     {

@@ -4,7 +4,6 @@ using System.Linq;
 
 namespace Telnovik.Binding
 {
-    /// <summary>The items a list binder shows (view models or data), a list the view model may change in place.</summary>
     public class Collection
     {
         public Collection(IEnumerable items) => Items = items == null ? new List<object>() : items.Cast<object>().ToList();

@@ -5,12 +5,6 @@ using UnityEngine;
 
 namespace Telnovik.Binding
 {
-    /// <summary>
-    /// Resolves a binding path on a view model: "Name" names a [Bindable] property (or a [Callable] method of no
-    /// argument), "Name(argument)" a method of one argument, called with that argument. Private members and those
-    /// of base classes count. A path naming no such member gives null, with a warning. A call leaves the view model's
-    /// bindings current.
-    /// </summary>
     public static class PropertyContext
     {
         private const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -41,7 +35,6 @@ namespace Telnovik.Binding
             };
         }
 
-        /// <summary>The [Callable] method of one argument of the type that a path with no argument names, or null.</summary>
         public static Action<T> GetCallAction<T>(object context, string path) =>
             Find(context, path, typeof(CallableAttribute), 1) is MethodInfo method && method.GetParameters()[0].ParameterType == typeof(T)
                 ? value => method.Invoke(context, new object[] { value })

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 
 namespace Telnovik.Binding
 {
-    /// <summary>Shows the bound value in the Text beside it.</summary>
     [BindTo(typeof(string)), RequireComponent(typeof(Text))]
     public class TextBinder : ABinder
     {

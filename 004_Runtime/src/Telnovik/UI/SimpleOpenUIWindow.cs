@@ -2,7 +2,6 @@ using System;
 
 namespace Telnovik.UI
 {
-    /// <summary>A window opened through its own <see cref="Opener"/>, which loads its prefab by AssetRef.</summary>
     public abstract class SimpleOpenUIWindow<TWindow> : UIWindow where TWindow : UIWindow
     {
         [Serializable]

@@ -38,7 +38,6 @@ namespace CombatMaster.View.UI
 
 		private int pendingPacketsLoss;
 
-		/// <summary>The ping and packet loss of the connection to the server (none when this peer hosts the match).</summary>
 		private void Update()
 		{
 			var server = Photon.Bolt.BoltNetwork.Server;

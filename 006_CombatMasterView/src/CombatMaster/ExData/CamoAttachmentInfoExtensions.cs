@@ -8,7 +8,6 @@ namespace CombatMaster.ExData
 
         extension(CamoAttachmentInfo camo)
         {
-            /// <summary>The camo's category: its camo type.</summary>
             public string CategoryName => camo.CamoType.ToString();
 
             public string Name => camo.name;

@@ -5,7 +5,6 @@ using CombatMaster.View;
 
 namespace CombatMaster.ExData
 {
-    /// <summary>The unlock challenge of a camo on the weapon being customised: what it asks and how far the weapon is.</summary>
     public static class ChallengeUtils
     {
         private static CamoAttachmentInfo Camo(EntityType camo) => GameBins.Entities.Get<CamoAttachmentInfo>(camo);

@@ -7,15 +7,10 @@ using CombatMaster.View.UI.Commands;
 
 namespace CombatMaster.Master
 {
-    /// <summary>
-    /// The local user's weapon customisation: the weapon being customised (the preview target), its item in the
-    /// favourite loadout, and the detail colour put on it there.
-    /// </summary>
     public static class User
     {
         public static EntityType Weapon => PreviewWeaponOpener.Target;
 
-        /// <summary>The weapon's attachments in the favourite loadout (the loadout's own list), or none.</summary>
         public static List<EntityType> Attachments
         {
             get
@@ -34,7 +29,6 @@ namespace CombatMaster.Master
         public static DetailColorAttachmentInfo GetDetailColor(EntityType weapon) =>
             Attachments.Select(GameBins.Entities.Get<DetailColorAttachmentInfo>).FirstOrDefault(info => info != null);
 
-        /// <summary>Puts the colour on the weapon in place of the one it had (none: takes it off).</summary>
         public static void EquipDetailColor(EntityType weapon, DetailColorAttachmentInfo info)
         {
             var attachments = Attachments;

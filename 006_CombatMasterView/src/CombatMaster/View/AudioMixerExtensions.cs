@@ -6,7 +6,6 @@ namespace CombatMaster.View
     {
         private const float MutedDecibels = -80f;
 
-        /// <summary>Silences a mixer group through its exposed "[group]Volume" parameter, or gives it full volume back.</summary>
         public static void SetMute(this AudioMixer mixer, string group, bool mute) =>
             mixer.SetFloat(group + "Volume", mute ? MutedDecibels : 0f);
 

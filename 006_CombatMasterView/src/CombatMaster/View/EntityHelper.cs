@@ -7,18 +7,15 @@ using CombatMaster.GDI.Managers;
 
 namespace CombatMaster.View
 {
-    /// <summary>The game data's entities as the views look them up, and the local player's hold on them.</summary>
     public static class EntityHelper
     {
         public static IReadOnlyDictionary<EntityType, EmblemInfo> _emblemInfos =>
             GameBins.Entities.Character.Infos.OfType<EmblemInfo>().ToDictionary(info => info.Type);
 
-        /// <summary>The battle pass a tier of which rewards the entity; none when no pass does.</summary>
         public static EntityType GetBattlepass(this EntityType entity) =>
             GameBins.Entities.Loot.Infos.OfType<BattlePassInfo>()
                 .FirstOrDefault(pass => pass.AllBattlePassItems.Any(item => item.LootItems?.Any(loot => loot.EntityType == entity) == true))?.Type ?? default;
 
-        /// <summary>Whether the player wears the emblem, and (available) whether they own it.</summary>
         public static bool IsEquipped(this EntityType emblem, out bool isAvailable)
         {
             var character = LocalProfileController.Instance.Profile.Sure().Raw.Character;

@@ -2,7 +2,6 @@ using UnityEngine;
 
 namespace CombatMaster.View
 {
-    /// <summary>Where a gamepad-navigable element sits on screen.</summary>
     public interface INavigationElement
     {
         Vector2 position { get; }

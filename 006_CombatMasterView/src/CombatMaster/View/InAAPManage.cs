@@ -7,10 +7,6 @@ using UnityEngine.Purchasing;
 
 namespace CombatMaster.View
 {
-    /// <summary>
-    /// In-app purchases through the store: a product per store key (its product id, else the id of what it sells), and
-    /// buying it. The loot of a shop product bought goes to the player's profile.
-    /// </summary>
     public static class InAAPManage
     {
         public static Product GetProduct(StoreKey key, EntityType type, ProductType productType, Price price) =>
@@ -23,8 +19,6 @@ namespace CombatMaster.View
         public static void Buy(Product product, Action<(bool, Product)> onResult) =>
             StoreController.InitiatePurchase(product, bought => onResult((bought, product)));
 
-        /// <summary>Buys the shop loot: for real money through the store, else paid from the profile's hard currency (a free one
-        /// is claimed). Once bought, its items and itself are the player's.</summary>
         public static void BuyProductByEntityType(EntityType type, Action<(bool, Product)> onResult)
         {
             var info = GameBins.Entities.Get<ShopLootInfo>(type);

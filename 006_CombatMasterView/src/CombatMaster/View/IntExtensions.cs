@@ -4,7 +4,6 @@ namespace CombatMaster.View
     {
         public static bool IsZero(this int value) => value == 0;
 
-        /// <summary>The value, or the fallback when it is zero.</summary>
         public static int OrDefault(this int value, int fallback) => value == 0 ? fallback : value;
     }
 }

@@ -8,13 +8,8 @@ using CombatMaster.GDI.Managers;
 
 namespace CombatMaster.View
 {
-    /// <summary>
-    /// The local player: the profile the lobby shows and changes. Its wallet (the bank: one per player) gives a store of
-    /// the loot the player owns; loot bought or won is granted to the profile.
-    /// </summary>
     public class Player
     {
-        /// <summary>The local profile, as its holder keeps it</summary>
         public static ProfileStorage Profile
         {
             get => LocalProfileController.Instance.Profile?.Raw;
@@ -27,7 +22,6 @@ namespace CombatMaster.View
 
         public LootStore GetLootStore() => new LootStore();
 
-        /// <summary>Gives the profile a loot item: a weapon to the arsenal, an operator or a character item to its owned ones, double-XP tokens to its resources.</summary>
         public static void Grant(LootItem item)
         {
             ref var character = ref Profile.Character;
@@ -44,7 +38,6 @@ namespace CombatMaster.View
             else if (owned != null && !owned.Contains(item.EntityType)) owned.Add(item.EntityType);
         }
 
-        /// <summary>The shop bundles the player bought, read while the store is open.</summary>
         public sealed class LootStore : IDisposable
         {
             public bool Contains(EntityType bundle) => Profile.Loot._boughtShopBundles.Contains(bundle);

@@ -3,7 +3,6 @@ using UnityEngine.Audio;
 
 namespace CombatMaster.View
 {
-    /// <summary>The scene's audio mixers as the debug options reach them.</summary>
     public class SRMixers : MonoBehaviour
     {
         public static SRMixers Instance { get; private set; }

@@ -4,7 +4,6 @@ using CombatMaster.GDI.Managers;
 
 namespace CombatMaster.View
 {
-    /// <summary>The shop's products: the shop bundles of the game data, by entity type.</summary>
     public class ShopProduct
     {
         public static ShopProduct Library { get; } = new ShopProduct();

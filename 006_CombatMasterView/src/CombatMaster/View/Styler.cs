@@ -6,7 +6,6 @@ using UnityEngine.UI;
 
 namespace CombatMaster.View
 {
-    /// <summary>An image style of the current theme, applied to the objects it styles.</summary>
     [Serializable]
     public class Styler
     {
@@ -16,7 +15,6 @@ namespace CombatMaster.View
 
         public ImageStyleType ImageStyle => _imageStyle;
 
-        /// <summary>The theme's values for the style, once calculated.</summary>
         public ThemeUIInfo.ImageStyleUIInfo? RuntimeStyle { get; set; }
 
         public IEnumerable<GameObject> RelatedObjects => _relatedObjects;

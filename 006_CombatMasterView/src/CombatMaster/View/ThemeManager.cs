@@ -3,7 +3,6 @@ using CombatMaster.View.UI.UIInfo;
 
 namespace CombatMaster.View
 {
-    /// <summary>Holds the current theme and restyles what uses it when it changes (UIInfo.OnChangeCurrentTheme).</summary>
     public class ThemeManager
     {
         public static readonly ThemeManager Instance = new();

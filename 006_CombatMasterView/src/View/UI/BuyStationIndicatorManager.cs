@@ -31,7 +31,6 @@ namespace CombatMaster.View.UI
             PlayerRoot.LocalPlayerSpawned -= SetLocalPlayer;
         }
 
-        /// <summary>In battle royale, each buy station near enough the local player has its mark over it with its distance.</summary>
         private void LateUpdate()
         {
             if (_gameModeSystem == null)

@@ -43,7 +43,6 @@ public class LocalizationAsset : ScriptableObject
 		}
 	}
 
-	/// <summary>The culture of the asset's language code.</summary>
 	public System.Globalization.CultureInfo Locale => System.Globalization.CultureInfo.GetCultureInfo(_code);
 
 	[global::Il2CppDummyDll.Token(Token = "0x170006DA")]

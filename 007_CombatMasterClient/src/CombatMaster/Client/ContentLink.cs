@@ -4,9 +4,6 @@ using CombatMaster.GDI.Managers;
 
 namespace CombatMaster.Client
 {
-    /// <summary>
-    /// Where the client reaches the content made from the loaded game data
-    /// </summary>
     public class ContentLink
     {
         public static ContentLink Instance { get; } = new ContentLink();
@@ -20,9 +17,6 @@ namespace CombatMaster.Client
 
         public class BattlePassGenerator
         {
-            /// <summary>
-            /// The battle pass of the id in the game data; KeyNotFoundException if the data has none
-            /// </summary>
             public BattlePassInfo GetBattlePass(EntityType battlePassId) => (BattlePassInfo)GameBins.Entities.GetInfo(battlePassId);
         }
     }

@@ -3,9 +3,6 @@ using Newtonsoft.Json;
 
 namespace CombatMaster.GDI
 {
-    /// <summary>
-    /// What a loadout slot holds: the item and the attachments put on it (one per attachment slot)
-    /// </summary>
     [JsonObject(MemberSerialization.Fields)]
     public struct LoadoutItem
     {

@@ -3,9 +3,6 @@ using Newtonsoft.Json;
 
 namespace CombatMaster.GDI
 {
-    /// <summary>
-    /// One of the player's loadouts: its name and what each loadout slot holds
-    /// </summary>
     [JsonObject(MemberSerialization.Fields)]
     public struct WeaponLoadout
     {

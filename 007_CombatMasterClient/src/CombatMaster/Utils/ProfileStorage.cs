@@ -77,7 +77,6 @@ public partial class ProfileStorage
         get { return ref _stats; }
     }
 
-    /// <summary>A match's XP: the player's experience and the current battle pass's progress grow by it.</summary>
     public void AddMatchExperience(uint xp)
     {
         _stats._experience += xp;
@@ -109,9 +108,6 @@ public partial class ProfileStorage
         get { return ref _info; }
     }
 
-    /// <summary>
-    /// The player's name, as the profile's info keeps it
-    /// </summary>
     public string Nickname
     {
         get => _info._name;

@@ -178,7 +178,6 @@ namespace CombatMaster.View.Battle
 			return bounds;
 		}
 
-		/// <summary>The joint of the name (the weapon's joint names) that holds an attachment: the wired one, else a child so named.</summary>
 		public virtual Transform GetCachedJoint(EntityType entityType, string jointName)
 		{
 			var joint = jointName switch
@@ -372,7 +371,6 @@ namespace CombatMaster.View.Battle
 			CacheMaterials(GetComponentsInChildren<Renderer>(true));
 		}
 
-		/// <summary>Groups the renderers by the material they have, which is their default one.</summary>
 		protected void CacheMaterials(IEnumerable<Renderer> renderers)
 		{
 			MaterialDataList.Clear();

@@ -1,8 +1,5 @@
 namespace CombatMaster.Battle
 {
-    /// <summary>
-    /// A place where a target actor appears
-    /// </summary>
     public class ActorSpawnPoint : SpawnPoint
     {
     }

@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle
 {
-    /// <summary>
-    /// A moment of the battle, in seconds of game time
-    /// </summary>
     public readonly struct BattleTime : IComparable<BattleTime>
     {
         public readonly float Seconds;

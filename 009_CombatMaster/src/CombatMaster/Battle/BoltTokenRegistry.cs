@@ -3,9 +3,6 @@ using Photon.Bolt;
 
 namespace CombatMaster.Battle
 {
-    /// <summary>
-    /// Registers the game's token classes when Bolt starts, so that tokens can cross between peers
-    /// </summary>
     [BoltGlobalBehaviour]
     public class BoltTokenRegistry : GlobalEventListener
     {

@@ -3,9 +3,6 @@ using CombatMaster.Battle.GameSession;
 
 namespace CombatMaster.Battle
 {
-    /// <summary>
-    /// The battle's events for the views: a battle started (a game mode's logic started on this peer)
-    /// </summary>
     public static class EventManager
     {
         public static event Action<Game, BattleDescriptor> BattleStart;

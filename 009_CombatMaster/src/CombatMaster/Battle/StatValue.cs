@@ -1,8 +1,5 @@
 namespace CombatMaster.Battle
 {
-    /// <summary>
-    /// A named stat and its value
-    /// </summary>
     public readonly struct StatValue
     {
         public readonly string Name;

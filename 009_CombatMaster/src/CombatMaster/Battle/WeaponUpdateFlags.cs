@@ -1,8 +1,5 @@
 namespace CombatMaster.Battle
 {
-    /// <summary>
-    /// What of a weapon's data a view applies
-    /// </summary>
     [System.Flags]
     public enum WeaponUpdateFlags
     {

@@ -2,9 +2,6 @@ using CombatMaster.GDI;
 
 namespace Photon.Bolt
 {
-    /// <summary>
-    /// A player earned a battle highlight (a kill, a headshot…)
-    /// </summary>
     public class BattleHighlightGlobalEvent : Event
     {
         public NetworkId Player;

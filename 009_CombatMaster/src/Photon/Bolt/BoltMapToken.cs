@@ -3,9 +3,6 @@ using UdpKit;
 
 namespace Photon.Bolt
 {
-    /// <summary>
-    /// The token a battle scene loads with: the map's scene and the match played on it
-    /// </summary>
     public class BoltMapToken : IProtocolToken
     {
         public string mapName;

@@ -2,9 +2,6 @@ using CombatMaster.Battle.GameSession;
 
 namespace Photon.Bolt
 {
-    /// <summary>
-    /// Demon slayer: the slayers and demons still alive, and who won
-    /// </summary>
     public interface IDSGameModeDataState : IBaseGameModeState
     {
         int SlayersAlive { get; set; }

@@ -1,8 +1,5 @@
 namespace Photon.Bolt
 {
-    /// <summary>
-    /// The state of an entity that replicates nothing
-    /// </summary>
     public interface IEmptyState : IState
     {
     }

@@ -2,9 +2,6 @@ using CombatMaster.Battle;
 
 namespace Photon.Bolt
 {
-    /// <summary>
-    /// Search and destroy: the rounds each team won and where the bomb is planted
-    /// </summary>
     public interface ISNDGameModeDataState : IBaseGameModeState
     {
         int BlueTeamWins { get; set; }

@@ -1,8 +1,5 @@
 namespace Photon.Bolt
 {
-    /// <summary>
-    /// A player took damage: from whom, how much, and whether it killed
-    /// </summary>
     public class MakeDamageGlobalEvent : Event
     {
         public NetworkId Attacker;

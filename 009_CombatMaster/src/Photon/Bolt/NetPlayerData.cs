@@ -2,9 +2,6 @@ using CombatMaster.Battle.GameSession;
 
 namespace Photon.Bolt
 {
-    /// <summary>
-    /// A player as the scoreboard shows it: its entity, whether it is a real player, and its state
-    /// </summary>
     public class NetPlayerData
     {
         public BoltEntity Entity;
@@ -14,7 +11,6 @@ namespace Photon.Bolt
         public int Kills;
         public int Deaths;
 
-        /// <summary>A player of the match as the scoreboard shows it.</summary>
         public static NetPlayerData Of(PlayerBaseInfo player) => new NetPlayerData
         {
             Entity = player.Root != null ? player.Root.entity : null, IsPlayer = true, State = player.Root != null ? PlayerState.Normal : PlayerState.Disconnected,

@@ -2,9 +2,6 @@ using CombatMaster.GDI;
 
 namespace Photon.Bolt
 {
-    /// <summary>
-    /// A player used a battle perk (the nuke…)
-    /// </summary>
     public class UseBattlePerkGlobalEvent : Event
     {
         public NetworkId Player;

@@ -2,9 +2,6 @@ using UnityEngine;
 
 namespace Telnovik.Utils.Pooling
 {
-    /// <summary>
-    /// Pool entry for a scene component. TotalCount counts the entries made (a pool's Clear takes its cached ones off)
-    /// </summary>
     public class CachedObject : IPoolable
     {
         public static int TotalCount;

@@ -4,9 +4,6 @@ using UnityEngine;
 
 namespace CombatMaster.GDI.Data
 {
-    /// <summary>
-    /// Loot that gives one of its vehicles, picked at random
-    /// </summary>
     [Serializable, CreateAssetMenu(fileName = "LootVehicleInfo", menuName = "CombatMaster/GDI/LootVehicleInfo")]
     public class LootVehicleInfo : TypeInfo
     {

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 
 namespace CombatMaster.GDI.Loot
 {
-    /// <summary>
-    /// A battle pass reward: the level it opens on, the experience that level takes, and whether only the paid pass gets it
-    /// </summary>
     [Serializable]
     public struct BattlePassItem
     {

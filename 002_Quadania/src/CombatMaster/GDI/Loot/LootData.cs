@@ -2,9 +2,6 @@ using System.Collections.Generic;
 
 namespace CombatMaster.GDI.Loot
 {
-    /// <summary>
-    /// Values a loot item carries by name, such as the amount it rolled
-    /// </summary>
     public class LootData
     {
         private readonly Dictionary<string, object> _values = new();

@@ -1,8 +1,5 @@
 namespace CombatMaster.Presentation.DataConfiguration
 {
-    /// <summary>
-    /// Names of the values a session's loot carries
-    /// </summary>
     public static class SessionParameters
     {
         public static class Loot

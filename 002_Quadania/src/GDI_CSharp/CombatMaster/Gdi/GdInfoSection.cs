@@ -15,9 +15,6 @@ namespace CombatMaster.GDI
         public EntityType.Category Kind => _kind;
         public IEnumerable<TypeInfo> Infos => _types ?? Enumerable.Empty<TypeInfo>();
 
-        /// <summary>
-        /// Builds the section's lookup, then lets the section fill its typed lists (FillInfo, then CreateInfoFromRuntime)
-        /// </summary>
         public virtual void Initialize(GDInfoRuntime runtime)
         {
             _infos = Infos.ToDictionary(info => info.Id);

@@ -32,15 +32,11 @@ namespace Telnovik.UI
         internal short uid => _uid;
         public UIManager Manager => _manager;
         public object HistoryData => _historyData;
-        /// <summary>Shown by the manager (until hidden under another window or closed).</summary>
         public bool IsOpened { get; private set; }
-        /// <summary>Shown and taking the user's input (the top window).</summary>
         public bool IsCanUI { get; set; }
-        /// <summary>Created in a manager and not destroyed: it can be shown.</summary>
         public bool IsReady => GameObject != null;
         public bool IsGasMasked => _isGasMasked;
         public int TransparencyMask => _transparencyMask;
-        /// <summary>The window's object once created in a manager; null before, and once destroyed.</summary>
         public GameObject GameObject => _gameObject;
         public virtual bool IsFullscreen { get; set; }
         public virtual GameObject ExclusiveGameObject => null;
@@ -92,10 +88,6 @@ namespace Telnovik.UI
             IsOpened = IsCanUI = false;
         }
 
-        /// <summary>
-        /// Shows the window (Show, then its show animation), or hides it (Hide, its hide animation) and lets it
-        /// stay visible only if the window over it shows through (<paramref name="mask"/> non-zero).
-        /// </summary>
         public async UniTask<WindowShowResult> RawSetActive(bool active, int mask)
         {
             if (GameObject == null)
@@ -127,7 +119,6 @@ namespace Telnovik.UI
             return WindowShowResult.Success;
         }
 
-        /// <summary>Gives the window the user's input (selecting its last or first selected object), or takes it away.</summary>
         public virtual void SetActiveOperationalState(bool allowOperate)
         {
             var events = EventSystem.current;

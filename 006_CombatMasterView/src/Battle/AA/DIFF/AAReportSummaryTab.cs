@@ -23,7 +23,6 @@ namespace CombatMaster.View.UI {
 
         public void PlayCallingCardAnimation() { _callingCardsAnimGroup.PlayAnim(); }
 
-        /// <summary>The match's top killers, best first, on the cards; the cards left over show no one.</summary>
         public void Show()
         {
             var system = FindObjectOfType<BaseGameModeSystem>();

@@ -28,7 +28,6 @@ namespace CombatMaster.View.UI.Gameplay
                 _view.SetActive(false);
         }
 
-        /// <summary>Once the session holds the state of a mode this view shows, the view takes it up and shows.</summary>
         private void LateUpdate()
         {
             var state = GameModeState;

@@ -30,7 +30,6 @@ namespace CombatMaster.View.UI.Gameplay
                 _target = transform;
         }
 
-        /// <summary>The prompt shows the button's binding on the device in use: the pad's button, else the key.</summary>
         private void RefreshPrompt()
         {
             var gamepad = _supportGamepad && Gamepad.current != null;
@@ -69,10 +68,6 @@ namespace CombatMaster.View.UI.Gameplay
         {
         }
 
-        /// <summary>
-        /// While its target is active (or always), the pad's button, the key (or, with no key, the mouse button)
-        /// presses the target as a pointer would, and lets it go when released.
-        /// </summary>
         private void Update()
         {
             if (!_alwaysActive && !_target.gameObject.activeInHierarchy)

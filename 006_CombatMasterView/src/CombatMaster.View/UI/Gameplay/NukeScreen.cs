@@ -12,7 +12,6 @@ public class NukeScreen : APropertyBindableBehaviour
     
     public void PlayNukeVideo() => _nukeVideoPlayer.Play();
 
-    /// <summary>The nuke's flash: the light over the screen and its video.</summary>
     public void Show()
     {
         gameObject.SetActive(true);

@@ -105,7 +105,6 @@ namespace CombatMaster.View.UI.ViewModels {
 
         public bool withComingSoon { get; set; }
 
-        /// <summary>Shows the bundle as a store list item; selecting it calls back with its type.</summary>
         public ShopBundleViewModel Apply(ShopBundleLootInfo info, Player.LootStore bankStore, Player.LootStore playerStore, Action<EntityType, bool> onSelect, bool isLast)
         {
             Setup(info.Type, type => onSelect(type, false));

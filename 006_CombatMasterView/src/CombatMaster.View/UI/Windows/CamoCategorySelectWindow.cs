@@ -140,7 +140,6 @@ namespace CombatMaster.View.UI.Windows
 
         protected override void Hide(bool instant) { }
 
-        /// <summary>A new orbit preview of the type, where the window's weapon is shown.</summary>
         T InstantiateOrbitPreview<T>() where T : OrbitPreview => new GameObject(typeof(T).Name).AddComponent<T>();
     }
 }

@@ -5,7 +5,6 @@ using UnityEngine.UI;
 
 namespace CombatMaster.View.DOTweenAnim
 {
-    /// <summary>Fades a graphic's alpha to its offset and back, as <see cref="TweenBase"/> plays it.</summary>
     public class TweenColorAlpha : TweenBase
     {
         [SerializeField] private Graphic _graphic;

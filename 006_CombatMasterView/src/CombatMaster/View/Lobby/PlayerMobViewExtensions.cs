@@ -5,7 +5,6 @@ namespace CombatMaster.View.Lobby
 {
     public static class PlayerMobViewExtensions
     {
-        /// <summary>The operator model's holder of a weapon shown in the lobby pose, by name (made empty if the model lacks it).</summary>
         private static Transform Holder(PlayerMobView view, string name)
         {
             var holder = view.transform.Find(name);

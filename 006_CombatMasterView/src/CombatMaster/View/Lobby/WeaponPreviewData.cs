@@ -2,7 +2,6 @@ using CombatMaster.GDI;
 
 namespace CombatMaster.View.Lobby
 {
-    /// <summary>A weapon an operator holds in the lobby preview.</summary>
     public struct WeaponPreviewData
     {
         public EntityType Id;

@@ -5,10 +5,6 @@ using PlayFab.ClientModels;
 
 namespace CombatMaster.View.Local
 {
-    /// <summary>
-    /// A leaderboard row's player: the board's value is their score; their experience and platform are the statistics
-    /// of those names in their profile.
-    /// </summary>
     public static class LeaderboardEntryExtensions
     {
         public const string ExperienceStatistic = "Experience";

@@ -3,7 +3,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>The daily challenges tab: a row per task given today in the player's profile, refreshed when one is claimed.</summary>
     public class AAReportDailyChallengesTab : MonoBehaviour
     {
         [SerializeField] private DailyChallengeTaskViewModel[] _tasks;

@@ -5,7 +5,6 @@ namespace CombatMaster.View.UI
 {
     public class BRMapWindow : SimpleOpenUIWindow<BRMapWindow>
     {
-        /// <summary>The map follows the battle royale under way.</summary>
         protected override void Show(bool fromHistory)
         {
             var system = FindObjectOfType<BRGameModeSystem>();

@@ -2,7 +2,6 @@ using Cysharp.Threading.Tasks;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>Upgrades the player's bond after a battle pass purchase (silver, gold, platinum).</summary>
     public class BondManager
     {
         public static readonly BondManager Instance = new();

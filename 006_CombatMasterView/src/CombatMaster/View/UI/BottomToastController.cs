@@ -3,7 +3,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>The lobby's toast at the bottom of the screen: the last message pushed.</summary>
     public class BottomToastController : APropertyBindableBehaviour
     {
         private static BottomToastController _instance;

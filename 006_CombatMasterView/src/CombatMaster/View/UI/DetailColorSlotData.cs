@@ -2,7 +2,6 @@ using CombatMaster.GDI;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>A detail colour as its cell shows it: the colour, whether its category is open, and its challenge's progress.</summary>
     public struct DetailColorSlotData
     {
         public DetailColorAttachmentInfo info;

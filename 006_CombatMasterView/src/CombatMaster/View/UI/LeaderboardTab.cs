@@ -7,7 +7,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>One leaderboard of the leaderboards window (world-wide or a league's): shown, it lists the board's top players, a row each.</summary>
     public class LeaderboardTab : APropertyBindableBehaviour
     {
         public const int MaxPlayers = 100;
@@ -20,7 +19,6 @@ namespace CombatMaster.View.UI
 
         public IReadOnlyList<LeaderboardPlayerViewModel> Players => _players;
 
-        /// <summary>The statistic the league's board ranks: "WorldWide" for no league.</summary>
         public static string StatisticOf(LeagueType league) => league == LeagueType.None ? "WorldWide" : league.ToString();
 
         private void OnEnable() => Refresh();

@@ -2,10 +2,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>
-    /// Opens a lobby screen by name for the view models that are not windows: "dailychallenges", "battlepass". Another
-    /// name is logged and opens nothing.
-    /// </summary>
     public static class NavigationSystem
     {
         public static void PushView(string view, object data)

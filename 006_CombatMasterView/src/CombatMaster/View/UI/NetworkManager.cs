@@ -6,10 +6,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>
-    /// The connection to the game's servers, when the scene has one: connected once the player is signed in (the
-    /// PlayFab stand-in; no server is reached from this machine), never when set offline.
-    /// </summary>
     public class NetworkManager : MonoBehaviour
     {
         public static NetworkManager Instance { get; private set; }
@@ -22,7 +18,6 @@ namespace CombatMaster.View.UI
 
         public bool IsConnected { get; private set; }
 
-        /// <summary>Runs once connected: at once when it is.</summary>
         public void OnConnect(Func<UniTask> onConnected)
         {
             if (IsConnected) onConnected().Forget();

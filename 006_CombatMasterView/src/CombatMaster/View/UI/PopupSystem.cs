@@ -2,7 +2,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>Shows a lobby popup by name: "emblem_preview" (the 2-D item preview) and "bundle_preview" (the bundle's window).</summary>
     public static class PopupSystem
     {
         public static void PushPopup(string popup, object data)

@@ -4,7 +4,6 @@ using UnityEngine.Purchasing;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>What a purchase gives: the bundle, its rewards (kind and item), its store product and its game data.</summary>
     public class PurchaseResult
     {
         public PurchaseResult(EntityType bundle, (Quadania.RewardItemType, LootItem)[] rewards) => (Bundle, Rewards) = (bundle, rewards);

@@ -6,10 +6,6 @@ using CombatMaster.View.UI.Windows;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>
-    /// A shop bundle's purchase overlay: its rewards and price and, when buyable, buying it through the store. Its result is
-    /// whether it was bought; it closes the overlay once the store answered.
-    /// </summary>
     public class PurchaseResultView : APropertyBindableBehaviour, UIManager.IUIWindowWithResult<bool>
     {
         private PurchaseResult _purchase;

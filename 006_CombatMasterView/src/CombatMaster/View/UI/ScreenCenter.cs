@@ -8,9 +8,6 @@ namespace CombatMaster.View.UI
         PlayerUI
     }
 
-    /// <summary>
-    /// A full screen over the HUD (the player's inventory UI), known by its kind
-    /// </summary>
     public class GameScreen : MonoBehaviour
     {
         public class ScreenTransitions
@@ -29,9 +26,6 @@ namespace CombatMaster.View.UI
         public ScreenTransitions Transitions => new ScreenTransitions(this);
     }
 
-    /// <summary>
-    /// Shows the full screens over the HUD, one at a time: the one shown is the original screen active
-    /// </summary>
     public static class ScreenCenter
     {
         public static GameScreen OriginalScreenActive { get; private set; }

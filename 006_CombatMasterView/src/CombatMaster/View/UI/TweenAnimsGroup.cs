@@ -4,7 +4,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>Tweens played together (a highlight, a level-up); disabled, its tweens stop and do not play.</summary>
     public class TweenAnimsGroup : MonoBehaviour
     {
         [SerializeField] private TweenBase[] _tweens;

@@ -6,14 +6,12 @@ using CombatMaster.Master;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>A weapon's progress in its detail colours: its level, the colours it has, the one put on it.</summary>
     public struct WeaponColorsProgress
     {
         public byte WeaponLevel;
         public List<EntityType> Unlocked;
         public EntityType Equipped;
 
-        /// <summary>The progress of the weapon being customised, from the player's profile.</summary>
         public static WeaponColorsProgress OfWeapon() => new()
         {
             WeaponLevel = Player.Profile.Arsenal.WeaponInfo(User.Weapon).Level,

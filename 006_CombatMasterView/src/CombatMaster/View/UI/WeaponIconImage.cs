@@ -2,7 +2,6 @@ using UnityEngine.UI;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>The image of a weapon's icon.</summary>
     public class WeaponIconImage : Image
     {
     }

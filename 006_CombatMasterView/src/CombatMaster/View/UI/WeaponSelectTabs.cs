@@ -2,7 +2,6 @@ using System;
 
 namespace CombatMaster.View.UI
 {
-    /// <summary>The tabs of the weapon select window, by where a weapon goes in a loadout.</summary>
     [Flags]
     public enum WeaponSelectTabs
     {

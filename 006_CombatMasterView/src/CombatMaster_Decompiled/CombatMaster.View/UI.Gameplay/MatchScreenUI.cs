@@ -86,7 +86,6 @@ namespace CombatMaster.View.UI.Gameplay
 			return MatchState.None;
 		}
 
-		/// <summary>A nuke used counts down to its explosion, with its sound.</summary>
 		public override void OnEvent(UseBattlePerkGlobalEvent evnt)
 		{
 			if (GameBins.Entities.Get<BattlePerkInfo>(evnt.Perk)?.BattlePerksInfoExt is not NukeBattlePerkInfoExt nuke)
@@ -115,10 +114,6 @@ namespace CombatMaster.View.UI.Gameplay
 			PlayerRoot.LocalPlayerSpawned -= OnLocalPlayerAttached;
 		}
 
-		/// <summary>
-		/// The damage overlay fades after a hit, the vignette follows the health lost, the armor flash shows when the
-		/// armor breaks; the last ten seconds of the round sound once.
-		/// </summary>
 		private void Update()
 		{
 			if (_player != null)
@@ -207,10 +202,6 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 		}
 
-		/// <summary>
-		/// The local player hit shows the damage and where it came from, and killed, the time to its respawn; the local
-		/// player's hit confirms with its sound.
-		/// </summary>
 		public override void OnEvent(MakeDamageGlobalEvent evnt)
 		{
 			if (_player == null)

@@ -30,7 +30,6 @@ namespace CombatMaster.View.UI.Gameplay
             _playerCard.gameObject.SetActive(false);
         }
         
-        /// <summary>A highlight the global mask holds waits its turn, unless the same one of the same player already does.</summary>
         public override void OnEvent(BattleHighlightGlobalEvent args)
         {
             var entry = new HighlightEntry { NetId = args.Player, Highlight = args.Highlight };
@@ -41,7 +40,6 @@ namespace CombatMaster.View.UI.Gameplay
                 ShowHighlightsAsync().Forget();
         }
 
-        /// <summary>Shows the banners one at a time: the player's card and the highlight's name.</summary>
         private async UniTaskVoid ShowHighlightsAsync()
         {
             while (_highlights.Count > 0)

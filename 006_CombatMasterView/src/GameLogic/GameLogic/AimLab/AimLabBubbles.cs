@@ -181,7 +181,6 @@ namespace CombatMaster.View.UI.ViewModels
 
         [SerializeField] private float _relightTime = 1f;
 
-        /// <summary>A bubble hit stays dark for the relight time.</summary>
         private void ResetTimeRelight()
         {
             _timeTillRelight = _relightTime;

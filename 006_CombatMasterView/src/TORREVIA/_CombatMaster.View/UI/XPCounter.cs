@@ -95,14 +95,12 @@ namespace CombatMaster.View.UI
         #endregion
 
         #region Handlers
-        /// <summary>The local player's damage to another player adds its points to the counter.</summary>
         public override void OnEvent(MakeDamageGlobalEvent evnt)
         {
             if (IsLocalPlayer(evnt.Attacker) && evnt.Target != evnt.Attacker)
                 AddScore(evnt.Damage);
         }
 
-        /// <summary>A highlight of the local player shows, one after the other, with the score the battle info gives it.</summary>
         public override void OnEvent(BattleHighlightGlobalEvent evnt)
         {
             if (!IsLocalPlayer(evnt.Player))

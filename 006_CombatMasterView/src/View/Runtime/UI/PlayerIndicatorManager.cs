@@ -19,7 +19,6 @@ namespace CombatMaster.View.UI {
 
         private BaseGameModeSystem _system;
 
-        /// <summary>The other players of the local player's team have their marks.</summary>
         private void LateUpdate() {
             if (_playerRoot == null) {
                 return;
@@ -59,7 +58,6 @@ namespace CombatMaster.View.UI {
             return indicator;
         }
 
-        /// <summary>The mark stands over the player's head on the screen, hidden while the player is behind the camera.</summary>
         private void UpdateIndicator(PlayerIndicatorViewModel indicator, PlayerRoot player) {
             var screen = _camera.WorldToScreenPoint(player.transform.position + Vector3.up * _indicatorWorldPosOffset);
             indicator.gameObject.SetActive(screen.z > 0f && !player.IsDead);

@@ -147,7 +147,6 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	{
 	}
 
-	/// <summary>While the local player is dead, another living player is watched (the next one when the watched dies).</summary>
 	private void Update()
 	{
 		if (_localPlayer == null)
@@ -223,7 +222,6 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 		return result;
 	}
 
-	/// <summary>With no respawn, the spectator waits for the next round, or for the match's end once it is done.</summary>
 	[Bindable]
 	private SpectatorTip TipType
 	{

@@ -80,7 +80,6 @@ namespace CombatMaster.View.UI
                 StartMatch(forceMatch).Forget();
         }
 
-        /// <summary>The match is hosted in this process: Bolt starts as its server and loads the match's scene (its map and mode).</summary>
         private static async UniTaskVoid StartMatch(MatchInfo match)
         {
             Photon.Bolt.BoltLauncher.StartServer();

@@ -137,7 +137,6 @@ namespace CombatMaster.View.UI.Gameplay
         {
             _playerRoot = playerRoot;
         }
-        /// <summary>The local player's hit shows the hit marker, in the kill colour for a kill, turned a little.</summary>
         public override void OnEvent(global::Photon.Bolt.MakeDamageGlobalEvent evnt)
         {
             if (_playerRoot == null || evnt.Attacker != _playerRoot.entity.NetworkId || evnt.Target == evnt.Attacker)
@@ -149,10 +148,6 @@ namespace CombatMaster.View.UI.Gameplay
             _hitMarkerTime = Time.time;
             RefreshAll();
         }
-        /// <summary>
-        /// The crosshair fades out while the player is dead and comes back to its size; a hit marker shrinks and,
-        /// after its delay, fades and goes.
-        /// </summary>
         private void Update()
         {
             var shown = _playerRoot != null && !_playerRoot.IsDead;

@@ -21,7 +21,6 @@ namespace CombatMaster.View
 
         public Transform OrbitTransform { get => _orbitTransform; set => _orbitTransform = value; }
 
-        /// <summary>Degrees a second the panel turns its orbit by itself while no one drags it (0: it doesn't).</summary>
         public float AutoRotationSpeed { get; set; }
 
         public void ChangeRangeZ(float min, float max) 

@@ -71,7 +71,6 @@ namespace CombatMaster.View.UI.ViewModels
         private void Update()
         {
         }
-        /// <summary>Shows the player, or no one for null.</summary>
         public void Setup(Photon.Bolt.NetPlayerData playerData, bool isLocalPlayer = false)
         {
             (_playerData, _isLocal) = (playerData, isLocalPlayer);

@@ -177,7 +177,6 @@ namespace CombatMaster.View.UI.Windows
             return assets;
         }
         
-        /// <summary>Hides the popups under the container at once.</summary>
         public void HideImmediate()
         {
             foreach (Transform popup in Container)

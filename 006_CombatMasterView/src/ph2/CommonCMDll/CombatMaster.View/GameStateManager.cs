@@ -26,10 +26,8 @@ namespace CombatMaster.View.UI
    
         }
 
-        /// <summary>Bolt's scene-load callback: Bolt reaches the manager once it started (see <see cref="BoltCallbacks"/>).</summary>
         public void OnSceneLoadLocalDone(string scene, IProtocolToken token) => SceneLoadLocalDone((scene, token)).Forget();
 
-        /// <summary>Registers the scene's game state manager for Bolt's session callbacks each time Bolt starts.</summary>
         [BoltGlobalBehaviour]
         private class BoltCallbacks : GlobalEventListener
         {
@@ -43,7 +41,6 @@ namespace CombatMaster.View.UI
             }
         }
 
-        /// <summary>The match's map is loaded: the game-mode system and the players are attached by Bolt; the HUD shows.</summary>
         private void LoadMatch() => OnSceneLoaded(default).Forget();
       
         public async UniTaskVoid SceneLoadLocalDone(ValueTuple<string, IProtocolToken> data)
@@ -89,7 +86,6 @@ namespace CombatMaster.View.UI
 
         private int _highlightsScore;
 
-        /// <summary>A highlight of the local player counts toward the match's XP and moves its daily tasks.</summary>
         public void OnEvent(BattleHighlightGlobalEvent evnt)
         {
             if (PlayerServer.GetMyPlayerInstance() is { } me && me.entity.NetworkId == evnt.Player)
@@ -101,7 +97,6 @@ namespace CombatMaster.View.UI
 
         public void OnEvent(MatchFinishGlobalEvent evnt) => MatchFinished(evnt.WinnerTeam).Forget();
 
-        /// <summary>The mode ended the match: the XP reaches the profile, the mode's summary shows, and closing it returns to the lobby.</summary>
         private async UniTaskVoid MatchFinished(int winnerTeam)
         {
             IsInGame = false;

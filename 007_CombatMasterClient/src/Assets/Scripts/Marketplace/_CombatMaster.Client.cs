@@ -5,10 +5,6 @@ using CodeStage.AntiCheat.Storage;
 using Newtonsoft.Json;
 using Photon.Chat;
 
-/// <summary>
-/// The local player's friends, and their chat: friend requests travel as private chat messages (an invite, then a
-/// handshake when accepted); the other messages of the chat are handed on
-/// </summary>
 public class FriendsStorage : IChatClientListener
 {
     public const int MaxFriends = 256;
@@ -52,20 +48,16 @@ public class FriendsStorage : IChatClientListener
 
     public FriendsStorage() => CachedFriends = new Dictionary<string, FriendData>();
 
-    /// <summary>The local player's storage, once they are signed in</summary>
     public static FriendsStorage Instance { get; set; }
 
     public ChatClient ChatClient => _chatClient;
 
-    /// <summary>A message of a public channel, or a private one that is not about friendship: channel, sender id, message</summary>
     public event Action<string, string, object> MessageReceived;
 
-    /// <summary>A friend or a request came, or changed status</summary>
     public event Action FriendsChanged;
 
     public IEnumerable<FriendData> Friends(FriendRequestStatus status) => CachedFriends.Values.Where(friend => friend.Status == status);
 
-    /// <summary>Connects the player to the chat under their id; their name goes with their friend requests</summary>
     public void Connect(AuthenticationValues authValues, string nickname)
     {
         _nickname = nickname;
@@ -73,7 +65,6 @@ public class FriendsStorage : IChatClientListener
         _chatClient.Connect(nameof(CombatMaster), "1", authValues);
     }
 
-    /// <summary>Joins the public channels, now or as soon as the chat is connected</summary>
     public void Subscribe(params string[] channels)
     {
         _channels.AddRange(channels);
@@ -81,10 +72,8 @@ public class FriendsStorage : IChatClientListener
             _chatClient.Subscribe(channels);
     }
 
-    /// <summary>Takes in what the chat received since the last call</summary>
     public void Service() => _chatClient?.Service();
 
-    /// <summary>Invites the player: an outgoing request until they accept. Refused for a friend or a player already asked</summary>
     public bool RequestFriend(string id, string name)
     {
         if (CachedFriends.ContainsKey(id) || id == _chatClient?.UserId)
@@ -94,7 +83,6 @@ public class FriendsStorage : IChatClientListener
         return true;
     }
 
-    /// <summary>Accepts an incoming request: the two are friends on both sides. Refused for any other player</summary>
     public bool AcceptFriend(string id)
     {
         if (!CachedFriends.TryGetValue(id, out var friend) || friend.Status != FriendRequestStatus.Incoming)

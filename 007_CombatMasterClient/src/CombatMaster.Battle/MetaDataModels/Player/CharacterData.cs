@@ -20,9 +20,6 @@ namespace CombatMaster
         [JsonProperty] internal EntityType _equippedWristband;
         [JsonProperty] internal WatchFaceData _watchFaceData;
 
-        /// <summary>
-        /// The character of a new player: the game data's fresh emblem, calling card, operator and wristband, owned and equipped
-        /// </summary>
         public CharacterData InitNewCharacter()
         {
             var fresh = GameBins.Entities.ProfileFreshData;

@@ -34,9 +34,6 @@ public struct ArsenalData
 
     private static AttachmentSlot[] _attachmentSlots;
 
-    /// <summary>
-    /// The arsenal of a new player: the game data's fresh loadouts, their weapons owned, its battle perk equipped
-    /// </summary>
     public ArsenalData InitNewArsenal()
     {
         var fresh = GameBins.Entities.ProfileFreshData;

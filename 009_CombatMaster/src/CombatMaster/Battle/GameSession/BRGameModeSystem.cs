@@ -10,10 +10,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// Battle royale: players drop from the sky, go down before they die and do not come back; the last one standing
-    /// wins. A player killed the first time goes to the gulag, waits there for a duel, and drops back in if it wins.
-    /// </summary>
     public class BRGameModeSystem : BaseGameModeSystem<IBRGameModeDataState>
     {
         public class DataState : GameModeState, IBRGameModeDataState
@@ -44,7 +40,6 @@ namespace CombatMaster.Battle.GameSession
 
         private readonly HashSet<PlayerBaseInfo> _sentToGulag = new();
 
-        /// <summary>The safe zone now, and the one it closes to next: one zone of the match's list per zone time.</summary>
         public BRZoneData CurrentZone => Zone(0);
         public BRZoneData NextZone => Zone(1);
 
@@ -58,7 +53,6 @@ namespace CombatMaster.Battle.GameSession
 
         private bool IsInDuel(PlayerBaseInfo player) => Gulag.CurrentDuel != null && (Gulag.CurrentDuel.PlayerA == player || Gulag.CurrentDuel.PlayerB == player);
 
-        /// <summary>Alive in the match: those in the gulag are not, until they win their duel.</summary>
         private bool IsSurvivor(PlayerBaseInfo player) => player.Root != null && !player.Root.IsDead && !Gulag.Queue.Contains(player) && !IsInDuel(player);
 
         private int Survivors => Players.Count(IsSurvivor);
@@ -73,10 +67,6 @@ namespace CombatMaster.Battle.GameSession
             Gulag.DuelStarted += OnGulagDuelStarted;
         }
 
-        /// <summary>
-        /// A player killed the first time goes to the gulag after the respawn delay; a duelist killed in the gulag loses,
-        /// and the other drops back into the match from the sky.
-        /// </summary>
         protected override void OnPlayerDied(PlayerRoot victim, BoltEntity attacker)
         {
             base.OnPlayerDied(victim, attacker);
@@ -91,7 +81,6 @@ namespace CombatMaster.Battle.GameSession
                 SendToGulagAsync(victim.Info).Forget();
         }
 
-        /// <summary>The player waits at the gulag's wait points, in the queue for a duel.</summary>
         private async UniTaskVoid SendToGulagAsync(PlayerBaseInfo player)
         {
             await UniTask.Delay(TimeSpan.FromSeconds(RuleSet.RespawnDelay), cancellationToken: this.GetCancellationTokenOnDestroy());
@@ -102,7 +91,6 @@ namespace CombatMaster.Battle.GameSession
             Gulag.Enter(player);
         }
 
-        /// <summary>The two players of the duel face each other at the gulag's battle points.</summary>
         private void OnGulagDuelStarted(GulagDuel duel)
         {
             var points = MapLevelDesign.Instance.BRMapLevelDesign.PlayersGulagBattleSpawnPoints;

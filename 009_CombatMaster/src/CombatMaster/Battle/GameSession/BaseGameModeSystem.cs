@@ -6,10 +6,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// The server's rules of the match, whatever its mode: the players in it, and the event views wait for to find
-    /// the mode that started
-    /// </summary>
     public abstract class BaseGameModeSystem : EntityBehaviour
     {
         public static event Action<BaseGameModeSystem> Started;
@@ -24,7 +20,6 @@ namespace CombatMaster.Battle.GameSession
 
         protected int AliveCount(int teamId) => Players.Count(p => p.TeamId == teamId && p.Root != null && !p.Root.IsDead);
 
-        /// <summary>Where the players of the other teams who are alive stand.</summary>
         protected List<Vector3> EnemyPositions(PlayerBaseInfo player) =>
             Players.Where(p => p.TeamId != player.TeamId && p.Root != null && p.IsSpawned && !p.Root.IsDead).Select(p => p.Root.transform.position).ToList();
 

@@ -6,10 +6,6 @@ using UdpKit;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// A game mode on its Bolt entity: the connection and spawn steps every mode gives, and the state it publishes
-    /// as the session token
-    /// </summary>
     public abstract class BoltEntityBaseGameModeSystem<TGameModeState> : BaseGameModeSystem where TGameModeState : IBaseGameModeState
     {
         public abstract TGameModeState State { get; }

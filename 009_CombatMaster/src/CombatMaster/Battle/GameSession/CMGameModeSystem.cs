@@ -7,10 +7,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// Combat Master: every player for himself with a few lives; a weapon box drops at a fixed period; the last
-    /// player with lives left wins
-    /// </summary>
     public class CMGameModeSystem : BaseGameModeSystem<ICMGameModeDataState>
     {
         public const int Lives = 3;

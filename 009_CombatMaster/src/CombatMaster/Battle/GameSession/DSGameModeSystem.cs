@@ -4,10 +4,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// Demon slayer: the slayers (team 1) against the demons (team 2), one life each; the side that wipes the other
-    /// wins, and it is a draw when the time is up
-    /// </summary>
     public class DSGameModeSystem : BaseGameModeSystem<IDSGameModeDataState>
     {
         public class DataState : GameModeState, IDSGameModeDataState

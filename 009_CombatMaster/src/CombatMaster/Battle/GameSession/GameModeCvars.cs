@@ -1,8 +1,5 @@
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// A game mode's tunable values
-    /// </summary>
     public class GameModeCvars
     {
         public int MinPlayersToStart = 1;

@@ -3,9 +3,6 @@ using UdpKit;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// The part of every mode's session token that all modes share
-    /// </summary>
     public abstract class GameModeState : IBaseGameModeState
     {
         public Quadania.GameMode Mode { get; set; }

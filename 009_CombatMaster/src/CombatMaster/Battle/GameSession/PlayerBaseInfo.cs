@@ -4,10 +4,6 @@ using Photon.Bolt;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// What the server knows of a player in the match: who it is, its team, its connection (none for the host's own
-    /// player), its body and its score
-    /// </summary>
     public class PlayerBaseInfo
     {
         public byte Id;
@@ -22,7 +18,6 @@ namespace CombatMaster.Battle.GameSession
         public int Deaths;
         public int Headshots;
         public int Bodyshots;
-        /// <summary>Kills since the player last died: a battle perk is ready at its streak.</summary>
         public int KillStreak;
         public bool IsSpawned;
 

@@ -3,9 +3,6 @@ using UdpKit;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// The token a player joins the match with: its id in the room and its name
-    /// </summary>
     public class PlayerConnectData : IProtocolToken
     {
         public byte PlayerId;

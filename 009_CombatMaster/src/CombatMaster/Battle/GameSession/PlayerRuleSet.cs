@@ -1,8 +1,5 @@
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// The rules a game mode puts on its players' bodies
-    /// </summary>
     public class PlayerRuleSet
     {
         public int MaxHealth = 100;

@@ -13,17 +13,10 @@ namespace CombatMaster.Battle.GameSession
 
     public enum ePlantPoint { None, A, B }
 
-    /// <summary>A team as the local player sees it.</summary>
     public enum ePlayerTeam { Player, Enemy }
 
     public enum RuleStateFlag { HaveBomb }
 
-    /// <summary>
-    /// Search and destroy: rounds of one life each; a round goes to the team left standing (to the defenders, team 1,
-    /// when the time is up) and the first team to the rounds to win takes the match. An attacker (team 2) takes the
-    /// bomb from its spawn and plants it in zone A or B by holding the bomb input; planted, it explodes after its time
-    /// (the attackers win the round) unless a defender holds the input at it (defused: the defenders win).
-    /// </summary>
     public class SNDGameModeSystem : BaseGameModeSystem<ISNDGameModeDataState>
     {
         public class DataState : GameModeState, ISNDGameModeDataState
@@ -49,7 +42,6 @@ namespace CombatMaster.Battle.GameSession
             }
         }
 
-        /// <summary>What the HUD shows of the round, seen from the local player's team; FieldChanged when it changes.</summary>
         public class SNDModel
         {
             private readonly SNDGameModeSystem _system;
@@ -97,7 +89,6 @@ namespace CombatMaster.Battle.GameSession
         private float _bombTimeLeft;
         private RoundEndReason _roundEndReason;
 
-        /// <summary>The attacker who carries the bomb, none while it lies or is planted.</summary>
         public PlayerBaseInfo BombCarrier { get; private set; }
 
         public SNDMatchInfoExt MatchInfoExt => MatchInfo?.Extension as SNDMatchInfoExt;
@@ -153,7 +144,6 @@ namespace CombatMaster.Battle.GameSession
             return phase;
         }
 
-        /// <summary>The bomb lies at its spawn, unplanted, and nobody holds the bomb input.</summary>
         private void ResetBomb()
         {
             var spawn = MapLevelDesign.Instance.SNDMapLevelDesign.SndBombSpawnPoint;
@@ -183,10 +173,6 @@ namespace CombatMaster.Battle.GameSession
         private bool IsNearBomb(PlayerBaseInfo player) =>
             player.Root != null && !player.Root.IsDead && Vector3.Distance(player.Root.transform.position, _bomb.transform.position) <= BombReach;
 
-        /// <summary>
-        /// An attacker at the lying bomb takes it (the carrier who dies drops it); the carrier holding the bomb input
-        /// inside a plant zone for the plant time plants it there.
-        /// </summary>
         private bool CarryAndPlantBomb()
         {
             if (BombCarrier != null && (BombCarrier.Root == null || BombCarrier.Root.IsDead))
@@ -214,7 +200,6 @@ namespace CombatMaster.Battle.GameSession
             return true;
         }
 
-        /// <summary>A defender at the planted bomb holding the bomb input for the defuse time defuses it.</summary>
         private bool DefuseBomb()
         {
             var defuser = Players.Find(p => p.TeamId == 1 && IsNearBomb(p));
@@ -232,7 +217,6 @@ namespace CombatMaster.Battle.GameSession
             return defused;
         }
 
-        /// <summary>Whether the player, where it may, has held the bomb input (the HUD's plant button) for the duration.</summary>
         private bool HoldsBombInput(PlayerBaseInfo player, bool allowed, float duration)
         {
             var holding = allowed && player.Root.GameSession.InputController.IsBombPlantOrDefuseActive;

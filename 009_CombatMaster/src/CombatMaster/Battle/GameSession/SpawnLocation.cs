@@ -2,9 +2,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// Where and facing where a player spawns
-    /// </summary>
     public readonly struct SpawnLocation
     {
         public readonly Vector3 Position;

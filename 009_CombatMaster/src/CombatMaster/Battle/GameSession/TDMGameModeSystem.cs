@@ -6,10 +6,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// Team deathmatch: a kill scores for the killer's team; the first team to the score limit, or the team ahead when
-    /// the time is up, wins
-    /// </summary>
     public class TDMGameModeSystem : BaseGameModeSystem<ITDMGameModeDataState>
     {
         public class DataState : GameModeState, ITDMGameModeDataState

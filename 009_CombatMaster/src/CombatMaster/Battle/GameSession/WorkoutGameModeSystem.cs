@@ -6,9 +6,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.GameSession
 {
-    /// <summary>
-    /// Workout: a player trains alone on the map's workout spawn points against the clock
-    /// </summary>
     public class WorkoutGameModeSystem : BaseGameModeSystem<IWorkoutGameModeState>
     {
         public class DataState : GameModeState, IWorkoutGameModeState

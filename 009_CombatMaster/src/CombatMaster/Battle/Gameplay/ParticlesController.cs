@@ -2,9 +2,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.Gameplay
 {
-    /// <summary>
-    /// Plays the particle systems of an effect together
-    /// </summary>
     public class ParticlesController : MonoBehaviour
     {
         public bool IsPlaying => GetComponentInChildren<ParticleSystem>(true) is { isPlaying: true };

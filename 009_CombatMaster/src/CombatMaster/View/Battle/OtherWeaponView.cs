@@ -4,9 +4,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.Battle
 {
-    /// <summary>
-    /// The view of a weapon that is not a firearm (the second blade of dual swords, the bomb)
-    /// </summary>
     public class OtherWeaponView : WeaponView
     {
         private WeaponBase _owner;

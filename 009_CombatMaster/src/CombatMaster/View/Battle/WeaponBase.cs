@@ -8,9 +8,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.Battle
 {
-    /// <summary>
-    /// A weapon in a player's hands: its data, the rounds in its magazine, and equipping it
-    /// </summary>
     public class WeaponBase : MonoBehaviour
     {
         [SerializeField] protected Animator _animator;
@@ -29,7 +26,6 @@ namespace CombatMaster.View.Battle
         public virtual WeaponView WeaponView => _weaponView != null ? _weaponView : GetComponent<WeaponView>();
         public Animator Animator => _animator;
 
-        /// <summary>Puts the weapon in its holder with a full magazine, and gives its view the weapon's look.</summary>
         public virtual void Initialize(WeaponInitializeParameter parameter)
         {
             Data = parameter.Data;
@@ -44,10 +40,8 @@ namespace CombatMaster.View.Battle
             view.UpdateWeaponData(Data).Forget();
         }
 
-        /// <summary>The colour of the tracers of the magazine put on the weapon.</summary>
         public TracerColor Tracer => GameBins.Entities?.Get<MagazineAttachmentInfo>(Data.GetAttachment(AttachmentSlot.Magazine))?.TracerType ?? TracerColor.None;
 
-        /// <summary>A tracer flies to where the shot ends; where it hits, the surface (or the bullet of its tracer colour) shows.</summary>
         public void PlayShotEffects(ShotInfo shot, bool hasHit, RaycastHit hit)
         {
             if (_tracer != null)

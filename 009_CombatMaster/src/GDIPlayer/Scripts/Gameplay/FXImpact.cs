@@ -20,7 +20,6 @@ namespace CombatMaster.Battle.Gameplay
             PrepareAll();
         }
 
-        /// <summary>Stops every impact so that each plays from its start.</summary>
         public void PrepareAll()
         {
             foreach (var impact in _surfaceImpactTypes)
@@ -41,7 +40,6 @@ namespace CombatMaster.Battle.Gameplay
             System.Array.Find(_bulletImpactTypes, impact => impact.TracerType == tracerType)?.Impact.Play();
         }
 
-        /// <summary>Plays the surface's impact, and one of its sounds unless the surface is silent (flag).</summary>
         public void PlaySurfaceImpact(HittableSurface.SurfaceType surfaceType, bool flag)
         {
             var impact = System.Array.Find(_surfaceImpactTypes, surface => surface.Type == surfaceType);

@@ -91,7 +91,6 @@ namespace CombatMaster.View.Battle
 		{
 		}
 		
-		/// <summary>How far the camera moves in to aim: the weapon's own offset, else its category's, else the scope's.</summary>
 		public float GetCameraZoomOffset()
 		{
 			float result = _defaultCameraZoomOffset;

@@ -126,9 +126,6 @@ namespace Telnovik.AssetBundles
     {
         public static T Asset<T>(this AssetRef assetRef) where T : Object => assetRef.LoadAssetTypedSync<T>();
 
-        /// <summary>
-        /// The loaded asset, kept by its caller for reuse
-        /// </summary>
         public static T RecyclePrefab<T>(this T asset) where T : Object => asset;
 
         public static UniTask<T> AsUniTaskResult<T>(this T asset) => UniTask.FromResult(asset);

@@ -45,10 +45,6 @@ namespace CombatMaster.GDI
         Dictionary<EntityType.Category, GdInfoSection> _sections;
         Dictionary<EntityType.Category, byte> hq;
 
-        /// <summary>
-        /// Builds the runtime data from the loaded GDInfo asset: registers every section and its infos,
-        /// then lets each info read what it needs from the others
-        /// </summary>
         public static GDInfoRuntime Create(GDInfo source)
         {
             var runtime = new GDInfoRuntime

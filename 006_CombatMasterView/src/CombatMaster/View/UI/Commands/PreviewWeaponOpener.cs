@@ -4,7 +4,6 @@ using CombatMaster.View.UI.Windows;
 
 namespace CombatMaster.View.UI.Commands
 {
-    /// <summary>The lobby's opener of the item preview (its windows registry's) on the weapon last made the preview target.</summary>
     [Serializable]
     public class PreviewWeaponOpener : ItemPreviewWindow.Opener
     {

@@ -5,7 +5,6 @@ namespace CombatMaster.View.UI.Commands
 {
     public static class ScrollRectCommands
     {
-        /// <summary>Gives the gamepad's selection to the first selectable in the list, if nothing is selected in it.</summary>
         public static void Select(this ScrollRect scrollRect)
         {
             var first = scrollRect.GetComponentInChildren<Selectable>();

@@ -9,10 +9,8 @@ namespace CombatMaster.View.UI.Common
     {
         public static bool IsEmptyOrWhiteSpace(this string text) => string.IsNullOrWhiteSpace(text);
 
-        /// <summary>The "no camo" choice (none equipped).</summary>
         public static bool IsNoneCamoType(EntityType camo) => camo == EntityType.N || camo == EntityType.Null;
 
-        /// <summary>The camo on the weapon being customised in the player's favourite loadout, or none (N).</summary>
         public static EntityType GetEquippedCamoAttachmentInfoEntityType(bool isCompletionist) =>
             User.Attachments.FirstOrDefault(attachment => GameBins.Entities.Get<CamoAttachmentInfo>(attachment) != null) is var camo && camo != EntityType.Null ? camo : EntityType.N;
 

@@ -33,7 +33,6 @@ namespace CombatMaster.View.UI.Gameplay
 			}
 		}
 
-		/// <summary>Every player on a team of its own.</summary>
 		[Bindable]
 		private bool IsSoloMode => _gameModeSystem != null && _gameModeSystem.Players.GroupBy(player => player.TeamId).All(team => team.Count() == 1);
 
@@ -74,7 +73,6 @@ namespace CombatMaster.View.UI.Gameplay
 			return default(int);
 		}
 
-		/// <summary>The stats follow the battle royale under way.</summary>
 		private void Start()
 		{
 			var system = FindObjectOfType<BRGameModeSystem>();
@@ -167,7 +165,6 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 		}
 
-		/// <summary>The survivors' count plays its animation as it drops.</summary>
 		private void Update()
 		{
 			if (_gameModeSystem == null)

@@ -3,7 +3,6 @@ using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.Gameplay
 {
-	/// <summary>A player's name and kills, as the gulag shows the players of a duel (none: no player).</summary>
 	public class BRPlayerStatsViewModel : APropertyBindableBehaviour
 	{
 		private PlayerBaseInfo _player;

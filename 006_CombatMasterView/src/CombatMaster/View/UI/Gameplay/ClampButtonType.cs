@@ -1,8 +1,5 @@
 namespace CombatMaster.View.UI.Gameplay
 {
-    /// <summary>
-    /// Where the touch HUD places a button it moves (beside the pick-up button, at the right edge…)
-    /// </summary>
     public enum ClampButtonType
     {
         Center,

@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Gameplay
 {
-    /// <summary>
-    /// A mark of the compass: its direction's letters (N, NE…) and its tick line
-    /// </summary>
     public class CompassMiniDegree : MonoBehaviour
     {
         [SerializeField] private TMP_Text _label;

@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Gameplay
 {
-    /// <summary>
-    /// Another player's mark on the compass
-    /// </summary>
     public class CompassPlayerIndicator : MonoBehaviour
     {
         public PlayerRoot Player { get; private set; }

@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Gameplay
 {
-    /// <summary>
-    /// A countdown in whole seconds (the respawn's), shown while it runs
-    /// </summary>
     public class CountdownTimer : MonoBehaviour
     {
         [SerializeField] private TextMeshProUGUI _text;

@@ -5,9 +5,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Gameplay
 {
-    /// <summary>
-    /// Search and destroy: announces how many players of a team are left alive, with its sound
-    /// </summary>
     public class SNDAnnounceAlivesPlayers : MonoBehaviour
     {
         [SerializeField] private TextMeshProUGUI _playerTeamText;

@@ -2,10 +2,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Localizations
 {
-    /// <summary>
-    /// The language of the game's texts: ready once the app root chose it. No text table is shipped, so a text is its
-    /// key (L.Get).
-    /// </summary>
     public static class LocalizationManager
     {
         public static bool IsReady { get; private set; }

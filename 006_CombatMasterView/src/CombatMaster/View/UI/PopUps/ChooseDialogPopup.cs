@@ -3,7 +3,6 @@ using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.PopUps
 {
-    /// <summary>A yes/no question: shown with the callback that takes the player's choice.</summary>
     public class ChooseDialogPopup : APropertyBindableBehaviour
     {
         private Action<bool> _onChoose;

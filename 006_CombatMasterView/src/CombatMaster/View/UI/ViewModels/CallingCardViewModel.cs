@@ -5,10 +5,6 @@ using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>
-    /// A player's calling card as a view shows it: on a player's body, the player's nickname, platform and score in the
-    /// match (a base kill's score per kill).
-    /// </summary>
     public class CallingCardViewModel : APropertyBindableBehaviour
     {
         public GamePlatformType EntityPlatform;

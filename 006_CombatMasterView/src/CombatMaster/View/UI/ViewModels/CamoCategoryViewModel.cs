@@ -12,10 +12,6 @@ using UnityEngine.Purchasing;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>
-    /// A camo category of the weapon being customised: its camos, how many the player unlocked, and the price of the
-    /// cheapest shop loot that gives one of its locked camos (found in the background, then applied); selecting it opens its camos.
-    /// </summary>
     public class CamoCategoryViewModel : APropertyBindableBehaviour
     {
         [SerializeField] private EnhancedScrollerCellView _expandingCellView;
@@ -23,7 +19,6 @@ namespace CombatMaster.View.UI.ViewModels
         private List<CamoAttachmentInfo> _camos = new();
         private ShopLootInfo _cheapest;
 
-        /// <summary>The category holding the camo equipped on the weapon, once initialised.</summary>
         public static CamoCategoryViewModel Equipped { get; private set; }
 
         public CamoType Type { get; private set; }

@@ -5,7 +5,6 @@ using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>A kind of double-XP token the player holds: its name, kind, minutes and the count held; picking it activates one.</summary>
     public class DoubleXpTokenViewModel : APropertyBindableBehaviour
     {
         private DoubleXpTokenInfo _info;

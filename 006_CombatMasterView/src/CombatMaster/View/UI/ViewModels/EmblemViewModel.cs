@@ -10,7 +10,6 @@ namespace CombatMaster.View.UI.ViewModels
         // 0 locked, 1 owned, 2 equipped
         private int _iconState;
 
-        /// <summary>The wearer's level as the emblem shows it on a scoreboard line: its number, back colour and icon.</summary>
         public LevelPreset EditablePresetData { get; } = new();
 
         public LevelSprites Sprites { get; } = new();
@@ -19,7 +18,6 @@ namespace CombatMaster.View.UI.ViewModels
 
         public class LevelSprites { public LiveValue<Sprite> Level = new(() => null); }
 
-        /// <summary>Shows the emblem (a preview showing the one selected) with its state read again.</summary>
         public void RefreshBinding(EntityType emblem)
         {
             Setup(emblem, _onEmblemSelected);

@@ -3,7 +3,6 @@ using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>A player in the friends list, or a chat message's sender: their name, new to the player or not, and a request to accept.</summary>
     public class FriendInfoViewModel : APropertyBindableBehaviour
     {
         private FriendData _friend;

@@ -2,9 +2,6 @@ using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>
-    /// The loadout drop's panel in the HUD: its open button shows the loadouts to take
-    /// </summary>
     public class LoadoutViewModel : APropertyBindableBehaviour
     {
         [Bindable]

@@ -7,7 +7,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>The mods of the weapon shown by its weapon view model: a camo category cell per camo type in the game data.</summary>
     public class ModsViewModel : APropertyBindableBehaviour
     {
         [SerializeField] private WeaponViewModel _weapon;

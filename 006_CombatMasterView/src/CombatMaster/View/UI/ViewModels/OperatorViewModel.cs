@@ -5,7 +5,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>An operator as the preview shows it: name, rarity, icon and the colour of their faction.</summary>
     public class OperatorViewModel : APropertyBindableBehaviour
     {
         public OperatorInfo Operator { get; private set; }

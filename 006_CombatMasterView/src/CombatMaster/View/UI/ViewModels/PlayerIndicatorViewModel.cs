@@ -3,9 +3,6 @@ using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>
-    /// The mark over a player on the screen: its name
-    /// </summary>
     public class PlayerIndicatorViewModel : APropertyBindableBehaviour
     {
         private PlayerRoot _player;

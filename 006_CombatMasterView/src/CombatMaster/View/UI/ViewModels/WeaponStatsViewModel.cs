@@ -2,7 +2,6 @@ using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>A weapon's stats as the weapon screens show them; a weapon view model fills its own from the game data.</summary>
     public class WeaponStatsViewModel : APropertyBindableBehaviour
     {
         [Bindable] public float DamageBonusPercentage50 { get; set; }

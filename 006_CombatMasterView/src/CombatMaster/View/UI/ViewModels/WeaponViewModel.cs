@@ -11,10 +11,6 @@ using UnityEngine.UI;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>
-    /// A weapon of the player: its name, tab and new badges, and its stats from the game data. In a list, clicking it
-    /// selects it (and makes it the weapon to preview); in a preview, it shows its model on the orbit preview.
-    /// </summary>
     public class WeaponViewModel : WeaponStatsViewModel
     {
         [SerializeField] private Button _itemButton;
@@ -56,7 +52,6 @@ namespace CombatMaster.View.UI.ViewModels
 
         public void Initialize(OrbitPreview orbitPreview) => _orbitPreview = orbitPreview;
 
-        /// <summary>Takes the weapon's stats from the game data.</summary>
         public void Apply()
         {
             var info = Weapon.Info;
@@ -81,12 +76,10 @@ namespace CombatMaster.View.UI.ViewModels
             WeaponSelected?.Invoke(this);
         }
 
-        /// <summary>Makes this weapon the one the preview command opens.</summary>
         public void SelectAndPreviewTarget() => PreviewWeaponOpener.Target = Weapon.Id;
 
         public void UpdateInventoryInfo() => OnPropertyChanged();
 
-        /// <summary>Puts the weapon's model on the orbit preview (hidden until shown).</summary>
         public async UniTask PreviewEquipmentAsync(bool equipped)
         {
             if (_model) Destroy(_model);

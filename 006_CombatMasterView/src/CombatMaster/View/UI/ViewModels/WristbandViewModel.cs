@@ -4,7 +4,6 @@ using Telnovik.Binding;
 
 namespace CombatMaster.View.UI.ViewModels
 {
-    /// <summary>A wristband shown in a preview: its name, and whether it is a watch.</summary>
     public class WristbandViewModel : APropertyBindableBehaviour
     {
         public WristbandInfo Wristband { get; private set; }

@@ -8,7 +8,6 @@ namespace CombatMaster.View.UI.Windows
 {
     public class AfterActionReportWindow : SimpleOpenUIWindow<AfterActionReportWindow>
     {
-        /// <summary>The summary tab's top players, and a score line for each player of the match, best first; the lines left over hide.</summary>
         protected override void Show(bool fromHistory)
         {
             GetComponentInChildren<AAReportSummaryTab>(true).Show();

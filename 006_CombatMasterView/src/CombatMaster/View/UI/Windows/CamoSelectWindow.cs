@@ -9,7 +9,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Windows
 {
-    /// <summary>The camos of a category (the window's data) on the weapon being customised; a picked one the weapon owns goes on it.</summary>
     public class CamoSelectWindow : SimpleOpenUIWindow<CamoSelectWindow>
     {
         [SerializeField] private CamoViewModel _camoPrefab;

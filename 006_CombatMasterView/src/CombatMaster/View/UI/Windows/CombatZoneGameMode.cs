@@ -1,6 +1,5 @@
 namespace CombatMaster.View.UI.Windows
 {
-    /// <summary>The game modes of the combat zone menu, valued as the game mode they search.</summary>
     public enum CombatZoneGameMode
     {
         CombatMaster = Quadania.GameMode.CombatMaster,

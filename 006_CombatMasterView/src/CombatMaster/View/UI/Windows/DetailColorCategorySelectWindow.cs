@@ -8,7 +8,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Windows
 {
-    /// <summary>The detail colours by finish, as categories of the weapon being customised; pressing one opens its colours.</summary>
     public class DetailColorCategorySelectWindow : SimpleOpenUIWindow<DetailColorCategorySelectWindow>
     {
         [SerializeField] private DetailColorCategoryViewModel _categoryPrefab;

@@ -7,7 +7,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Windows
 {
-    /// <summary>The colours of a detail colour category (the window's data) for the weapon being customised; a picked one goes on it.</summary>
     public class DetailColorSelectWindow : SimpleOpenUIWindow<DetailColorSelectWindow>
     {
         [SerializeField] private DetailColorViewModel _colorPrefab;

@@ -3,7 +3,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Windows
 {
-    /// <summary>The screen over everything while the lobby loads.</summary>
     public class LobbyLoaderScreen : MonoBehaviour
     {
         public bool IsShown => gameObject.activeSelf;

@@ -3,7 +3,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Windows
 {
-    /// <summary>The screen over everything while a map loads, with the loading's progress.</summary>
     public class MapLoaderScreen : MonoBehaviour
     {
         public float Progress { get; private set; }

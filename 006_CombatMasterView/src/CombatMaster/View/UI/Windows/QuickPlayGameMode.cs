@@ -1,6 +1,5 @@
 namespace CombatMaster.View.UI.Windows
 {
-    /// <summary>The game modes quick play offers, valued as the game mode they search.</summary>
     public enum QuickPlayGameMode
     {
         TeamDeathMatch = Quadania.GameMode.TeamDeathMatch,

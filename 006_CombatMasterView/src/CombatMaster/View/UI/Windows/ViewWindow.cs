@@ -6,11 +6,6 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI.Windows
 {
-    /// <summary>
-    /// The lobby's overlay over its windows: its child views by name (the bundle promo modal, the purchase result), one
-    /// shown at a time. Confirm and Cancel call what the opener gave for them; a view with a result is awaited until
-    /// the overlay closes.
-    /// </summary>
     public class ViewWindow : APropertyBindableBehaviour
     {
         private static ViewWindow _instance;
@@ -36,7 +31,6 @@ namespace CombatMaster.View.UI.Windows
             return view.GetResult();
         }
 
-        /// <summary>Hides the shown view, its opener having done (confirmed) or dropped what it asked for.</summary>
         public static void CloseOverlayWithConfirmation(bool confirmed)
         {
             if (_instance._view) _instance._view.SetActive(false);

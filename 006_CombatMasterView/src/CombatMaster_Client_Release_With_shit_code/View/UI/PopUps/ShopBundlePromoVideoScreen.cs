@@ -28,7 +28,6 @@ namespace CombatMaster.View.UI.PopUps
         private Ease _fadeOutEase;
         private bool _isPlaying;
 
-        /// <summary>Fades to black, plays the bundle's promo video over the screen until it ends or is closed.</summary>
         public async UniTask PlayShopBundleProp(ShopBundleLootInfo shopBundleLootInfo)
 		{
             _isPlaying = true;

@@ -29,7 +29,6 @@ namespace CombatMaster.View.UI.ViewModels
 			IsAlive = true;
 		}
 
-		/// <summary>While alive, the target shows and can be hit.</summary>
 		private void Update()
 		{
 			_aliveView.SetActive(IsAlive);
@@ -47,11 +46,9 @@ namespace CombatMaster.View.UI.ViewModels
 
 		public bool IsCritical => false;
 
-		/// <summary>A hit destroys the target.</summary>
 		public void TakeDamage(Photon.Bolt.BoltEntity attacker, WeaponData weapon, Photon.Bolt.LagCompensation.BoltHitboxType hitType, HitInfo hitInfo, DamageType damageType, ShotInfo shot, int damage) =>
 			PlayDeathEffect();
 
-		/// <summary>The target is destroyed: its particles and its sound play.</summary>
 		public void PlayDeathEffect()
 		{
 			IsAlive = false;

@@ -94,7 +94,6 @@ namespace CombatMaster.View.UI
 
         private ISNDGameModeDataState _gameModeState;
 
-        /// <summary>The rounds each team won as the session ended them, with the sound of the local team's result.</summary>
         protected override void Show(bool fromHistory)
         {
             _gameModeState = BoltNetwork.SessionToken as ISNDGameModeDataState;

@@ -22,13 +22,11 @@ namespace CombatMaster.View.UI.Gameplay
         {
         }
 
-        /// <summary>The marker stands at the player's height between the ground and the drop height.</summary>
         private void UpdateMarker()
         {
             _heightMarker.anchorMin = _heightMarker.anchorMax = new Vector2(_heightMarker.anchorMin.x, NormalizedHeight);
         }
 
-        /// <summary>The meter follows the local player in a battle royale, from its drop.</summary>
         public void OnPlayerSpawned(PlayerRoot player)
         {
             if (CombatMaster.Battle.Server.Scenes.SceneCenter.Instance.IsBattleRoyale)
@@ -120,7 +118,6 @@ namespace CombatMaster.View.UI.Gameplay
         {
         }
 
-        /// <summary>Follows the player's height as it falls from the sky.</summary>
         public void Setup(PlayerRoot player)
         {
             _player = player;

@@ -43,7 +43,6 @@ namespace CombatMaster.View.UI
 			return default(bool);
 		}
 
-		/// <summary>How the slayers and demons ended, with the sound of the local player's side's result.</summary>
 		protected override void Show(bool immediate)
 		{
 			_gameModeState = BoltNetwork.SessionToken as IDSGameModeDataState;
@@ -96,7 +95,6 @@ namespace CombatMaster.View.UI
 			return default(bool);
 		}
 
-		/// <summary>The slayers won by curing every demon, the demons by killing every slayer; at the time's end, the survivors count.</summary>
 		[Bindable]
 		private BattleResult ResultDescription
 		{

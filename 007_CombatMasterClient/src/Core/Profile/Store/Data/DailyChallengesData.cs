@@ -16,9 +16,6 @@ namespace CombatMaster.Client.Profile.Store
         [JsonProperty]
         internal DailyChallengesData DailyChallenges;
 
-        /// <summary>
-        /// The quests of a new player: today's daily challenges, their tasks and targets from the game data
-        /// </summary>
         public static QuestData NewData()
         {
             var info = GameBins.Entities.DailyTasksInfo;
@@ -34,9 +31,6 @@ namespace CombatMaster.Client.Profile.Store
             };
         }
 
-        /// <summary>
-        /// On a new day, the day's new tasks replace the last day's
-        /// </summary>
         internal void Prepare()
         {
             var today = NewData().DailyChallenges;

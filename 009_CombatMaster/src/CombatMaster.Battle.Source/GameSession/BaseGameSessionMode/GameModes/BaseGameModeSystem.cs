@@ -36,7 +36,6 @@ namespace CombatMaster.Battle.GameSession
 
         protected MatchInfo MatchInfo;
 
-        /// <summary>The steps of the logic loop, each run by its handler until it moves on.</summary>
         protected enum RoundState { Pending, Starting, Loop, Ending, Ended, MatchEnded }
 
         private RoundState roundState;
@@ -47,13 +46,10 @@ namespace CombatMaster.Battle.GameSession
 
         protected void GoTo(RoundState state) => (roundState, enteringState, stateTime) = (state, true, 0f);
 
-        /// <summary>A mode ends its round early (a team reached the score limit, a team was wiped).</summary>
         protected virtual bool IsRoundOver => false;
 
-        /// <summary>Whether the round that ended was the last one.</summary>
         protected virtual bool IsMatchOver => true;
 
-        /// <summary>The team that won the match, 0 for none.</summary>
         protected virtual int WinnerTeam => 0;
 
         protected float RoundDuration => MatchInfo.MatchDuration switch
@@ -151,7 +147,6 @@ namespace CombatMaster.Battle.GameSession
             StartLogicLoop();
         }
 
-        /// <summary>Gives a new player its team; a player coming back gets its team and score back.</summary>
         protected virtual void PreparePlayer(PlayerBaseInfo player)
         {
             var returning = disconnectedPlayers.Find(p => p.Id == player.Id);
@@ -247,7 +242,6 @@ namespace CombatMaster.Battle.GameSession
             return RoundPhase.Done;
         }
 
-        /// <summary>Counts the kill and the death, and brings the victim back when the rules allow.</summary>
         protected virtual void OnPlayerDied(PlayerRoot victim, BoltEntity attacker)
         {
             victim.Info.Deaths++;

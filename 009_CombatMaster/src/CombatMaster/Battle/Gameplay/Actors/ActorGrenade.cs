@@ -1,8 +1,5 @@
 namespace CombatMaster.Battle.Gameplay.Actors
 {
-    /// <summary>
-    /// A grenade in a player's hand
-    /// </summary>
     public class ActorGrenade : ActorPlayerWeapon
     {
     }

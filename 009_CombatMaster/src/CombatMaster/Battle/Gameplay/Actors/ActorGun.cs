@@ -4,9 +4,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.Gameplay.Actors
 {
-    /// <summary>
-    /// A gun in a player's hands: whether it zooms (a sniper's scope) and whether its ammo controls are locked
-    /// </summary>
     public class ActorGun : ActorPlayerWeapon
     {
         [SerializeField] private bool _enableZoom;
@@ -15,7 +12,6 @@ namespace CombatMaster.Battle.Gameplay.Actors
 
         public bool IsLockedAmmoControls { get; set; }
 
-        /// <summary>Reloads through the arming of the player holding the gun.</summary>
         public void TryReload() => GetComponentInParent<PlayerArming>()?.Reload().Forget();
     }
 }

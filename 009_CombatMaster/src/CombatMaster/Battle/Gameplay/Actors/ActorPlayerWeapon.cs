@@ -2,10 +2,6 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.Gameplay.Actors
 {
-    /// <summary>
-    /// A player's weapon as the HUD shows it: its inventory icon with the icon's scale and turn, and the arms holding
-    /// it (inspecting it or not)
-    /// </summary>
     public class ActorPlayerWeapon : MonoBehaviour
     {
         public class ArmsModel

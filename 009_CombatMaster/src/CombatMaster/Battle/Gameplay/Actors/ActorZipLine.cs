@@ -99,7 +99,6 @@ namespace CombatMaster.Battle.Gameplay.Actors
 
         private void ApplyOffset() { }
 
-        /// <summary>The part of the line to ride from its point nearest to the position, toward the end the direction faces.</summary>
         public Dest.Math.Segment3 GetClosestSegment(
             UnityEngine.Vector3 position,
             UnityEngine.Vector3 direction,

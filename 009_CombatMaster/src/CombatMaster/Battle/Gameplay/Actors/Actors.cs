@@ -2,10 +2,6 @@ using CombatMaster.Battle.Gameplay.Player;
 
 namespace CombatMaster.Battle.Gameplay.Actors
 {
-    /// <summary>
-    /// What a player holds: the weapon in hand (the actor beside the weapon the arming took out) and the secondary
-    /// actors (the watch of the wristband, to check)
-    /// </summary>
     public class Actors
     {
         public class Secondary

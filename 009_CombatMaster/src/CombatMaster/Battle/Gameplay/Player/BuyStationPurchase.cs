@@ -2,9 +2,6 @@ using CombatMaster.GDI;
 
 namespace CombatMaster.Battle.Gameplay.Player
 {
-    /// <summary>
-    /// A player bought an item at a buy station
-    /// </summary>
     public readonly struct BuyStationPurchase
     {
         public readonly EntityType Item;

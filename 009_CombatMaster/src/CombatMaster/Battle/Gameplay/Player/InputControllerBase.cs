@@ -1,11 +1,7 @@
 namespace CombatMaster.Battle.Gameplay.Player
 {
-    /// <summary>
-    /// The input of a player as its controls write it (the touch HUD's buttons, a pad): what it asks the player to do
-    /// </summary>
     public class InputControllerBase
     {
-        /// <summary>The values the controller's settings keep (the modes a button toggles).</summary>
         public class ControllerValues
         {
             public bool SniperControllerAds;

@@ -2,9 +2,6 @@ using CombatMaster.GDI;
 
 namespace CombatMaster.Battle.Gameplay.Player
 {
-    /// <summary>
-    /// A player picked up loot: what and how much
-    /// </summary>
     public readonly struct LootItemPickup
     {
         public readonly EntityType Item;

@@ -8,13 +8,8 @@ using UnityEngine;
 
 namespace CombatMaster.Battle.Gameplay.Player
 {
-    /// <summary>
-    /// The root of a networked player: its state, health, inventory and input, and the parts that act on them
-    /// (arming, body view, ragdoll). Shots reach it as an <see cref="IRayDamage"/>.
-    /// </summary>
     public class PlayerRoot : EntityBehaviour, IRayDamage
     {
-        /// <summary>The player this peer controls has spawned.</summary>
         public static event Action<PlayerRoot> LocalPlayerSpawned;
 
         public class MovementState
@@ -46,7 +41,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             public bool IsShooting;
         }
 
-        /// <summary>The armor plates the player wears (each a config group) and the armor points they hold.</summary>
         public class ArmorState
         {
             public int ArmorConfigGroupsCount;
@@ -58,12 +52,10 @@ namespace CombatMaster.Battle.Gameplay.Player
 
         public class BombState
         {
-            /// <summary>The player stands where the bomb input plants (carrier in a zone) or defuses (defender at the planted bomb).</summary>
             public bool CanPlantOrDefuse;
             public bool IsBombPlantingOrDefusing;
         }
 
-        /// <summary>While a bot plays in the player's place, the player asks to take over by pressing fire.</summary>
         public class SpawnerState
         {
             public bool IsBotReady;
@@ -72,7 +64,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             public void SendPressFireToReleaseFromBot() => ReleaseFromBotRequested = true;
         }
 
-        /// <summary>The shop a player may open while it stands at a buy station.</summary>
         public class ShopState
         {
             private readonly PlayerRoot _player;
@@ -82,7 +73,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             public bool CanOpenShop => _player.Arming != null && _player.Arming.NearbyBuyStation != null;
         }
 
-        /// <summary>The player's session in the match: its input and its shop.</summary>
         public class SessionState
         {
             internal SessionState(PlayerRoot player) => (InputController, OpenShop) = (new InputControllerBase(player), new ShopState(player));
@@ -91,7 +81,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             public ShopState OpenShop { get; }
         }
 
-        /// <summary>Values of a part of the player that effects change by name ("MinDecay", "BulletPower").</summary>
         public class AttributeSet
         {
             private readonly System.Collections.Generic.Dictionary<string, object> _values = new();
@@ -101,7 +90,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             public void Set(string name, object value) => _values[name] = value;
         }
 
-        /// <summary>The player's aim: shots cast from a point along where the camera looks.</summary>
         public class CamState
         {
             private readonly PlayerRoot _player;
@@ -119,7 +107,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             public bool ShootFrom(Vector3 origin, out RaycastHit hit) => Physics.Raycast(new Ray(origin, _player.LockRoot.forward), out hit);
         }
 
-        /// <summary>The gun of the player: its tip, its values, and the damage its shot makes to what it hit.</summary>
         public class TurretState
         {
             private readonly PlayerRoot _player;
@@ -177,13 +164,10 @@ namespace CombatMaster.Battle.Gameplay.Player
         public HitState Hit => _hit ??= new HitState { ImpactParticle = _impactParticle };
         public Rigidbody MotorRigidbody => _motor != null ? _motor.GetComponent<Rigidbody>() : null;
         public bool IsMovingBackward => MotorRigidbody != null && Vector3.Dot(MotorRigidbody.velocity, transform.forward) < 0f;
-        /// <summary>Holding an object that takes both hands: no weapon of its own works meanwhile.</summary>
         public bool IsHolder { get; set; }
-        /// <summary>Riding something (a zip line).</summary>
         public bool IsMounted { get; set; }
         public bool Enabled { get => enabled; set => enabled = value; }
 
-        /// <summary>The view of the player's body, which keeps its stat sheet.</summary>
         public PlayerMobView GetView() => MobView;
 
         public void Setup(PlayerBaseInfo info, PlayerRuleSet ruleSet)
@@ -193,7 +177,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             name = $"Player {info}";
         }
 
-        /// <summary>Brings the body back at full health where the server placed it.</summary>
         public void Spawn(int health, bool freeze)
         {
             Health.Max = health;
@@ -219,9 +202,6 @@ namespace CombatMaster.Battle.Gameplay.Player
 
         public bool IsCritical => IsDowned;
 
-        /// <summary>
-        /// Takes a hit: at no health the player goes down when the rules allow and is not down already, else dies.
-        /// </summary>
         public void TakeDamage(BoltEntity attacker, WeaponData weapon, BoltHitboxType hitType, HitInfo hitInfo, DamageType damageType, ShotInfo shot, int damage)
         {
             if (!isDamageable || damage <= 0)

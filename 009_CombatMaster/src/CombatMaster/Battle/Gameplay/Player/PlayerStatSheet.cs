@@ -2,9 +2,6 @@ using CombatMaster.Battle.GameSession;
 
 namespace CombatMaster.Battle.Gameplay.Player
 {
-    /// <summary>
-    /// A player's score in the match as its watch face shows it: kills, deaths, and its hits on heads and bodies
-    /// </summary>
     public class PlayerStatSheet
     {
         private readonly PlayerBaseInfo _info;

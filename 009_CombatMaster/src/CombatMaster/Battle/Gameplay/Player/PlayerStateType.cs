@@ -1,8 +1,5 @@
 namespace CombatMaster.Battle.Gameplay.Player
 {
-    /// <summary>
-    /// What the player's body is doing
-    /// </summary>
     public enum PlayerStateType
     {
         Invalid,

@@ -156,7 +156,6 @@ namespace CombatMaster.Battle.Gameplay
         {
         }
 
-        /// <summary>Hooks the carabiner on the line for the player riding it (the line grows from its start), or takes it off.</summary>
         public void SetActive(bool active, PlayerRoot player)
         {
             _playerRoot = active ? player : null;

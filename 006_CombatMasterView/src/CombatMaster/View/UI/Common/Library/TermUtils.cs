@@ -1,6 +1,5 @@
 namespace CombatMaster.View.UI.Common.Library
 {
-    /// <summary>Localized terms: data texts ("term.…") and flag texts ("toast.…").</summary>
     public static class TermUtils
     {
         public static string Data(string key) => L.Get(key);

@@ -5,9 +5,6 @@ using CombatMaster.GDI.Configuration;
 
 namespace CombatMaster.Client.WebApiControllers.Features.Profile
 {
-    /// <summary>
-    /// The player's profile as the views read it: its stored data (Raw), and the values made from it and the game data
-    /// </summary>
     public class PlayerProfile
     {
         public PlayerProfile(ProfileStorage raw)
@@ -26,15 +23,12 @@ namespace CombatMaster.Client.WebApiControllers.Features.Profile
 
         public LiveValue<int> Level { get; }
 
-        /// <summary>The double-XP tokens held, one entry per token</summary>
         public LiveValue<List<EntityType>> XpTokens { get; }
 
-        /// <summary>A player who has not earned experience yet</summary>
         public LiveValue<bool> Newbie { get; }
 
         public LiveValue<int> HardMoney { get; }
 
-        /// <summary>The XP boost event the title announces, when one is on</summary>
         public XPBoostData? GoldRush { get; set; }
 
         public bool GetIsEnabledGoldRush() => GoldRush?.EndTime > AccountManager.PreciseTime;
@@ -42,7 +36,6 @@ namespace CombatMaster.Client.WebApiControllers.Features.Profile
         public DoubleXpContainer GetDoubleXp(XpTokenType type) => new DoubleXpContainer(this, type);
     }
 
-    /// <summary>The double XP of one kind (profile, weapons, battle pass) that the player's tokens turn on for a time</summary>
     public class DoubleXpContainer
     {
         private readonly PlayerProfile _profile;

@@ -24,7 +24,6 @@ namespace CombatMaster.View.Battle
         private OtherWeaponView _otherWeaponView;
         public OtherWeaponView OtherWeapon => _otherWeaponView;
 
-        /// <summary>Planted, the bomb is armed and its plant sound plays; defused or back at its spawn, it is not armed.</summary>
         public void SetPlanted(bool planted)
         {
             _isActive = planted;

@@ -8,7 +8,6 @@ namespace CombatMaster.View.Battle
 	{
 
 		public List<EntityType> _compositeMuzzles;
-		/// <summary>A composite muzzle sits on the handguard's muzzle joint.</summary>
 		public override Transform GetCachedJoint(EntityType itemType, string level)
 		{
 			if (level == WeaponInfo.MuzzleJointName && _compositeMuzzles.Contains(itemType))

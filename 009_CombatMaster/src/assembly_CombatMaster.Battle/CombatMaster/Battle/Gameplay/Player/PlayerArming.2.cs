@@ -22,10 +22,6 @@ namespace CombatMaster.Battle.Gameplay.Player
                 _weaponLoadout = token.Loadout;
         }
 
-        /// <summary>
-        /// Each tick the controls' input reaches the player's input state; while fire is held the weapon in hand fires,
-        /// and an empty one reloads.
-        /// </summary>
         public override void SimulateController()
         {
             var input = Root.GameSession.InputController;
@@ -35,7 +31,6 @@ namespace CombatMaster.Battle.Gameplay.Player
                 Reload().Forget();
         }
 
-        /// <summary>At spawn: the weapons of the player's loadout, taken the first time, and the primary one in hand.</summary>
         public void Arm()
         {
             if (_weapons.Count == 0)
@@ -53,7 +48,6 @@ namespace CombatMaster.Battle.Gameplay.Player
                 EquipWeapon(_primaryWeapon.Type).Forget();
         }
 
-        /// <summary>Takes the weapon into the slot of its loadout (a melee weapon into the melee slot).</summary>
         public void PickUpWeapon(WeaponBase weapon)
         {
             _weapons[weapon.Type] = weapon;
@@ -66,7 +60,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             OnPickUpWeapon.Raise();
         }
 
-        /// <summary>Puts the weapon in hand away and takes out the one of the type, if the player has it.</summary>
         public async UniTask EquipWeapon(EntityType type)
         {
             if (!_weapons.TryGetValue(type, out var weapon) || weapon == _cachedCurrentWeapon)
@@ -87,10 +80,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             await weapon.Equip(_taskTokenSource.Token);
         }
 
-        /// <summary>
-        /// Fires the weapon in hand when its rate of fire allows: a round is spent and the shot cast (OnUseWeapon),
-        /// or nothing fires from an empty magazine (OnDryFire).
-        /// </summary>
         public bool UseWeapon()
         {
             var weapon = _cachedCurrentWeapon;
@@ -115,7 +104,6 @@ namespace CombatMaster.Battle.Gameplay.Player
             return true;
         }
 
-        /// <summary>Fills the magazine of the weapon in hand after its reload time (OnStartReload as it starts).</summary>
         public async UniTask Reload()
         {
             var weapon = _cachedCurrentWeapon;

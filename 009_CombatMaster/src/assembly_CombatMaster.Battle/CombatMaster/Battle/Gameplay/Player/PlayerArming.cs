@@ -80,10 +80,6 @@ namespace CombatMaster.Battle.Gameplay.Player
     private bool _isReloading;
     private bool _isUnEquipping;
 
-    /// <summary>
-    /// The battle perk button uses the player's perk once its kill streak is reached, which all peers hear of; while
-    /// the check-watch button is held, the watch face shows.
-    /// </summary>
     private void Update()
     {
       if (Root == null)

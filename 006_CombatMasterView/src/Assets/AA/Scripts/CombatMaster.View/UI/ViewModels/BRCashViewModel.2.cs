@@ -12,7 +12,6 @@ namespace CombatMaster.View.UI.ViewModels
 
         private ResourceInfo Info => _resourceInfo != null && _resourceInfo.Type == _entityType ? _resourceInfo : _resourceInfo = GameBins.Entities.Get<ResourceInfo>(_entityType);
 
-        /// <summary>The card shows the match's cash as the game data has it.</summary>
         private void Start()
         {
             var cash = GameBins.Entities.Resources.Infos.OfType<CashResourceInfo>().FirstOrDefault();

@@ -44,13 +44,11 @@ namespace CombatMaster.View.UI.Gameplay
             ((PlayerUIManager)Manager).Windows().BRMapWindow.Open();
         }
 
-		/// <summary>The HUD hides while the local player is dead.</summary>
 		private void Update() {
             if (_canvasGroup != null)
                 _canvasGroup.alpha = _player != null && _player.IsDead ? 0f : 1f;
         }
 
-        /// <summary>The HUD's parts follow the player this peer controls.</summary>
         private void OnLocalPlayerSpawned(PlayerRoot player) {
             _player = player;
             _hudInputController.OnUpdateMyPlayerInstance(player);

@@ -128,7 +128,6 @@ namespace CombatMaster.View.UI.Gameplay
             NotifyPropertyChanged(nameof(MainDegree));
         }
 
-        /// <summary>The heading in whole degrees (to the step, if one), or its direction's letters on one.</summary>
         private string GetDegreeText(float angle, int step)
         {
             var degree = (step > 0 ? Mathf.RoundToInt(angle / step) * step : Mathf.RoundToInt(angle)) % 360;

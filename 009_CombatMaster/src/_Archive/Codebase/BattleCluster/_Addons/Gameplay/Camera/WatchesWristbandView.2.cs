@@ -8,13 +8,10 @@ namespace CombatMaster.Battle.Gameplay
 {
     public partial class WatchesWristbandView
     {
-        /// <summary>The watch face was turned on or off: what it shows is to be read again.</summary>
         public event System.Action OnWristbandToggleRefresh;
 
-        /// <summary>The player wearing the watch.</summary>
         public PlayerRoot GetCombatMaster() => PlayerRoot;
 
-        /// <summary>Shows the face of the data's type (the child of the faces named after it) and its highlight.</summary>
         private void SetWatchFaceData(WatchFaceData watchFaceData)
         {
             _watchFaceData = watchFaceData;
@@ -29,7 +26,6 @@ namespace CombatMaster.Battle.Gameplay
             SetWatchFaceData(watchFaceData);
         }
 
-        /// <summary>While the face is shown, the player checking the watch lights the highlight.</summary>
         private async UniTaskVoid WatchFaceOnTapAsync()
         {
             _cancellationTokenSource?.Cancel();
