@@ -305,7 +305,8 @@ void BuildMatchScene()
     eye.SetParent(playerPrefab.transform);
     var body = new GameObject("Body").AddComponent<Collider>();
     body.transform.SetParent(playerPrefab.transform);
-    (body.center, body.size) = (new Vector3(0, 0.8f, 0), new Vector3(1, 1.6f, 1));
+    body.center = new Vector3(0, 0.8f, 0);
+    body.size = new Vector3(1, 1.6f, 1);
     body.gameObject.AddComponent<Photon.Bolt.LagCompensation.BoltHitbox>();
     Engine.Wire(playerPrefab.AddComponent<CombatMaster.Battle.Gameplay.Player.PlayerRoot>(), ("_lockRoot", eye));
     playerPrefab.AddComponent<CombatMaster.Battle.Gameplay.Player.PlayerArming>();

@@ -39,7 +39,8 @@ namespace EnhancedUI.EnhancedScroller
                 Delegate.GetCellViewSize(this, i);
                 var cell = Delegate.GetCellView(this, i, i);
                 if (cell == null) continue;
-                (cell.dataIndex, cell.cellIndex) = (i, i);
+                cell.dataIndex = i;
+                cell.cellIndex = i;
                 _cells.Add(cell);
             }
         }

@@ -12,8 +12,12 @@ namespace UnityEngine.Pool
         private readonly Action<T> _onGet;
         private readonly Action<T> _onRelease;
 
-        public ObjectPool(Func<T> createFunc, Action<T> actionOnGet = null, Action<T> actionOnRelease = null) =>
-            (_create, _onGet, _onRelease) = (createFunc, actionOnGet, actionOnRelease);
+        public ObjectPool(Func<T> createFunc, Action<T> actionOnGet = null, Action<T> actionOnRelease = null)
+        {
+            _create = createFunc;
+            _onGet = actionOnGet;
+            _onRelease = actionOnRelease;
+        }
 
         public T Get()
         {

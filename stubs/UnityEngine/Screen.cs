@@ -37,7 +37,9 @@ namespace UnityEngine
 
         public static void SetResolution(int width, int height, FullScreenMode fullscreenMode)
         {
-            (Screen.width, Screen.height, fullScreenMode) = (width, height, fullscreenMode);
+            Screen.width = width;
+            Screen.height = height;
+            fullScreenMode = fullscreenMode;
         }
     }
 }

@@ -91,7 +91,8 @@ namespace CombatMaster.Tests
         private static Collider Box(Transform parent, string name, Vector3 center, Vector3 size, BoltHitboxType hitbox)
         {
             var box = Child(parent, name).gameObject.AddComponent<Collider>();
-            (box.center, box.size) = (center, size);
+            box.center = center;
+            box.size = size;
             box.gameObject.AddComponent<BoltHitbox>().hitboxType = hitbox;
             return box;
         }

@@ -122,7 +122,8 @@ namespace CombatMaster.Tests
             var wall = Child(null, "Wall", host.transform.position + new Vector3(0, 1, 5)).gameObject;
             wall.AddComponent<Collider>().size = new Vector3(4, 4, 0.5f);
             var surface = wall.AddComponent<HittableSurface>();
-            (surface.Type, surface.IsSilence) = (HittableSurface.SurfaceType.Brick, true);
+            surface.Type = HittableSurface.SurfaceType.Brick;
+            surface.IsSilence = true;
             var source = new GameObject("ImpactSource").AddComponent<AudioSource>();
             var brick = Effect("BrickImpact");
             Engine.Wire(rifle, ("_impact", Make<FXImpact>("Impact", ("_source", source), ("_bulletImpactTypes", new object[0]),

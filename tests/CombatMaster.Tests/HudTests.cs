@@ -62,7 +62,9 @@ namespace CombatMaster.Tests
             RunToBattle();
             var (host, guest) = (br.Players[0].Root, br.Players[1].Root);
             var input = host.GameSession.InputController;
-            (host.ArmorManager.ArmorConfigGroupsCount, host.ArmorManager.Current, host.Inventory.GasMaskCount) = (2, 100, 3);
+            host.ArmorManager.ArmorConfigGroupsCount = 2;
+            host.ArmorManager.Current = 100;
+            host.Inventory.GasMaskCount = 3;
             host.Arming.NearbyBuyStation = new GameObject("Station").AddComponent<ActorBuyStation>();
             Engine.Frame();
             Assert.Equal((2, 3), (I(controller, "ArmorCount"), I(controller, "GasMaskFilters")));
@@ -83,7 +85,8 @@ namespace CombatMaster.Tests
                 Screen.SetResolution(1080, 1920, FullScreenMode.FullScreenWindow);
                 Call(controller, "ButtonUseBattlePerk");
                 Assert.Equal((new Vector3(-30, -30, 0), new Vector3(-120, -110, 0), true), (landscape, pickUp.localPosition, input.IsBattlePerkButtonPressed));
-                (Keyboard.current, Gamepad.current) = (new Keyboard(), new Gamepad());
+                Keyboard.current = new Keyboard();
+                Gamepad.current = new Gamepad();
                 foreach (var control in new ButtonControl[] { Keyboard.current[Key.Space], Gamepad.current[GamepadButton.South] })
                 {
                     input.IsJumping = false;
@@ -97,7 +100,9 @@ namespace CombatMaster.Tests
             }
             finally
             {
-                (YandexGamesManager.InitialGamepadInputEnabled, Keyboard.current, Gamepad.current) = (false, null, null);
+                YandexGamesManager.InitialGamepadInputEnabled = false;
+                Keyboard.current = null;
+                Gamepad.current = null;
                 Screen.SetResolution(1920, 1080, FullScreenMode.FullScreenWindow);
             }
         }

@@ -22,7 +22,8 @@ namespace CombatMaster.Tests
             Engine.Run(2);
             var (host, guest) = (system.Players[0].Root, system.Players[1].Root);
             Assert.True(cmView.activeSelf && !tdmView.activeSelf);
-            (host.ArmorManager.Current, host.ArmorManager.Max) = (75, 150);
+            host.ArmorManager.Current = 75;
+            host.ArmorManager.Max = 150;
             Kill(host, guest, 25);
             Assert.Equal((0.75f, 0.5f, "2/2", "0:29", true), (Get<float>(cm, "HealthPercent"), Get<float>(cm, "ArmorPercent"),
                 S(cm, "AliveCountFormatted"), S(cm, "NextWeaponBoxLeftTime"), B(cm, "IsLivesCount(3)")));

@@ -50,7 +50,9 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
 
    public virtual void Setup(BRMatchInfoExt matchInfo, BRGameModeSystem brGameMode)
    { 
-      (_matchInfo, _brGameModeSystem, _brGameModeDataState) = (matchInfo, brGameMode, brGameMode.State);
+      _matchInfo = matchInfo;
+      _brGameModeSystem = brGameMode;
+      _brGameModeDataState = brGameMode.State;
       _holderRect = MapHolder.rect;
       _otherPlayerIcons = new ObjectPool<RectTransform>(_SpawnObject, icon => icon.gameObject.SetActive(true), icon => icon.gameObject.SetActive(false));
    }

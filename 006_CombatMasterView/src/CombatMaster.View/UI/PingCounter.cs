@@ -13,7 +13,8 @@ namespace CombatMaster.View.UI
 			}
 			set
 			{
-				(pendingPacketsLoss, cachedPacketsLoss) = (value, value);
+				pendingPacketsLoss = value;
+				cachedPacketsLoss = value;
 			}
 		}
 
@@ -26,7 +27,8 @@ namespace CombatMaster.View.UI
 			}
 			set
 			{
-				(pendingPing, cachedPing) = (value, value);
+				pendingPing = value;
+				cachedPing = value;
 			}
 		}
 

@@ -209,7 +209,10 @@ namespace CombatMaster.View.UI.ViewModels
 
 		public void Setup(DailyChallengesData data, int taskIndex, Action onClaimed)
 		{
-			(_data, _taskIndex, _task, _onClaimed) = (data, taskIndex, data.Tasks[taskIndex], onClaimed);
+			_data = data;
+			_taskIndex = taskIndex;
+			_task = data.Tasks[taskIndex];
+			_onClaimed = onClaimed;
 			OnPropertyChanged();
 		}
 

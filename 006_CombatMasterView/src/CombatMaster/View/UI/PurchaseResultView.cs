@@ -23,7 +23,9 @@ namespace CombatMaster.View.UI
 
         public void Setup(PurchaseResult purchase, bool? isBuyable)
         {
-            (_purchase, _isBuyable, _bought) = (purchase, isBuyable, false);
+            _purchase = purchase;
+            _isBuyable = isBuyable;
+            _bought = false;
             OnPropertyChanged();
         }
 

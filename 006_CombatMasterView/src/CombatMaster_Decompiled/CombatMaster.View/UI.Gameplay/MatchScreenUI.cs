@@ -120,7 +120,8 @@ namespace CombatMaster.View.UI.Gameplay
 			{
 				if (_lastArmor > 0 && _player.ArmorManager.Current <= 0)
 					_armorDestroyTime = Time.time;
-				(_lastHealth, _lastArmor) = (_player.Health.Current, _player.ArmorManager.Current);
+				_lastHealth = _player.Health.Current;
+				_lastArmor = _player.ArmorManager.Current;
 				SetDamageOverlayVisible(Time.time - _damageOverlayTime < 1f);
 				if (_damageVignette != null)
 					_damageVignette.alpha = _player.IsDead ? 0f : 1f - _player.Health.GetHealthPercent();

@@ -73,7 +73,8 @@ namespace CombatMaster.View.UI.ViewModels
         }
         public void Setup(Photon.Bolt.NetPlayerData playerData, bool isLocalPlayer = false)
         {
-            (_playerData, _isLocal) = (playerData, isLocalPlayer);
+            _playerData = playerData;
+            _isLocal = isLocalPlayer;
             RefreshAll();
         }
     }

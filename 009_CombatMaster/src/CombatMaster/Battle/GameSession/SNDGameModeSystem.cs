@@ -65,7 +65,8 @@ namespace CombatMaster.Battle.GameSession
                 var haveBomb = _system.BombCarrier != null && _system.BombCarrier.IsLocal;
                 if (state == RoundState && alive == _alive && PlantPoint == _plantPoint && haveBomb == StateFlags.Contains(RuleStateFlag.HaveBomb))
                     return;
-                (RoundState, _alive) = (state, alive);
+                RoundState = state;
+                _alive = alive;
                 _plantPoint = PlantPoint;
                 if (haveBomb)
                     StateFlags.Add(RuleStateFlag.HaveBomb);

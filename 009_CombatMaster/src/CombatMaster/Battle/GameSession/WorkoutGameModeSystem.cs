@@ -39,7 +39,10 @@ namespace CombatMaster.Battle.GameSession
             if (round != null && enteringState)
                 MatchInfoExt.IsResetRoundOrdered = false; // a reset ordered in the warm-up has no run to end
             if (round != null)
-                (round.TimeInRound, round.RoundIsRecording) = (State.TimeInRound, true);
+            {
+                round.TimeInRound = State.TimeInRound;
+                round.RoundIsRecording = true;
+            }
             var targets = FindObjectsOfType<View.UI.ViewModels.AimLabTargetView>();
             if (round != null && targets.Length > 0)
                 round.TargetsDestroyedPercent = 100f * targets.Count(target => !target.IsAlive) / targets.Length;
@@ -47,7 +50,8 @@ namespace CombatMaster.Battle.GameSession
             {
                 // the run so far ends: its time is the last one, the best one if shorter, and the round starts over
                 MatchInfoExt.IsResetRoundOrdered = false;
-                (round.LastTime, round.RoundIsRecording) = (round.TimeInRound, false);
+                round.LastTime = round.TimeInRound;
+                round.RoundIsRecording = false;
                 round.BestTime = round.BestTime > 0f ? Mathf.Min(round.BestTime, round.LastTime) : round.LastTime;
                 GoTo(RoundState.Starting);
                 return RoundPhase.Prepare;

@@ -18,7 +18,9 @@ namespace CombatMaster.View.UI.ViewModels
 
         public void Setup(FriendData friend, bool isNew = false, Action<FriendData> onAccept = null)
         {
-            (_friend, IsNew, _onAccept) = (friend, isNew, onAccept);
+            _friend = friend;
+            IsNew = isNew;
+            _onAccept = onAccept;
             OnPropertyChanged();
         }
 

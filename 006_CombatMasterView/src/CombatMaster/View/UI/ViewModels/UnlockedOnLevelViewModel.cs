@@ -64,7 +64,8 @@ namespace CombatMaster.View.UI.ViewModels
 
         public void Setup(int levelId, Action<int> action = null)
         {
-            (level, onSelect) = (levelId, action);
+            level = levelId;
+            onSelect = action;
             OnPropertyChanged();
         }
 

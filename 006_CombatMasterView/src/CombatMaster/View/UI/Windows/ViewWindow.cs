@@ -18,7 +18,8 @@ namespace CombatMaster.View.UI.Windows
         public static void OpenWindow_asOverlay(string name, Action onConfirm, Action onCancel)
         {
             _instance.ShowView(name);
-            (_instance._onConfirm, _instance._onCancel) = (onConfirm, onCancel);
+            _instance._onConfirm = onConfirm;
+            _instance._onCancel = onCancel;
         }
 
         public static async UniTask<TResult> OpenWindow_asOverlayAsync<TView, TResult>(WindowName name, Action<TView> setup)

@@ -145,7 +145,11 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     public void Setup(DetailColorCategory category, byte index, DetailColorCategoryParameters parameters, WeaponColorsProgress progress, Action<DetailColorCategory> onPressed = null)
     {
-        (_category, _index, _parameters, _progress, _onPressed) = (category, index, parameters, progress, onPressed);
+        _category = category;
+        _index = index;
+        _parameters = parameters;
+        _progress = progress;
+        _onPressed = onPressed;
         OnPropertyChanged();
     }
 

@@ -63,7 +63,8 @@ namespace CombatMaster.View.UI.Gameplay
 
         private void RefreshHeight()
         {
-            (_lastHeight, _height) = (_height, CurrentHeight);
+            _lastHeight = _height;
+            _height = CurrentHeight;
         }
 
         public void OnPlayerLanded(PlayerRoot player)

@@ -68,7 +68,9 @@ namespace CombatMaster.Battle.Gameplay.Player
             _taskTokenSource = new CancellationTokenSource();
             _reloadTokenSource?.Cancel();
             var previous = _cachedCurrentWeapon;
-            (_previousWeaponType, _currentWeaponType, _cachedCurrentWeapon) = (_currentWeaponType, type, weapon);
+            _previousWeaponType = _currentWeaponType;
+            _currentWeaponType = type;
+            _cachedCurrentWeapon = weapon;
             Root.Turret.Attribute.Set("BulletPower", (double)(weapon.Info?.Damage?.Evaluate(0) ?? 0f));
             if (previous != null)
             {
