@@ -29,6 +29,27 @@ namespace CombatMaster.Battle.Gameplay.Player
             Root.PlayerInput.IsShooting = input.IsShooting;
             if (input.IsShooting && !Root.IsDead && !UseWeapon() && _cachedCurrentWeapon != null && _cachedCurrentWeapon.Ammo == 0)
                 Reload().Forget();
+            if (input.IsBattlePerkButtonPressed)
+            {
+                input.IsBattlePerkButtonPressed = false;
+                var info = Root.Info;
+                if (info?.Perk != null && info.KillStreak >= info.Perk.KillStreakForActivate)
+                {
+                    info.KillStreak = 0;
+                    new Photon.Bolt.UseBattlePerkGlobalEvent { Perk = info.Perk.Type }.Send();
+                }
+            }
+            var watch = Root.Actors.SecondaryWeapons.CheckWatch;
+            if (watch == null || input.ControelectValue.CheckWatchController == _isCheckingWatch)
+                return;
+            _isCheckingWatch = input.ControelectValue.CheckWatchController;
+            if (!_isCheckingWatch)
+            {
+                watch.DisableWatchFace();
+                return;
+            }
+            watch.EnableWatchFace(default, Root);
+            OnCheckWatch.Raise();
         }
 
         public void Arm()

@@ -79,33 +79,5 @@ namespace CombatMaster.Battle.Gameplay.Player
     private bool _isCheckingWatch;
     private bool _isReloading;
     private bool _isUnEquipping;
-
-    private void Update()
-    {
-      if (Root == null)
-        return;
-      var input = Root.GameSession.InputController;
-      if (input.IsBattlePerkButtonPressed)
-      {
-        input.IsBattlePerkButtonPressed = false;
-        var info = Root.Info;
-        if (info?.Perk != null && info.KillStreak >= info.Perk.KillStreakForActivate)
-        {
-          info.KillStreak = 0;
-          new Photon.Bolt.UseBattlePerkGlobalEvent { Perk = info.Perk.Type }.Send();
-        }
-      }
-      var watch = Root.Actors.SecondaryWeapons.CheckWatch;
-      if (watch == null || input.ControelectValue.CheckWatchController == _isCheckingWatch)
-        return;
-      _isCheckingWatch = input.ControelectValue.CheckWatchController;
-      if (!_isCheckingWatch)
-      {
-        watch.DisableWatchFace();
-        return;
-      }
-      watch.EnableWatchFace(default, Root);
-      OnCheckWatch.Raise();
-    }
   }
 }
