@@ -125,7 +125,7 @@ namespace CombatMaster.Tests
             var vsync = Child(panel, "Vsync").AddComponent<GoToggleBooleanBinder>();
             var states = new bool[3];
             var toggles = new GoToggle[3];
-            var group = Engine.Wire(new GameObject("Quality").AddComponent<GoToggleGroup>(), ("_input", Path("Quality")));
+            var group = Engine.Wire(Child(panel, "Quality").AddComponent<GoToggleGroup>(), ("_input", Path("Quality")));
             for (var i = 2; i >= 0; i--) // they join the group in another order than their indices
             {
                 var index = i;
@@ -133,7 +133,6 @@ namespace CombatMaster.Tests
                 toggle.onValueChanged.AddListener(on => states[index] = on);
                 toggles[i] = Engine.Wire(toggle.gameObject.AddComponent<GoToggle>(), ("_toggleGroup", group), ("_toggleGroupIndex", i), ("Toggle", toggle));
             }
-            group.transform.SetParent(panel.transform);
             Engine.Wire(vsync, ("_toggle", toggles[2]), ("_input", Path("Vsync")));
             panel.SetActive(true);
             Engine.Frame();

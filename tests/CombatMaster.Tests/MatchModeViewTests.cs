@@ -37,7 +37,6 @@ namespace CombatMaster.Tests
         {
             var announce = Make<SNDAnnounceAlivesPlayers>("Announce", ("_playerTeamText", Make<TextMeshProUGUI>("Mine")), ("_enemyTeamText", Make<TextMeshProUGUI>("Theirs")));
             var status = Make<SNDTeamPlayersStatus>("Status", ("_sndAnnounceAlives", announce));
-            Assert.False(B(status, "IsRoundState(Play)") || B(status, "IsPlayerTerrorist"));
             var snd = StartMatch<SNDGameModeSystem>("Match:0:2");
             Join(1, "Guest");
             RunToBattle();

@@ -29,7 +29,7 @@ namespace Telnovik.UI
         private void Setter(bool isOn)
         {
             bool actualValue = _revert ? !isOn : isOn;
-            _setter?.Invoke(actualValue);
+            _setter.Invoke(actualValue);
         }
     }
 }

@@ -27,13 +27,13 @@ namespace CombatMaster.View.UI.Gameplay
         private int EnemyTeamAliveCount { get { return enemyTeamAliveCount; } set { enemyTeamAliveCount = value; } }
 
         [Bindable]
-        bool IsRoundState(eRoundState state) { return _sndGameModeSys != null && _sndGameModeSys.Model.RoundState == state; }
+        bool IsRoundState(eRoundState state) { return _sndGameModeSys.Model.RoundState == state; }
 
         [Bindable]
-        bool IsHaveBomb => _sndGameModeSys != null && _sndGameModeSys.Model.StateFlags.Contains(RuleStateFlag.HaveBomb);
+        bool IsHaveBomb => _sndGameModeSys.Model.StateFlags.Contains(RuleStateFlag.HaveBomb);
 
         [Bindable]
-        bool IsPlayerTerrorist => _playerRoot != null && _playerRoot.IsTerrorist;
+        bool IsPlayerTerrorist => _playerRoot.IsTerrorist;
 
         [Bindable]
         TimeSpan RoundTimeLeft {

@@ -15,7 +15,7 @@ namespace Telnovik.UI {
         _uid = uid;
       }
 
-      public bool IsOpened => _window != null && _window.Handle() == this && _window.IsOpened;
+      public bool IsOpened => _window.Handle() == this && _window.IsOpened;
 
 
       /// <summary>

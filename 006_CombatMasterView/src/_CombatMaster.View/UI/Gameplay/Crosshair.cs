@@ -120,7 +120,7 @@ namespace CombatMaster.View.UI.Gameplay
 		[Bindable]
 		private bool ShowAutoFireMarker => (_crosshairType & CrosshairKind.AutoFireMarker) != 0;
 		[Bindable]
-		private Vector2 AutoFireSize => _autoFireMarkerRect != null ? _autoFireMarkerRect.sizeDelta : Vector2.zero;
+		private Vector2 AutoFireSize => _autoFireMarkerRect.sizeDelta;
 		[Bindable]
 		private bool IsAutoFireReady => _autoFireProgress >= 1f;
 		[Bindable]
