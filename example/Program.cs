@@ -363,7 +363,7 @@ Press(controls.Find("ShootButton").gameObject, () => Engine.RunUntil(() => guest
 async System.Threading.Tasks.Task<string> BattlePass() =>
     Newtonsoft.Json.Linq.JObject.Parse(await CombatMaster.View.Player.Profile.Save())["Loot"]["_battlePassDatas"][0] is var pass ? $"level {pass["_level"]} + {pass["_experienceOnLevel"]} XP" : null;
 var xpBefore = (CombatMaster.View.Player.Profile.Stats.Experience, await BattlePass());
-Engine.RunUntil(() => PhaseIs(CombatMaster.Battle.RoundPhase.Done) && hud.GetComponentInChildren<TDMBattleSummaryWindow>() is { IsOpened: true }, 30000);
+Engine.RunUntil(() => PhaseIs(CombatMaster.Battle.RoundPhase.Done) && hud.GetComponentInChildren<TDMBattleSummaryWindow>()?.IsOpened == true, 30000);
 var summary = hud.GetComponentInChildren<TDMBattleSummaryWindow>();
 Console.WriteLine($"[summary] {string.Join("", new[] { "Victory", "Defeat", "Draw" }.Where(result => Bound<bool>(summary, $"IsWinState({result})")))} " +
                   $"{Bound<int>(summary, "PlayerTeamKills")}:{Bound<int>(summary, "EnemyTeamKills")}");

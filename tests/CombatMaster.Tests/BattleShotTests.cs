@@ -107,7 +107,7 @@ namespace CombatMaster.Tests
             Assert.True(host.Arming.UseWeapon());
             Assert.Equal(100 - 47, guest.Health.Current);
             Assert.Equal((47, guest.entity.NetworkId), (damages.Last.Damage, damages.Last.Target));
-            Assert.True(green.IsPlaying && new Vector3(-20, 1.7f, 9.8f) == impact.transform.position);
+            Assert.True(green.GetComponentInChildren<ParticleSystem>(true).isPlaying && new Vector3(-20, 1.7f, 9.8f) == impact.transform.position);
             Assert.True(tracer.gameObject.activeSelf);
             Engine.Frame();
             Assert.True(new Vector3(-20, 1.7f, 5f) == tracer.transform.position);
@@ -131,7 +131,7 @@ namespace CombatMaster.Tests
 
             host.Arming.UseWeapon();
             Assert.Equal(100, guest.Health.Current);
-            Assert.True(brick.IsPlaying && !source.isPlaying);
+            Assert.True(brick.GetComponentInChildren<ParticleSystem>(true).isPlaying && !source.isPlaying);
             Engine.Run(10);
             surface.IsSilence = false;
             host.Arming.UseWeapon();

@@ -197,7 +197,11 @@ namespace CombatMaster.Battle.Gameplay.Player
             }
         }
 
-        public PlayerStatSheet GetCurrentStatSheet() => GetComponentInParent<PlayerRoot>()?.Info is { } info ? new PlayerStatSheet(info) : null;
+        public PlayerStatSheet GetCurrentStatSheet()
+        {
+            var info = GetComponentInParent<PlayerRoot>()?.Info;
+            return info != null ? new PlayerStatSheet(info) : null;
+        }
 
         public Animator GetAnimator()
         {

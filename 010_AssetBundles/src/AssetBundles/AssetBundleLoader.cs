@@ -33,7 +33,11 @@ namespace Telnovik.AssetBundles
 
 		private static string BundleName(string name) => name != null && Catalog.TryGetValue(name, out var bundle) ? bundle : null;
 
-		public static bool IsBundleLoaded(string addressableName) => BundleName(addressableName) is { } bundle && _loaded.ContainsKey(bundle);
+		public static bool IsBundleLoaded(string addressableName)
+		{
+			var bundle = BundleName(addressableName);
+			return bundle != null && _loaded.ContainsKey(bundle);
+		}
 
 		public static bool IsSceneBundleLoaded(string sceneName) => IsBundleLoaded(sceneName);
 

@@ -18,7 +18,7 @@ namespace Telnovik.AssetBundles
 
 		public string[] RawBundleNames => _bundleNames;
 
-		public string[] BundleNames => _bundleNames is { Length: > 0 } ? _bundleNames.Where(v => !string.IsNullOrWhiteSpace(v)).ToArray() : null;
+		public string[] BundleNames => _bundleNames != null && _bundleNames.Length > 0 ? _bundleNames.Where(v => !string.IsNullOrWhiteSpace(v)).ToArray() : null;
 
 		public BundleRef(string[] bundleNames) => _bundleNames = bundleNames;
 	}

@@ -16,7 +16,10 @@ namespace CombatMaster.GDI
 
         public static bool Includes(this BattleHighlight mask, BattleHighlight highlight) => (Of(mask) & Of(highlight)) == Of(highlight);
 
-        public static int GetScore(this BattleInfo info, BattleHighlight highlight) =>
-            info != null && highlight.GetName() is { } name && typeof(BattleInfo).GetField(name)?.GetValue(info) is ushort score ? score : 0;
+        public static int GetScore(this BattleInfo info, BattleHighlight highlight)
+        {
+            var name = highlight.GetName();
+            return info != null && name != null && typeof(BattleInfo).GetField(name)?.GetValue(info) is ushort score ? score : 0;
+        }
     }
 }

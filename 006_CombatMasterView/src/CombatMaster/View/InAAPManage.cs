@@ -13,8 +13,11 @@ namespace CombatMaster.View
             StoreController.GetProduct(key.ProductId ?? type.ToString(), productType, price.CoinType == PaymentCurrency.RealMoney
                 ? "$" + price.Value.ToString("0.00", CultureInfo.InvariantCulture) : price.Value.ToString("0", CultureInfo.InvariantCulture) + " hard");
 
-        public static Product GetProductByEntityType(EntityType type) =>
-            GameBins.Entities.Get<ShopLootInfo>(type) is { } info ? GetProduct(info.StoreKey, type, info.ProductType, info.BuyPrice) : null;
+        public static Product GetProductByEntityType(EntityType type)
+        {
+            var info = GameBins.Entities.Get<ShopLootInfo>(type);
+            return info != null ? GetProduct(info.StoreKey, type, info.ProductType, info.BuyPrice) : null;
+        }
 
         public static void Buy(Product product, Action<(bool, Product)> onResult) =>
             StoreController.InitiatePurchase(product, bought => onResult((bought, product)));

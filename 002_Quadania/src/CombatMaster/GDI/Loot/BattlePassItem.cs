@@ -11,6 +11,6 @@ namespace CombatMaster.GDI.Loot
         public uint ExpForLevel;
         public List<LootItem> LootItems;
 
-        public LootItem GetRewardedItemInfo() => LootItems is { Count: > 0 } ? LootItems[0] : default;
+        public LootItem GetRewardedItemInfo() => LootItems != null && LootItems.Count > 0 ? LootItems[0] : default;
     }
 }

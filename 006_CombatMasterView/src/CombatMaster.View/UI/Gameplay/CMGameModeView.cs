@@ -146,7 +146,7 @@ namespace CombatMaster.View.UI.Gameplay
         {
             get
             {
-                return _matchInfo != null && GameModeState is { Phase: CombatMaster.Battle.RoundPhase.BattlePlay } state && state.TimeLeft <= _matchInfo.DeathZoneTime;
+                return _matchInfo != null && GameModeState != null && GameModeState.Phase == CombatMaster.Battle.RoundPhase.BattlePlay && GameModeState.TimeLeft <= _matchInfo.DeathZoneTime;
             }
         }
         private float GetDeathZoneProgress()

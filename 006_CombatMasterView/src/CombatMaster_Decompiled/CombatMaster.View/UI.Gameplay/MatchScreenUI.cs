@@ -127,7 +127,7 @@ namespace CombatMaster.View.UI.Gameplay
 					_damageVignette.alpha = _player.IsDead ? 0f : 1f - _player.Health.GetHealthPercent();
 				SetArmorDestroyVisible(Time.time - _armorDestroyTime < 1f);
 			}
-			var timeLeft = State is { Phase: RoundPhase.BattlePlay } state ? state.TimeLeft : 0f;
+			var timeLeft = State != null && State.Phase == RoundPhase.BattlePlay ? State.TimeLeft : 0f;
 			if (_lastTimeLeft > 10f && timeLeft <= 10f && timeLeft > 0f && _10SecondsToEnd)
 				_10SecondsToEnd.PlayOneShot();
 			_lastTimeLeft = timeLeft;
@@ -281,7 +281,7 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			get
 			{
-				return State is { Mode: Quadania.GameMode.BattleRoyale };
+				return State != null && State.Mode == Quadania.GameMode.BattleRoyale;
 			}
 		}
 

@@ -107,8 +107,8 @@ namespace CombatMaster.View.UI.Windows
         [Callable]
         private void InviteFoundedFriend()
         {
-            if (_foundedFriend is { } friend && _friendFoundState == FriendSearchState.Founded)
-                RequestFriend(friend.Id).Forget();
+            if (_foundedFriend != null && _friendFoundState == FriendSearchState.Founded)
+                RequestFriend(_foundedFriend.Value.Id).Forget();
         }
 
         public static bool IsFriendRequestNew(string guid) => !IsFriendRequestShowed(guid);
@@ -232,8 +232,8 @@ namespace CombatMaster.View.UI.Windows
         // The friends changed: the player found may be one now, and the tab lists again.
         private void UpdateIsFriend()
         {
-            if (_foundedFriend is { } found)
-                FriendFoundState = Storage?.CachedFriends.ContainsKey(found.Id) == true || found.Id == PlayFabSettings.staticPlayer.PlayFabId
+            if (_foundedFriend != null)
+                FriendFoundState = Storage?.CachedFriends.ContainsKey(_foundedFriend.Value.Id) == true || _foundedFriend.Value.Id == PlayFabSettings.staticPlayer.PlayFabId
                     ? FriendSearchState.AlreadyAdded : FriendSearchState.Founded;
             OnTabChanged(CurrentTab);
         }

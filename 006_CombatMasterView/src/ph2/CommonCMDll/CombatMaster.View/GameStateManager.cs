@@ -88,7 +88,8 @@ namespace CombatMaster.View.UI
 
         public void OnEvent(BattleHighlightGlobalEvent evnt)
         {
-            if (PlayerServer.GetMyPlayerInstance() is { } me && me.entity.NetworkId == evnt.Player)
+            var me = PlayerServer.GetMyPlayerInstance();
+            if (me != null && me.entity.NetworkId == evnt.Player)
             {
                 _highlightsScore += GameBins.Entities.BattleInfo.GetScore(evnt.Highlight);
                 Player.Profile.Quests.ApplyHighlight(ProfileState.Changed, evnt.Highlight);

@@ -4,8 +4,6 @@ namespace CombatMaster.Battle.Gameplay
 {
     public class ParticlesController : MonoBehaviour
     {
-        public bool IsPlaying => GetComponentInChildren<ParticleSystem>(true) is { isPlaying: true };
-
         public void Play()
         {
             gameObject.SetActive(true);

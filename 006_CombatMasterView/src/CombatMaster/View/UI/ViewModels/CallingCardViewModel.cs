@@ -13,7 +13,14 @@ namespace CombatMaster.View.UI.ViewModels
 
         public PresetData EditablePresetData => new(Player?.Info?.Name);
 
-        public StatisticData Statistic => Player?.Info is { } info ? new(info.Kills, info.Kills * GameBins.Entities.BattleInfo.BaseKill, info.Deaths) : new(0, 0, 0);
+        public StatisticData Statistic
+        {
+            get
+            {
+                var info = Player?.Info;
+                return info != null ? new(info.Kills, info.Kills * GameBins.Entities.BattleInfo.BaseKill, info.Deaths) : new(0, 0, 0);
+            }
+        }
 
         public record PresetData(string Nickname);
 

@@ -100,11 +100,12 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
+				var me = PlayerServer.GetMyPlayerInstance();
 				return WinState switch
 				{
 					DsWinState.Slayers => BattleResult.AllDemonsAreRevived,
 					DsWinState.Demons => BattleResult.AllSlayersAreDead,
-					_ => PlayerServer.GetMyPlayerInstance() is { IsDead: false } ? BattleResult.TimeOutYouSurvived : BattleResult.TimeOutSlayersSurvived
+					_ => me != null && !me.IsDead ? BattleResult.TimeOutYouSurvived : BattleResult.TimeOutSlayersSurvived
 				};
 			}
 		}

@@ -152,8 +152,8 @@ namespace CombatMaster.Battle.Gameplay.Player
 		private void RaiseBodyDrop()
 		{
 			var position = _spineRigidbody.transform.position;
-			var surface = Physics.Raycast(new Ray(position, Vector3.down), out var hit) && hit.collider.GetComponent<HittableSurface>() is { } hittable
-				? hittable.Type : HittableSurface.SurfaceType.Ground;
+			var hittable = Physics.Raycast(new Ray(position, Vector3.down), out var hit) ? hit.collider.GetComponent<HittableSurface>() : null;
+			var surface = hittable != null ? hittable.Type : HittableSurface.SurfaceType.Ground;
 			OnBodyDrop.Raise((surface, position, _spineRigidbody.velocity.magnitude));
 		}
 

@@ -152,7 +152,8 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private TimeSpan GetDuelTimeLeft()
 	{
-		return _gulag?.CurrentDuel is { } duel ? TimeSpan.FromSeconds(Mathf.Max(0f, duel.EndTime - Time.time)) : TimeSpan.Zero;
+		var duel = _gulag?.CurrentDuel;
+		return duel != null ? TimeSpan.FromSeconds(Mathf.Max(0f, duel.EndTime - Time.time)) : TimeSpan.Zero;
 	}
 
 	private void RefreshDuelInfo()
@@ -250,7 +251,8 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private bool GetIsPlayerInGulagDuel()
 	{
-		bool result = _gulag?.CurrentDuel is { } duel && (duel.PlayerA.IsLocal || duel.PlayerB.IsLocal);
+		var duel = _gulag?.CurrentDuel;
+		bool result = duel != null && (duel.PlayerA.IsLocal || duel.PlayerB.IsLocal);
 		return result;
 	}
 
