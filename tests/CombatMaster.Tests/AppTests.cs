@@ -129,10 +129,10 @@ namespace CombatMaster.Tests
             LocalizationManager.Init("English");
             Photon.Bolt.BoltNetwork.LoadScene("Launcher", new Photon.Bolt.BoltMapToken { mapName = "Launcher" });
             Engine.Run(3);
-            Assert.Equal((true, false, false), (lobby.IsShown, map.IsShown, state.IsInGame));
+            Assert.Equal((true, false, false), (lobby.IsShown, map.gameObject.activeSelf, state.IsInGame));
             Photon.Bolt.BoltNetwork.LoadScene("ServerMatch", new Photon.Bolt.BoltMapToken { mapName = "ServerMatch" });
             Engine.Run(3);
-            Assert.Equal((false, false, true, "ServerMatch"), (lobby.IsShown, map.IsShown, state.IsInGame, state.CurrentMap));
+            Assert.Equal((false, false, true, "ServerMatch"), (lobby.IsShown, map.gameObject.activeSelf, state.IsInGame, state.CurrentMap));
             Assert.True(hud.gameObject.activeSelf);
         }
 

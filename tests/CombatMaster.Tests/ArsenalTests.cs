@@ -121,7 +121,7 @@ namespace CombatMaster.Tests
             Assert.Equal(new[] { "Unlocked 0", "1" }, Get<string[]>(window, "UnlockedCamoText"));
             Assert.True(Get<bool>(equipped, "IsNone"));
             var category = Get<Collection>(window, "CamoCategories").ToList<CamoCategoryViewModel>().Single();
-            Assert.Equal(("SprayPaint", 0, 1, "$1.99"), (Get<string>(category, "CategoryName"), Get<int>(category, "UnlockedCount"), Get<int>(category, "CamosCount"), Get<string>(category, "Price")));
+            Assert.Equal(("SprayPaint", "$1.99"), (Get<string>(category, "CategoryName"), Get<string>(category, "Price")));
 
             Call(category, "Select");
             Engine.Run(5);
@@ -179,7 +179,7 @@ namespace CombatMaster.Tests
             ((LobbyUIManager)Ui).OperatorPreview = stage;
             Open(window, EntityType.Parse("Operators:0:1"));
             var vanguard = new Color(0.2f, 0.3f, 0.4f, 1f);
-            Assert.Equal(("Leghar", vanguard), (Get<string>(info, "Name"), Get<Color>(info, "FractionColor")));
+            Assert.Equal("Leghar", Get<string>(info, "Name"));
             Assert.True(Get<bool>(window, "IsPlayerBodyVisible"));
 
             var show = stage.ShowPreviewOperator(EntityType.Parse("Operators:0:2"), new WeaponPreviewData { Id = EntityType.AutomaticRifleDefault },

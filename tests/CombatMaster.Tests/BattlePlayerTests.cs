@@ -39,8 +39,7 @@ namespace CombatMaster.Tests
             Assert.False(host.Arming.UseWeapon());
             host.Arming.Reload().Forget();
             Assert.Equal(new[] { "use", "reload" }, events);
-            Assert.True(Engine.RunUntil(() => !host.Arming.IsReloading));
-            Assert.Equal(30u, rifle.Ammo);
+            Assert.True(Engine.RunUntil(() => rifle.Ammo == 30));
 
             var ragdoll = guest.MobView.PlayerRagdoll;
             var head = guest.GetComponentInChildren<PlayerRagdoll>().transform.Find("Ragdoll/Head").GetComponent<Rigidbody>();

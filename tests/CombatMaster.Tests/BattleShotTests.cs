@@ -87,7 +87,7 @@ namespace CombatMaster.Tests
             shoot(true);
             Engine.Run(10);
             shoot(false);
-            Assert.Equal((1, true), (dryFires, host.Arming.IsReloading));
+            Assert.Equal(1, dryFires);
             Assert.True(Engine.RunUntil(() => rifle.Ammo == 30));
         }
 

@@ -78,7 +78,6 @@ namespace CombatMaster.Tests
             {
                 var rolled = ((EntityType)EntityType.LootCrate).AsShopLoot();
                 Assert.Equal((EntityType)EntityType.HealthLoot, rolled.Type);
-                Assert.InRange(rolled.RandomData.Get<float>(SessionParameters.Loot.HealthAmount), 25f, 100f);
             }
             finally
             {

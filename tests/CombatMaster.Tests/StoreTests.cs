@@ -109,7 +109,7 @@ namespace CombatMaster.Tests
             Assert.Equal(new[] { Launcher, EntityType.Parse("Character:1:2") }, Get<Collection>(preview, "ItemList").ToList<LootItem>().Select(item => item.EntityType));
 
             Call(preview, "OpenBundlePreviewWithStoreWindow");
-            Assert.True(purchase.gameObject.activeSelf && Get<bool>(purchase, "IsBuyable"));
+            Assert.True(purchase.gameObject.activeSelf);
             Call(purchase, "Buy");
             Assert.False(purchase.gameObject.activeSelf);
             Assert.False(Player.Profile.Arsenal.IsWeaponOwned(Launcher));

@@ -11,8 +11,6 @@ namespace CombatMaster.Battle
 
         public static BattleTime Now => new(Time.time);
 
-        public bool HasPassed => Now.Seconds >= Seconds;
-
         public static BattleTime operator +(BattleTime time, float seconds) => new(time.Seconds + seconds);
 
         public int CompareTo(BattleTime other) => Seconds.CompareTo(other.Seconds);

@@ -7,7 +7,5 @@ namespace CombatMaster.GDI.Loot
         private readonly Dictionary<string, object> _values = new();
 
         public void Set(string key, object value) => _values[key] = value;
-
-        public T Get<T>(string key) => _values.TryGetValue(key, out var value) ? (T)value : default;
     }
 }

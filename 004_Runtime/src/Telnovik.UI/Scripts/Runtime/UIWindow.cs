@@ -16,7 +16,6 @@ namespace Telnovik.UI
         private int _transparencyMask;
         [SerializeField, Tooltip("Shown on the way to the window scheduled above it, which the manager shows next")]
         private bool _isGasMasked;
-        protected ILogger _log;
 
         private short _uid;
         private object _historyData;

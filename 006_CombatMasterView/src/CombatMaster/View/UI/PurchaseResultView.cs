@@ -9,14 +9,10 @@ namespace CombatMaster.View.UI
     public class PurchaseResultView : APropertyBindableBehaviour, UIManager.IUIWindowWithResult<bool>
     {
         private PurchaseResult _purchase;
-        private bool? _isBuyable;
         private bool _bought;
 
         [Bindable]
         private Collection Rewards => new Collection(_purchase?.Rewards.Select(reward => reward.Item2));
-
-        [Bindable]
-        private bool IsBuyable => _isBuyable == true && !_purchase.BundleProduct.hasReceipt;
 
         [Bindable]
         private string Price => _purchase?.BundleProduct.metadata.localizedPriceString;
@@ -24,7 +20,6 @@ namespace CombatMaster.View.UI
         public void Setup(PurchaseResult purchase, bool? isBuyable)
         {
             _purchase = purchase;
-            _isBuyable = isBuyable;
             _bought = false;
             OnPropertyChanged();
         }

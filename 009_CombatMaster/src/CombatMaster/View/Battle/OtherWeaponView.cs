@@ -6,13 +6,8 @@ namespace CombatMaster.View.Battle
 {
     public class OtherWeaponView : WeaponView
     {
-        private WeaponBase _owner;
-
-        public WeaponBase Owner => _owner;
-
         public void Initialize(WeaponBase owner, Vector3 localPosition, Vector3 localRotation, Transform parent)
         {
-            _owner = owner;
             transform.SetParent(parent, false);
             transform.localPosition = localPosition;
             transform.localRotation = Quaternion.Euler(localRotation);

@@ -35,12 +35,6 @@ namespace CombatMaster.View.UI.ViewModels
         private string CategoryName => Type.ToString();
 
         [Bindable]
-        private int UnlockedCount => _camos.Count(camo => Player.Profile.Arsenal.HasItem(_weapon, camo.Type));
-
-        [Bindable]
-        private int CamosCount => _camos.Count;
-
-        [Bindable]
         private string Price { get; set; }
 
         public void Setup(EntityType weapon, CamoType type) => (_weapon, Type) = (weapon, type);

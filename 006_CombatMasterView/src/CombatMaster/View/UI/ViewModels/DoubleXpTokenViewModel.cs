@@ -12,7 +12,6 @@ namespace CombatMaster.View.UI.ViewModels
 
         [Bindable] private string Name => _info?.name;
 
-        [Bindable] private XpTokenType TokenType => _info?.XpTokenType ?? default;
 
         [Bindable] private float Minutes => _info?.Minutes ?? 0f;
 

@@ -14,8 +14,6 @@ namespace CombatMaster.View.UI.ViewModels
 
         [Bindable] public bool IsNew { get; private set; }
 
-        [Bindable] private bool IsIncoming => _friend.Status == FriendRequestStatus.Incoming;
-
         public void Setup(FriendData friend, bool isNew = false, Action<FriendData> onAccept = null)
         {
             _friend = friend;

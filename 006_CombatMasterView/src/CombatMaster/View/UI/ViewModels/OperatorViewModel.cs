@@ -18,9 +18,6 @@ namespace CombatMaster.View.UI.ViewModels
         [Bindable]
         private Sprite Icon => Operator?.Icon;
 
-        [Bindable]
-        private Color FractionColor => Operator == null ? Color.clear : GameBins.Entities.Get<OperatorFractionInfo>(Operator.Fraction)?.BgColor ?? Color.clear;
-
         public void Setup(EntityType operatorId)
         {
             Operator = GameBins.Entities.Get<OperatorInfo>(operatorId);

@@ -7,7 +7,6 @@ namespace CombatMaster.View.UI.Windows
     {
         public float Progress { get; private set; }
 
-        public bool IsShown => gameObject.activeSelf;
 
         public void BeginLoading(Action onShown)
         {

@@ -12,7 +12,6 @@ namespace CombatMaster.Battle.Gameplay.Player
     {
         public WeaponBase CurrentWeapon => _cachedCurrentWeapon;
 
-        public bool IsReloading => _isReloading;
 
         public override void Attached()
         {

@@ -1,6 +1,0 @@
-namespace CombatMaster.GDI
-{
-    public static class SingletonManager
-    {
-    }
-}
