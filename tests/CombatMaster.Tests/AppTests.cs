@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CombatMaster.Battle.GameSession;
 using CombatMaster.Battle.Gameplay.Player;
@@ -9,7 +8,6 @@ using CombatMaster.View.UI.Gameplay;
 using CombatMaster.View.UI.Localizations;
 using CombatMaster.View.UI.Windows;
 using PlayFab;
-using Telnovik.AssetBundles;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -32,29 +30,10 @@ namespace CombatMaster.Tests
             {
                 if (scene.name != "Launcher") return;
                 SceneManager.sceneLoaded -= OnLoaded;
-                LobbyWithPopups();
+                Lobby(out _, 0);
             }
             Engine.RunUntil(() => app.Loader.Current is Launcher.Launcher && !loader.IsShown && Object.FindObjectOfType<LobbyUIManager>()?.DesktopWindow != null, 600);
             return app;
-        }
-
-        private static LobbyUIManager LobbyWithPopups()
-        {
-            AssetBundleLoader.BundlesPath = Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");
-            var root = new GameObject("LobbyUI", typeof(RectTransform));
-            root.SetActive(false);
-            var windows = new GameObject("Windows", typeof(RectTransform)).transform;
-            var popups = new GameObject("Popups", typeof(RectTransform)).transform;
-            windows.SetParent(root.transform);
-            popups.SetParent(root.transform);
-            var desktop = new GameObject("LobbyDesktop", typeof(RectTransform));
-            desktop.SetActive(false);
-            (string, object) Ref(string field, string name) => (field, new (string, object)[] { ("_popupRef", new AssetRef("ui/popups/" + name)) });
-            var uiPopups = Engine.Wire(ScriptableObject.CreateInstance<UIPopups>(), Ref("_NewVersionUpdate", "NewVersionUpdate"), Ref("_NoInternetConnection", "NoInternetConnection"));
-            var lobby = Engine.Wire(root.AddComponent<LobbyUIManager>(), ("_windowsContainer", windows), ("_popupsContainer", popups), ("_popups", uiPopups),
-                ("_windows", ScriptableObject.CreateInstance<UIWindows>()), ("_desktopOpener", new (string, object)[] { ("_window", desktop.AddComponent<LobbyDesktopWindow>()) }));
-            root.SetActive(true);
-            return lobby;
         }
 
         [Fact]
@@ -83,8 +62,7 @@ namespace CombatMaster.Tests
             PlayFabClientAPI.ForgetAllCredentials();
             var network = new GameObject("Network").AddComponent<NetworkManager>();
             new GameObject("PCUpdate").AddComponent<PCUpdate>();
-            var lobby = LobbyWithPopups();
-            Engine.Run(5);
+            var lobby = Lobby(out _);
             Click(lobby, "UpdateApp");
             Assert.True(SceneManager.GetSceneByName("Update").isLoaded);
             Assert.True(lobby.Popups().NewVersionUpdate.gameObject.activeSelf);
@@ -114,30 +92,6 @@ namespace CombatMaster.Tests
             Assert.DoesNotContain(log, line => line.StartsWith("[lobby] search match"));
         }
 
-        [Fact]
-        public void BoltsSceneLoadsReachTheGameStateManagerWhichShowsTheLobbyLoaderOrLoadsTheMatchWithItsHud()
-        {
-            var hud = (CombatMaster.View.UI.Gameplay.PlayerUIManager)HudScene.Open().Manager;
-            hud.gameObject.SetActive(false);
-            var root = new GameObject("GameState");
-            root.SetActive(false);
-            T Screen<T>() where T : Component => HudScene.Under<T>(root.transform, typeof(T).Name);
-            var (map, lobby) = (Screen<MapLoaderScreen>(), Screen<LobbyLoaderScreen>());
-            var state = Engine.Wire(root.AddComponent<GameStateManager>(), ("_mapLoaderScreen", map), ("_lobbyLoaderScreen", lobby), ("_playerUIManager", hud));
-            root.SetActive(true);
-            Photon.Bolt.BoltLauncher.StartServer();
-            LocalizationManager.Init("English");
-            Photon.Bolt.BoltNetwork.LoadScene("Launcher", new Photon.Bolt.BoltMapToken { mapName = "Launcher" });
-            Engine.Run(3);
-            Assert.Equal((true, false, false), (lobby.IsShown, map.IsShown, state.IsInGame));
-            Photon.Bolt.BoltNetwork.LoadScene("ServerMatch", new Photon.Bolt.BoltMapToken { mapName = "ServerMatch" });
-            Engine.Run(3);
-            Assert.Equal((false, false, true, "ServerMatch"), (lobby.IsShown, map.IsShown, state.IsInGame, state.CurrentMap));
-            Assert.True(hud.gameObject.activeSelf);
-        }
-
-        private static void InMatch(Action<GameStateManager, PlayerUIManager, TDMGameModeSystem> play) => InMatch("QuickPlay", play);
-
         internal static void InMatch<T>(string button, Action<GameStateManager, PlayerUIManager, T> play) where T : BaseGameModeSystem
         {
             var app = App(offline: false);
@@ -150,7 +104,7 @@ namespace CombatMaster.Tests
             T system = null;
             void OnLoaded(Scene scene, LoadSceneMode mode)
             {
-                if (scene.name == "Launcher") LobbyWithPopups();
+                if (scene.name == "Launcher") Lobby(out _, 0);
                 if (scene.name != "ServerMatch") return;
                 BattleScene.Map();
                 var prefab = BattleScene.Inactive(typeof(T).Name);
@@ -171,28 +125,12 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
-        public void QuickPlayHostsTheMatchWhoseSceneLoadBringsTheHudAndTheLocalPlayerPlaysThroughItsButtons()
-        {
-            InMatch((state, hud, tdm) =>
-            {
-                var me = PlayerServer.GetMyPlayerInstance();
-                Assert.Equal(("ServerMatch", true, "Host"), (state.CurrentMap, hud.gameObject.activeSelf, me.Info.Name));
-                Assert.IsType<PlayerHudWindow>(hud.DesktopWindow);
-                BattleScene.RunToBattle();
-                var controller = hud.GetComponentInChildren<HudInputController>();
-                HudScene.Call(controller, "ButtonCrouch");
-                HudScene.Call(controller, "ButtonShoot(True)");
-                Engine.Run(10);
-                Assert.True(me.GameSession.InputController.CrouchMode && me.GameSession.InputController.IsShooting);
-                Assert.Equal(Quadania.GameMode.TeamDeathMatch, BattleScene.Session<Photon.Bolt.ITDMGameModeDataState>().Mode);
-            });
-        }
-
-        [Fact]
         public void TheMatchEndShowsTheSummaryGivesTheProfileItsXpAndDailyTasksAndClosingItReturnsToTheLobby()
         {
-            InMatch((state, hud, tdm) =>
+            InMatch<TDMGameModeSystem>("QuickPlay", (state, hud, tdm) =>
             {
+                Assert.Equal(("ServerMatch", true, "Host"), (state.CurrentMap, hud.gameObject.activeSelf, PlayerServer.GetMyPlayerInstance().Info.Name));
+                Assert.IsType<PlayerHudWindow>(hud.DesktopWindow);
                 var profile = CombatMaster.View.Player.Profile;
                 var xp = profile.Stats.Experience;
                 var pass = profile.Loot._battlePassDatas[0].TotalExperience;

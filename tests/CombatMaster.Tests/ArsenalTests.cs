@@ -55,7 +55,7 @@ namespace CombatMaster.Tests
             var rate = Part<Text>(stats);
             Engine.Wire(rate.gameObject.AddComponent<TextBinder>(), ("_input", new (string, object)[] { ("_path", "RateOfFire") }));
             Engine.Wire(window, ("_weaponStatsViewModel", stats), ("_weaponPrefab", prefab), ("_weaponsScrollRect", Part<ScrollRect>(window)), ("_lethalWeaponsScrollRect", Part<ScrollRect>(window)));
-            Open(window, ((byte)1, Quadania.LoadoutSlot.Primary));
+            Open(window, ((byte)0, Quadania.LoadoutSlot.Primary));
             Assert.Equal("600", rate.text);
 
             string[] Names() => Get<Collection>(window, "Weapons").ToList<WeaponViewModel>().Select(weapon => Get<string>(weapon, "Name")).ToArray();
@@ -69,7 +69,7 @@ namespace CombatMaster.Tests
             Call(Get<Collection>(window, "Weapons").ToList<WeaponViewModel>()[1], "Select");
             Assert.Equal((70f, 8f, 90f), (stats.RateOfFire, stats.BulletCountValue, stats.BulletDamage));
             Assert.Equal("70", rate.text);
-            Assert.Equal(Shotgun, Player.Profile.Arsenal.Loadouts[1][Quadania.LoadoutSlot.Primary].Item);
+            Assert.Equal(Shotgun, Player.Profile.Arsenal.Loadouts[0][Quadania.LoadoutSlot.Primary].Item);
 
             var preview = PreviewWindow(out _);
             Held(Windows, "ItemPreviewWindow", preview);

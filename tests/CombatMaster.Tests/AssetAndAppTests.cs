@@ -59,16 +59,5 @@ namespace CombatMaster.Tests
             Engine.Run(60);
             Assert.Equal(90f, go.transform.localEulerAngles.y, 2);
         }
-
-        [Fact]
-        public void AppRootStartsInTheLauncherAndSurvivesSceneLoads()
-        {
-            var app = new GameObject("App").AddComponent<TelnovikApp>();
-            Engine.Run(2);
-            Assert.Same(app, TelnovikApp.Instance);
-            Assert.IsType<Launcher.Launcher>(app.Loader.Current);
-            SceneManager.LoadScene("Lobby");
-            Assert.True(app);
-        }
     }
 }

@@ -15,10 +15,7 @@ namespace CombatMaster.Tests
             var render = new GameObject("RenderCamera").AddComponent<Camera>();
             var camera = Make<CameraController>("CameraController", ("_renderCamera", render), ("_offsetTps", new Vector3(0, 0, -3)), ("_offsetDeath", new Vector3(0, 5, -5)),
                 ("_bodyCamFieldOfView", 90f), ("_bodyCamChestOffset", new Vector3(0, 0, 0.3f)), ("_spectatorZoomMinMax", new Vector2(4, 8)), ("_minDistanceToWall", 0.5f));
-            var br = StartMatch<BRGameModeSystem>();
-            Join(1, "Guest");
-            RunToBattle();
-            var (host, guest) = (br.Players[0].Root, br.Players[1].Root);
+            var (_, host, guest) = Duel<BRGameModeSystem>();
             guest.transform.position = new Vector3(50, 0, 0);
             Assert.True(camera.IsInitialized);
             var eye = host.LockRoot.position;

@@ -118,11 +118,8 @@ namespace CombatMaster.Tests
         [Fact]
         public void SearchAndDestroyBombPlantedInAZoneExplodesForTheAttackers()
         {
-            var snd = StartMatch<SNDGameModeSystem>("Match:0:2");
-            Join(1, "Guest");
-            RunToBattle();
+            var (snd, _, guest) = Duel<SNDGameModeSystem>("Match:0:2");
             Engine.Frame();
-            var guest = snd.Players[1].Root;
             Assert.Same(snd.Players[1], snd.BombCarrier);
             guest.GameSession.InputController.IsBombPlantOrDefuseActive = true;
             Engine.Run(300);
@@ -141,8 +138,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void SearchAndDestroyDefenderDefusesThePlantedBombFromTheHud()
         {
-            var snd = StartMatch<SNDGameModeSystem>("Match:0:2");
-            Join(1, "Guest");
+            var snd = StartMatch<SNDGameModeSystem>("Match:0:2", 1);
             var controller = Open().GetComponentInChildren<HudInputController>();
             RunToBattle();
             Engine.Frame();
@@ -165,9 +161,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void BattleRoyalePlayerKilledOnceWinsAGulagDuelAndDropsBackIn()
         {
-            var br = StartMatch<BRGameModeSystem>("Match:0:5");
-            for (byte id = 1; id <= 3; id++)
-                Join(id, "Guest" + id);
+            var br = StartMatch<BRGameModeSystem>("Match:0:5", 3);
             var gulag = Open().GetComponentInChildren<GulagViewModel>();
             Assert.Equal(new Vector3(0, 300, 0), br.Players[1].Root.transform.position);
             RunToBattle();

@@ -17,10 +17,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void PlayerTurnsArmsAndFiresThenDiesIntoItsRagdoll()
         {
-            var tdm = StartMatch<TDMGameModeSystem>();
-            Join(1, "Guest");
-            RunToBattle();
-            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+            var (_, host, guest) = Duel<TDMGameModeSystem>();
             Assert.Equal((PlayerStateType.Normal, 1f), (host.PlayerState, host.Health.GetHealthPercent()));
 
             var turn = host.transform.Find("CameraSpace");

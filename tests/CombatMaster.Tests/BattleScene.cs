@@ -134,7 +134,7 @@ namespace CombatMaster.Tests
             CombatMaster.View.Player.Profile = profile;
         }
 
-        public static T StartMatch<T>(string match = "Match:0:1") where T : BaseGameModeSystem
+        public static T StartMatch<T>(string match = "Match:0:1", byte guests = 0) where T : BaseGameModeSystem
         {
             BoltLauncher.StartServer();
             GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
@@ -143,7 +143,16 @@ namespace CombatMaster.Tests
             Engine.Wire(prefab.AddComponent<T>(), ("_playerPrefab", PlayerPrefab()));
             var system = BoltNetwork.Instantiate(prefab, null, Vector3.zero, Quaternion.identity).GetComponent<T>();
             BoltNetwork.LoadScene("Warehouse", new BoltMapToken { mapName = "Warehouse", MatchId = EntityType.Parse(match) });
+            for (byte id = 1; id <= guests; id++)
+                Join(id, guests == 1 ? "Guest" : "Guest" + id);
             return system;
+        }
+
+        public static (T system, PlayerRoot host, PlayerRoot guest) Duel<T>(string match = "Match:0:1") where T : BaseGameModeSystem
+        {
+            var system = StartMatch<T>(match, 1);
+            RunToBattle();
+            return (system, system.Players[0].Root, system.Players[1].Root);
         }
 
         public static BoltConnection Join(byte id, string name) =>

@@ -32,13 +32,10 @@ namespace CombatMaster.Tests
             return effect;
         }
 
-        private static (PlayerRoot host, PlayerRoot guest, WeaponBase rifle) Duel()
+        private static (PlayerRoot host, PlayerRoot guest, WeaponBase rifle) Facing()
         {
             ProfileWithMagazine();
-            var tdm = StartMatch<TDMGameModeSystem>();
-            Join(1, "Guest");
-            RunToBattle();
-            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+            var (_, host, guest) = Duel<TDMGameModeSystem>();
             guest.transform.position = host.transform.position + new Vector3(0, 0, 10);
             return (host, guest, host.Arming.CurrentWeapon);
         }
@@ -62,7 +59,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void HoldingTheHudShootButtonFiresTheRifleAtItsRateUntilLetGo()
         {
-            var (host, guest, rifle) = Duel();
+            var (host, guest, rifle) = Facing();
             var shoot = ShootButton(out var controller);
             shoot(true);
             Engine.Run(8);
@@ -76,7 +73,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void FiringAnEmptyRifleDryFiresOnceAndReloads()
         {
-            var (host, _, rifle) = Duel();
+            var (host, _, rifle) = Facing();
             var shoot = ShootButton(out _);
             shoot(true);
             Assert.True(Engine.RunUntil(() => rifle.Ammo == 0));
@@ -94,7 +91,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void AShotFliesAsATracerHitsTheHeadInFrontAndShowsItsTracerColour()
         {
-            var (host, guest, rifle) = Duel();
+            var (host, guest, rifle) = Facing();
             var damages = new Damages();
             BoltNetwork.AddGlobalEventListener(damages);
             var tracer = Make<Bullet>("Tracer", ("_bulletMesh", new GameObject().AddComponent<MeshRenderer>()),
@@ -118,7 +115,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void AWallStopsTheShotAndShowsItsSurfaceWithASoundUnlessSilent()
         {
-            var (host, guest, rifle) = Duel();
+            var (host, guest, rifle) = Facing();
             var wall = Child(null, "Wall", host.transform.position + new Vector3(0, 1, 5)).gameObject;
             wall.AddComponent<Collider>().size = new Vector3(4, 4, 0.5f);
             var surface = wall.AddComponent<HittableSurface>();

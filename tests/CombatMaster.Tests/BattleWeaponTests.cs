@@ -16,10 +16,7 @@ namespace CombatMaster.Tests
         public void PlayersSpawnWithTheirLoadoutsWeaponsThePrimaryInHand()
         {
             ProfileWithMagazine();
-            var tdm = StartMatch<CombatMaster.Battle.GameSession.TDMGameModeSystem>();
-            Join(1, "Guest");
-            RunToBattle();
-            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+            var (_, host, guest) = Duel<CombatMaster.Battle.GameSession.TDMGameModeSystem>();
             Assert.True(host.Arming.CurrentWeapon.IsEquipped && guest.Arming.CurrentWeapon.IsEquipped);
             Assert.Equal((Ak, Quadania.TracerColor.Green, Ak, Quadania.TracerColor.None),
                 (host.Arming.CurrentWeapon.Type, host.Arming.CurrentWeapon.Tracer, guest.Arming.CurrentWeapon.Type, guest.Arming.CurrentWeapon.Tracer));

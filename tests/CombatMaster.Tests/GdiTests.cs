@@ -53,7 +53,6 @@ namespace CombatMaster.Tests
             Assert.Equal(30u, ak.DefaultMagCapacity);
             Assert.Equal(1.2f, ak.ReloadTypeExtension.ReloadMultiplier);
             Assert.Equal(EntityType.Parse("Attachment:1:1"), ak.Attachments[AttachmentSlot.Scope][0].Id);
-            Assert.Same(ak.UiPrefab, ak.UiPrefab);
             Assert.Equal(new[] { ModifierSign.Negative, ModifierSign.None }, ((AttachmentInfo)_gdi.GetInfo(EntityType.Parse("Attachment:1:1"))).EnumModificationStatsInfo().Skip(3).Take(2).Select(m => m.Sign));
 
             var weapons = _gdi.Weapons.Infos.Cast<WeaponInfo>().ToDictionary(w => w.SubCategory);

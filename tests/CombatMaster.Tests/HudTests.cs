@@ -25,8 +25,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void HudOpensWithTheMatchAndShowsHitsXpAndHighlights()
         {
-            var tdm = StartMatch<TDMGameModeSystem>();
-            Join(1, "Guest");
+            var tdm = StartMatch<TDMGameModeSystem>(guests: 1);
             var hud = Open();
             var (crosshair, xp) = (hud.GetComponentInChildren<Crosshair>(), hud.GetComponentInChildren<XPCounter>());
             var tdmView = Make<TDMGameModeView>("Tdm");
@@ -50,8 +49,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void TouchControlsFollowThePlayerLayOutAndWriteInputFlags()
         {
-            var br = StartMatch<BRGameModeSystem>("Match:0:5");
-            Join(1, "Guest");
+            var br = StartMatch<BRGameModeSystem>("Match:0:5", 1);
             var controller = Open().GetComponentInChildren<HudInputController>();
             var jump = Rect(controller.transform, "Jump").gameObject;
             jump.AddComponent<Button>();
@@ -110,8 +108,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void MatchScreensShowWarmUpDamageNukeBannersHeadingSpectatorAndKd()
         {
-            var tdm = StartMatch<TDMGameModeSystem>();
-            Join(1, "Guest");
+            var tdm = StartMatch<TDMGameModeSystem>(guests: 1);
             var ui = Rect(null, "Screens");
             var timer = Under<CountdownTimer>(ui, "Respawn", ("_text", Child(ui, "T").gameObject.AddComponent<TextMeshProUGUI>()));
             var screen = Under<MatchScreenUI>(ui, "Match", ("_damageOverlay", Child(ui, "Damage").gameObject.AddComponent<CanvasGroup>()), ("_respawnTimer", timer));

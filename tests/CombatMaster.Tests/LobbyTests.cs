@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CombatMaster.GDI;
 using CombatMaster.View.UI;
@@ -17,9 +16,8 @@ namespace CombatMaster.Tests
 {
     public class LobbyTests : EngineTest
     {
-        internal static LobbyUIManager Lobby(out Transform popups)
+        internal static LobbyUIManager Lobby(out Transform popups, int frames = 5)
         {
-            AssetBundleLoader.BundlesPath = Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");
             GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
             var root = new GameObject("LobbyUI", typeof(RectTransform));
             root.SetActive(false);
@@ -34,12 +32,13 @@ namespace CombatMaster.Tests
                 Ref("DailyChallengesWindow", "ui/windows/dailychallenges"), Ref("LeaderboardsWindow", "ui/windows/leaderboards"),
                 Ref("SettingsWindow", "ui/windows/settings"), Ref("CombatMasterHubWindow", "ui/windows/hub"), Ref("CustomGameWindow", "ui/windows/customgame"));
             var uiPopups = Engine.Wire(ScriptableObject.CreateInstance<UIPopups>(), Ref("_QuitOnDesktopPopup", "ui/popups/QuitOnDesktopPopup", "_popupRef"),
-                Ref("_ShopBundlePromoVideoScreen", "ui/popups/ShopBundlePromoVideoScreen", "_popupRef"));
+                Ref("_ShopBundlePromoVideoScreen", "ui/popups/ShopBundlePromoVideoScreen", "_popupRef"), Ref("_NewVersionUpdate", "ui/popups/NewVersionUpdate", "_popupRef"),
+                Ref("_NoInternetConnection", "ui/popups/NoInternetConnection", "_popupRef"));
             var lobby = Engine.Wire(root.AddComponent<LobbyUIManager>(), ("_windowsContainer", windows), ("_popupsContainer", popups),
                 ("_desktopOpener", new (string, object)[] { ("_window", desktop.AddComponent<LobbyDesktopWindow>()) }), ("_windows", uiWindows), ("_popups", uiPopups));
             new GameObject("SceneDialog").transform.SetParent(popups);
             root.SetActive(true);
-            Engine.Run(5);
+            Engine.Run(frames);
             return lobby;
         }
 
@@ -118,7 +117,6 @@ namespace CombatMaster.Tests
         [Fact]
         public void EachPopupLoadsItsPrefabOnceLazilyUnderTheContainer()
         {
-            AssetBundleLoader.BundlesPath = Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");
             var popups = ScriptableObject.CreateInstance<UIPopups>();
             var refs = typeof(UIPopups).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                 .Where(f => f.FieldType.Name.StartsWith("PopupRef")).ToList();

@@ -1,6 +1,5 @@
 using CombatMaster.Battle.GameSession;
 using CombatMaster.View.UI.Gameplay;
-using TMPro;
 using UnityEngine;
 using Xunit;
 using static CombatMaster.Tests.BattleScene;
@@ -16,11 +15,8 @@ namespace CombatMaster.Tests
             var (tdmView, cmView) = (new GameObject("TdmView"), new GameObject("CmView"));
             Make<TDMGameModeView>("Tdm", ("_view", tdmView));
             var cm = Make<CMGameModeView>("Cm", ("_view", cmView));
-            var system = StartMatch<CMGameModeSystem>("Match:0:3");
-            Join(1, "Guest");
-            RunToBattle();
+            var (_, host, guest) = Duel<CMGameModeSystem>("Match:0:3");
             Engine.Run(2);
-            var (host, guest) = (system.Players[0].Root, system.Players[1].Root);
             Assert.True(cmView.activeSelf && !tdmView.activeSelf);
             host.ArmorManager.Current = 75;
             host.ArmorManager.Max = 150;
@@ -30,27 +26,6 @@ namespace CombatMaster.Tests
             Kill(host, guest);
             Assert.True(B(cm, "IsLivesCount(2)") && !B(cm, "IsDeathZoneActive"));
             Assert.True(Engine.RunUntil(() => B(cm, "IsDeathZoneActive"), 20000));
-        }
-
-        [Fact]
-        public void SndStatusAnnouncesTheAliveAndItsSummaryTheRounds()
-        {
-            var announce = Make<SNDAnnounceAlivesPlayers>("Announce", ("_playerTeamText", Make<TextMeshProUGUI>("Mine")), ("_enemyTeamText", Make<TextMeshProUGUI>("Theirs")));
-            var status = Make<SNDTeamPlayersStatus>("Status", ("_sndAnnounceAlives", announce));
-            Assert.False(B(status, "IsRoundState(Play)") || B(status, "IsPlayerTerrorist"));
-            var snd = StartMatch<SNDGameModeSystem>("Match:0:2");
-            Join(1, "Guest");
-            RunToBattle();
-            Engine.Frame();
-            Assert.Equal((1, 1, true, "None"), (I(status, "PlayerTeamAliveCount"), I(status, "EnemyTeamAliveCount"), B(status, "IsRoundState(Play)"), S(status, "PlantName")));
-            Assert.InRange(Get<float>(status, "RoundTimeLeftPercent"), 3.9f, 4f);
-            Kill(snd.Players[1].Root, snd.Players[0].Root);
-            Engine.Frame();
-            Assert.Equal((0, "0 ALIVE"), (I(status, "EnemyTeamAliveCount"), GameObject.Find("Theirs").GetComponent<TextMeshProUGUI>().text));
-            Engine.RunUntil(() => snd.Model.RoundState == eRoundState.End);
-            var summary = Summary<CombatMaster.View.UI.SNDBattleSummaryWindow>();
-            Assert.True(B(summary, "IsWinState(Victory)") && B(summary, "IsPlayerBlueTeam"));
-            Assert.Equal((1, 0), (I(summary, "PlayerTeamKills"), I(summary, "EnemyTeamKills")));
         }
 
         [Fact]

@@ -17,8 +17,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void MapShowsZonesPlayersDropsStationsAndStatsCashHeightFollow()
         {
-            var br = StartMatch<BRGameModeSystem>("Match:0:5");
-            Join(1, "Guest");
+            var br = StartMatch<BRGameModeSystem>("Match:0:5", 1);
             var ui = Rect(null, "Map");
             var holder = Rect(ui, "Holder");
             holder.sizeDelta = Vector2.one * 400;

@@ -14,10 +14,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void ScoreLinesShowEachPlayersNicknameKillsDeathsAndScore()
         {
-            var tdm = StartMatch<TDMGameModeSystem>();
-            Join(1, "Guest");
-            RunToBattle();
-            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+            var (tdm, host, guest) = Duel<TDMGameModeSystem>();
             Kill(guest, host);
             Engine.Run(5);
             var line = Make<PlayerScoreLineViewModel>("Line");
@@ -31,9 +28,7 @@ namespace CombatMaster.Tests
         [Fact]
         public void GulagViewShowsTheDuelAndTheNextOne()
         {
-            var br = StartMatch<BRGameModeSystem>("Match:0:5");
-            for (byte id = 1; id <= 3; id++)
-                Join(id, "Guest" + id);
+            var br = StartMatch<BRGameModeSystem>("Match:0:5", 3);
             var view = Open().GetComponentInChildren<GulagViewModel>();
             RunToBattle();
             var players = view.GetComponentsInChildren<BRPlayerStatsViewModel>();

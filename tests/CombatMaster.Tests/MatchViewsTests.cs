@@ -60,11 +60,11 @@ namespace CombatMaster.Tests
             });
         }
 
-        private static void Close<T>(PlayerUIManager ui, string shows = null) where T : Telnovik.UI.UIWindow
+        private static void Close<T>(PlayerUIManager ui, params string[] shows) where T : Telnovik.UI.UIWindow
         {
             Engine.RunUntil(() => ui.GetComponentInChildren<T>() is { IsOpened: true }, 20000);
             var window = ui.GetComponentInChildren<T>();
-            Assert.True(shows == null || B(window, shows));
+            Assert.All(shows, path => Assert.True(B(window, path)));
             Call(window, "Close");
             BackInTheLobby();
         }
@@ -83,12 +83,14 @@ namespace CombatMaster.Tests
             Duel<SNDGameModeSystem>("SearchAndDestroyPlay", (ui, snd) =>
             {
                 var status = ui.GetComponentInChildren<SNDTeamPlayersStatus>();
-                Assert.Equal((1, 1), (I(status, "PlayerTeamAliveCount"), I(status, "EnemyTeamAliveCount")));
+                Engine.Frame();
+                Assert.Equal((1, 1, true, "None"), (I(status, "PlayerTeamAliveCount"), I(status, "EnemyTeamAliveCount"), B(status, "IsRoundState(Play)"), S(status, "PlantName")));
+                Assert.InRange(Get<float>(status, "RoundTimeLeftPercent"), 3.9f, 4f);
                 Kill(snd.Players[1].Root, snd.Players[0].Root);
                 Engine.Frame();
-                Assert.Equal(0, I(status, "EnemyTeamAliveCount"));
+                Assert.Equal((0, "0 ALIVE"), (I(status, "EnemyTeamAliveCount"), status.transform.parent.Find("Theirs").GetComponent<TMPro.TextMeshProUGUI>().text));
                 snd.Cvars.RoundsToWin = 1;
-                Close<SNDBattleSummaryWindow>(ui, "IsWinState(Victory)");
+                Close<SNDBattleSummaryWindow>(ui, "IsWinState(Victory)", "IsPlayerBlueTeam");
             });
         }
 
@@ -97,7 +99,7 @@ namespace CombatMaster.Tests
             Duel<DSGameModeSystem>("DemonSlayerCaribbeanNightPlay", (ui, ds) =>
             {
                 Kill(ds.Players[1].Root, ds.Players[0].Root);
-                Close<DsBattleSummaryWindow>(ui, "IsSlayersWin");
+                Close<DsBattleSummaryWindow>(ui, "IsSlayersWin", "IsPlayerSlayer", "IsResult(AllDemonsAreRevived)");
             });
 
         [Fact]

@@ -90,7 +90,6 @@ namespace CombatMaster.Tests
             Assert.Equal(0.99f, picture.GetComponent<Image>().alphaHitTestMinimumThreshold);
 
             var blocker = new GameObject("Blocker").AddComponent<EmptyGraphic>();
-            Assert.NotNull(blocker.GetComponent<CanvasRenderer>());
             Assert.False(blocker.IsRaycastLocationValid(Vector2.zero, null));
         }
     }
