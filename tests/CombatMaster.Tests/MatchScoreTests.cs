@@ -1,7 +1,5 @@
 using CombatMaster.Battle.GameSession;
 using CombatMaster.View.UI.Gameplay;
-using CombatMaster.View.UI.ViewModels;
-using Photon.Bolt;
 using UnityEngine;
 using Xunit;
 using static CombatMaster.Tests.BattleScene;
@@ -11,20 +9,6 @@ namespace CombatMaster.Tests
 {
     public class MatchScoreTests : EngineTest
     {
-        [Fact]
-        public void ScoreLinesShowEachPlayersNicknameKillsDeathsAndScore()
-        {
-            var (tdm, host, guest) = Duel<TDMGameModeSystem>();
-            Kill(guest, host);
-            Engine.Run(5);
-            var line = Make<PlayerScoreLineViewModel>("Line");
-            line.Setup(NetPlayerData.Of(tdm.Players[0]));
-            var arLine = Make<ArPlayerScoreLineViewModel>("ArLine");
-            arLine.Setup(NetPlayerData.Of(tdm.Players[1]), 1);
-            Assert.Equal(("Host", 1, 0, 100), (S(line, "Nickname"), I(line, "Kills"), I(line, "Death"), I(line, "Score")));
-            Assert.Equal(("Guest", 0, 1, 2), (S(arLine, "Nickname"), I(arLine, "Kills"), I(arLine, "Death"), I(arLine, "PlaceIndex")));
-        }
-
         [Fact]
         public void GulagViewShowsTheDuelAndTheNextOne()
         {

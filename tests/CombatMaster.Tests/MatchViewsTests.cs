@@ -138,7 +138,8 @@ namespace CombatMaster.Tests
                 var cards = report.GetComponentsInChildren<NetPlayerInfoViewModel>(true);
                 var lines = report.GetComponentsInChildren<PlayerScoreLineViewModel>();
                 Assert.Equal(("Host", "Guest", false, 2), (S(cards[0], "Nickname"), S(cards[1], "Nickname"), B(cards[2], "PlayerExist"), lines.Length));
-                Assert.Equal(("Host", 1, "Guest", 0), (S(lines[0], "Nickname"), I(lines[0], "Kills"), S(lines[1], "Nickname"), I(lines[1], "Kills")));
+                Assert.Equal(("Host", 1, 0, 100, "Guest", 0, 1), (S(lines[0], "Nickname"), I(lines[0], "Kills"), I(lines[0], "Death"), I(lines[0], "Score"),
+                    S(lines[1], "Nickname"), I(lines[1], "Kills"), I(lines[1], "Death")));
                 Close<AfterActionReportWindow>(ui);
             });
         }

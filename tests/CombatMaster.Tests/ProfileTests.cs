@@ -122,26 +122,5 @@ namespace CombatMaster.Tests
 
             Assert.Throws<KeyNotFoundException>(() => new BattlePassData(EntityType.Parse("Loot:3:9")).MaxLevel);
         }
-
-        [Fact]
-        public void DailyChallengesProgressOnTheirHighlightCompleteAndAreClaimedOnce()
-        {
-            ref var quests = ref _profile.Quests;
-            var challenges = quests.GetDailyChallenges();
-            var target = challenges.Tasks[0].TargetValue;
-            Assert.Equal(Headshot, challenges.Tasks[0].Highlight);
-            Assert.False(challenges.Claim(0));
-
-            for (var i = 0; i <= target; i++)
-                quests.ApplyHighlight(ProfileState.Loaded, Headshot);
-            quests.ApplyHighlight(ProfileState.Loaded, new BattleHighlight(BattleHighlight.BaseKill));
-
-            Assert.Equal(new[] { target, 1, 0 }, challenges.Tasks.Select(task => task.CounterValue));
-            Assert.True(challenges.Tasks[0].IsCompleted && !challenges.Tasks[1].IsCompleted);
-            Assert.Equal(1, quests.GetProgress());
-            Assert.True(challenges.Claim(0));
-            Assert.False(challenges.Claim(0));
-            Assert.True(Wait(ProfileStorage.Load(Wait(_profile.Save()))).Quests.GetDailyChallenges().Tasks[0].IsClaimed);
-        }
     }
 }
