@@ -13,6 +13,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using static CombatMaster.Tests.LobbyTests;
+using static CombatMaster.Tests.HudScene;
 
 namespace CombatMaster.Tests
 {
@@ -40,7 +41,6 @@ namespace CombatMaster.Tests
             return id;
         }
 
-        private static T Get<T>(APropertyBindableBehaviour viewModel, string path) => PropertyContext.GetGetFunc<T>(viewModel, path)();
 
         private static (string, object) Ref(string field, string name) => (field, new (string, object)[] { ("_windowRef", new AssetRef("ui/windows/" + name)) });
 

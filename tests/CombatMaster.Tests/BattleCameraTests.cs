@@ -1,6 +1,5 @@
 using CombatMaster.Battle.GameSession;
 using CombatMaster.Battle.Gameplay.Player;
-using Photon.Bolt.LagCompensation;
 using UnityEngine;
 using Xunit;
 using static CombatMaster.Tests.BattleScene;
@@ -27,7 +26,7 @@ namespace CombatMaster.Tests
             Assert.True(camera.CameraPosition == host.transform.position + new Vector3(0, 1.3f, 0.3f) && render.fieldOfView == 90f);
             camera.SetBodyCamMode(false);
 
-            void Hit() => host.TakeDamage(guest.entity, null, BoltHitboxType.Body, default, Quadania.DamageType.Shoot, default, 1000);
+            void Hit() => HudScene.Kill(host, guest);
             Hit();
             Engine.Frame();
             Assert.True(camera.IsThirdPerson && camera.CameraPosition == eye + new Vector3(0, 0, -3));

@@ -4,7 +4,6 @@ using CombatMaster.Battle.GameSession;
 using CombatMaster.Battle.Gameplay.Player;
 using CombatMaster.View.UI.Gameplay;
 using Photon.Bolt;
-using Photon.Bolt.LagCompensation;
 using UnityEngine;
 using Xunit;
 using static CombatMaster.Tests.BattleScene;
@@ -22,8 +21,7 @@ namespace CombatMaster.Tests
             public void OnEvent(BattleHighlightGlobalEvent evnt) => Highlight = evnt;
         }
 
-        private static void Kill(PlayerBaseInfo victim, PlayerBaseInfo killer) =>
-            victim.Root.TakeDamage(killer.Root.entity, null, BoltHitboxType.Body, default, Quadania.DamageType.Shoot, default, 1000);
+        private static void Kill(PlayerBaseInfo victim, PlayerBaseInfo killer) => HudScene.Kill(victim.Root, killer.Root);
 
         [Fact]
         public void TeamDeathmatchConnectsSpawnsAndWalksItsRoundToTheMatchEnd()

@@ -12,6 +12,7 @@ using UnityEngine;
 using Xunit;
 using static CombatMaster.Tests.AccountTests;
 using static CombatMaster.Tests.LobbyTests;
+using static CombatMaster.Tests.HudScene;
 
 namespace CombatMaster.Tests
 {
@@ -46,7 +47,6 @@ namespace CombatMaster.Tests
             return scroller;
         }
 
-        private static T Get<T>(APropertyBindableBehaviour viewModel, string path) => PropertyContext.GetGetFunc<T>(viewModel, path)();
 
         private static string Start(out LobbyUIManager lobby)
         {

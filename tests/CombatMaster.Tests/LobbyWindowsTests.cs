@@ -20,6 +20,7 @@ using UnityEngine.Video;
 using Xunit;
 using static CombatMaster.Tests.AccountTests;
 using static CombatMaster.Tests.LobbyTests;
+using static CombatMaster.Tests.HudScene;
 
 namespace CombatMaster.Tests
 {
@@ -119,10 +120,10 @@ namespace CombatMaster.Tests
                 Click(lobby.DesktopWindow, "OpenSettingsWindow");
                 Click(lobby.CurrentWindow, "OpenControllerCalibrationWindow");
                 var window = Assert.IsType<ControllerCalibrationWindow>(lobby.CurrentWindow);
-                string Bind(string control) => PropertyContext.GetGetFunc<string>(window, "Bind" + control)();
-                Assert.Equal("Wireless Controller", PropertyContext.GetGetFunc<string>(window, "DeviceName")());
+                string Bind(string control) => S(window, "Bind" + control);
+                Assert.Equal("Wireless Controller", S(window, "DeviceName"));
                 Click(window, "StartCalibration");
-                Assert.Equal("A", PropertyContext.GetGetFunc<string>(window, "CurrentlyClibratingInputControlName")());
+                Assert.Equal("A", S(window, "CurrentlyClibratingInputControlName"));
                 pad.RawReport[5] = 0x01;
                 Engine.Run(2);
                 pad.RawReport[5] = 0x03;
@@ -192,8 +193,7 @@ namespace CombatMaster.Tests
             leagueButton.onClick.Invoke();
             Engine.Run(3);
             Assert.Equal((false, true), (world.activeSelf, league.activeSelf));
-            T Get<T>(string path) => PropertyContext.GetGetFunc<T>(progress, path)();
-            Assert.Equal((2, 2, "100%", "Active"), (Get<int>("MyPosition"), Get<int>("TotalPlayers"), Get<string>("PercentStr"), Get<string>("ViewState")));
+            Assert.Equal((2, 2, "100%", "Active"), (I(progress, "MyPosition"), I(progress, "TotalPlayers"), S(progress, "PercentStr"), S(progress, "ViewState")));
 
             lobby.Back();
             Engine.Run(5);
@@ -219,10 +219,8 @@ namespace CombatMaster.Tests
                 var tab = Part<LeaderboardTab>(go, "Premier");
                 return Engine.Wire(tab, ("_league", LeagueType.Premier), ("_playerPrefab", row), ("_content", tab.transform));
             })));
-            T Get<T>(APropertyBindableBehaviour viewModel, string path) => PropertyContext.GetGetFunc<T>(viewModel, path)();
             Assert.Equal(new[] { (1, "Eve", 1500, false, 1), (2, "Fay", 1200, true, 1), (3, "Dan", 900, false, 3) },
-                leaderboards.GetComponentInChildren<LeaderboardTab>().Players.Select(p => (Get<int>(p, "Position"), Get<string>(p, "Nickname"), Get<int>(p, "Score"),
-                    Get<bool>(p, "IsLocalPlayer"), Get<int>(p, "Level"))));
+                leaderboards.GetComponentInChildren<LeaderboardTab>().Players.Select(p => (I(p, "Position"), S(p, "Nickname"), I(p, "Score"), B(p, "IsLocalPlayer"), I(p, "Level"))));
         }
 
         [Fact]
