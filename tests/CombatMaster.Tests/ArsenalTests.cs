@@ -20,6 +20,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static CombatMaster.Tests.HudScene;
 
 namespace CombatMaster.Tests
 {

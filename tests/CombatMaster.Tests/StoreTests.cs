@@ -19,34 +19,27 @@ using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using UnityEngine.Video;
 using Xunit;
+using static CombatMaster.Tests.HudScene;
 
 namespace CombatMaster.Tests
 {
     public abstract class LobbyScene : EngineTest
     {
-        protected readonly UIManager Ui;
-        protected readonly UIWindows Windows = ScriptableObject.CreateInstance<UIWindows>();
-        protected readonly UIPopups Popups = ScriptableObject.CreateInstance<UIPopups>();
+        protected readonly LobbyUIManager Ui;
+        protected readonly UIWindows Windows;
+        protected readonly UIPopups Popups;
 
         protected LobbyScene()
         {
-            GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
+            Ui = LobbyTests.Lobby(out _);
             Player.Profile = ProfileStorage.NewProfile(null);
             StoreController.Reset();
-            var root = Inactive("UI");
-            var desktop = Inactive("Desktop").AddComponent<Desktop>();
-            Ui = Engine.Wire(root.AddComponent<LobbyUIManager>(), ("_windowsContainer", root.transform), ("_desktopOpener", new (string, object)[] { ("_window", desktop) }),
-                ("_windows", Windows), ("_popups", Popups), ("_popupsContainer", new GameObject("Popups").transform));
-            root.SetActive(true);
-            Engine.Run(5);
+            Windows = Ui.Windows();
+            Popups = Ui.Popups();
         }
 
         protected static void Held(ScriptableObject registry, string field, Object instance) =>
             Engine.Wire(registry, (field, new (string, object)[] { (instance is UIWindow ? "_windowInstance" : "_instance", instance) }));
-
-        private class Desktop : UIWindow
-        {
-        }
 
         protected static GameObject Inactive(string name, Component parent = null)
         {
@@ -71,10 +64,6 @@ namespace CombatMaster.Tests
             Assert.Same(window, Ui.CurrentWindow);
             return window;
         }
-
-        protected static TValue Get<TValue>(object viewModel, string path) => PropertyContext.GetGetFunc<TValue>(viewModel, path)();
-
-        protected static void Call(object viewModel, string path) => PropertyContext.GetCallAction(viewModel, path)();
     }
 
     public class StoreTests : LobbyScene
