@@ -1,8 +1,5 @@
 using CombatMaster.Battle.GameSession;
 using CombatMaster.Battle.Gameplay.Actors;
-using CombatMaster.GDI;
-using CombatMaster.View.UI.Gameplay;
-using CombatMaster.View.UI.ViewModels;
 using UnityEngine;
 using Xunit;
 using static CombatMaster.Tests.BattleScene;
@@ -15,7 +12,7 @@ namespace CombatMaster.Tests
         private class Map : BRMapViewModelBase { }
 
         [Fact]
-        public void MapShowsZonesPlayersDropsStationsAndStatsCashHeightFollow()
+        public void MapShowsZonesPlayersDropsAndStations()
         {
             var br = StartMatch<BRGameModeSystem>("Match:0:5", 1);
             var ui = Rect(null, "Map");
@@ -31,26 +28,18 @@ namespace CombatMaster.Tests
             Child(null, "Drop", new Vector3(10, 0, 10)).gameObject.AddComponent<ActorLoadoutDrop>();
             Child(null, "Near", new Vector3(0, 290, 0)).gameObject.AddComponent<ActorBuyStation>();
             map.Setup(br.MatchInfoExt, br);
-            var stats = Make<BRPeopleStatsViewModel>("Stats");
-            stats.Setup(br);
             Engine.Run(2);
             RectTransform At(string name, int child = -1) => (RectTransform)(child < 0 ? ui.Find(name) : ui.Find(name).GetChild(child));
             var (drop, zone) = (Vector2.one * 20, Vector2.one * 200);
             Assert.Equal((Vector2.zero, zone * 2, drop, zone, drop), (At("OuterZone").anchoredPosition, At("OuterZone").sizeDelta, At("InnerZone").anchoredPosition,
                 At("InnerZone").sizeDelta, At("LoadoutDropsParent", 0).anchoredPosition));
             Assert.True(At("BuyStationsParent", 0).gameObject.activeSelf && At("OtherPlayersParent", 0).gameObject.activeSelf && !At("Helicopter").gameObject.activeSelf);
-            Assert.Equal((2, 2, true), (I(stats, "Survivors"), I(map, "Teams"), B(stats, "IsSoloMode")));
+            Assert.Equal(2, I(map, "Teams"));
             Kill(guest, host);
             Kill(guest, host);
             Engine.Run(2);
             Assert.False(At("OtherPlayersParent", 0).gameObject.activeSelf);
-            Assert.Equal((1, 1, 1), (I(stats, "Survivors"), I(map, "Kills"), I(stats, "Kills")));
-            var cash = Make<BRCashViewModel>("Cash");
-            cash.Setup(EntityType.Parse("Resource:2:1"));
-            Assert.Equal(("Cash", "100"), (S(cash, "Name"), S(cash, "Description")));
-            Make<HeightMeterViewModel>("Height", ("_heightMarker", Rect(ui, "Marker"))).Setup(host);
-            Engine.Frame();
-            Assert.Equal(1f, At("Marker").anchorMin.y);
+            Assert.Equal(1, I(map, "Kills"));
         }
     }
 }

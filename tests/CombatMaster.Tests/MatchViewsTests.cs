@@ -130,9 +130,12 @@ namespace CombatMaster.Tests
                 Engine.Run(10);
                 var map = ui.GetComponentInChildren<BRMapViewModel>(true);
                 var (people, cash) = (ui.GetComponentInChildren<BRPeopleStatsViewModel>(true), ui.GetComponentInChildren<BRCashViewModel>(true));
-                Assert.Equal((2, 2, 2, "100", 1), (I(map, "Survivors"), I(map, "Teams"), I(people, "Survivors"), S(cash, "Description"), map.transform.Find("OtherPlayersParent").childCount));
+                Assert.Equal((2, 2, 2, true, "Cash", "100", 1), (I(map, "Survivors"), I(map, "Teams"), I(people, "Survivors"), B(people, "IsSoloMode"), S(cash, "Name"), S(cash, "Description"),
+                    map.transform.Find("OtherPlayersParent").childCount));
                 Kill(br.Players[1].Root, br.Players[0].Root);
                 Kill(br.Players[1].Root, br.Players[0].Root);
+                Engine.Run(2);
+                Assert.Equal((1, 1, 1, false), (I(people, "Survivors"), I(map, "Kills"), I(people, "Kills"), map.transform.Find("OtherPlayersParent").GetChild(0).gameObject.activeSelf));
                 Engine.RunUntil(() => ui.GetComponentInChildren<AfterActionReportWindow>() is { IsOpened: true }, 2000);
                 var report = ui.GetComponentInChildren<AfterActionReportWindow>();
                 var cards = report.GetComponentsInChildren<NetPlayerInfoViewModel>(true);
