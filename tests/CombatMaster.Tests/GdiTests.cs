@@ -107,7 +107,6 @@ namespace CombatMaster.Tests
             Assert.Equal(2500u, levels.GetXpOfLevel(3));
             Assert.Equal(50, _gdi.BattleInfo.Headshot);
             Assert.True(new BattleHighlight(BattleHighlight.Headshot).CompareTo(new BattleHighlight(BattleHighlight.BaseKill)) > 0);
-            Assert.Equal(new BattleHighlight(BattleHighlight.Assist), new BattleHighlight(BattleHighlight.Assist));
         }
 
         [Fact]

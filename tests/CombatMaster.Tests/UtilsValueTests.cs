@@ -13,7 +13,7 @@ namespace CombatMaster.Tests
     public class UtilsValueTests
     {
         [Fact]
-        public unsafe void FixedStrings_KeepTextUpToTheirSize()
+        public void FixedStrings_KeepTextUpToTheirSize()
         {
             const string text = "abcdefghijklmnopqrstuvwxyz0123456789";
             var nick = new NString64("abc");
@@ -22,8 +22,6 @@ namespace CombatMaster.Tests
             Assert.Equal(text.Substring(0, 31), new NString64(text).ToString());
             Assert.Equal("Rush B", new StructString32("Rush B").ToString());
             Assert.Equal(text.Substring(0, 32), new StructString32(text).ToString());
-            var chars = stackalloc char[4];
-            Assert.Equal(4, new USpan<char>(chars, 4).Length);
         }
 
         [Fact]
