@@ -32,9 +32,12 @@ namespace CombatMaster.Tests
                 SceneManager.sceneLoaded -= OnLoaded;
                 Lobby(out _, 0);
             }
-            Engine.RunUntil(() => app.Loader.Current is Launcher.Launcher && !loader.IsShown && Object.FindObjectOfType<LobbyUIManager>()?.DesktopWindow != null, 600);
+            BackInTheLobby();
             return app;
         }
+
+        internal static void BackInTheLobby() => Engine.RunUntil(() => TelnovikApp.Instance.Loader.Current is Launcher.Launcher
+            && !TelnovikApp.Instance.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown && Object.FindObjectOfType<LobbyUIManager>()?.DesktopWindow != null, 600);
 
         [Fact]
         public void TheAppSignsInMakesTheProfileReadiesTheTextsAndOpensTheLobbyBehindTheLoader()
@@ -145,7 +148,7 @@ namespace CombatMaster.Tests
                 Assert.Equal((xp + gained, pass + gained), (profile.Stats.Experience, profile.Loot._battlePassDatas[0].TotalExperience));
                 Assert.Equal(new[] { 1, 1, 0 }, profile.Quests.GetDailyChallenges().Tasks.Select(task => task.CounterValue));
                 HudScene.Call(summary, "Close");
-                Engine.RunUntil(() => Object.FindObjectOfType<LobbyUIManager>()?.DesktopWindow != null && !TelnovikApp.Instance.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown, 600);
+                BackInTheLobby();
                 Assert.IsType<Launcher.Launcher>(TelnovikApp.Instance.Loader.Current);
                 Assert.Null(Object.FindObjectOfType<TDMGameModeSystem>());
             });

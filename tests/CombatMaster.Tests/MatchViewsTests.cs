@@ -14,9 +14,6 @@ namespace CombatMaster.Tests
 {
     public class MatchViewsTests : EngineTest
     {
-        private static void BackInTheLobby() =>
-            Engine.RunUntil(() => Object.FindObjectOfType<LobbyUIManager>()?.DesktopWindow != null && !TelnovikApp.Instance.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown, 600);
-
         [Fact]
         public void TheHudShowsHeadingMarksPingNukeAndWatchOfAMatchFromTheLobbyAndASecondMatchStarts()
         {
@@ -66,7 +63,7 @@ namespace CombatMaster.Tests
             var window = ui.GetComponentInChildren<T>();
             Assert.All(shows, path => Assert.True(B(window, path)));
             Call(window, "Close");
-            BackInTheLobby();
+            AppTests.BackInTheLobby();
         }
 
         private static void Duel<T>(string button, System.Action<PlayerUIManager, T> play) where T : BaseGameModeSystem =>
