@@ -53,7 +53,6 @@ namespace CombatMaster.Tests
             Assert.Equal(30u, ak.DefaultMagCapacity);
             Assert.Equal(1.2f, ak.ReloadTypeExtension.ReloadMultiplier);
             Assert.Equal(EntityType.Parse("Attachment:1:1"), ak.Attachments[AttachmentSlot.Scope][0].Id);
-            Assert.Same(ak.UiPrefab, ak.UiPrefab);
             Assert.Equal(new[] { ModifierSign.Negative, ModifierSign.None }, ((AttachmentInfo)_gdi.GetInfo(EntityType.Parse("Attachment:1:1"))).EnumModificationStatsInfo().Skip(3).Take(2).Select(m => m.Sign));
 
             var weapons = _gdi.Weapons.Infos.Cast<WeaponInfo>().ToDictionary(w => w.SubCategory);
@@ -107,7 +106,6 @@ namespace CombatMaster.Tests
             Assert.Equal(2500u, levels.GetXpOfLevel(3));
             Assert.Equal(50, _gdi.BattleInfo.Headshot);
             Assert.True(new BattleHighlight(BattleHighlight.Headshot).CompareTo(new BattleHighlight(BattleHighlight.BaseKill)) > 0);
-            Assert.Equal(new BattleHighlight(BattleHighlight.Assist), new BattleHighlight(BattleHighlight.Assist));
         }
 
         [Fact]

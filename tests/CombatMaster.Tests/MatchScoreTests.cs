@@ -1,7 +1,5 @@
 using CombatMaster.Battle.GameSession;
 using CombatMaster.View.UI.Gameplay;
-using CombatMaster.View.UI.ViewModels;
-using Photon.Bolt;
 using UnityEngine;
 using Xunit;
 using static CombatMaster.Tests.BattleScene;
@@ -12,28 +10,9 @@ namespace CombatMaster.Tests
     public class MatchScoreTests : EngineTest
     {
         [Fact]
-        public void ScoreLinesShowEachPlayersNicknameKillsDeathsAndScore()
-        {
-            var tdm = StartMatch<TDMGameModeSystem>();
-            Join(1, "Guest");
-            RunToBattle();
-            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
-            Kill(guest, host);
-            Engine.Run(5);
-            var line = Make<PlayerScoreLineViewModel>("Line");
-            line.Setup(NetPlayerData.Of(tdm.Players[0]));
-            var arLine = Make<ArPlayerScoreLineViewModel>("ArLine");
-            arLine.Setup(NetPlayerData.Of(tdm.Players[1]), 1);
-            Assert.Equal(("Host", 1, 0, 100), (S(line, "Nickname"), I(line, "Kills"), I(line, "Death"), I(line, "Score")));
-            Assert.Equal(("Guest", 0, 1, 2), (S(arLine, "Nickname"), I(arLine, "Kills"), I(arLine, "Death"), I(arLine, "PlaceIndex")));
-        }
-
-        [Fact]
         public void GulagViewShowsTheDuelAndTheNextOne()
         {
-            var br = StartMatch<BRGameModeSystem>("Match:0:5");
-            for (byte id = 1; id <= 3; id++)
-                Join(id, "Guest" + id);
+            var br = StartMatch<BRGameModeSystem>("Match:0:5", 3);
             var view = Open().GetComponentInChildren<GulagViewModel>();
             RunToBattle();
             var players = view.GetComponentsInChildren<BRPlayerStatsViewModel>();

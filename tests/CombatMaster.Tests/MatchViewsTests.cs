@@ -14,9 +14,6 @@ namespace CombatMaster.Tests
 {
     public class MatchViewsTests : EngineTest
     {
-        private static void BackInTheLobby() =>
-            Engine.RunUntil(() => Object.FindObjectOfType<LobbyUIManager>()?.DesktopWindow != null && !TelnovikApp.Instance.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown, 600);
-
         [Fact]
         public void TheHudShowsHeadingMarksPingNukeAndWatchOfAMatchFromTheLobbyAndASecondMatchStarts()
         {
@@ -60,13 +57,13 @@ namespace CombatMaster.Tests
             });
         }
 
-        private static void Close<T>(PlayerUIManager ui, string shows = null) where T : Telnovik.UI.UIWindow
+        private static void Close<T>(PlayerUIManager ui, params string[] shows) where T : Telnovik.UI.UIWindow
         {
             Engine.RunUntil(() => ui.GetComponentInChildren<T>() is { IsOpened: true }, 20000);
             var window = ui.GetComponentInChildren<T>();
-            Assert.True(shows == null || B(window, shows));
+            Assert.All(shows, path => Assert.True(B(window, path)));
             Call(window, "Close");
-            BackInTheLobby();
+            AppTests.BackInTheLobby();
         }
 
         private static void Duel<T>(string button, System.Action<PlayerUIManager, T> play) where T : BaseGameModeSystem =>
@@ -83,12 +80,14 @@ namespace CombatMaster.Tests
             Duel<SNDGameModeSystem>("SearchAndDestroyPlay", (ui, snd) =>
             {
                 var status = ui.GetComponentInChildren<SNDTeamPlayersStatus>();
-                Assert.Equal((1, 1), (I(status, "PlayerTeamAliveCount"), I(status, "EnemyTeamAliveCount")));
+                Engine.Frame();
+                Assert.Equal((1, 1, true, "None"), (I(status, "PlayerTeamAliveCount"), I(status, "EnemyTeamAliveCount"), B(status, "IsRoundState(Play)"), S(status, "PlantName")));
+                Assert.InRange(Get<float>(status, "RoundTimeLeftPercent"), 3.9f, 4f);
                 Kill(snd.Players[1].Root, snd.Players[0].Root);
                 Engine.Frame();
-                Assert.Equal(0, I(status, "EnemyTeamAliveCount"));
+                Assert.Equal((0, "0 ALIVE"), (I(status, "EnemyTeamAliveCount"), status.transform.parent.Find("Theirs").GetComponent<TMPro.TextMeshProUGUI>().text));
                 snd.Cvars.RoundsToWin = 1;
-                Close<SNDBattleSummaryWindow>(ui, "IsWinState(Victory)");
+                Close<SNDBattleSummaryWindow>(ui, "IsWinState(Victory)", "IsPlayerBlueTeam");
             });
         }
 
@@ -97,7 +96,7 @@ namespace CombatMaster.Tests
             Duel<DSGameModeSystem>("DemonSlayerCaribbeanNightPlay", (ui, ds) =>
             {
                 Kill(ds.Players[1].Root, ds.Players[0].Root);
-                Close<DsBattleSummaryWindow>(ui, "IsSlayersWin");
+                Close<DsBattleSummaryWindow>(ui, "IsSlayersWin", "IsPlayerSlayer", "IsResult(AllDemonsAreRevived)");
             });
 
         [Fact]
@@ -128,15 +127,19 @@ namespace CombatMaster.Tests
                 Engine.Run(10);
                 var map = ui.GetComponentInChildren<BRMapViewModel>(true);
                 var (people, cash) = (ui.GetComponentInChildren<BRPeopleStatsViewModel>(true), ui.GetComponentInChildren<BRCashViewModel>(true));
-                Assert.Equal((2, 2, 2, "100", 1), (I(map, "Survivors"), I(map, "Teams"), I(people, "Survivors"), S(cash, "Description"), map.transform.Find("OtherPlayersParent").childCount));
+                Assert.Equal((2, 2, 2, true, "Cash", "100", 1), (I(map, "Survivors"), I(map, "Teams"), I(people, "Survivors"), B(people, "IsSoloMode"), S(cash, "Name"), S(cash, "Description"),
+                    map.transform.Find("OtherPlayersParent").childCount));
                 Kill(br.Players[1].Root, br.Players[0].Root);
                 Kill(br.Players[1].Root, br.Players[0].Root);
+                Engine.Run(2);
+                Assert.Equal((1, 1, 1, false), (I(people, "Survivors"), I(map, "Kills"), I(people, "Kills"), map.transform.Find("OtherPlayersParent").GetChild(0).gameObject.activeSelf));
                 Engine.RunUntil(() => ui.GetComponentInChildren<AfterActionReportWindow>() is { IsOpened: true }, 2000);
                 var report = ui.GetComponentInChildren<AfterActionReportWindow>();
                 var cards = report.GetComponentsInChildren<NetPlayerInfoViewModel>(true);
                 var lines = report.GetComponentsInChildren<PlayerScoreLineViewModel>();
                 Assert.Equal(("Host", "Guest", false, 2), (S(cards[0], "Nickname"), S(cards[1], "Nickname"), B(cards[2], "PlayerExist"), lines.Length));
-                Assert.Equal(("Host", 1, "Guest", 0), (S(lines[0], "Nickname"), I(lines[0], "Kills"), S(lines[1], "Nickname"), I(lines[1], "Kills")));
+                Assert.Equal(("Host", 1, 0, 100, "Guest", 0, 1), (S(lines[0], "Nickname"), I(lines[0], "Kills"), I(lines[0], "Death"), I(lines[0], "Score"),
+                    S(lines[1], "Nickname"), I(lines[1], "Kills"), I(lines[1], "Death")));
                 Close<AfterActionReportWindow>(ui);
             });
         }
