@@ -338,7 +338,6 @@ namespace UnityEngine
         }
 
         public static Color white => new(1, 1, 1);
-        public static Color clear => new(0, 0, 0, 0);
         public static Color red => new(1, 0, 0);
         public static Color blue => new(0, 0, 1);
         public static Color operator *(Color x, Color y) => new(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);

@@ -190,8 +190,6 @@ namespace UnityEngine.SceneManagement
             return _active;
         }
 
-        public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) => Load(sceneName, mode);
-
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
         {
             AsyncOperation operation = null;
