@@ -29,15 +29,13 @@ namespace UnityEngine
                 if (!behaviour.Started && behaviour.isActiveAndEnabled)
                 {
                     behaviour.Started = true;
-                    if (Invoke(behaviour, "Start") is IEnumerator routine) behaviour.StartCoroutine(routine);
+                    Invoke(behaviour, "Start");
                 }
             foreach (var behaviour in Live()) if (behaviour.Started && behaviour.isActiveAndEnabled) Invoke(behaviour, "FixedUpdate");
             foreach (var behaviour in Live()) if (behaviour.Started && behaviour.isActiveAndEnabled) Invoke(behaviour, "Update");
             RunActions(UpdateActions);
-            foreach (var behaviour in Live()) behaviour.StepCoroutines(false);
             foreach (var behaviour in Live()) if (behaviour.Started && behaviour.isActiveAndEnabled) Invoke(behaviour, "LateUpdate");
             RunActions(LateActions);
-            foreach (var behaviour in Live()) behaviour.StepCoroutines(true);
             foreach (var (target, time) in PendingDestroy.ToArray())
                 if (time <= Time.time)
                 {
@@ -172,11 +170,8 @@ namespace UnityEngine
             {
                 if (!component || component is not MonoBehaviour behaviour) continue;
                 if (active) Activate(behaviour);
-                else if (behaviour.Awoken)
-                {
-                    if (behaviour.enabled) Invoke(behaviour, "OnDisable");
-                    behaviour.StopAllCoroutines();
-                }
+                else if (behaviour.Awoken && behaviour.enabled)
+                    Invoke(behaviour, "OnDisable");
             }
             foreach (var child in go.transform.Children.ToArray())
                 if (child.gameObject.activeSelf) HierarchyActiveChanged(child.gameObject, active);
@@ -216,7 +211,6 @@ namespace UnityEngine
             if (component is MonoBehaviour behaviour && behaviour.Awoken)
             {
                 if (active && behaviour.enabled) Invoke(behaviour, "OnDisable");
-                behaviour.StopAllCoroutines();
                 Invoke(behaviour, "OnDestroy");
                 Behaviours.Remove(behaviour);
             }

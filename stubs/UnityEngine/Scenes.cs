@@ -14,7 +14,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         private Action<AsyncOperation> _completed;
         private readonly Func<bool> _step;
