@@ -35,11 +35,6 @@ namespace UnityEngine
             if (obj) Engine.DestroyLater(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets = false)
-        {
-            if (obj) Engine.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             var go = target as GameObject ?? (target as Component)?.gameObject;

@@ -210,7 +210,7 @@ namespace UnityEngine.SceneManagement
                 {
                     foreach (var root in scene.GetRootGameObjects())
                         if (root.KeepOnLoad) root.scene = default;
-                        else Object.DestroyImmediate(root);
+                        else Engine.DestroyNow(root);
                     Unload(scene);
                 }
             var loaded = Add(sceneName);
