@@ -221,7 +221,7 @@ namespace CombatMaster.Tests
             })));
             T Get<T>(APropertyBindableBehaviour viewModel, string path) => PropertyContext.GetGetFunc<T>(viewModel, path)();
             Assert.Equal(new[] { (1, "Eve", 1500, false, 1), (2, "Fay", 1200, true, 1), (3, "Dan", 900, false, 3) },
-                leaderboards.GetComponentInChildren<LeaderboardTab>().Players.Select(p => (Get<int>(p, "Position"), Get<string>(p, "Nickname"), Get<int>(p, "Score"),
+                leaderboards.GetComponentInChildren<LeaderboardTab>().GetComponentsInChildren<LeaderboardPlayerViewModel>().Select(p => (Get<int>(p, "Position"), Get<string>(p, "Nickname"), Get<int>(p, "Score"),
                     Get<bool>(p, "IsLocalPlayer"), Get<int>(p, "Level"))));
         }
 

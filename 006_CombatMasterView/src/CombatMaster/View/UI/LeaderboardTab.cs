@@ -17,8 +17,6 @@ namespace CombatMaster.View.UI
 
         private readonly List<LeaderboardPlayerViewModel> _players = new();
 
-        public IReadOnlyList<LeaderboardPlayerViewModel> Players => _players;
-
         public static string StatisticOf(LeagueType league) => league == LeagueType.None ? "WorldWide" : league.ToString();
 
         private void OnEnable() => Refresh();
