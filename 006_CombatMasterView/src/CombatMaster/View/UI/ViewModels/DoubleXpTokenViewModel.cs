@@ -12,9 +12,6 @@ namespace CombatMaster.View.UI.ViewModels
 
         [Bindable] private string Name => _info?.name;
 
-
-        [Bindable] private float Minutes => _info?.Minutes ?? 0f;
-
         [Bindable] public int Count { get; private set; }
 
         public void Setup(EntityType token, int count, Action<EntityType> onSelect)

@@ -11,9 +11,6 @@ namespace CombatMaster.View.UI.ViewModels
         [Bindable]
         private string Name => GameBins.Entities.FindInfo(_item.EntityType)?.name;
 
-        [Bindable]
-        private int Count => _item.Value;
-
         public void Setup(LootItem item)
         {
             _item = item;

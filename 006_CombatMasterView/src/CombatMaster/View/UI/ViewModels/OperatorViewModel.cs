@@ -13,9 +13,6 @@ namespace CombatMaster.View.UI.ViewModels
         private string Name => Operator?.name;
 
         [Bindable]
-        private string Rarity => Operator?.Rarity.ToString();
-
-        [Bindable]
         private Sprite Icon => Operator?.Icon;
 
         public void Setup(EntityType operatorId)
