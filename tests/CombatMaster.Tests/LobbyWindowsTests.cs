@@ -220,7 +220,7 @@ namespace CombatMaster.Tests
                 return Engine.Wire(tab, ("_league", LeagueType.Premier), ("_playerPrefab", row), ("_content", tab.transform));
             })));
             Assert.Equal(new[] { (1, "Eve", 1500, false, 1), (2, "Fay", 1200, true, 1), (3, "Dan", 900, false, 3) },
-                leaderboards.GetComponentInChildren<LeaderboardTab>().Players.Select(p => (I(p, "Position"), S(p, "Nickname"), I(p, "Score"), B(p, "IsLocalPlayer"), I(p, "Level"))));
+                leaderboards.GetComponentInChildren<LeaderboardTab>().GetComponentsInChildren<LeaderboardPlayerViewModel>().Select(p => (I(p, "Position"), S(p, "Nickname"), I(p, "Score"), B(p, "IsLocalPlayer"), I(p, "Level"))));
         }
 
         [Fact]
