@@ -8,7 +8,11 @@ namespace Dest.Math
     {
         public Vector3 P0, P1;
 
-        public Segment3(Vector3 p0, Vector3 p1) => (P0, P1) = (p0, p1);
+        public Segment3(Vector3 p0, Vector3 p1)
+        {
+            P0 = p0;
+            P1 = p1;
+        }
 
         public Vector3 Direction => (P1 - P0).normalized;
         public float Length => (P1 - P0).magnitude;

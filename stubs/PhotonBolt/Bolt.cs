@@ -45,7 +45,11 @@ namespace Photon.Bolt
 
     public class BoltConnection
     {
-        internal BoltConnection(UdpEndPoint endPoint, IProtocolToken token) => (RemoteEndPoint, ConnectToken) = (endPoint, token);
+        internal BoltConnection(UdpEndPoint endPoint, IProtocolToken token)
+        {
+            RemoteEndPoint = endPoint;
+            ConnectToken = token;
+        }
 
         public UdpEndPoint RemoteEndPoint { get; }
         public IProtocolToken ConnectToken { get; }

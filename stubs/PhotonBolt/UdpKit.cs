@@ -49,7 +49,11 @@ namespace UdpKit
         public readonly uint Address;
         public readonly ushort Port;
 
-        public UdpEndPoint(uint address, ushort port) => (Address, Port) = (address, port);
+        public UdpEndPoint(uint address, ushort port)
+        {
+            Address = address;
+            Port = port;
+        }
     }
 }
 

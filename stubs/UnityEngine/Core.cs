@@ -128,7 +128,11 @@ namespace UnityEngine
     public sealed class RangeAttribute : PropertyAttribute
     {
         public readonly float min, max;
-        public RangeAttribute(float min, float max) => (this.min, this.max) = (min, max);
+        public RangeAttribute(float min, float max)
+        {
+            this.min = min;
+            this.max = max;
+        }
     }
 
     public sealed class MinAttribute : PropertyAttribute

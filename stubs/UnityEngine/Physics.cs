@@ -7,7 +7,11 @@ namespace UnityEngine
     {
         public Vector3 origin, direction;
 
-        public Ray(Vector3 origin, Vector3 direction) => (this.origin, this.direction) = (origin, direction.normalized);
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction.normalized;
+        }
 
         public Vector3 GetPoint(float distance) => origin + direction * distance;
     }
@@ -47,7 +51,9 @@ namespace UnityEngine
         private static Vector3 FaceNormal(Bounds box, Vector3 point)
         {
             var p = point - box.center;
-            var (x, y, z) = (Mathf.Abs(p.x) / Mathf.Max(box.extents.x, 1e-6f), Mathf.Abs(p.y) / Mathf.Max(box.extents.y, 1e-6f), Mathf.Abs(p.z) / Mathf.Max(box.extents.z, 1e-6f));
+            var x = Mathf.Abs(p.x) / Mathf.Max(box.extents.x, 1e-6f);
+            var y = Mathf.Abs(p.y) / Mathf.Max(box.extents.y, 1e-6f);
+            var z = Mathf.Abs(p.z) / Mathf.Max(box.extents.z, 1e-6f);
             return x >= y && x >= z ? new Vector3(Mathf.Sign(p.x), 0, 0) : y >= z ? new Vector3(0, Mathf.Sign(p.y), 0) : new Vector3(0, 0, Mathf.Sign(p.z));
         }
 

@@ -259,7 +259,13 @@ namespace UnityEngine
         public int left, right, top, bottom;
 
         public RectOffset() { }
-        public RectOffset(int left, int right, int top, int bottom) => (this.left, this.right, this.top, this.bottom) = (left, right, top, bottom);
+        public RectOffset(int left, int right, int top, int bottom)
+        {
+            this.left = left;
+            this.right = right;
+            this.top = top;
+            this.bottom = bottom;
+        }
         public int horizontal => left + right;
         public int vertical => top + bottom;
     }
@@ -332,8 +338,16 @@ namespace UnityEngine.UI
 
         protected void SetLayoutInputForAxis(float totalMin, float totalPreferred, float totalFlexible, int axis)
         {
-            if (axis == 0) (minWidth, preferredWidth) = (totalMin, totalPreferred);
-            else (minHeight, preferredHeight) = (totalMin, totalPreferred);
+            if (axis == 0)
+            {
+                minWidth = totalMin;
+                preferredWidth = totalPreferred;
+            }
+            else
+            {
+                minHeight = totalMin;
+                preferredHeight = totalPreferred;
+            }
         }
 
         protected void SetProperty<T>(ref T currentValue, T newValue) => currentValue = newValue;

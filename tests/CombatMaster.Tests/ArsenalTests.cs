@@ -200,7 +200,8 @@ namespace CombatMaster.Tests
             attachment.transform.position = new Vector3(0, 0, 5f);
             attachment.transform.up = Vector3.back;
             var canvas = new GameObject("Canvas", typeof(RectTransform));
-            var (line, button) = (Part<CanvasGroup>(canvas.transform), Part<CanvasGroup>(canvas.transform));
+            var line = Part<CanvasGroup>(canvas.transform);
+            var button = Part<CanvasGroup>(canvas.transform);
             ((RectTransform)button.transform).anchoredPosition = new Vector2(100, 100);
             line.alpha = 0f;
             Engine.Wire(Part<AttachmentButtonController>(canvas.transform), ("_line", (object)line.transform), ("_lineCanvasGroup", line), ("_buttonCanvasGroup", button),

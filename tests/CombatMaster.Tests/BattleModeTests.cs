@@ -35,7 +35,8 @@ namespace CombatMaster.Tests
             BoltNetwork.AddGlobalEventListener(listener);
             Assert.Same(tdm, started);
             Assert.NotNull(Join(1, "Guest"));
-            var (host, guest) = (tdm.Players[0], tdm.Players[1]);
+            var host = tdm.Players[0];
+            var guest = tdm.Players[1];
             Assert.Equal((1, 2), (host.TeamId, guest.TeamId));
 
             Engine.Run(2);
@@ -64,7 +65,8 @@ namespace CombatMaster.Tests
             var listener = new Listener();
             BoltNetwork.AddGlobalEventListener(listener);
             RunToBattle();
-            var (host, mate) = (tdm.Players[0], tdm.Players[2]);
+            var host = tdm.Players[0];
+            var mate = tdm.Players[2];
             Assert.Equal(host.TeamId, mate.TeamId);
             Kill(mate, host);
             Engine.Frame();
@@ -140,7 +142,8 @@ namespace CombatMaster.Tests
             var controller = Open().GetComponentInChildren<HudInputController>();
             RunToBattle();
             Engine.Frame();
-            var (host, guest) = (snd.Players[0].Root, snd.Players[1].Root);
+            var host = snd.Players[0].Root;
+            var guest = snd.Players[1].Root;
             guest.transform.position = new Vector3(0, 0, -20);
             guest.GameSession.InputController.IsBombPlantOrDefuseActive = true;
             Engine.RunUntil(() => SndState.Phase == RoundPhase.BombPlanted);
@@ -163,7 +166,9 @@ namespace CombatMaster.Tests
             var gulag = Open().GetComponentInChildren<GulagViewModel>();
             Assert.Equal(new Vector3(0, 300, 0), br.Players[1].Root.transform.position);
             RunToBattle();
-            var (host, guest, third) = (br.Players[0], br.Players[1], br.Players[3]);
+            var host = br.Players[0];
+            var guest = br.Players[1];
+            var third = br.Players[3];
             Kill(host, third);
             Assert.True(host.Root.IsDowned);
             Assert.Equal(30, host.Root.Health.Current);

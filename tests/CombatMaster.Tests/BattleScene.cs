@@ -64,7 +64,8 @@ namespace CombatMaster.Tests
             Points(dm, (new Vector3(0, 0, -30), 0, false), (new Vector3(0, 0, 30), 0, false));
             var drops = Child(map.transform, "LoadoutDrops");
             Child(drops, "Drop", new Vector3(10, 0, 10)).gameObject.AddComponent<LoadoutDropSpawnPoint>();
-            var (gulagWait, gulagBattle) = (Child(map.transform, "GulagWait"), Child(map.transform, "GulagBattle"));
+            var gulagWait = Child(map.transform, "GulagWait");
+            var gulagBattle = Child(map.transform, "GulagBattle");
             Points(gulagWait, (new Vector3(100, 0, 0), 0, false), (new Vector3(102, 0, 0), 0, false));
             Points(gulagBattle, (new Vector3(100, 0, 20), 0, false), (new Vector3(100, 0, 40), 0, false));
             var br = Engine.Wire(map.AddComponent<BRMapLevelDesign>(), ("PlayerSkySpawnPoint", Child(map.transform, "Sky", new Vector3(0, 300, 0))), ("_loadoutDropSpawnPointGroup", drops),

@@ -26,7 +26,8 @@ namespace CombatMaster.Tests
         {
             BoltLauncher.StartServer();
             var id = new NetworkId(42);
-            var (position, rotation) = (new Vector3(1, 2, 3), Quaternion.Euler(0, 90, 0));
+            var position = new Vector3(1, 2, 3);
+            var rotation = Quaternion.Euler(0, 90, 0);
             var pose = Sent(new EntityPoseToken { EntityId = id, Position = position, Rotation = rotation });
             Assert.Equal((id, position, rotation), (pose.EntityId, pose.Position, pose.Rotation));
             var spawn = Sent(new EntitySpawnToken { EntityKind = BattleScene.Ak, Position = position, Direction = Vector3.up, SourceId = id, Index = 3, rotation = rotation, amount = 0.5f });

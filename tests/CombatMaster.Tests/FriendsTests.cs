@@ -107,7 +107,8 @@ namespace CombatMaster.Tests
             go.SetActive(false);
             go.transform.SetParent(lobby.transform);
             var chat = go.AddComponent<LobbyGlobalChat>();
-            var (global, friends) = (List<ChatMessageViewModel>(chat, "GlobalMessages"), List<ChatMessageViewModel>(chat, "FriendsMessages"));
+            var global = List<ChatMessageViewModel>(chat, "GlobalMessages");
+            var friends = List<ChatMessageViewModel>(chat, "FriendsMessages");
             var field = new GameObject("Message").AddComponent<TMP_InputField>();
             field.transform.SetParent(go.transform);
             Engine.Wire(chat, ("_globalScroller", global), ("_friendsScroller", friends), ("_sendMessageInputField", field));

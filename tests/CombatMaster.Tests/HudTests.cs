@@ -27,10 +27,12 @@ namespace CombatMaster.Tests
         {
             var tdm = StartMatch<TDMGameModeSystem>(guests: 1);
             var hud = Open();
-            var (crosshair, xp) = (hud.GetComponentInChildren<Crosshair>(), hud.GetComponentInChildren<XPCounter>());
+            var crosshair = hud.GetComponentInChildren<Crosshair>();
+            var xp = hud.GetComponentInChildren<XPCounter>();
             var tdmView = Make<TDMGameModeView>("Tdm");
             RunToBattle();
-            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+            var host = tdm.Players[0].Root;
+            var guest = tdm.Players[1].Root;
             Kill(guest, host, 30);
             Assert.Equal(("Ordinary, Hitmarker", Color.white), (S(crosshair, "CrosshairType"), Get<Color>(crosshair, "HitMarkerColor")));
             Engine.Run(60);
@@ -58,7 +60,8 @@ namespace CombatMaster.Tests
             Under<HudInputActionBinder>(controller.transform, "Keys", ("_target", jump.transform), ("_keyboardKey", Key.Space),
                 ("_supportGamepad", true), ("_gamepadButton", GamepadButton.South), ("_promptGo", prompt));
             RunToBattle();
-            var (host, guest) = (br.Players[0].Root, br.Players[1].Root);
+            var host = br.Players[0].Root;
+            var guest = br.Players[1].Root;
             var input = host.GameSession.InputController;
             host.ArmorManager.ArmorConfigGroupsCount = 2;
             host.ArmorManager.Current = 100;
@@ -122,7 +125,8 @@ namespace CombatMaster.Tests
             Assert.Equal(("CountDown", 15), (S(screen, "MatchStateIndicator"), (int)System.Math.Ceiling(Get<float>(screen, "WarmUpTimeLeft"))));
             RunToBattle();
             Assert.Equal("GameLoop", S(screen, "MatchStateIndicator"));
-            var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+            var host = tdm.Players[0].Root;
+            var guest = tdm.Players[1].Root;
             Kill(host, guest, 40);
             Engine.Frame();
             Assert.Equal(1f, ui.Find("Damage").GetComponent<CanvasGroup>().alpha, 1);

@@ -12,7 +12,8 @@ namespace CombatMaster.Tests
         [Fact]
         public void CmViewShowsItsModeAndTheTdmViewStaysHidden()
         {
-            var (tdmView, cmView) = (new GameObject("TdmView"), new GameObject("CmView"));
+            var tdmView = new GameObject("TdmView");
+            var cmView = new GameObject("CmView");
             Make<TDMGameModeView>("Tdm", ("_view", tdmView));
             var cm = Make<CMGameModeView>("Cm", ("_view", cmView));
             var (_, host, guest) = Duel<CMGameModeSystem>("Match:0:3");

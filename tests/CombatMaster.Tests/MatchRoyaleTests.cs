@@ -24,13 +24,15 @@ namespace CombatMaster.Tests
                 R("InnerZone"), R("OuterZone"), R("HelicopterLine"), R("Helicopter"), R("Player"), P("OtherPlayerPrefab"), P("LoadoutDropPrefab"), P("BuyStationPrefab"),
                 ("MaxDistanceToShowBuyStation", 50f));
             RunToBattle();
-            var (host, guest) = (br.Players[0].Root, br.Players[1].Root);
+            var host = br.Players[0].Root;
+            var guest = br.Players[1].Root;
             Child(null, "Drop", new Vector3(10, 0, 10)).gameObject.AddComponent<ActorLoadoutDrop>();
             Child(null, "Near", new Vector3(0, 290, 0)).gameObject.AddComponent<ActorBuyStation>();
             map.Setup(br.MatchInfoExt, br);
             Engine.Run(2);
             RectTransform At(string name, int child = -1) => (RectTransform)(child < 0 ? ui.Find(name) : ui.Find(name).GetChild(child));
-            var (drop, zone) = (Vector2.one * 20, Vector2.one * 200);
+            var drop = Vector2.one * 20;
+            var zone = Vector2.one * 200;
             Assert.Equal((Vector2.zero, zone * 2, drop, zone, drop), (At("OuterZone").anchoredPosition, At("OuterZone").sizeDelta, At("InnerZone").anchoredPosition,
                 At("InnerZone").sizeDelta, At("LoadoutDropsParent", 0).anchoredPosition));
             Assert.True(At("BuyStationsParent", 0).gameObject.activeSelf && At("OtherPlayersParent", 0).gameObject.activeSelf && !At("Helicopter").gameObject.activeSelf);

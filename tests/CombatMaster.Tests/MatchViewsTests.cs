@@ -25,7 +25,8 @@ namespace CombatMaster.Tests
                 Join(2, "Mate");
                 RunToBattle();
                 var hud = ui;
-                var (host, guest) = (tdm.Players[0].Root, tdm.Players[1].Root);
+                var host = tdm.Players[0].Root;
+                var guest = tdm.Players[1].Root;
                 host.transform.rotation = Quaternion.Euler(0, 90, 0);
                 var controller = hud.GetComponentInChildren<HudInputController>();
                 Call(controller, "ButtonUseBattlePerk");
@@ -126,7 +127,8 @@ namespace CombatMaster.Tests
                 Call(ui.DesktopWindow, "OpenBRMapWindow");
                 Engine.Run(10);
                 var map = ui.GetComponentInChildren<BRMapViewModel>(true);
-                var (people, cash) = (ui.GetComponentInChildren<BRPeopleStatsViewModel>(true), ui.GetComponentInChildren<BRCashViewModel>(true));
+                var people = ui.GetComponentInChildren<BRPeopleStatsViewModel>(true);
+                var cash = ui.GetComponentInChildren<BRCashViewModel>(true);
                 Assert.Equal((2, 2, 2, true, "Cash", "100", 1), (I(map, "Survivors"), I(map, "Teams"), I(people, "Survivors"), B(people, "IsSoloMode"), S(cash, "Name"), S(cash, "Description"),
                     map.transform.Find("OtherPlayersParent").childCount));
                 Kill(br.Players[1].Root, br.Players[0].Root);

@@ -100,7 +100,9 @@ namespace CombatMaster.Tests
         public void ScheduledWindowsComeWhenTheCurrentClosesAndReplaceClosesTheRest()
         {
             var ui = Manager();
-            var (a, scheduled, first) = (Window<PlainWindow>("A"), Window<PlainWindow>("Scheduled"), Window<PlainWindow>("First"));
+            var a = Window<PlainWindow>("A");
+            var scheduled = Window<PlainWindow>("Scheduled");
+            var first = Window<PlainWindow>("First");
             ui.Open(a);
             Settle();
             ui.Open(scheduled, null, UIManager.EOpenType.Schedule);
@@ -117,7 +119,8 @@ namespace CombatMaster.Tests
             Settle();
             Assert.Same(scheduled, ui.CurrentWindow);
 
-            var (b, c) = (Window<PlainWindow>("B"), Window<PlainWindow>("C"));
+            var b = Window<PlainWindow>("B");
+            var c = Window<PlainWindow>("C");
             ui.Open(b);
             Settle();
             ui.Open(c, null, UIManager.EOpenType.Replace);
@@ -141,7 +144,8 @@ namespace CombatMaster.Tests
         public void AnOpenWhileSwitchingIsRefusedWhenLoopOpeningIsPrevented()
         {
             var ui = Manager();
-            var (a, b) = (Window<PlainWindow>("A"), Window<PlainWindow>("B"));
+            var a = Window<PlainWindow>("A");
+            var b = Window<PlainWindow>("B");
             Assert.NotEqual(default, ui.Open(a));
             Assert.Equal(default, ui.Open(b));
             Settle();
@@ -151,7 +155,8 @@ namespace CombatMaster.Tests
             Assert.Same(b, ui.CurrentWindow);
 
             var free = Manager(preventLoopOpening: false);
-            var (c, d) = (Window<PlainWindow>("C"), Window<PlainWindow>("D"));
+            var c = Window<PlainWindow>("C");
+            var d = Window<PlainWindow>("D");
             free.Open(c);
             free.Open(d);
             Settle();

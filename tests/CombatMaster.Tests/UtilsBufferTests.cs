@@ -26,7 +26,8 @@ namespace CombatMaster.Tests
             var a10 = new StructArray10<ushort>(new ushort[] { 1, 2 });
             var a256 = new StructArray256<int>();
             a256[255] = 42;
-            var (count, sum) = (0, 0);
+            var count = 0;
+            var sum = 0;
             foreach (var v in a256) (count, sum) = (count + 1, sum + v);
             foreach (var v in a10) sum += v;
             Assert.Equal((256, 42 + 1 + 2 + 8 * 1), (count, sum));

@@ -51,7 +51,8 @@ namespace CombatMaster.Tests
         {
             CachedObject.TotalCount = 0;
             var pool = new Pool(5);
-            var (a, b) = ((CachedObject)pool.Get(), (CachedObject)pool.Get());
+            var a = (CachedObject)pool.Get();
+            var b = (CachedObject)pool.Get();
             var plain = new CachedObject(new GameObject("plain").AddComponent<Plain>()); // 3 entries made
             var item = new GameObject("item").AddComponent<SceneItem>();
             PoolProducer.SceneObjects.Add(item);

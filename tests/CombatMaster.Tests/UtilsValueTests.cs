@@ -35,7 +35,9 @@ namespace CombatMaster.Tests
                 Assert.InRange(new RangeFloat(0.8f, 1.2f).Value, 0.8f, 1.2f);
             }
 
-            var (a, b, c) = (new SquirrelRNG5(7), new SquirrelRNG5(7), new SquirrelRNG5(8));
+            var a = new SquirrelRNG5(7);
+            var b = new SquirrelRNG5(7);
+            var c = new SquirrelRNG5(8);
             var first = a.NextUInt32();
             Assert.Equal(first, b.NextUInt32());
             Assert.NotEqual(first, c.NextUInt32());

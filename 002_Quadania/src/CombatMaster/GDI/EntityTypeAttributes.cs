@@ -30,7 +30,11 @@ namespace CombatMaster.GDI
     public sealed class MinMaxAttribute : UnityEngine.PropertyAttribute
     {
         public readonly int Min, Max;
-        public MinMaxAttribute(int min, int max) => (Min, Max) = (min, max);
+        public MinMaxAttribute(int min, int max)
+        {
+            Min = min;
+            Max = max;
+        }
     }
 
     [AttributeUsage(AttributeTargets.Field)]

@@ -15,7 +15,11 @@ namespace CombatMaster.View.Battle
 
 			public IEnumerable<Renderer> Renderers => this._renderers;
 
-			public MaterialData(Material defaultMaterial, List<Renderer> renderers) => (_defaultMaterial, _renderers) = (defaultMaterial, renderers);
+			public MaterialData(Material defaultMaterial, List<Renderer> renderers)
+			{
+				_defaultMaterial = defaultMaterial;
+				_renderers = renderers;
+			}
 
 			public void RestoreDefaultMaterial()
 			{

@@ -5,6 +5,10 @@ namespace CombatMaster.Battle
         public readonly string Name;
         public readonly float Value;
 
-        public StatValue(string name, float value) => (Name, Value) = (name, value);
+        public StatValue(string name, float value)
+        {
+            Name = name;
+            Value = value;
+        }
     }
 }

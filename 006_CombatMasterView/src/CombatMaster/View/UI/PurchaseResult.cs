@@ -6,7 +6,11 @@ namespace CombatMaster.View.UI
 {
     public class PurchaseResult
     {
-        public PurchaseResult(EntityType bundle, (Quadania.RewardItemType, LootItem)[] rewards) => (Bundle, Rewards) = (bundle, rewards);
+        public PurchaseResult(EntityType bundle, (Quadania.RewardItemType, LootItem)[] rewards)
+        {
+            Bundle = bundle;
+            Rewards = rewards;
+        }
 
         public EntityType Bundle { get; }
 

@@ -160,7 +160,7 @@ namespace CombatMaster.View.UI
     {
       var done = false;
       PlayFabClientAPI.GetLeaderboardAroundPlayer(new GetLeaderboardAroundPlayerRequest { StatisticName = LeaderboardTab.StatisticOf(_league), MaxResultsCount = 1 },
-        result => (_currentResult, done) = (result, true), _ => (_currentResult, done) = (null, true));
+        result => { _currentResult = result; done = true; }, _ => { _currentResult = null; done = true; });
       return UniTask.WaitUntil(() => done);
     }
 
@@ -188,7 +188,7 @@ namespace CombatMaster.View.UI
     {
       var done = false;
       PlayFabClientAPI.GetLeaderboard(new GetLeaderboardRequest { StatisticName = LeaderboardTab.StatisticOf(_league), MaxResultsCount = LeaderboardTab.MaxPlayers },
-        result => (_totalPlayers, done) = (result.Leaderboard.Count, true), _ => (_totalPlayers, done) = (0, true));
+        result => { _totalPlayers = result.Leaderboard.Count; done = true; }, _ => { _totalPlayers = 0; done = true; });
       return UniTask.WaitUntil(() => done);
     }
 

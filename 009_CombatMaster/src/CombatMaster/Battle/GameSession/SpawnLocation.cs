@@ -7,6 +7,10 @@ namespace CombatMaster.Battle.GameSession
         public readonly Vector3 Position;
         public readonly Quaternion Rotation;
 
-        public SpawnLocation(Vector3 position, Quaternion rotation) => (Position, Rotation) = (position, rotation);
+        public SpawnLocation(Vector3 position, Quaternion rotation)
+        {
+            Position = position;
+            Rotation = rotation;
+        }
     }
 }

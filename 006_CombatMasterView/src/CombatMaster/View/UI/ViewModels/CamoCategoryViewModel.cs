@@ -37,7 +37,11 @@ namespace CombatMaster.View.UI.ViewModels
         [Bindable]
         private string Price { get; set; }
 
-        public void Setup(EntityType weapon, CamoType type) => (_weapon, Type) = (weapon, type);
+        public void Setup(EntityType weapon, CamoType type)
+        {
+            _weapon = weapon;
+            Type = type;
+        }
 
         [Callable]
         private void Select() => FindObjectOfType<LobbyUIManager>().Windows().CamoSelectWindow.Open(Type);

@@ -44,7 +44,12 @@ namespace CombatMaster.Battle.GameSession
 
         private float stateTime;
 
-        protected void GoTo(RoundState state) => (roundState, enteringState, stateTime) = (state, true, 0f);
+        protected void GoTo(RoundState state)
+        {
+            roundState = state;
+            enteringState = true;
+            stateTime = 0f;
+        }
 
         protected virtual bool IsRoundOver => false;
 

@@ -15,7 +15,11 @@ namespace CombatMaster.Battle.Gameplay.Actors
 
         private readonly PlayerRoot _player;
 
-        public Actors(PlayerRoot player) => (_player, SecondaryWeapons) = (player, new Secondary(player));
+        public Actors(PlayerRoot player)
+        {
+            _player = player;
+            SecondaryWeapons = new Secondary(player);
+        }
 
         public ActorPlayerWeapon ActiveWeapon => _player.Arming?.CurrentWeapon?.GetComponent<ActorPlayerWeapon>();
 

@@ -7,6 +7,10 @@ namespace CombatMaster.Battle.Gameplay.Player
         public readonly EntityType Item;
         public readonly int Price;
 
-        public BuyStationPurchase(EntityType item, int price) => (Item, Price) = (item, price);
+        public BuyStationPurchase(EntityType item, int price)
+        {
+            Item = item;
+            Price = price;
+        }
     }
 }

@@ -7,6 +7,10 @@ namespace CombatMaster.Battle.Gameplay.Player
         public readonly EntityType Item;
         public readonly uint Count;
 
-        public LootItemPickup(EntityType item, uint count) => (Item, Count) = (item, count);
+        public LootItemPickup(EntityType item, uint count)
+        {
+            Item = item;
+            Count = count;
+        }
     }
 }

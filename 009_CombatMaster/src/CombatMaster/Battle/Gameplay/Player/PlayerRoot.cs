@@ -75,7 +75,11 @@ namespace CombatMaster.Battle.Gameplay.Player
 
         public class SessionState
         {
-            internal SessionState(PlayerRoot player) => (InputController, OpenShop) = (new InputControllerBase(player), new ShopState(player));
+            internal SessionState(PlayerRoot player)
+            {
+                InputController = new InputControllerBase(player);
+                OpenShop = new ShopState(player);
+            }
 
             public InputControllerBase InputController { get; }
             public ShopState OpenShop { get; }

@@ -41,7 +41,11 @@ namespace CombatMaster.Client.WebApiControllers.Features.Profile
         private readonly PlayerProfile _profile;
         private readonly XpTokenType _type;
 
-        public DoubleXpContainer(PlayerProfile profile, XpTokenType type) => (_profile, _type) = (profile, type);
+        public DoubleXpContainer(PlayerProfile profile, XpTokenType type)
+        {
+            _profile = profile;
+            _type = type;
+        }
 
         public bool IsEnabled => RemainingTime > TimeSpan.Zero;
 

@@ -242,7 +242,8 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private void UpdateDuelPlayers()
 	{
-		var (duel, queue) = (_gulag.CurrentDuel, _gulag.Queue);
+		var duel = _gulag.CurrentDuel;
+		var queue = _gulag.Queue;
 		_currentDuelPlayerA.Setup(duel?.PlayerA);
 		_currentDuelPlayerB.Setup(duel?.PlayerB);
 		_nextDuelPlayerA.Setup(GetHasNextDuel() ? queue[0] : null);
