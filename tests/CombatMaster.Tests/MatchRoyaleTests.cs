@@ -9,8 +9,6 @@ namespace CombatMaster.Tests
 {
     public class MatchRoyaleTests : EngineTest
     {
-        private class Map : BRMapViewModelBase { }
-
         [Fact]
         public void MapShowsZonesPlayersDropsAndStations()
         {
@@ -20,7 +18,7 @@ namespace CombatMaster.Tests
             holder.sizeDelta = Vector2.one * 400;
             (string, object) R(string field) => (field, Rect(ui, field));
             (string, object) P(string field) => (field, Rect(null, field + "Icon").gameObject);
-            var map = Engine.Wire(ui.gameObject.AddComponent<Map>(), ("MapHolder", holder), R("OtherPlayersParent"), R("LoadoutDropsParent"), R("BuyStationsParent"),
+            var map = Engine.Wire(ui.gameObject.AddComponent<BRMapViewModel>(), ("MapHolder", holder), R("OtherPlayersParent"), R("LoadoutDropsParent"), R("BuyStationsParent"),
                 R("InnerZone"), R("OuterZone"), R("HelicopterLine"), R("Helicopter"), R("Player"), P("OtherPlayerPrefab"), P("LoadoutDropPrefab"), P("BuyStationPrefab"),
                 ("MaxDistanceToShowBuyStation", 50f));
             RunToBattle();
