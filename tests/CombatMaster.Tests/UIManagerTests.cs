@@ -210,7 +210,8 @@ namespace CombatMaster.Tests
             var ui = Manager();
             SimpleOpenUIWindow<SettingsWindow>.Opener Opener(string name) =>
                 Engine.Wire(new SimpleOpenUIWindow<SettingsWindow>.Opener(), ("_windowRef", new AssetRef(name)));
-            var (settings, again) = (Opener("ui/settings"), Opener("ui/settings"));
+            var settings = Opener("ui/settings");
+            var again = Opener("ui/settings");
 
             settings.Open("audio");
             Settle();

@@ -28,7 +28,11 @@ namespace CombatMaster.Tests
             a256[255] = 42;
             var count = 0;
             var sum = 0;
-            foreach (var v in a256) (count, sum) = (count + 1, sum + v);
+            foreach (var v in a256)
+            {
+                count++;
+                sum += v;
+            }
             foreach (var v in a10) sum += v;
             Assert.Equal((256, 42 + 1 + 2 + 8 * 1), (count, sum));
         }

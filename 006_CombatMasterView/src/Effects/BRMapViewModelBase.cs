@@ -168,8 +168,8 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
       var flying = _brGameModeDataState.PlayersInHelicopter > 0;
       HelicopterLine.gameObject.SetActive(flying);
       Helicopter.gameObject.SetActive(flying);
-      var (start, end) = (ConvertMapPosToAnchoredUIPosition(new Vector3(_matchInfo.HelicopterStart.x, 0f, _matchInfo.HelicopterStart.y)),
-         ConvertMapPosToAnchoredUIPosition(new Vector3(_matchInfo.HelicopterEnd.x, 0f, _matchInfo.HelicopterEnd.y)));
+      var start = ConvertMapPosToAnchoredUIPosition(new Vector3(_matchInfo.HelicopterStart.x, 0f, _matchInfo.HelicopterStart.y));
+      var end = ConvertMapPosToAnchoredUIPosition(new Vector3(_matchInfo.HelicopterEnd.x, 0f, _matchInfo.HelicopterEnd.y));
       HelicopterLine.anchoredPosition = (start + end) * 0.5f;
       HelicopterLine.sizeDelta = new Vector2((end - start).magnitude, HelicopterLine.sizeDelta.y);
       HelicopterLine.localRotation = Quaternion.Euler(0f, 0f, Mathf.Atan2(end.y - start.y, end.x - start.x) * Mathf.Rad2Deg);
