@@ -98,9 +98,10 @@ namespace CombatMaster.Battle.GameSession
         {
             var player = new PlayerBaseInfo { Id = connectData.PlayerId, Name = connectData.PlayerName, Connection = conn };
             PreparePlayer(player);
-            // the local player's loadout is its profile's favourite; a guest with no client here gets a new profile's
-            var profile = conn == null ? CombatMaster.Client.WebApiControllers.Features.Profile.LocalProfileController.Instance.Profile?.Raw : null;
-            var loadout = new WeaponLoadoutToken { Loadout = (profile ?? ProfileStorage.NewProfile(null)).Arsenal.FavoriteLoadout };
+            // the local player plays its profile's favourite loadout and equipped perk; a guest, with no client here, a new profile's
+            var profile = (player.IsLocal ? View.Player.Profile : null) ?? ProfileStorage.NewProfile(null);
+            player.Perk = GameBins.Entities.Get<BattlePerkInfo>(profile.Arsenal.EquippedBattlePerks[0]);
+            var loadout = new WeaponLoadoutToken { Loadout = profile.Arsenal.FavoriteLoadout };
             var entity = BoltNetwork.Instantiate(_playerPrefab, loadout, Vector3.zero, Quaternion.identity);
             if (conn != null)
                 entity.AssignControl(conn);
@@ -159,9 +160,6 @@ namespace CombatMaster.Battle.GameSession
             player.TeamId = returning?.TeamId ?? (Players.Count(p => p.TeamId == 1) > Players.Count(p => p.TeamId == 2) ? 2 : 1);
             player.Kills = returning?.Kills ?? 0;
             player.Deaths = returning?.Deaths ?? 0;
-            // The battle perk the player equipped (a guest in this process, whose profile is not here, a new profile's).
-            var profile = player.IsLocal ? View.Player.Profile : null;
-            player.Perk = GameBins.Entities.Get<BattlePerkInfo>(profile != null ? profile.Arsenal.EquippedBattlePerks[0] : GameBins.Entities.ProfileFreshData.BattlePerk);
         }
 
         public override void SimulateController()
