@@ -26,16 +26,25 @@ namespace CombatMaster.View
         {
             var info = GameBins.Entities.Get<ShopLootInfo>(type);
             if (info.BuyPrice.CoinType == PaymentCurrency.RealMoney)
-                Buy(GetProductByEntityType(type), result => onResult((result.Item1 && Grant(info), result.Item2)));
-            else
-                onResult((Player.Profile.Resources.SpendHard((uint)info.BuyPrice.Value) && Grant(info), GetProductByEntityType(type)));
+            {
+                Buy(GetProductByEntityType(type), result =>
+                {
+                    if (result.Item1)
+                        Grant(info);
+                    onResult(result);
+                });
+                return;
+            }
+            var bought = Player.Profile.Resources.SpendHard((uint)info.BuyPrice.Value);
+            if (bought)
+                Grant(info);
+            onResult((bought, GetProductByEntityType(type)));
         }
 
-        private static bool Grant(ShopLootInfo info)
+        private static void Grant(ShopLootInfo info)
         {
             info.LootItems.ForEach(Player.Grant);
             Player.Profile.Loot._boughtShopBundles.Add(info.Type);
-            return true;
         }
     }
 }
