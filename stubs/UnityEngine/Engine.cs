@@ -285,11 +285,18 @@ namespace UnityEngine
             !field.IsStatic && !field.IsInitOnly && !field.IsNotSerialized &&
             (field.IsPublic || field.IsDefined(typeof(SerializeField)) || field.IsDefined(typeof(SerializeReference)));
 
+        // The serialized fields of an object's own classes (MonoBehaviour's and Object's are the engine's).
+        internal static IEnumerable<FieldInfo> SerializedFields(Type type)
+        {
+            for (var t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Object) && t != typeof(object); t = t.BaseType)
+                foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (IsSerialized(field)) yield return field;
+        }
+
         private static void CopySerialized(object source, object target, Dictionary<object, object> map)
         {
-            for (var t = source.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Object); t = t.BaseType)
-                foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (IsSerialized(field)) field.SetValue(target, CopyValue(field.GetValue(source), map));
+            foreach (var field in SerializedFields(source.GetType()))
+                field.SetValue(target, CopyValue(field.GetValue(source), map));
         }
 
         private static object CopyValue(object value, Dictionary<object, object> map)
@@ -311,9 +318,8 @@ namespace UnityEngine
             var type = value.GetType();
             if (type.IsPrimitive || type.IsEnum || !type.IsSerializable) return value;
             var copy = Activator.CreateInstance(type, true);
-            for (var t = type; t != null && t != typeof(object); t = t.BaseType)
-                foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (IsSerialized(field)) field.SetValue(copy, CopyValue(field.GetValue(value), map));
+            foreach (var field in SerializedFields(type))
+                field.SetValue(copy, CopyValue(field.GetValue(value), map));
             return copy;
         }
     }

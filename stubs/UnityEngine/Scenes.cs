@@ -112,14 +112,14 @@ namespace UnityEngine
         private static void Build(GameObject prefab, Component[] components, IEnumerable<string> parts)
         {
             foreach (var component in components)
-                foreach (var field in Fields(component).Where(f => f.GetValue(component) == null))
+                foreach (var field in Engine.SerializedFields(component.GetType()).Where(f => f.GetValue(component) == null))
                     field.SetValue(component, components.FirstOrDefault(other => other != component && field.FieldType.IsInstanceOfType(other)));
             foreach (var part in parts.Select(cell => cell.Split(':')))
             {
                 var child = new GameObject(part[0], typeof(RectTransform));
                 child.transform.SetParent(prefab.transform, false);
                 object value = part.Length > 1 ? child.AddComponent(FindType(part[1])) : child.transform;
-                foreach (var field in components.SelectMany(c => Fields(c).Where(f => f.Name == part[0]).Select(f => (c, f))))
+                foreach (var field in components.SelectMany(c => Engine.SerializedFields(c.GetType()).Where(f => f.Name == part[0]).Select(f => (c, f))))
                 {
                     if (!field.f.FieldType.IsArray)
                     {
@@ -134,15 +134,8 @@ namespace UnityEngine
                 }
             }
             foreach (var component in prefab.GetComponentsInChildren<MonoBehaviour>(true))
-                foreach (var field in Fields(component).Where(f => f.FieldType.IsArray && f.GetValue(component) == null))
+                foreach (var field in Engine.SerializedFields(component.GetType()).Where(f => f.FieldType.IsArray && f.GetValue(component) == null))
                     field.SetValue(component, Array.CreateInstance(field.FieldType.GetElementType()!, 0));
-        }
-
-        private static IEnumerable<System.Reflection.FieldInfo> Fields(Component component)
-        {
-            for (var type = component.GetType(); type != typeof(MonoBehaviour) && type != null; type = type.BaseType)
-                foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
-                    yield return field;
         }
 
         private static Type FindType(string name) =>
