@@ -373,8 +373,8 @@ Telnovik.Binding.PropertyContext.GetCallAction(summary, "Close")();
 Engine.RunUntil(() => app.Loader.Current is Launcher.Launcher && ui != null && ui.DesktopWindow != null && !app.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown, 600);
 Console.WriteLine($"[app] back in the lobby at t={Time.time:F0}s: {ui.DesktopWindow.GetType().Name}, in game {stateManager.IsInGame}");
 
-// A chosen mode's match: a guest joins (none in a workout, a match of one) and the HUD's views print; the stand-in
-// simulates no weapons, so the example applies the host's kills as the battle would. In team deathmatch the host's 15th
+// A chosen mode's match: a guest joins (none in a workout, a match of one) and the HUD's views print; the example
+// applies the host's kills itself, as the battle would (the default run shows the shot). In team deathmatch the host's 15th
 // kill readies the battle perk: the player presses its button and, the nuke's countdown over, its screen shows; then the
 // player holds check-watch. In a battle royale the player presses the map button. The host wins, the mode's summary (the
 // after-action report after a battle royale or a workout) shows, and Continue returns to the lobby.
