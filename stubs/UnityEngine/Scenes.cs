@@ -5,9 +5,11 @@
 // of that type, and a prefab is a GameObject holding the components it names (comma-separated). Each part "name:type"
 // is a child of that name holding a component of the type (a plain rect, or object, without one), set in the prefab's serialized
 // field of its name (added to it if the field is an array); a field of one of the prefab's components holds the other
-// component of its type; serialized arrays left unset are empty, as Unity leaves them.
+// component of its type; serialized arrays left unset are empty, as Unity leaves them. A cell "member=value" after an asset's
+// type, or after a part's type ("name:type:member=value"), sets that property of it to the bundle's asset of that name, or else the value as written.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine.SceneManagement;
@@ -100,7 +102,11 @@ namespace UnityEngine
                 if (cells.Length > 2) Build(prefab, cells[2].Split(',').Select(type => prefab.AddComponent(FindType(type))).ToArray(), cells.Skip(3));
                 asset = prefab;
             }
-            else asset = assetType == typeof(Texture2D) ? new Texture2D(256, 256) : (Object)Activator.CreateInstance(assetType, true);
+            else
+            {
+                asset = assetType == typeof(Texture2D) ? new Texture2D(256, 256) : (Object)Activator.CreateInstance(assetType, true);
+                foreach (var cell in cells.Skip(2)) Set(asset, cell);
+            }
             asset.name = name;
             return type.IsInstanceOfType(asset) ? asset : null;
         }
@@ -109,7 +115,7 @@ namespace UnityEngine
             _assets.Keys.Where(k => k.Equals(name, StringComparison.OrdinalIgnoreCase) || k.StartsWith(name + "/", StringComparison.OrdinalIgnoreCase))
                 .Select(k => LoadAsset(k, typeof(Object))).Select(o => { o.name = o.name.Split('/').Last(); return o; }).ToArray();
 
-        private static void Build(GameObject prefab, Component[] components, IEnumerable<string> parts)
+        private void Build(GameObject prefab, Component[] components, IEnumerable<string> parts)
         {
             foreach (var component in components)
                 foreach (var field in Engine.SerializedFields(component.GetType()).Where(f => f.GetValue(component) == null))
@@ -119,6 +125,7 @@ namespace UnityEngine
                 var child = new GameObject(part[0], typeof(RectTransform));
                 child.transform.SetParent(prefab.transform, false);
                 object value = part.Length > 1 ? child.AddComponent(FindType(part[1])) : child.transform;
+                foreach (var cell in part.Skip(2)) Set(value, cell);
                 foreach (var field in components.SelectMany(c => Engine.SerializedFields(c.GetType()).Where(f => f.Name == part[0]).Select(f => (c, f))))
                 {
                     if (!field.f.FieldType.IsArray)
@@ -136,6 +143,13 @@ namespace UnityEngine
             foreach (var component in prefab.GetComponentsInChildren<MonoBehaviour>(true))
                 foreach (var field in Engine.SerializedFields(component.GetType()).Where(f => f.FieldType.IsArray && f.GetValue(component) == null))
                     field.SetValue(component, Array.CreateInstance(field.FieldType.GetElementType()!, 0));
+        }
+
+        private void Set(object target, string cell)
+        {
+            var member = cell.Split('=');
+            var property = target.GetType().GetProperty(member[0])!;
+            property.SetValue(target, _assets.ContainsKey(member[1]) ? LoadAsset(member[1]) : Convert.ChangeType(member[1], property.PropertyType, CultureInfo.InvariantCulture));
         }
 
         private static Type FindType(string name) =>

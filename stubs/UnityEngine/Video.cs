@@ -5,8 +5,9 @@ namespace UnityEngine.Video
     public class VideoPlayer : Behaviour
     {
         private float _startTime = -1f;
+        [SerializeField] private VideoClip _clip;
 
-        public VideoClip clip { get; set; }
+        public VideoClip clip { get => _clip; set => _clip = value; }
         public bool isPlaying => _startTime >= 0f && clip != null && Time.time - _startTime < clip.length;
 
         public void Play() => _startTime = Time.time;
