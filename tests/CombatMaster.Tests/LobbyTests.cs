@@ -33,7 +33,7 @@ namespace CombatMaster.Tests
                 Ref("SettingsWindow", "ui/windows/settings"), Ref("CombatMasterHubWindow", "ui/windows/hub"), Ref("CustomGameWindow", "ui/windows/customgame"));
             var uiPopups = Engine.Wire(ScriptableObject.CreateInstance<UIPopups>(), Ref("_QuitOnDesktopPopup", "ui/popups/QuitOnDesktopPopup", "_popupRef"),
                 Ref("_ShopBundlePromoVideoScreen", "ui/popups/ShopBundlePromoVideoScreen", "_popupRef"), Ref("_NewVersionUpdate", "ui/popups/NewVersionUpdate", "_popupRef"),
-                Ref("_NoInternetConnection", "ui/popups/NoInternetConnection", "_popupRef"));
+                Ref("_NoInternetConnection", "ui/popups/NoInternetConnection", "_popupRef"), Ref("_BattlePassPurchasedPopup", "ui/popups/BattlePassPurchasedPopup", "_popupRef"));
             var lobby = Engine.Wire(root.AddComponent<LobbyUIManager>(), ("_windowsContainer", windows), ("_popupsContainer", popups),
                 ("_desktopOpener", new (string, object)[] { ("_window", desktop.AddComponent<LobbyDesktopWindow>()) }), ("_windows", uiWindows), ("_popups", uiPopups));
             new GameObject("SceneDialog").transform.SetParent(popups);
@@ -101,17 +101,18 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
-        public void ThePromoButtonPlaysTheBundlesPromoVideoOverTheLobbyUntilItEnds()
+        public void ThePromoButtonPlaysTheBundlesPromoVideoOverTheLobbyUntilItEndsAndAKindWithNoBundleDoesNothing()
         {
             var lobby = Lobby(out _);
             var screen = lobby.Popups().ShopBundlePromoVideoScreen;
-            var video = screen.gameObject.AddComponent<VideoPlayer>();
-            Engine.Wire(screen, ("_blackScreen", screen.gameObject), ("_videoPlayer", video), ("_fadeBlack", screen.gameObject.AddComponent<Image>()), ("_fadeInDuration", 0.5f), ("_fadeOutDuration", 0.5f));
+            var (black, video) = (screen.transform.Find("_blackScreen").gameObject, screen.GetComponentInChildren<VideoPlayer>(true));
+            Click(lobby.CurrentWindow, "ClickPromoBundle(Racer)");
+            Assert.False(black.activeInHierarchy);
             Click(lobby.CurrentWindow, "ClickPromoBundle(Skull)");
-            Assert.True(screen.gameObject.activeSelf);
-            Assert.True(Engine.RunUntil(() => video.clip != null, 100));
+            Assert.True(black.activeInHierarchy);
+            Assert.True(Engine.RunUntil(() => video.isPlaying, 100));
             Assert.Equal("video/promo/skull", video.clip.name);
-            Assert.True(Engine.RunUntil(() => !screen.gameObject.activeSelf, 100));
+            Assert.True(Engine.RunUntil(() => !black.activeInHierarchy, 100));
         }
 
         [Fact]

@@ -147,12 +147,8 @@ namespace CombatMaster.Tests
             Engine.Wire(Part<EnhancedCollectionBinder>(tab), ("_scroller", scroller), ("_prefab", prefab), ("_input", new (string, object)[] { ("_path", "BattlePassItems") }));
             Engine.Wire(tab, ("_scroller", scroller));
             var level = Part<UnlockedOnLevelViewModel>(tab);
-            var popup = Inactive("Popup").AddComponent<BattlePassPurchasedPopup>();
-            var video = Part<VideoPlayer>(popup);
-            video.clip = new VideoClip { length = 1 };
-            var content = Inactive("Content", popup);
-            Engine.Wire(popup, ("_content", content), ("_videoPlayer", video));
-            Held(Popups, "_BattlePassPurchasedPopup", popup);
+            var popup = Popups.BattlePassPurchasedPopup;
+            var (video, content) = (popup.GetComponentInChildren<VideoPlayer>(true), popup.transform.Find("_content").gameObject);
             var window = Inactive("BattlePassWindow").AddComponent<BattlePassWindow>();
             Engine.Wire(window, ("_aarBattlePassTab", tab));
             Open(window);

@@ -30,7 +30,10 @@ namespace CombatMaster.View.UI.PopUps
 
         public async UniTask PlayShopBundleProp(ShopBundleLootInfo shopBundleLootInfo)
 		{
+            if (shopBundleLootInfo == null)
+                return;
             _isPlaying = true;
+            gameObject.SetActive(true);
             _blackScreen.SetActive(true);
             await Fade(1f, _fadeInDuration, _fadeInEase);
             _videoPlayer.clip = await shopBundleLootInfo.PromoVideo;
