@@ -116,7 +116,7 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
-        public void AHardCurrencyBundleIsPaidFromTheProfileOnlyWhenItHoldsEnoughAndItsTokensReachTheProfile()
+        public void AHardCurrencyBundleIsPaidFromTheProfileOnlyWhenItHoldsEnoughAndItsTokensReachTheProfileOnce()
         {
             var (store, preview, purchase) = Store();
             var items = Get<Collection>(store, "Bundles").ToList<ShopBundleViewModel>();
@@ -135,6 +135,9 @@ namespace CombatMaster.Tests
             Buy(0);
             Assert.Equal(50u, Player.Profile.Resources.Hard);
             Assert.Contains(EntityType.Parse("Loot:5:1"), Player.Profile.Loot._boughtShopBundles);
+            Player.Profile.Resources._hard = 350;
+            Buy(1);
+            Assert.Equal((350u, 3), (Player.Profile.Resources.Hard, Player.Profile.Resources.XpTokens.Count));
         }
 
         [Fact]

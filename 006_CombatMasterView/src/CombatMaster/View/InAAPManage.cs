@@ -35,7 +35,7 @@ namespace CombatMaster.View
                 });
                 return;
             }
-            var bought = Player.Profile.Resources.SpendHard((uint)info.BuyPrice.Value);
+            var bought = (info.ProductType == ProductType.Consumable || !Player.Profile.Loot._boughtShopBundles.Contains(type)) && Player.Profile.Resources.SpendHard((uint)info.BuyPrice.Value);
             if (bought)
                 Grant(info);
             onResult((bought, GetProductByEntityType(type)));
