@@ -29,7 +29,7 @@ namespace CombatMaster.Tests
         private static readonly EntityType Ak = EntityType.Parse("Weapon:4:1"), Shotgun = EntityType.Parse("Weapon:2:1"), Launcher = EntityType.Parse("Weapon:6:1"),
             Woodland = EntityType.Parse("Attachment:8:1"), Gold = EntityType.Parse("Attachment:14:1");
 
-        public ArsenalTests() => Part<EventSystem>(Inactive("EventSystem").transform);
+        public ArsenalTests() => new GameObject("EventSystem").AddComponent<EventSystem>();
 
         private static T Window<T>(out OrbitRotateDragPanel panel) where T : UIWindow
         {
@@ -99,14 +99,15 @@ namespace CombatMaster.Tests
 
         private CamoCategorySelectWindow CamoWindow(bool weaponView, out CamoViewModel equipped)
         {
-            PreviewWeaponOpener.Target = Ak;
             var window = Window<CamoCategorySelectWindow>(out var panel);
             var mods = Part<ModsViewModel>(window);
             var weapon = Part<WeaponViewModel>(weaponView ? window : mods);
             equipped = Part<CamoViewModel>(window);
-            Engine.Wire(mods, ("_weapon", weapon), ("_categoryPrefab", Inactive("Category").AddComponent<CamoCategoryViewModel>()));
+            var category = Inactive("Category").AddComponent<CamoCategoryViewModel>();
+            Engine.Wire(mods, ("_weapon", weapon), ("_categoryPrefab", Engine.Wire(category, ("_expandingCellView", Part<EnhancedUI.EnhancedScroller.EnhancedScrollerCellView>(category)))));
             Engine.Wire(window, ("_dragRotatePanel", panel), ("_scrollRect", Part<ScrollRect>(window)), ("_equippedCamoViewModel", equipped), ("_weaponViewModel", weaponView ? weapon : null));
-            weapon.Setup(new WeaponData { Id = Ak });
+            Held(Windows, "CamoSelectWindow", Engine.Wire(Inactive("CamoSelectWindow").AddComponent<CamoSelectWindow>(), ("_camoPrefab", Inactive("Camo").AddComponent<CamoViewModel>())));
+            if (!weaponView) weapon.Setup(new WeaponData { Id = User.Weapon });
             Open(window);
             Engine.Run(10);
             return window;
@@ -115,9 +116,8 @@ namespace CombatMaster.Tests
         [Fact]
         public void CamoAndColourWindowsListTheirItemsAndALockedPickExplainsWhileAnOwnedOneGoesOnTheWeapon()
         {
+            PreviewWeaponOpener.Target = Ak;
             var window = CamoWindow(true, out var equipped);
-            var camos = Inactive("CamoSelectWindow").AddComponent<CamoSelectWindow>();
-            Held(Windows, "CamoSelectWindow", Engine.Wire(camos, ("_camoPrefab", Inactive("Camo").AddComponent<CamoViewModel>())));
 
             Assert.Equal(new[] { "Unlocked 0", "1" }, Get<string[]>(window, "UnlockedCamoText"));
             Assert.True(Get<bool>(equipped, "IsNone"));
@@ -126,7 +126,7 @@ namespace CombatMaster.Tests
 
             Call(category, "Select");
             Engine.Run(5);
-            Assert.Same(camos, Ui.CurrentWindow);
+            var camos = Assert.IsType<CamoSelectWindow>(Ui.CurrentWindow);
             var camo = Get<Collection>(camos, "Camos").ToList<CamoViewModel>().Single();
             Call(camo, "Select");
             Assert.Equal(("toast.1019.message", (EntityType)EntityType.N), (BottomToastController.Instance.Message, CommonUtils.GetEquippedCamoAttachment()));
@@ -161,8 +161,49 @@ namespace CombatMaster.Tests
         {
             var log = new System.Collections.Generic.List<string>();
             Engine.Log = log.Add;
+            PreviewWeaponOpener.Target = Ak;
             var window = CamoWindow(false, out _);
             Assert.Equal("$1.99", Get<string>(Get<Collection>(window, "CamoCategories").ToList<CamoCategoryViewModel>().Single(), "Price"));
+            Assert.DoesNotContain(log, line => line.Contains("Exception"));
+        }
+
+        [Fact]
+        public void FromTheWeaponSelectTheCamoWindowShowsTheWeaponsEquippedCamoAndAPickGoesOnThatWeaponOnlyWhenItOwnsIt()
+        {
+            var log = new System.Collections.Generic.List<string>();
+            Engine.Log = log.Add;
+            void Own(EntityType weapon)
+            {
+                var info = Player.Profile.Arsenal.WeaponInfo(weapon, out var index);
+                info.Items.Add(Woodland);
+                Player.Profile.Arsenal.SetWeaponInfo(index, info);
+            }
+            Own(Ak);
+            var cell = Inactive("WeaponCell").AddComponent<WeaponViewModel>();
+            Engine.Wire(cell, ("_itemButton", cell.gameObject.AddComponent<Button>()));
+            var select = Inactive("WeaponSelectWindow").AddComponent<WeaponSelectWindow>();
+            Engine.Wire(select, ("_weaponStatsViewModel", Part<WeaponStatsViewModel>(select)), ("_weaponPrefab", cell), ("_weaponsScrollRect", Part<ScrollRect>(select)), ("_lethalWeaponsScrollRect", Part<ScrollRect>(select)));
+            Open(select, ((byte)1, Quadania.LoadoutSlot.Primary));
+            Call(Get<Collection>(select, "Weapons").ToList<WeaponViewModel>()[1], "Select");
+            var window = CamoWindow(true, out var equipped);
+            Assert.Equal(("Pump Shotgun", true), (Get<string>(window.GetComponentInChildren<WeaponViewModel>(), "Name"), Get<bool>(equipped, "IsNone")));
+            Call(Get<Collection>(window, "CamoCategories").ToList<CamoCategoryViewModel>().Single(), "Select");
+            Engine.Run(5);
+            var camo = Get<Collection>(Ui.CurrentWindow, "Camos").ToList<CamoViewModel>().Single();
+            Call(camo, "Select");
+            Assert.Equal("toast.1019.message", BottomToastController.Instance.Message);
+            Assert.Empty(Player.Profile.Arsenal.Loadouts[0][Quadania.LoadoutSlot.Primary].Attachments);
+
+            Own(Shotgun);
+            Call(camo, "Select");
+            Assert.Equal(new[] { Woodland }, Player.Profile.Arsenal.Loadouts[1][Quadania.LoadoutSlot.Primary].Attachments);
+            Ui.Back();
+            Engine.Run(10);
+            Assert.Same(window, Ui.CurrentWindow);
+            Assert.Equal("Woodland", Get<string>(equipped, "CamoName"));
+            Ui.Back();
+            Engine.Run(10);
+            Assert.Same(select, Ui.CurrentWindow);
             Assert.DoesNotContain(log, line => line.Contains("Exception"));
         }
 

@@ -11,11 +11,21 @@ namespace CombatMaster.Master
     {
         public static EntityType Weapon => PreviewWeaponOpener.Target;
 
+        public static byte Loadout
+        {
+            get
+            {
+                var arsenal = Player.Profile.Arsenal;
+                var slot = GameBins.Entities.Get<WeaponInfo>(Weapon).LoadoutSlotType;
+                return new[] { arsenal.FavoriteLoadoutIndex, (byte)0, (byte)1, (byte)2 }.FirstOrDefault(index => arsenal.IsItemEquipped(index, slot, Weapon), arsenal.FavoriteLoadoutIndex);
+            }
+        }
+
         public static List<EntityType> Attachments
         {
             get
             {
-                var item = Player.Profile.Arsenal.FavoriteLoadout[GameBins.Entities.Get<WeaponInfo>(Weapon).LoadoutSlotType];
+                var item = Player.Profile.Arsenal.Loadouts[Loadout][GameBins.Entities.Get<WeaponInfo>(Weapon).LoadoutSlotType];
                 return item.Item == Weapon ? item.Attachments ?? new List<EntityType>() : new List<EntityType>();
             }
         }

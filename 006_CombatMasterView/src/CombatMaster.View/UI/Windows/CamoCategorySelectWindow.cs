@@ -91,6 +91,7 @@ namespace CombatMaster.View.UI.Windows
 
         protected override void Show(bool instant)
         {
+            if (_weaponViewModel != null) _weaponViewModel.Setup(new WeaponData { Id = User.Weapon });
             PrepareAsync();
         }
 

@@ -27,7 +27,10 @@ namespace CombatMaster.View.UI.Windows
             OnPropertyChanged();
         }
 
-        private static void Equip(EntityType camo) =>
-            Player.Profile.Arsenal.TryEquipCamo(Player.Profile.Arsenal.FavoriteLoadoutIndex, GameBins.Entities.Get<WeaponInfo>(User.Weapon).LoadoutSlotType, camo);
+        private static void Equip(EntityType camo)
+        {
+            if (Player.Profile.Arsenal.HasItem(User.Weapon, camo))
+                Player.Profile.Arsenal.EquipAttachment(User.Loadout, GameBins.Entities.Get<WeaponInfo>(User.Weapon).LoadoutSlotType, camo, User.Weapon);
+        }
     }
 }
