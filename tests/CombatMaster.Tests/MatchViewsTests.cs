@@ -15,7 +15,7 @@ namespace CombatMaster.Tests
     public class MatchViewsTests : EngineTest
     {
         [Fact]
-        public void TheHudShowsHeadingMarksPingNukeAndWatchOfAMatchFromTheLobbyAndASecondMatchStarts()
+        public void TheHudShowsHeadingMarksPingNukeAndWatchOfAMatchFromTheLobbyAndASecondMatchStartsWithOnlyItsOwnMarksAndNoNuke()
         {
             var log = new System.Collections.Generic.List<string>();
             Engine.Log = log.Add;
@@ -53,7 +53,8 @@ namespace CombatMaster.Tests
                 Join(1, "Guest");
                 Join(2, "Mate");
                 RunToBattle();
-                Assert.Equal(("N", "Mate"), (S(hud.GetComponentInChildren<CompassViewModel>(), "MainDegree"), S(hud.GetComponentsInChildren<PlayerIndicatorViewModel>(true)[^1], "Nickname")));
+                Assert.Equal(("N", false), (S(hud.GetComponentInChildren<CompassViewModel>(), "MainDegree"), hud.GetComponentInChildren<NukeScreen>(true).gameObject.activeSelf));
+                Assert.Equal(new[] { "Mate" }, hud.GetComponentsInChildren<PlayerIndicatorViewModel>(true).Select(mark => S(mark, "Nickname")));
                 Assert.DoesNotContain(log, line => line.Contains("Exception"));
             });
         }

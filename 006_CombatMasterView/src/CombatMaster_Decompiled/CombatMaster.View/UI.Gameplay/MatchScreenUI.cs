@@ -79,6 +79,8 @@ namespace CombatMaster.View.UI.Gameplay
 			_player = player;
 			_lastHealth = player.Health.Current;
 			_lastArmor = player.ArmorManager.Current;
+			if (_nukeScreen != null)
+				_nukeScreen.gameObject.SetActive(false); // a player who spawns is not under the last nuke
 		}
 
 		private MatchState GetMatchState()

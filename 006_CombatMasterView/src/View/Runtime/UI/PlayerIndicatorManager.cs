@@ -44,6 +44,9 @@ namespace CombatMaster.View.UI {
 
         private void OnBattleStart(Game game, BattleDescriptor obj) {
             var player = game.GetPlayer();
+            foreach (var indicator in _indicators.Values)
+                Destroy(indicator.gameObject); // the last battle's marks go with it
+            _indicators.Clear();
             _system = obj.GameModeSystem;
             _camera = LocatableGameObject.CameraMain;
             _playerRoot = player.PlayerRoot;
