@@ -45,5 +45,35 @@ namespace CombatMaster.Tests
             Call(bubbles, "Restart");
             Assert.Equal((0, 6000.0), (I(bubbles, "CurrentScore"), Get<TimeSpan>(bubbles, "Timer").TotalSeconds));
         }
+
+        [Fact]
+        public void AWorkoutRunResetAfterATargetFellStartsWithEveryTargetUp()
+        {
+            var view = Make<CombatMaster.View.UI.Gameplay.WorkoutGameModeView>("Workout");
+            var workout = StartMatch<WorkoutGameModeSystem>("Match:0:4");
+            RunToBattle();
+            var host = workout.Players[0].Root;
+            for (var x = 0; x < 4; x++)
+            {
+                var target = Inactive("Target");
+                target.transform.position = host.LockRoot.position + new Vector3(3 * x, 0, 10);
+                target.AddComponent<Collider>();
+                Engine.Wire(target.AddComponent<AimLabTargetView>(), ("_aliveView", Inactive("Alive")), ("_destroyedView", Make<ParticlesController>("Debris")));
+                target.SetActive(true);
+            }
+            string Destroyed() => S(view, "TargetsDestroyedFormatted");
+            host.Arming.UseWeapon();
+            Engine.Frame();
+            Assert.Equal("25 %", Destroyed());
+            Call(view, "ResetRound");
+            Engine.Frame();
+            Assert.Equal("0 %", Destroyed());
+            RunToBattle();
+            Engine.Run(30);
+            Assert.Equal("0 %", Destroyed());
+            host.Arming.UseWeapon();
+            Engine.Frame();
+            Assert.Equal("25 %", Destroyed());
+        }
     }
 }

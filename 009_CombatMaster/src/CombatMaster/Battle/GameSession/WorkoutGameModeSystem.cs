@@ -53,6 +53,9 @@ namespace CombatMaster.Battle.GameSession
                 round.LastTime = round.TimeInRound;
                 round.RoundIsRecording = false;
                 round.BestTime = round.BestTime > 0f ? Mathf.Min(round.BestTime, round.LastTime) : round.LastTime;
+                foreach (var target in targets)
+                    target.IsAlive = true; // the new run starts with every target up
+                round.TargetsDestroyedPercent = 0f;
                 GoTo(RoundState.Starting);
                 return RoundPhase.Prepare;
             }
