@@ -190,5 +190,28 @@ namespace CombatMaster.Tests
             Assert.True(guest.Root.IsDead && host.Root.IsDead);
             Assert.Equal((2, 0), (Session<IBRGameModeDataState>().Survivors, Session<IBRGameModeDataState>().PlayersInHelicopter));
         }
+
+        [Fact]
+        public void BattleRoyaleGulagDuelNobodyWinsEndsAfterItsOvertimeWithBothOutAndTheNextPairDuels()
+        {
+            var br = StartMatch<BRGameModeSystem>("Match:0:5", 5);
+            var gulag = Open().GetComponentInChildren<GulagViewModel>();
+            RunToBattle();
+            foreach (var player in br.Players.Take(4))
+            {
+                Kill(player, br.Players[5]);
+                Kill(player, br.Players[5]);
+            }
+            Engine.Run(200);
+            var (first, second) = (br.Players[0], br.Players[1]);
+            Assert.Equal((4, first, second), (I(gulag, "PlayersInGulag"), br.Gulag.CurrentDuel.PlayerA, br.Gulag.CurrentDuel.PlayerB));
+            Engine.Run(60 * 39);
+            Assert.Equal((true, first, false), (B(gulag, "IsOvertimeDuel"), br.Gulag.CurrentDuel.PlayerA, first.Root.IsDead));
+            Engine.Run(60 * 2);
+            Assert.True(first.Root.IsDead && second.Root.IsDead);
+            Assert.Equal((2, br.Players[2], br.Players[3]), (I(gulag, "PlayersInGulag"), br.Gulag.CurrentDuel.PlayerA, br.Gulag.CurrentDuel.PlayerB));
+            Assert.Equal((new Vector3(100, 0, 20), new Vector3(100, 0, 40)), (br.Players[2].Root.transform.position, br.Players[3].Root.transform.position));
+            Assert.Equal((2, RoundPhase.BattlePlay), (Session<IBRGameModeDataState>().Survivors, Session<IBRGameModeDataState>().Phase));
+        }
     }
 }

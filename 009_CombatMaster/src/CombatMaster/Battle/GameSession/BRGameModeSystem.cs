@@ -117,6 +117,15 @@ namespace CombatMaster.Battle.GameSession
         {
             State.Survivors = Survivors;
             State.PlayersInHelicopter = Players.Count(p => !p.IsSpawned && !p.Root.IsDead);
+            var duel = Gulag.CurrentDuel;
+            if (duel != null && Time.time >= duel.EndTime + duel.OvertimeDuration)
+            {
+                // time and overtime are up with both alive: the duel ends with no winner and both are out, as a loser is (downed, then killed)
+                Gulag.EndDuel();
+                foreach (var loser in new[] { duel.PlayerA, duel.PlayerB })
+                    for (var hit = 0; hit < 2; hit++)
+                        loser.Root.TakeDamage(null, null, Photon.Bolt.LagCompensation.BoltHitboxType.Body, default, Quadania.DamageType.Unknown, default, loser.Root.Health.Max);
+            }
             return base.OnRoundLoop(enteringState);
         }
     }
