@@ -36,7 +36,7 @@ public class TelnovikApp : MonoBehaviour
 		if (signedIn)
 		{
 			FriendsStorage.Instance = new FriendsStorage();
-			FriendsStorage.Instance.Connect(await Account.GetPhotonChatAuth(), CombatMaster.View.Player.Profile.Nickname);
+			FriendsStorage.Instance.Connect(await Account.GetPhotonChatAuth(), CombatMaster.View.Player.Profile);
 			Debug.Log("[app] friends and chat connecting");
 		}
 		LocalizationManager.Init("English");

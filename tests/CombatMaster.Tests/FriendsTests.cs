@@ -21,7 +21,7 @@ namespace CombatMaster.Tests
         private static FriendsStorage Chat(string id, string name)
         {
             var storage = new FriendsStorage();
-            storage.Connect(new AuthenticationValues(id), name);
+            storage.Connect(new AuthenticationValues(id), new ProfileStorage { Nickname = name });
             storage.Service();
             return storage;
         }
@@ -129,6 +129,24 @@ namespace CombatMaster.Tests
             Assert.Equal(new[] { ("Hal", "gg wp") }, friends.Cells.Select(Shown));
             Assert.Equal(new[] { ("Gus", "hi all") }, global.Cells.Select(Shown));
             Assert.True(Get<bool>(chat, "IsChannelSelected(Friends)"));
+        }
+
+        [Fact]
+        public void APlayerRenamedInTheAccountWindowInvitesAFriendUnderTheNewName()
+        {
+            var max = Chat(Account("Max"), "Max");
+            Start(out var lobby);
+            Engine.Wire(lobby.Windows(), ("AccountMainWindow", new (string, object)[] { ("_windowRef", new Telnovik.AssetBundles.AssetRef("ui/windows/account")) }));
+            Click(Header(lobby, out _, out _), "OpenAccountWindow");
+            Assert.IsType<AccountMainWindow>(lobby.CurrentWindow).SubmitName("Ned the Brave");
+            lobby.Back();
+            Engine.Run(5);
+            Click(lobby.DesktopWindow, "OpenFriendsWindow");
+            var friends = Assert.IsType<FriendsWindow>(lobby.CurrentWindow);
+            friends.FindPlayer("Max");
+            Click(friends, "InviteFoundedFriend");
+            max.Service();
+            Assert.Equal(("Ned the Brave", FriendRequestStatus.Incoming), (max.CachedFriends.Values.Single().Name, max.CachedFriends.Values.Single().Status));
         }
     }
 }

@@ -42,7 +42,7 @@ public class FriendsStorage : IChatClientListener
 
     public DateTime LastSyncFromPlayFab { get; set; }
 
-    private string _nickname;
+    private ProfileStorage _profile;
 
     private readonly List<string> _channels = new List<string>();
 
@@ -58,9 +58,10 @@ public class FriendsStorage : IChatClientListener
 
     public IEnumerable<FriendData> Friends(FriendRequestStatus status) => CachedFriends.Values.Where(friend => friend.Status == status);
 
-    public void Connect(AuthenticationValues authValues, string nickname)
+    // Invites and handshakes carry the profile's current name, as chat messages do: a rename in the account window shows.
+    public void Connect(AuthenticationValues authValues, ProfileStorage profile)
     {
-        _nickname = nickname;
+        _profile = profile;
         _chatClient = new ChatClient(this);
         _chatClient.Connect(nameof(CombatMaster), "1", authValues);
     }
@@ -79,7 +80,7 @@ public class FriendsStorage : IChatClientListener
         if (CachedFriends.ContainsKey(id) || id == _chatClient?.UserId)
             return false;
         Set(id, name, FriendRequestStatus.OutGoing);
-        _chatClient?.SendPrivateMessage(id, new[] { nameof(FriendMessageType.Invite), _nickname });
+        _chatClient?.SendPrivateMessage(id, new[] { nameof(FriendMessageType.Invite), _profile.Nickname });
         return true;
     }
 
@@ -88,7 +89,7 @@ public class FriendsStorage : IChatClientListener
         if (!CachedFriends.TryGetValue(id, out var friend) || friend.Status != FriendRequestStatus.Incoming)
             return false;
         Set(id, friend.Name, FriendRequestStatus.Approved);
-        _chatClient?.SendPrivateMessage(id, new[] { nameof(FriendMessageType.HandShake), _nickname });
+        _chatClient?.SendPrivateMessage(id, new[] { nameof(FriendMessageType.HandShake), _profile.Nickname });
         return true;
     }
 
