@@ -36,7 +36,7 @@ namespace CombatMaster.Tests
             return app;
         }
 
-        internal static void BackInTheLobby() => Engine.RunUntil(() => TelnovikApp.Instance.Loader.Current is Launcher.Launcher
+        internal static bool BackInTheLobby() => Engine.RunUntil(() => TelnovikApp.Instance.Loader.Current is Launcher.Launcher
             && !TelnovikApp.Instance.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown && Object.FindObjectOfType<LobbyUIManager>()?.DesktopWindow != null, 600);
 
         [Fact]
@@ -117,7 +117,8 @@ namespace CombatMaster.Tests
             SceneManager.sceneLoaded += OnLoaded;
             try
             {
-                Click((LobbyDesktopWindow)Object.FindObjectOfType<LobbyUIManager>().DesktopWindow, button);
+                foreach (var press in button.Split(' '))
+                    Click((LobbyDesktopWindow)Object.FindObjectOfType<LobbyUIManager>().DesktopWindow, press);
                 Engine.RunUntil(() => state.IsInGame, 100);
                 play(state, hud, system);
             }

@@ -15,6 +15,7 @@ namespace CombatMaster.Tests
             Engine.Reset();
             Engine.Log = _ => { };
             CombatMaster.View.Player.Profile = null;
+            CombatMaster.View.UI.Windows.LobbyDesktopWindow.CurrentQuickPlayGameMode = CombatMaster.View.UI.Windows.QuickPlayGameMode.TeamDeathMatch;
             Telnovik.AssetBundles.AssetBundleLoader.BundlesPath = System.IO.Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");
         }
 

@@ -67,7 +67,7 @@ namespace CombatMaster.Tests
             (string, object) Window(string field, string name) => (field, new (string, object)[] { ("_windowRef", new Telnovik.AssetBundles.AssetRef("ui/windows/" + name)) });
             var windows = Engine.Wire(ScriptableObject.CreateInstance<CombatMaster.View.UI.Windows.UIWindows>(), Window("TdmBattleSummaryWindow", "tdmbattlesummary"),
                 Window("SndBattleSummaryWindow", "sndbattlesummary"), Window("DsBattleSummaryWindow", "dsbattlesummary"), Window("CmBattleSummaryWindow", "cmbattlesummary"),
-                Window("AfterActionReportWindow", "afteractionreport"), Window("BRMapWindow", "brmap"));
+                Window("DmBattleSummaryWindow", "dmbattlesummary"), Window("ArBattleSummaryWindow", "arbattlesummary"), Window("AfterActionReportWindow", "afteractionreport"), Window("BRMapWindow", "brmap"));
             return Engine.Wire(root.AddComponent<PlayerUIManager>(), ("_windowsContainer", Child(root.transform, "Windows")), ("_windows", windows),
                 ("_desktopOpener", new (string, object)[] { ("_window", hud.GetComponent<PlayerHudWindow>()) }));
         }

@@ -64,7 +64,7 @@ namespace CombatMaster.Tests
             var window = ui.GetComponentInChildren<T>();
             Assert.All(shows, path => Assert.True(B(window, path)));
             Call(window, "Close");
-            AppTests.BackInTheLobby();
+            Assert.True(AppTests.BackInTheLobby());
         }
 
         private static void Duel<T>(string button, System.Action<PlayerUIManager, T> play) where T : BaseGameModeSystem =>
@@ -145,5 +145,41 @@ namespace CombatMaster.Tests
                 Close<AfterActionReportWindow>(ui);
             });
         }
+
+        [Fact]
+        public void DeathmatchFromQuickPlayIsWonByTheMostKillsWhenTheTimeIsUpAndADeathWithNoAttackerScoresNobody()
+        {
+            var log = new System.Collections.Generic.List<string>();
+            Engine.Log = log.Add;
+            Duel<DMGameModeSystem>("SelectQuickPlayGameMode(DeathMatch) QuickPlay", (ui, dm) =>
+            {
+                var (host, guest) = (dm.Players[0], dm.Players[1]);
+                Assert.Equal((new Vector3(0, 0, -30), new Vector3(0, 0, 30)), (host.Root.transform.position, guest.Root.transform.position));
+                guest.Root.TakeDamage(null, null, Photon.Bolt.LagCompensation.BoltHitboxType.Head, default, Quadania.DamageType.Shoot, default, 1000);
+                Kill(host.Root, guest.Root);
+                Engine.RunUntil(() => !guest.Root.IsDead);
+                Kill(guest.Root, host.Root);
+                Engine.RunUntil(() => !guest.Root.IsDead);
+                Kill(guest.Root, host.Root);
+                Assert.Equal((2, 1, 3), (host.Kills, guest.Kills, guest.Deaths));
+                Close<DMBattleSummaryWindow>(ui);
+                Assert.Contains(log, line => line.StartsWith("[match] Deathmatch over, won"));
+            });
+        }
+
+        [Fact]
+        public void ArmsRaceFromItsLobbyButtonEndsInItsSummaryWithEachPlayersPlaceAndKills() =>
+            Duel<DMGameModeSystem>("ArmsRacePlay", (ui, ar) =>
+            {
+                Kill(ar.Players[0].Root, ar.Players[1].Root);
+                Engine.RunUntil(() => !ar.Players[0].Root.IsDead);
+                Kill(ar.Players[0].Root, ar.Players[1].Root);
+                Kill(ar.Players[1].Root, ar.Players[0].Root);
+                Engine.RunUntil(() => ui.GetComponentInChildren<ARBattleSummaryWindow>() is { IsOpened: true }, 20000);
+                var lines = ui.GetComponentInChildren<ARBattleSummaryWindow>().GetComponentsInChildren<ArPlayerScoreLineViewModel>();
+                Assert.Equal((2, "Guest", 1, 2, "Host", 2, 1), (lines.Length, S(lines[0], "Nickname"), I(lines[0], "PlaceIndex"), I(lines[0], "Kills"),
+                    S(lines[1], "Nickname"), I(lines[1], "PlaceIndex"), I(lines[1], "Kills")));
+                Close<ARBattleSummaryWindow>(ui);
+            });
     }
 }

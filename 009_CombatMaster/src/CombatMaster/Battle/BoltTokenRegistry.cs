@@ -17,6 +17,7 @@ namespace CombatMaster.Battle
             BoltNetwork.RegisterTokenClass<PlayerConnectData>();
             BoltNetwork.RegisterTokenClass<TDMGameModeSystem.DataState>();
             BoltNetwork.RegisterTokenClass<CMGameModeSystem.DataState>();
+            BoltNetwork.RegisterTokenClass<DMGameModeSystem.DataState>();
             BoltNetwork.RegisterTokenClass<SNDGameModeSystem.DataState>();
             BoltNetwork.RegisterTokenClass<DSGameModeSystem.DataState>();
             BoltNetwork.RegisterTokenClass<BRGameModeSystem.DataState>();
