@@ -37,7 +37,8 @@ var modes = new System.Collections.Generic.Dictionary<string, (string Button, Ty
 {
     ["tdm"] = ("QuickPlay", typeof(CombatMaster.Battle.GameSession.TDMGameModeSystem)), ["snd"] = ("SearchAndDestroyPlay", typeof(CombatMaster.Battle.GameSession.SNDGameModeSystem)),
     ["br"] = ("BattleRoyalePlay", typeof(CombatMaster.Battle.GameSession.BRGameModeSystem)), ["ds"] = ("DemonSlayerCaribbeanNightPlay", typeof(CombatMaster.Battle.GameSession.DSGameModeSystem)),
-    ["cm"] = ("CombatMasterPlay", typeof(CombatMaster.Battle.GameSession.CMGameModeSystem)), ["workout"] = ("WorkoutPlay", typeof(CombatMaster.Battle.GameSession.WorkoutGameModeSystem))
+    ["cm"] = ("CombatMasterPlay", typeof(CombatMaster.Battle.GameSession.CMGameModeSystem)), ["workout"] = ("WorkoutPlay", typeof(CombatMaster.Battle.GameSession.WorkoutGameModeSystem)),
+    ["dm"] = ("QuickPlay", typeof(CombatMaster.Battle.GameSession.DMGameModeSystem)), ["ar"] = ("ArmsRacePlay", typeof(CombatMaster.Battle.GameSession.DMGameModeSystem))
 };
 var chosenMode = args.FirstOrDefault(modes.ContainsKey);
 var (playPath, modeSystem) = modes[chosenMode ?? "tdm"];
@@ -175,12 +176,15 @@ void BuildLauncherScene()
         Asset("_NewVersionUpdate", "_popupRef", "ui/popups/NewVersionUpdate"), Asset("_NoInternetConnection", "_popupRef", "ui/popups/NoInternetConnection"));
     var desktopPrefab = new GameObject("LobbyDesktop", typeof(RectTransform));
     desktopPrefab.SetActive(false);
-    var friendsButton = new GameObject("FriendsButton", typeof(RectTransform), typeof(Button));
-    friendsButton.transform.SetParent(desktopPrefab.transform);
-    Engine.Wire(friendsButton.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", "OpenFriendsWindow") }));
-    var playButton = new GameObject("PlayButton", typeof(RectTransform), typeof(Button));
-    playButton.transform.SetParent(desktopPrefab.transform);
-    Engine.Wire(playButton.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", playPath) }));
+    void DesktopButton(string name, string path)
+    {
+        var desktopButton = new GameObject(name, typeof(RectTransform), typeof(Button));
+        desktopButton.transform.SetParent(desktopPrefab.transform);
+        Engine.Wire(desktopButton.AddComponent<ButtonBinder>(), ("_input", new (string, object)[] { ("_path", path) }));
+    }
+    DesktopButton("FriendsButton", "OpenFriendsWindow");
+    DesktopButton("DeathmatchToggle", "SelectQuickPlayGameMode(DeathMatch)"); // quick play's mode toggle
+    DesktopButton("PlayButton", playPath);
     ui = Engine.Wire(uiRoot.AddComponent<LobbyUIManager>(), ("_windowsContainer", windows.transform), ("_popupsContainer", popups.transform),
         ("_windows", uiWindows), ("_popups", uiPopups), ("_desktopOpener", new (string, object)[] { ("_window", desktopPrefab.AddComponent<LobbyDesktopWindow>()) }));
     ui.WindowSwitch += window => Console.WriteLine($"[ui] {window.GetType().Name} on top, {ui.CountOpened} open");
@@ -273,7 +277,7 @@ Press(slider, () => slider.GetComponent<Slider>().value = 0.75f);
 Engine.Run(60);
 Console.WriteLine($"frames run: {Time.frameCount}, time: {Time.time:F2}s, UI source playing: {uiSource.isPlaying}");
 
-// The match scene, built when it loads, as its scene file holds it: a map with team spawn points (and the battle royale's
+// The match scene, built when it loads, as its scene file holds it: a map with team and deathmatch spawn points (and the battle royale's
 // sky point), a camera, and the mode's entity (team deathmatch unless another is chosen, with the player prefab) that the
 // server attaches.
 void BuildMatchScene()
@@ -281,12 +285,14 @@ void BuildMatchScene()
     var battleMap = new GameObject("Map");
     battleMap.SetActive(false);
     var teamSpawns = new GameObject("TeamSpawns").transform;
+    var deathMatchSpawns = new GameObject("DeathMatchSpawns").transform;
     teamSpawns.SetParent(battleMap.transform);
-    foreach (var (x, team) in new[] { (-20f, 1), (20f, 2) })
+    deathMatchSpawns.SetParent(battleMap.transform);
+    foreach (var (x, z, team) in new[] { (-20f, 0f, 1), (20f, 0f, 2), (0f, -30f, 0), (0f, 30f, 0) })
     {
         var spawn = new GameObject($"Spawn{team}");
-        spawn.transform.SetParent(teamSpawns);
-        spawn.transform.position = new Vector3(x, 0, 0);
+        spawn.transform.SetParent(team == 0 ? deathMatchSpawns : teamSpawns);
+        spawn.transform.position = new Vector3(x, 0, z);
         Engine.Wire(spawn.AddComponent<CombatMaster.Battle.PlayerSpawnPoint>(), ("TeamId", team));
     }
     var sky = new GameObject("Sky").transform;
@@ -294,7 +300,7 @@ void BuildMatchScene()
     sky.position = new Vector3(0, 300, 0);
     var br = Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.BRMapLevelDesign>(), ("PlayerSkySpawnPoint", sky), ("_loadoutDropSpawnPointGroup", sky));
     var snd = Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.SNDMapLevelDesign>(), ("_playersTdmSpawnPointsGroup", teamSpawns));
-    Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", teamSpawns), ("_playersDeathMatchSpawnPointsGroup", teamSpawns),
+    Engine.Wire(battleMap.AddComponent<CombatMaster.Battle.MapLevelDesign>(), ("_playersTdmSpawnPointsGroup", teamSpawns), ("_playersDeathMatchSpawnPointsGroup", deathMatchSpawns),
         ("_playersWorkoutSpawnPointsGroup", teamSpawns), ("_brMapLevelDesign", br), ("_sndMapLevelDesign", snd));
     battleMap.SetActive(true);
     new GameObject("MainCamera").AddComponent<Camera>().tag = "MainCamera";
@@ -325,6 +331,7 @@ void BuildMatchScene()
 // A match: the player presses Play in the lobby; the lobby hosts the match (Bolt's stand-in, in this process), the
 // match scene loads and the game state manager brings up the HUD; a guest joins; the player presses the HUD's buttons.
 if (args.Contains("offline")) return;
+if (chosenMode == "dm") Press(ui.DesktopWindow.transform.Find("DeathmatchToggle").gameObject);
 Press(ui.DesktopWindow.transform.Find("PlayButton").gameObject);
 Engine.RunUntil(() => stateManager.IsInGame && hud.DesktopWindow != null, 100);
 if (chosenMode != null)
@@ -389,6 +396,7 @@ void PlayMode()
     Engine.Run(2);
     var host = system.Players[0].Root;
     var guest = system.Players.Count > 1 ? system.Players[1].Root : null;
+    foreach (var player in system.Players) Console.WriteLine($"[battle] {player} on team {player.TeamId} at {player.Root.transform.position}");
     void Kill() => guest.TakeDamage(host.entity, null, Photon.Bolt.LagCompensation.BoltHitboxType.Head, default, Quadania.DamageType.Shoot, default, 1000);
     Console.WriteLine($"[hud] t={Time.time:F0}s {system.GetType().Name}: {system.Players.Count} players, compass {Bound<string>(View<CompassViewModel>(), "MainDegree")}, " +
                       $"ping {Bound<int>(View<CombatMaster.View.UI.PingCounter>(), "Ping")} ms, team marks {hud.GetComponentsInChildren<CombatMaster.View.UI.ViewModels.PlayerIndicatorViewModel>(true).Length}");
@@ -439,6 +447,9 @@ void PlayMode()
             .Where(card => Bound<bool>(card, "PlayerExist")).Select(card => Bound<string>(card, "Nickname"))) + "; score lines: " +
             string.Join(", ", summary.GetComponentsInChildren<CombatMaster.View.UI.ViewModels.PlayerScoreLineViewModel>()
                 .Select(line => $"{Bound<string>(line, "Nickname")} {Bound<int>(line, "Kills")}/{Bound<int>(line, "Death")} score {Bound<int>(line, "Score")}")));
+    if (summary is ARBattleSummaryWindow)
+        Console.WriteLine("[summary] places: " + string.Join(", ", summary.GetComponentsInChildren<CombatMaster.View.UI.ViewModels.ArPlayerScoreLineViewModel>()
+            .Select(line => $"{Bound<int>(line, "PlaceIndex")}. {Bound<string>(line, "Nickname")} {Bound<int>(line, "Kills")} kills")));
     Console.WriteLine("-- player presses Continue");
     Call(summary, "Close");
     Engine.RunUntil(() => app.Loader.Current is Launcher.Launcher && ui != null && ui.DesktopWindow != null && !app.GetComponentInChildren<LobbyLoaderScreen>(true).IsShown, 600);
