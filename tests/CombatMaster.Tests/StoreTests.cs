@@ -91,6 +91,15 @@ namespace CombatMaster.Tests
             var items = Get<Collection>(store, "Bundles").ToList<ShopBundleViewModel>();
             Assert.Equal(new[] { "Starter Bundle", "Skull Bundle", "Demolition Bundle" }, items.Select(item => Get<string>(item, "Description")));
             Assert.True(Get<bool>(items[0], "IsFree") && Get<bool>(items[0], "IsNew"));
+            var promo = Inactive("BundlePromoModal", purchase.transform.parent);
+            foreach (var answer in new[] { "Confirm", "Cancel" })
+            {
+                Call(items[1], "ShowBundlePromo");
+                Assert.True(promo.activeSelf);
+                Call(purchase.transform.parent.GetComponent<ViewWindow>(), answer);
+                Engine.Run(2);
+                Assert.False(promo.activeSelf);
+            }
 
             Call(items[2], "SelectBundle");
             Assert.Equal("$9.99", Get<string>(preview, "PriceFormatted"));

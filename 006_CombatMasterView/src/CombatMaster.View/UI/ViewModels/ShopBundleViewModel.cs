@@ -129,13 +129,13 @@ namespace CombatMaster.View.UI.ViewModels {
             {
                 Windows.ViewWindow.OpenWindow_asOverlay("BundlePromoModal",()=> 
                 { 
-                    _promoBundleVideoPlayer.clip = BundleInfo.PromoVideoSync;
-                    _promoBundleVideoPlayer.Play();
+                    _promoBundleVideoPlayer?.clip = BundleInfo.PromoVideoSync;
+                    _promoBundleVideoPlayer?.Play();
                     CloseOverlayWithConfirmation(true);
                 }, 
                 ()=> 
                 {
-                    _promoBundleVideoPlayer.Stop(); 
+                    _promoBundleVideoPlayer?.Stop(); 
                     CloseOverlayWithConfirmation(true); 
                 });
             }
@@ -143,13 +143,13 @@ namespace CombatMaster.View.UI.ViewModels {
             else if ( BundleInfo.HasPromoVideo )
                 Windows.ViewWindow.OpenWindow_asOverlay("BundlePromoModal", async () =>
                 {
-                    _promoBundleVideoPlayer.clip = await BundleInfo.PromoVideo;
-                    _promoBundleVideoPlayer.Play();
+                    _promoBundleVideoPlayer?.clip = await BundleInfo.PromoVideo;
+                    _promoBundleVideoPlayer?.Play();
                     CloseOverlayWithConfirmation(true);
                 },
                 () =>
                 {
-                    _promoBundleVideoPlayer.Stop();
+                    _promoBundleVideoPlayer?.Stop();
                     CloseOverlayWithConfirmation(true);
                 });
         }
