@@ -40,6 +40,8 @@ namespace CombatMaster.Tests
             var still = Get<TimeSpan>(bubbles, "Timer");
             Engine.Run(10);
             Assert.Equal(still, Get<TimeSpan>(bubbles, "Timer"));
+            Call(bubbles, "Restart");
+            Assert.Equal(6000.0, Get<TimeSpan>(bubbles, "Timer").TotalSeconds);
             motor.velocity = new Vector3(0.5f, 0, 0);
             Assert.True(Engine.RunUntil(() => Get<TimeSpan>(bubbles, "Timer") <= TimeSpan.Zero));
             Call(bubbles, "Restart");

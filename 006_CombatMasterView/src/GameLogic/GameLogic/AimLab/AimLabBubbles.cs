@@ -156,27 +156,20 @@ namespace CombatMaster.View.UI.ViewModels
             ResetTimeRelight();
             _timeTillRelight = 0;
             
-            if (_currentTime <= 0)
-            {
-                _currentTime = _timerTime;
-                CurrentScore = 0;
-                _enabled[0] = true;
-                _enabled[1] = true;
-                _enabled[2] = true;
-                _enabled[3] = true;
-                _enabled[4] = true;
-                _enabled[5] = true;
-                _enabled[6] = true;
-                _enabled[7] = true;
-                _enabled[8] = true;
-                _enabled[9] = true;
-            }
-            else
-            {
-                CurrentScore = 0;
-                AudioSource audioSource;
-                _startSound.Play(this, this.transform.position, out audioSource);
-            }
+            _currentTime = _timerTime;
+            CurrentScore = 0;
+            _enabled[0] = true;
+            _enabled[1] = true;
+            _enabled[2] = true;
+            _enabled[3] = true;
+            _enabled[4] = true;
+            _enabled[5] = true;
+            _enabled[6] = true;
+            _enabled[7] = true;
+            _enabled[8] = true;
+            _enabled[9] = true;
+            AudioSource audioSource;
+            _startSound.Play(this, this.transform.position, out audioSource);
         }
 
         [SerializeField] private float _relightTime = 1f;
