@@ -29,5 +29,13 @@ namespace CombatMaster.Tests
             gulag.EndDuel();
             Assert.Equal((2, "Guest2", false, false), (I(view, "PlayersInGulag"), S(players[0], "Nickname"), B(view, "IsPlayerInGulagDuel"), next.activeSelf));
         }
+
+        [Fact]
+        public void TheReportsScoreLinesOnADesktopShowTheMousesPrompts() =>
+            AppTests.InMatch<WorkoutGameModeSystem>("WorkoutPlay", (state, ui, workout) =>
+            {
+                Assert.True(Engine.RunUntil(() => ui.GetComponentInChildren<CombatMaster.View.UI.Windows.AfterActionReportWindow>() is { IsOpened: true }, 20000));
+                Assert.Equal("Mouse", S(ui.GetComponentInChildren<CombatMaster.View.UI.ViewModels.PlayerScoreLineViewModel>(), "InputType"));
+            });
     }
 }

@@ -61,13 +61,6 @@ namespace CombatMaster.View.UI.ViewModels
         {
             switch (Application.platform)
             {
-                case RuntimePlatform.WindowsEditor:
-                case RuntimePlatform.WindowsPlayer:
-                case RuntimePlatform.LinuxEditor:
-                case RuntimePlatform.LinuxPlayer:
-                case RuntimePlatform.OSXPlayer:
-                case RuntimePlatform.OSXEditor:
-                case RuntimePlatform.WebGLPlayer:
                 case RuntimePlatform.WSAPlayerARM:
                 case RuntimePlatform.WSAPlayerX64:
                 case RuntimePlatform.WSAPlayerX86:
@@ -80,6 +73,13 @@ namespace CombatMaster.View.UI.ViewModels
                 case RuntimePlatform.IPhonePlayer:
                 case RuntimePlatform.PSP2:
                     return ControlType.Touch;
+                case RuntimePlatform.WindowsEditor:
+                case RuntimePlatform.WindowsPlayer:
+                case RuntimePlatform.LinuxEditor:
+                case RuntimePlatform.LinuxPlayer:
+                case RuntimePlatform.OSXPlayer:
+                case RuntimePlatform.OSXEditor:
+                case RuntimePlatform.WebGLPlayer:
                 default:
                     return ControlType.Mouse;
             }
