@@ -78,6 +78,9 @@ namespace CombatMaster.Tests
             Engine.Run(5);
             Assert.Same(preview, Ui.CurrentWindow);
             Assert.Equal("Pump Shotgun", Get<string>(preview, "WeaponName"));
+            Ui.Back();
+            Engine.Run(5);
+            Assert.Equal(new[] { "AK-12", "Pump Shotgun" }, Names());
         }
 
         [Fact]
@@ -149,6 +152,9 @@ namespace CombatMaster.Tests
             var ak = Player.Profile.Arsenal.WeaponInfo(Ak, out var index);
             ak.Items.AddRange(new[] { Gold, Woodland });
             Player.Profile.Arsenal.SetWeaponInfo(index, ak);
+            var loadout = Player.Profile.Arsenal._loadouts[User.Loadout];
+            loadout[Quadania.LoadoutSlot.Primary] = new LoadoutItem { Item = Ak };
+            Player.Profile.Arsenal._loadouts[User.Loadout] = loadout;
             Call(color, "Select");
             Assert.True(Get<bool>(color, "IsEquipped") && Get<Color>(color, "Color") == GameBins.Entities.Get<DetailColorAttachmentInfo>(Gold).Color);
             Call(camo, "Select");
@@ -241,6 +247,8 @@ namespace CombatMaster.Tests
             attachment.transform.position = new Vector3(0, 0, 5f);
             attachment.transform.up = Vector3.back;
             var canvas = new GameObject("Canvas", typeof(RectTransform));
+            canvas.transform.position = new Vector3(Screen.width, Screen.height, 0) / 2f;
+            canvas.transform.localScale = new Vector3(2, 2, 1);
             var line = Part<CanvasGroup>(canvas.transform);
             var button = Part<CanvasGroup>(canvas.transform);
             ((RectTransform)button.transform).anchoredPosition = new Vector2(100, 100);
@@ -250,7 +258,7 @@ namespace CombatMaster.Tests
             Engine.Run(10);
             Assert.Equal(0.5f, Get<float>(blackout, "CanvasGroupAlpha"), 3);
             Assert.Equal((new Vector2(100, 100), 1f), (((RectTransform)line.transform).anchoredPosition, line.alpha));
-            Assert.Equal(Vector2.Distance(new Vector2(100, 100), new Vector2(Screen.width, Screen.height) / 2f), ((RectTransform)line.transform).sizeDelta.x, 2);
+            Assert.Equal(Vector2.Distance(new Vector2(100, 100), Vector2.zero), ((RectTransform)line.transform).sizeDelta.x, 2);
             attachment.transform.up = Vector3.forward;
             Engine.Run(10);
             Assert.Equal((0f, 0f), (line.alpha, button.alpha));

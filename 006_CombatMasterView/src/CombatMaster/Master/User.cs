@@ -43,7 +43,7 @@ namespace CombatMaster.Master
         {
             var attachments = Attachments;
             attachments.RemoveAll(attachment => GameBins.Entities.Get<DetailColorAttachmentInfo>(attachment) != null);
-            if (info != null) attachments.Add(info.Type);
+            if (info != null) Player.Profile.Arsenal.EquipAttachment(Loadout, GameBins.Entities.Get<WeaponInfo>(Weapon).LoadoutSlotType, info.Type, Weapon);
         }
     }
 }

@@ -100,8 +100,8 @@ namespace CombatMaster.View.UI.Windows
         {
             _weaponViewModels?.ForEach(x => Destroy(x.gameObject));
             _weaponViewModels = null;
-            if(CurrentTab != WeaponSelectTabs.Lethal)
-                CurrentTab = WeaponSelectTabs.Lethal;
+            if(CurrentTab != WeaponSelectTabs.Main)
+                CurrentTab = WeaponSelectTabs.Main;
             base.Hide(immediately);
         }
 

@@ -51,7 +51,7 @@ namespace CombatMaster.View.UI.ViewModels
         public bool IsNew { get; set; }
 
         [Bindable]
-        private Sprite Overlay => Info.Overlay;
+        private Sprite Overlay => Info?.Overlay;
 
         [Bindable]
         private bool IsNone => Info is null;

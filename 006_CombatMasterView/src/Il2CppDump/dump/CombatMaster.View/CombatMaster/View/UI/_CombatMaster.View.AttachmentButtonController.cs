@@ -200,9 +200,10 @@ public class AttachmentButtonController : MonoBehaviour
 	{
 	}
 
+	// the screen point in the space of the line's parent, where the line's anchored position lies
 	private Vector2 WorldToCanvasPosition(Vector3 position)
 	{
-		return Camera.main.WorldToScreenPoint(position);
+		return _line.parent.InverseTransformPoint(Camera.main.WorldToScreenPoint(position));
 	}
 
 	private void UpdateAngle()
