@@ -15,23 +15,24 @@ namespace CombatMaster.View.UI.ViewModels
         [SerializeField] private bool _autoSetupLocalProfile;
 
         private PlayerProfile _profile;
+        // the profile set up, else the local player's
+        private PlayerProfile Profile => (_profile ?? _localProfileController.Profile).Sure();
 
-
-        [Bindable] private string PlayerName =>  (_localProfileController.Profile.Sure().Raw.Sure().Nickname);
-        [Bindable] private int Level => _localProfileController.Profile.Sure().Level.Property.Value;
+        [Bindable] private string PlayerName =>  (Profile.Raw.Sure().Nickname);
+        [Bindable] private int Level => Profile.Level.Property.Value;
         
         [Bindable] private Sprite LevelIcon => _gameConfiguration.LevelInfo[Level].Icon;
         [Bindable] private Color LevelColor => _gameConfiguration.LevelInfo[Level].Color;
 
         [Bindable]
-        private bool IsXpTokensExist => _localProfileController.Profile.Sure().XpTokens.Property.Value != null && _localProfileController.Profile.Sure().XpTokens.Property.Value.Count > 0;
+        private bool IsXpTokensExist => Profile.XpTokens.Property.Value != null && Profile.XpTokens.Property.Value.Count > 0;
 
         [Bindable]
         private float ExperiencePercent
         {
             get
             {
-                var currentExp = _localProfileController.Profile.Sure().ExperiencePoints.Property.Value;
+                var currentExp = Profile.ExperiencePoints.Property.Value;
                 if (Level == _gameConfiguration.MaxLevel.Value)
                 {
                     return 1f;
@@ -52,10 +53,10 @@ namespace CombatMaster.View.UI.ViewModels
         {
             get
             {
-                var currentLevel = _localProfileController.Profile.Sure().Level.Property.Value;
+                var currentLevel = Profile.Level.Property.Value;
                 
                 var nextLevelExp = (double)_gameConfiguration.LevelInfo[Math.Min(currentLevel + 1, _gameConfiguration.MaxLevel.Value)].Exp;
-                var currentXp = _localProfileController.Profile.Sure().ExperiencePoints.Property.Value;
+                var currentXp = Profile.ExperiencePoints.Property.Value;
                 
                 return $"{Math.Round(Math.Max(0, nextLevelExp - currentXp))} / {Math.Round(nextLevelExp)}";
             }
@@ -67,9 +68,9 @@ namespace CombatMaster.View.UI.ViewModels
 
         [Bindable] private bool BattlePassDoubleXpEnabled => _battlePassDoubleXpContainer.IsEnabled;
 
-        [Bindable] private bool IsHaveNewItems => _localProfileController.Profile.Sure().Newbie.Property.Value;
+        [Bindable] private bool IsHaveNewItems => Profile.Newbie.Property.Value;
 
-        [Bindable] private bool XpBoostEventEnabled => _localProfileController.Profile.Sure().GetIsEnabledGoldRush();
+        [Bindable] private bool XpBoostEventEnabled => Profile.GetIsEnabledGoldRush();
 
         [Bindable] private string WeaponDoubleXpEndTimeFormat
         {
@@ -99,7 +100,7 @@ namespace CombatMaster.View.UI.ViewModels
             }
         }
 
-        [Bindable] private int HardMoney => _localProfileController.Profile.Sure().HardMoney.Property.Value;
+        [Bindable] private int HardMoney => Profile.HardMoney.Property.Value;
 
         [Bindable] private bool IsShowXpTokenAvailable { get; }
 

@@ -20,7 +20,7 @@ namespace CombatMaster.View.UI.ViewModels
 
         private LobbyUIManager _mainWindowsController => _popupViewService;
 
-        private DoubleXpContainer DoubleXp(XpTokenType type) => _localProfileController.Profile.Sure().GetDoubleXp(type);
+        private DoubleXpContainer DoubleXp(XpTokenType type) => Profile.GetDoubleXp(type);
 
         // A token started a double XP: its timer and the tokens held change.
         private void TokenContainerOnOnChange() => OnPropertyChanged();
