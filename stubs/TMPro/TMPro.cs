@@ -30,6 +30,7 @@ namespace TMPro
 
         public OnChangeEvent onValueChanged { get; set; } = new();
         public SubmitEvent onSubmit { get; set; } = new();
+        public string text { get; set; }
     }
 
     public class TMP_Dropdown : Selectable

@@ -24,6 +24,7 @@ namespace CombatMaster.View.UI.Windows
         [SerializeField] ScrollRect _scrollRect;
         [SerializeField] GridLayoutGroup _categoriesGrid;
         [SerializeField] CamoViewModel _equippedCamoViewModel;
+        OrbitPreview _orbitPreview;
         
         [Serializable]
         public class Opener : UIManager.OpenerBase<CamoCategorySelectWindow>
@@ -35,7 +36,7 @@ namespace CombatMaster.View.UI.Windows
             await UniTask.WaitUntil(() => _weaponViewModel == null || _weaponViewModel.IsPrepared());
 
             OrbitPreview orbitPreview;
-            orbitPreview = InstantiateOrbitPreview<OrbitCameraPreview>();
+            _orbitPreview = orbitPreview = InstantiateOrbitPreview<OrbitCameraPreview>();
             if (_weaponViewModel != null)
             {
                 _dragRotatePanel.SetDragRotatable(orbitPreview);
@@ -139,7 +140,10 @@ namespace CombatMaster.View.UI.Windows
             return false;
         }
 
-        protected override void Hide(bool instant) { }
+        protected override void Hide(bool instant)
+        {
+            if (_orbitPreview) Destroy(_orbitPreview.gameObject);
+        }
 
         T InstantiateOrbitPreview<T>() where T : OrbitPreview => new GameObject(typeof(T).Name).AddComponent<T>();
     }

@@ -125,7 +125,7 @@ namespace CombatMaster.View.UI.Windows
                     return;
                 foreach (var action in _inputActions)
                     for (var i = 0; i < action.bindings.Count; i++)
-                        if (action.bindings[i].groups == group)
+                        if (action.bindings[i].groups?.Split(';').Contains(group) == true)
                             action.RemoveBindingOverride(i);
             });
         }

@@ -320,6 +320,7 @@ namespace CombatMaster.View.UI.Lobby
         private void OnSubmit()
         {
             SendChatMessage(_message);
+            _sendMessageInputField.text = string.Empty;
             _message = null;
         }
 

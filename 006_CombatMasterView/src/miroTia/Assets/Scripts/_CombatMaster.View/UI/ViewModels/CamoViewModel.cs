@@ -180,7 +180,7 @@ namespace CombatMaster.View.UI.ViewModels
 			if (IsAvailable == false && IsCategoryAvailable == true)
 				BottomToastController.Instance.PushMessage(TermUtils.Flag("toast.1019.message"));
 
-			OnSelect?.Invoke(IsNone ? EntityType.N : camoAttachmentInfo!.GetEntityType());
+			OnSelect?.Invoke(camoAttachmentInfo == null ? EntityType.N : camoAttachmentInfo.GetEntityType());
 		}
 	}
 }
