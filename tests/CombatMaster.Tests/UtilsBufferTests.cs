@@ -74,6 +74,28 @@ namespace CombatMaster.Tests
             Assert.Throws<InvalidOperationException>(() => { var l = list; foreach (var v in l) l.RemoveAt(0); });
         }
 
+        [Fact]
+        public void Buffers_EnumerateInPlaceWhileTheCollectorMovesThem()
+        {
+            GC.Collect();
+            for (var i = 0; i < 100; i++) _ = new byte[100]; // dead ahead of the buffers: compacting moves them
+            var a3 = new[] { new StructArray3<int>(new[] { 1, 2, 3 }) };
+            var a8 = new[] { new StructArray8<int>(new[] { 1, 2, 3 }) };
+            var list = new StructList10<int>[1];
+            for (var i = 1; i <= 3; i++) list[0].Add(i);
+            var e3 = a3[0].GetEnumerator();
+            var e8 = a8[0].GetEnumerator();
+            var el = list[0].GetEnumerator();
+            var seen = new List<int>();
+            while (e3.MoveNext() & e8.MoveNext() & el.MoveNext())
+            {
+                seen.AddRange(new[] { e3.Current, e8.Current, el.Current });
+                GC.Collect(2, GCCollectionMode.Forced, true, true);
+                for (var i = 0; i < 2000; i++) Array.Fill(new int[1000], -7); // the freed memory is reused
+            }
+            Assert.Equal(new[] { 1, 1, 1, 2, 2, 2, 3, 3, 3 }, seen);
+        }
+
         private static int[] Items(StructList10<int> list)
         {
             var items = new List<int>();

@@ -259,12 +259,9 @@ namespace Telnovik.Utils.StructBuffer
         /// as a value type to a place in heap memory or a register or stack.
         /// </summary>
         /// <returns>an enumerator to iterate this array</returns>
-        public unsafe Enumerator GetEnumerator()
+        public Enumerator GetEnumerator()
         {
-            fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
-            {
-                return new Enumerator(ptr);
-            }
+            return new Enumerator(this);
         }
 
         /// <summary>Validate the index is within bounds.</summary>
@@ -279,12 +276,12 @@ namespace Telnovik.Utils.StructBuffer
         /// <summary>An enumerator for iterating the StructArray64</summary>
         public ref struct Enumerator
         {
-            readonly unsafe T* m_Elements;
+            StructArray64<T> m_Elements;
 
             int m_Index;
 
             /// <summary>Initialize the linear iterator</summary>
-            public unsafe Enumerator(T* elements)
+            public Enumerator(StructArray64<T> elements)
             {
                 m_Index = -1;
                 m_Elements = elements;
@@ -307,7 +304,7 @@ namespace Telnovik.Utils.StructBuffer
                 throw new IndexOutOfRangeException($"Index {m_Index} is out of range on iteration");
             }
 
-            public unsafe T Current
+            public T Current
             {
                 get
                 {

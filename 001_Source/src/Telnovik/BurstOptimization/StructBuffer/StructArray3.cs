@@ -7,7 +7,7 @@ using Unity.Burst;
 namespace Telnovik.Utils.StructBuffer
 {
     [Serializable]
-    public unsafe partial struct StructArray3<T> where T : struct
+    public partial struct StructArray3<T> where T : struct
     {
         internal readonly T m_Element0;
         internal readonly T m_Element1;
@@ -18,6 +18,7 @@ namespace Telnovik.Utils.StructBuffer
         
         public StructArray3(IEnumerable<T> source)
         {
+            this = default;
             var cur = 0;
             foreach (var element in source)
             {
@@ -43,10 +44,7 @@ namespace Telnovik.Utils.StructBuffer
 
         private void SetElement(int index, T value)
         {
-            fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
-            {
-                ptr[index] = value;
-            }
+            Unsafe.Add(ref Unsafe.AsRef(in m_Element0), index) = value;
         }
 
         public T this[int index]
@@ -54,10 +52,7 @@ namespace Telnovik.Utils.StructBuffer
             get
             {
                 RequireIndexInBounds(index);
-                fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
-                {
-                    return ptr[index];
-                }
+                return Unsafe.Add(ref Unsafe.AsRef(in m_Element0), index);
             }
             set
             {
@@ -69,11 +64,8 @@ namespace Telnovik.Utils.StructBuffer
 
         public Enumerator GetEnumerator()
         {
-            fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
-            {
-                var enumerator = new Enumerator(ptr);
-                return enumerator;
-            }
+            var enumerator = new Enumerator(this);
+            return enumerator;
         }
 
         public T[] ToArray()
@@ -126,10 +118,10 @@ namespace Telnovik.Utils.StructBuffer
 
         public ref struct Enumerator
         {
-            private readonly T* m_Elements;
+            private StructArray3<T> m_Elements;
             private int m_Index;
             
-            public unsafe Enumerator(T* elements)
+            public Enumerator(StructArray3<T> elements)
             {
                 m_Elements = elements;
                 m_Index = -1;

@@ -7,7 +7,7 @@ using Unity.Burst;
 namespace Telnovik.Utils.StructBuffer
 {
     [Serializable]
-    public unsafe struct StructArray30<T> where T : struct
+    public unsafe struct StructArray30<T> where T : unmanaged
     {
         private readonly T m_Element0;
         private readonly T m_Element1;
@@ -46,6 +46,7 @@ namespace Telnovik.Utils.StructBuffer
         
         public StructArray30(IEnumerable<T> source)
         {
+            this = default;
             var cur = 0;
             foreach (var element in source)
             {
@@ -96,11 +97,8 @@ namespace Telnovik.Utils.StructBuffer
 
         public Enumerator GetEnumerator()
         {
-            fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
-            {
-                var enumerator = new Enumerator(ptr);
-                return enumerator;
-            }
+            var enumerator = new Enumerator(this);
+            return enumerator;
         }
 
 
@@ -114,10 +112,10 @@ namespace Telnovik.Utils.StructBuffer
         
         public ref struct Enumerator
         {
-            private readonly T* m_Elements;
+            private StructArray30<T> m_Elements;
             private int m_Index;
             
-            public unsafe Enumerator(T* elements)
+            public Enumerator(StructArray30<T> elements)
             {
                 m_Elements = elements;
                 m_Index = -1;

@@ -7,7 +7,7 @@ using Unity.Burst;
 namespace Telnovik.Utils.StructBuffer
 {
     [Serializable]
-    public unsafe struct StructArray32<T> where T : struct
+    public unsafe struct StructArray32<T> where T : unmanaged
     {
         private readonly T m_Element0;
         private readonly T m_Element1;
@@ -48,6 +48,7 @@ namespace Telnovik.Utils.StructBuffer
         
         public StructArray32(IEnumerable<T> source)
         {
+            this = default;
             var cur = 0;
             foreach (var element in source)
             {
@@ -98,11 +99,8 @@ namespace Telnovik.Utils.StructBuffer
 
         public Enumerator GetEnumerator()
         {
-            fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
-            {
-                var enumerator = new Enumerator(ptr);
-                return enumerator;
-            }
+            var enumerator = new Enumerator(this);
+            return enumerator;
         }
 
 
@@ -116,10 +114,10 @@ namespace Telnovik.Utils.StructBuffer
         
         public ref struct Enumerator
         {
-            private readonly T* m_Elements;
+            private StructArray32<T> m_Elements;
             private int m_Index;
             
-            public unsafe Enumerator(T* elements)
+            public Enumerator(StructArray32<T> elements)
             {
                 m_Elements = elements;
                 m_Index = -1;

@@ -7,7 +7,7 @@ using Unity.Burst;
 namespace Telnovik.Utils.StructBuffer
 {
     [Serializable]
-    public unsafe struct StructArray5<T> where T : struct
+    public unsafe struct StructArray5<T> where T : unmanaged
     {
         private readonly T m_Element0;
         private readonly T m_Element1;
@@ -20,6 +20,7 @@ namespace Telnovik.Utils.StructBuffer
         
         public StructArray5(IEnumerable<T> source)
         {
+            this = default;
             var cur = 0;
             foreach (var element in source)
             {
@@ -73,11 +74,8 @@ namespace Telnovik.Utils.StructBuffer
 
         public Enumerator GetEnumerator()
         {
-            fixed (T* ptr = &Unsafe.AsRef(in m_Element0))
-            {
-                var enumerator = new Enumerator(ptr);
-                return enumerator;
-            }
+            var enumerator = new Enumerator(this);
+            return enumerator;
         }
 
 
@@ -91,10 +89,10 @@ namespace Telnovik.Utils.StructBuffer
         
         public ref struct Enumerator
         {
-            private readonly T* m_Elements;
+            private StructArray5<T> m_Elements;
             private int m_Index;
             
-            public unsafe Enumerator(T* elements)
+            public Enumerator(StructArray5<T> elements)
             {
                 m_Elements = elements;
                 m_Index = -1;

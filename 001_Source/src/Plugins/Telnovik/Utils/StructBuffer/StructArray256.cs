@@ -6,7 +6,7 @@ using Unity.Burst;
 
 namespace Telnovik.Utils.StructBuffer
 {
-    public struct StructArray256<T> where T : struct
+    public struct StructArray256<T> where T : unmanaged
     {
         public const int Length = 256;
 
@@ -302,7 +302,7 @@ namespace Telnovik.Utils.StructBuffer
 
         public Enumerator GetEnumerator()
         {
-            unsafe { return new Enumerator((T*)UnsafeUtility.AddressOf(ref this)); }
+            return new Enumerator(this);
         }
 
         [BurstDiscard]
@@ -314,10 +314,10 @@ namespace Telnovik.Utils.StructBuffer
 
         public ref struct Enumerator
         {
-            unsafe readonly T* m_Elements;
+            StructArray256<T> m_Elements;
             int m_Index;
 
-            public unsafe Enumerator(T* elements)
+            public Enumerator(StructArray256<T> elements)
             {
                 m_Elements = elements;
                 m_Index = -1;
@@ -335,7 +335,7 @@ namespace Telnovik.Utils.StructBuffer
                     throw new System.IndexOutOfRangeException($"Index {m_Index} is out of range on iteration");
             }
 
-            public unsafe T Current
+            public T Current
             {
                 get
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using Unity.Burst;
 
@@ -60,14 +61,10 @@ namespace Telnovik.Utils.StructBuffer
         /// Gets an enumerator for this list.
         /// </summary>
         /// <returns>An enumerator for this list.</returns>
+        [UnscopedRef]
         public Enumerator GetEnumerator()
         {
-            unsafe {
-                fixed (void* listPtr = &this)
-                {
-                    return new Enumerator((T*)listPtr, &((StructList20<T>*)listPtr)->m_Version, Count);
-                }
-            }
+            return new Enumerator(ref this);
         }
         /// <summary>
         /// Gets a value indicating whether an element is in the list.
@@ -177,26 +174,22 @@ namespace Telnovik.Utils.StructBuffer
         /// <summary>
         /// Enumerator for the values of a StructList.
         /// </summary>
-        public unsafe ref struct Enumerator
+        public ref struct Enumerator
         {
-            readonly T* m_Elements;
+            readonly ref StructList20<T> m_List;
             int m_Index;
             readonly int m_OriginalVersion;
-            readonly int* m_Version;
             readonly int m_Length;
 
             /// <summary>
             /// Initializes a new instance of the Enumerator struct.
             /// </summary>
-            /// <param name="elements">Pointer to the elements of the list.</param>
-            /// <param name="version">Pointer to the version of the list.</param>
-            /// <param name="length">The number of elements in the list.</param>
-            public Enumerator(T* elements, int* version, int length)
+            /// <param name="list">The list, read in place.</param>
+            public Enumerator(ref StructList20<T> list)
             {
-                m_Elements = elements;
-                m_Version = version;
-                m_OriginalVersion = *version;
-                m_Length = length;
+                m_List = ref list;
+                m_OriginalVersion = list.m_Version;
+                m_Length = list.Count;
                 m_Index = -1;
             }
 
@@ -218,7 +211,7 @@ namespace Telnovik.Utils.StructBuffer
             [BurstDiscard]
             public void RequireVersionMatch()
             {
-                if (*m_Version != m_OriginalVersion)
+                if (m_List.m_Version != m_OriginalVersion)
                     throw new InvalidOperationException("Attempting to use Enumerator after a change to length or capacity.");
             }
 
@@ -237,7 +230,7 @@ namespace Telnovik.Utils.StructBuffer
                 get
                 {
                     RequireIndexInBounds();
-                    return m_Elements[m_Index];
+                    return m_List[m_Index];
                 }
             }
         }

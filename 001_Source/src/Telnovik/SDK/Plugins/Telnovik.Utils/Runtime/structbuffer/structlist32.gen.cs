@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using Unity.Burst;
 
@@ -54,14 +55,10 @@ namespace Telnovik.Utils.StructBuffer
         /// Gets an enumerator for this list.
         /// </summary>
         /// <returns>An enumerator for this list.</returns>
+        [UnscopedRef]
         public Enumerator GetEnumerator()
         {
-            unsafe {
-                fixed (void* listPtr = &this)
-                {
-                    return new Enumerator((T*)listPtr, &((StructList32<T>*)listPtr)->_version, Count);
-                }
-            }
+            return new Enumerator(ref this);
         }
         /// <summary>
         /// Gets a value indicating whether an element is in the list.
@@ -171,26 +168,22 @@ namespace Telnovik.Utils.StructBuffer
         /// <summary>
         /// Enumerator for the values of a StructList.
         /// </summary>
-        public unsafe ref struct Enumerator
+        public ref struct Enumerator
         {
-            readonly T* m_Elements;
+            readonly ref StructList32<T> m_List;
             int m_Index;
             readonly int m_OriginalVersion;
-            readonly int* m_Version;
             readonly int m_Length;
 
             /// <summary>
             /// Initializes a new instance of the Enumerator struct.
             /// </summary>
-            /// <param name="elements">Pointer to the elements of the list.</param>
-            /// <param name="version">Pointer to the version of the list.</param>
-            /// <param name="length">The number of elements in the list.</param>
-            public Enumerator(T* elements, int* version, int length)
+            /// <param name="list">The list, read in place.</param>
+            public Enumerator(ref StructList32<T> list)
             {
-                m_Elements = elements;
-                m_Version = version;
-                m_OriginalVersion = *version;
-                m_Length = length;
+                m_List = ref list;
+                m_OriginalVersion = list._version;
+                m_Length = list.Count;
                 m_Index = -1;
             }
 
@@ -212,7 +205,7 @@ namespace Telnovik.Utils.StructBuffer
             [BurstDiscard]
             public void RequireVersionMatch()
             {
-                if (*m_Version != m_OriginalVersion)
+                if (m_List._version != m_OriginalVersion)
                     throw new InvalidOperationException("Attempting to use Enumerator after a change to length or capacity.");
             }
 
@@ -231,7 +224,7 @@ namespace Telnovik.Utils.StructBuffer
                 get
                 {
                     RequireIndexInBounds();
-                    return m_Elements[m_Index];
+                    return m_List[m_Index];
                 }
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using Unity.Burst;
 
@@ -60,14 +61,10 @@ namespace Telnovik.Utils.StructBuffer
         /// Gets an enumerator for this list.
         /// </summary>
         /// <returns>An enumerator for this list.</returns>
+        [UnscopedRef]
         public Enumerator GetEnumerator()
         {
-            unsafe {
-                fixed (void* listPtr = &this)
-                {
-                    return new Enumerator((T*)listPtr, &((StructList6<T>*)listPtr)->m_Version, Count);
-                }
-            }
+            return new Enumerator(ref this);
         }
         /// <summary>
         /// Adds an element to the end of the list.
@@ -163,26 +160,22 @@ namespace Telnovik.Utils.StructBuffer
         /// <summary>
         /// Enumerator for the values of a StructList.
         /// </summary>
-        public unsafe ref struct Enumerator
+        public ref struct Enumerator
         {
-            readonly T* m_Elements;
+            readonly ref StructList6<T> m_List;
             int m_Index;
             readonly int m_OriginalVersion;
-            readonly int* m_Version;
             readonly int m_Length;
 
             /// <summary>
             /// Initializes a new instance of the Enumerator struct.
             /// </summary>
-            /// <param name="elements">Pointer to the elements of the list.</param>
-            /// <param name="version">Pointer to the version of the list.</param>
-            /// <param name="length">The number of elements in the list.</param>
-            public Enumerator(T* elements, int* version, int length)
+            /// <param name="list">The list, read in place.</param>
+            public Enumerator(ref StructList6<T> list)
             {
-                m_Elements = elements;
-                m_Version = version;
-                m_OriginalVersion = *version;
-                m_Length = length;
+                m_List = ref list;
+                m_OriginalVersion = list.m_Version;
+                m_Length = list.Count;
                 m_Index = -1;
             }
 
@@ -204,7 +197,7 @@ namespace Telnovik.Utils.StructBuffer
             [BurstDiscard]
             public void RequireVersionMatch()
             {
-                if (*m_Version != m_OriginalVersion)
+                if (m_List.m_Version != m_OriginalVersion)
                     throw new InvalidOperationException("Attempting to use Enumerator after a change to length or capacity.");
             }
 
@@ -223,7 +216,7 @@ namespace Telnovik.Utils.StructBuffer
                 get
                 {
                     RequireIndexInBounds();
-                    return m_Elements[m_Index];
+                    return m_List[m_Index];
                 }
             }
         }
