@@ -25,7 +25,7 @@ namespace Telnovik.Utils
 
 		public DateTime GetUtcTime()
 		{
-			return new DateTime(DateTime.UtcNow.Year, DateTime.UtcNow.Month, DateTime.UtcNow.Day, (int)this._hours, (int)this._minutes, (int)this._seconds, DateTimeKind.Utc);
+			return this.GetUtcTime(DateTime.UtcNow);
 		}
 
 		public DateTime GetUtcTime(DateTime date)

@@ -14,7 +14,7 @@ namespace Telnovik.Utils
 		{
 			return new UnixDateTimeUtc
 			{
-				UnixSeconds = (uint)(dt - DateTime.UnixEpoch).TotalSeconds
+				UnixSeconds = (uint)((dt.Kind == DateTimeKind.Local ? dt.ToUniversalTime() : dt) - DateTime.UnixEpoch).TotalSeconds
 			};
 		}
 

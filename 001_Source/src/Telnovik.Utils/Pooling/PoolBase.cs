@@ -31,6 +31,7 @@ namespace Telnovik.Utils.Pooling
 
             if (CachedObject.TotalCount + Count >= MaxCapacity)
             {
+                UsedObjects--;
                 Destroy(obj);
                 return;
             }

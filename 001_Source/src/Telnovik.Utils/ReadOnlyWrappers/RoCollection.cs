@@ -31,7 +31,10 @@ namespace Telnovik.Utils.ReadOnlyWrappers
             throw new NotSupportedException("This collection is read-only");
         }
 
-        public void Clear() { }
+        public void Clear()
+        {
+            throw new NotSupportedException("This collection is read-only");
+        }
 
         public bool Contains(T item)
         {

@@ -1,10 +1,11 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 
 namespace Telnovik.Utils.ReadOnlyWrappers
 {
     /// <summary>
-    /// Check that IDictionary is not array or list (for example) that can lead to NSE
+    /// Read-only view of an IDictionary: changes through it throw NotSupportedException (NSE)
     /// </summary>
     public struct RoDict<TKey, TValue> : IDictionary<TKey, TValue>
     {
@@ -25,29 +26,29 @@ namespace Telnovik.Utils.ReadOnlyWrappers
         public TValue this[TKey key]
         {
             get => _dict[key];
-            set => _dict[key] = value;
+            set => throw new NotSupportedException("This collection is read-only");
         }
 
         public ICollection<TKey> Keys => _dict.Keys;
         public ICollection<TValue> Values => _dict.Values;
-        void ICollection<KeyValuePair<TKey, TValue>>.Add(KeyValuePair<TKey, TValue> item) => _dict.Add(item);
+        void ICollection<KeyValuePair<TKey, TValue>>.Add(KeyValuePair<TKey, TValue> item) => throw new NotSupportedException("This collection is read-only");
 
-        void ICollection<KeyValuePair<TKey, TValue>>.Clear() => _dict.Clear();
+        void ICollection<KeyValuePair<TKey, TValue>>.Clear() => throw new NotSupportedException("This collection is read-only");
 
         public bool Contains(KeyValuePair<TKey, TValue> item) => _dict.Contains(item);
 
         void ICollection<KeyValuePair<TKey, TValue>>.CopyTo(KeyValuePair<TKey, TValue>[] array, int arrayIndex) => _dict.CopyTo(array, arrayIndex);
 
-        bool ICollection<KeyValuePair<TKey, TValue>>.Remove(KeyValuePair<TKey, TValue> item) => _dict.Remove(item);
+        bool ICollection<KeyValuePair<TKey, TValue>>.Remove(KeyValuePair<TKey, TValue> item) => throw new NotSupportedException("This collection is read-only");
 
         public int Count => _dict.Count;
         public bool IsReadOnly => true;
 
-        void IDictionary<TKey, TValue>.Add(TKey key, TValue value) => _dict.Add(key, value);
+        void IDictionary<TKey, TValue>.Add(TKey key, TValue value) => throw new NotSupportedException("This collection is read-only");
 
         public bool ContainsKey(TKey key) => _dict.ContainsKey(key);
 
-        bool IDictionary<TKey, TValue>.Remove(TKey key) => _dict.Remove(key);
+        bool IDictionary<TKey, TValue>.Remove(TKey key) => throw new NotSupportedException("This collection is read-only");
 
         public bool TryGetValue(TKey key, out TValue value) => _dict.TryGetValue(key, out value);
 

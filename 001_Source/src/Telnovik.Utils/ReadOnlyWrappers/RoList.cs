@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -5,7 +6,7 @@ using System.Runtime.CompilerServices;
 namespace Telnovik.Utils.ReadOnlyWrappers
 {
     /// <summary>
-    /// Check that IList is Array or List only (not read-only or Slice) because otherwise can lead to NotSupportedException
+    /// Read-only view of an IList: changes through it throw NotSupportedException
     /// </summary>
     public readonly struct RoList<T> : IList<T>
     {
@@ -23,7 +24,7 @@ namespace Telnovik.Utils.ReadOnlyWrappers
         {
             [MethodImpl(MethodImplOptions.AggressiveInlining)]
             get => _list[index];
-            set => _list[index] = value;
+            set => throw new NotSupportedException("This collection is read-only");
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -36,22 +37,22 @@ namespace Telnovik.Utils.ReadOnlyWrappers
         public IEnumerator<T> GetEnumerator() => _list.GetEnumerator(); // Don't use foreach loops here for GC caused to disposing IEnumerator<T>
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        void IList<T>.Insert(int index, T item) => _list.Insert(index, item);
+        void IList<T>.Insert(int index, T item) => throw new NotSupportedException("This collection is read-only");
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        void IList<T>.RemoveAt(int index) => _list.RemoveAt(index);
+        void IList<T>.RemoveAt(int index) => throw new NotSupportedException("This collection is read-only");
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        void ICollection<T>.Add(T item) => _list.Add(item);
+        void ICollection<T>.Add(T item) => throw new NotSupportedException("This collection is read-only");
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        void ICollection<T>.Clear() => _list.Clear();
+        void ICollection<T>.Clear() => throw new NotSupportedException("This collection is read-only");
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         void ICollection<T>.CopyTo(T[] array, int arrayIndex) => _list.CopyTo(array, arrayIndex);
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        bool ICollection<T>.Remove(T item) => _list.Remove(item);
+        bool ICollection<T>.Remove(T item) => throw new NotSupportedException("This collection is read-only");
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         IEnumerator IEnumerable.GetEnumerator() => _list.GetEnumerator();
