@@ -65,7 +65,8 @@ namespace UnityEngine
 
         public static AssetBundle LoadFromFile(string path)
         {
-            if (!File.Exists(path)) return null;
+            // As Unity, a bundle is not loaded twice: while one of its name is loaded, loading it again gives null.
+            if (!File.Exists(path) || Loaded.Any(b => b.name == Path.GetFileName(path))) return null;
             var bundle = new AssetBundle { name = Path.GetFileName(path) };
             foreach (var line in File.ReadAllLines(path).Where(l => l.Trim().Length > 0))
             {
@@ -87,6 +88,8 @@ namespace UnityEngine
             });
             return request;
         }
+
+        public void Unload(bool unloadAllLoadedObjects) => Loaded.Remove(this);
 
         public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
 

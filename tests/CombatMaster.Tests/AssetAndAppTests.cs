@@ -36,6 +36,9 @@ namespace CombatMaster.Tests
 
             var icon = Await(new AssetRef("icons/rank").LoadAssetTyped<Sprite>());
             Assert.Equal(256, icon.texture.width);
+            AssetBundleLoader.BundlesPath = Path.Combine(Application.streamingAssetsPath, "StandaloneWindows64");
+            Assert.NotNull(new AssetRef("icons/weapons/ak12").LoadAssetSync());
+            AssetBundleLoader.BundlesPath = folder;
             Assert.Equal("gold", new AssetRef("icons/rank", "gold").LoadAssetSync().name);
             Assert.Null(new AssetRef("icons/missing").LoadAssetSync());
             Assert.Null(new AssetRef("ui/spinner").LoadAssetTypedSync<Sprite>());

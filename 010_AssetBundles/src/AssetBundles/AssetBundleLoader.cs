@@ -25,6 +25,7 @@ namespace Telnovik.AssetBundles
 					var file = Path.Combine(BundlesPath, "catalog");
 					var rows = File.Exists(file) ? File.ReadAllLines(file).Select(l => l.Split('\t')).Where(c => c.Length == 2) : Enumerable.Empty<string[]>();
 					_catalog = (BundlesPath, rows.ToDictionary(c => c[0], c => c[1]));
+					foreach (var bundle in _loaded.Values) bundle?.Unload(false);
 					_loaded.Clear();
 				}
 				return _catalog.bundles;

@@ -10,6 +10,7 @@ namespace Telnovik.AssetBundles
     public struct AssetRef
     {
         public static readonly AssetRef None = new();
+        private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Texture2D, Sprite> Sprites = new();
 
         [FormerlySerializedAs("_guid"), SerializeField]
         private string _addressableName;
@@ -81,7 +82,7 @@ namespace Telnovik.AssetBundles
 
             if (typeof(T) == typeof(Sprite) && obj is Texture2D tex)
             {
-                var sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f));
+                var sprite = Sprites.GetValue(tex, t => Sprite.Create(t, new Rect(0, 0, t.width, t.height), new Vector2(0.5f, 0.5f)));
                 result = (T)(object)sprite;
                 return true;
             }
