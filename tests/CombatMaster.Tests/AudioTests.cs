@@ -71,6 +71,13 @@ namespace CombatMaster.Tests
             Assert.True(item.IsPlaying && item.GetVolume() < 0.8f);
             Engine.Run(60);
             Assert.False(item.IsPlaying);
+
+            var other = Item(30002);
+            item.Play();
+            item.Pause();
+            other.Play();
+            item.Stop();
+            Assert.True(other.IsPlaying);
         }
 
         [Fact]
@@ -98,7 +105,12 @@ namespace CombatMaster.Tests
             Engine.Run(400);
             var order = started.Where(s => s.StartsWith("theme")).Distinct().ToList();
             Assert.Equal(new[] { "theme_a", "theme_b", "theme_c" }, order.OrderBy(s => s));
-            Assert.True(started.Count >= 3);
+            Assert.Equal(3, started.Count);
+
+            playlist.PlayPlaylist();
+            playlist.PlayPlaylist();
+            Engine.Run(2);
+            Assert.Single(Object.FindObjectsOfType<AudioSource>(), s => s.isPlaying);
         }
 
         [Fact]

@@ -114,7 +114,7 @@ namespace Telnovik.Audio
 
             foreach (var poolSource in _poolSources)
             {
-                if (poolSource != null && !poolSource.isPlaying)
+                if (poolSource != null && !poolSource.isPlaying && !_playingSources.ContainsValue(poolSource))
                     return poolSource;
             }
 

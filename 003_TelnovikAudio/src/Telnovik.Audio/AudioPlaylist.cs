@@ -28,6 +28,7 @@ namespace Telnovik.Audio
             if (_audioItems == null) return;
             
             _playedItems = new List<AudioItem>(_audioItems);
+            _playlistCancelSource?.Cancel();
             _playlistCancelSource = new CancellationTokenSource();
             PlayPlayListLoop(_playlistCancelSource.Token).Forget();
         }
@@ -48,7 +49,6 @@ namespace Telnovik.Audio
                     //остановить предыдущий лупящийся
                     oldSong.Stop();
 
-                    songToPlay.Play();
                     _playedItems.RemoveAt(rndSongIdx);
                 }
                 catch (OperationCanceledException)
