@@ -82,6 +82,12 @@ namespace CombatMaster.Tests
             {
                 locked.Clear();
             }
+
+            _gdi.Get<ShopLootInfo>(EntityType.Loot).LootItems[0] = new LootItem { EntityType = EntityType.VehicleLoot, Value = 5 };
+            var vehicles = ScriptableObject.CreateInstance<CombatMaster.GDI.Data.LootVehicleInfo>();
+            vehicles.Vehicles = new List<TypeInfo> { _gdi.GetInfo(Ak) };
+            _gdi._infos[EntityType.VehicleLoot] = vehicles;
+            Assert.Equal(1, ((EntityType)EntityType.Loot).AsShopLoot().Count);
         }
 
         [Fact]

@@ -40,8 +40,8 @@ public static class LootItemTypeExtension
                 return Randomize(entity.Table, entity.PerLevelInfo[0].Loot);
             case EntityType.VehicleLoot:
                 var vehicle = GameBins.Entities.Get<LootVehicleInfo>(baseLoot.Type).Randomize();
-                entity.PerLevelInfo[0].Loot.Data.Set(SessionParameters.Loot.TargetVehicleKey, vehicle.Type.Key);
-                entity.PerLevelInfo[0].Loot.Count = 1;
+                baseLoot.Data.Set(SessionParameters.Loot.TargetVehicleKey, vehicle.Type.Key);
+                baseLoot.Count = 1;
                 break;
         }
 
