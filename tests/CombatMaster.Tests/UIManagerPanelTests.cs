@@ -76,6 +76,14 @@ namespace CombatMaster.Tests
             Assert.Equal(new[] { (60f, -35f, 100f), (170f, -35f, 100f), (290f, -35f, 120f), (60f, -95f, 100f) },
                 cells.Select(c => (c.anchoredPosition.x, c.anchoredPosition.y, c.sizeDelta.x)));
             Assert.Equal(0, grid.GetComponent<CustomGridLayoutGroup>().padding.left);
+            // from the lower right, column by column; a cell with no layout element of its own gets one
+            grid.GetComponent<CustomGridLayoutGroup>().startCorner = CustomGridLayoutGroup.Corner.LowerRight;
+            grid.GetComponent<CustomGridLayoutGroup>().startAxis = CustomGridLayoutGroup.Axis.Vertical;
+            var plain = new GameObject("Plain", typeof(RectTransform)).transform;
+            plain.SetParent(grid.transform);
+            Engine.Frame();
+            Assert.Equal(new[] { (280f, -95f), (280f, -35f), (60f, -95f) },
+                new[] { cells[0], cells[1], (RectTransform)plain }.Select(c => (c.anchoredPosition.x, c.anchoredPosition.y)));
 
             var picture = new GameObject("Picture", typeof(RectTransform));
             picture.SetActive(false);

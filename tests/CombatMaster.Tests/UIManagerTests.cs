@@ -97,6 +97,21 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
+        public void ClosingTheLastWindowWithNoDesktopHidesItAndLeavesNoneCurrent()
+        {
+            var ui = new GameObject("UI", typeof(RectTransform)).AddComponent<UIManager>();
+            var a = Window<PlainWindow>("A");
+            ui.Open(a);
+            Settle();
+            Assert.Same(a, ui.CurrentWindow);
+            ui.Back();
+            Settle();
+            Assert.True(a == null);
+            Assert.Null(ui.CurrentWindow);
+            Assert.Equal(default, ui.Back());
+        }
+
+        [Fact]
         public void ScheduledWindowsComeWhenTheCurrentClosesAndReplaceClosesTheRest()
         {
             var ui = Manager();

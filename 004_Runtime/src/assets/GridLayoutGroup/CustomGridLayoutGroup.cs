@@ -149,9 +149,9 @@ namespace Telnovik.UI
             else
             {
                 padding.left += (int)(spacing.x);
-                padding.right -= (int)(spacing.x);
+                padding.right += (int)(spacing.x);
                 padding.top += (int)(spacing.y);
-                padding.bottom -= (int)(spacing.y);
+                padding.bottom += (int)(spacing.y);
             }
 
             switch (m_Constraint)
@@ -197,9 +197,9 @@ namespace Telnovik.UI
             else
             {
                 padding.left += (int)(spacing.x);
-                padding.right -= (int)(spacing.x);
+                padding.right += (int)(spacing.x);
                 padding.top += (int)(spacing.y);
-                padding.bottom -= (int)(spacing.y);
+                padding.bottom += (int)(spacing.y);
             }
 
             switch (m_Constraint)
@@ -255,14 +255,19 @@ namespace Telnovik.UI
             else
             {
                 padding.left += (int)(spacing.x);
-                padding.right -= (int)(spacing.x);
+                padding.right += (int)(spacing.x);
                 padding.top += (int)(spacing.y);
-                padding.bottom -= (int)(spacing.y);
+                padding.bottom += (int)(spacing.y);
             }
 
             int cellsX = m_Constraint == Constraint.FixedColumnCount ? m_ConstraintCount
                 : m_Constraint == Constraint.FixedRowCount ? Mathf.CeilToInt(rectChildren.Count / (float)m_ConstraintCount - 0.001f)
                 : Mathf.Max(1, Mathf.FloorToInt((((UnityEngine.RectTransform)transform).rect.width - padding.horizontal + spacing.x + 0.001f) / (cellSize.x + spacing.x)));
+
+            // the cells are sized through their layout elements
+            foreach (var child in rectChildren)
+                if (child.GetComponent<LayoutElement>() == null)
+                    child.gameObject.AddComponent<LayoutElement>();
 
             if (axis == 0)
             {
@@ -330,12 +335,19 @@ namespace Telnovik.UI
                         }
                     }
 
-                // place the cells row by row from the upper left corner, each at the size set above
+                // place the cells along the start axis from the start corner, each at the size set above
+                int cellsY = m_Constraint == Constraint.FixedRowCount ? m_ConstraintCount : Mathf.CeilToInt(rectChildren.Count / (float)cellsX);
                 for (int i = 0; i < rectChildren.Count; i++)
                 {
                     LayoutElement element = rectChildren[i].GetComponent<LayoutElement>();
-                    SetChildAlongAxis(rectChildren[i], 0, padding.left + (cellSize.x + spacing.x) * (i % cellsX), element.preferredWidth);
-                    SetChildAlongAxis(rectChildren[i], 1, padding.top + (cellSize.y + spacing.y) * (i / cellsX), element.preferredHeight);
+                    int x = m_StartAxis == Axis.Horizontal ? i % cellsX : i / cellsY;
+                    int y = m_StartAxis == Axis.Horizontal ? i / cellsX : i % cellsY;
+                    if (m_StartCorner == Corner.UpperRight || m_StartCorner == Corner.LowerRight)
+                        x = cellsX - 1 - x;
+                    if (m_StartCorner >= Corner.LowerLeft)
+                        y = cellsY - 1 - y;
+                    SetChildAlongAxis(rectChildren[i], 0, padding.left + (cellSize.x + spacing.x) * x, element.preferredWidth);
+                    SetChildAlongAxis(rectChildren[i], 1, padding.top + (cellSize.y + spacing.y) * y, element.preferredHeight);
                 }
             }
         }

@@ -264,7 +264,7 @@ namespace Telnovik.UI {
     /// Back to previous window in history.
     /// </summary>
     public WindowHandle Back() {
-      return Close(CurrentWindow.Handle());
+      return Close(CurrentWindow != null ? CurrentWindow.Handle() : default);
     }
 
     protected virtual void OnBackInvoke() { }
@@ -343,10 +343,10 @@ namespace Telnovik.UI {
     private async UniTask SwitchWindowsAsync(UniTask prevSwitchTask, bool closeWindow) {
       await UniTask.WaitUntil(() => prevSwitchTask.Status != UniTaskStatus.Pending);
 
-      if (_currentIndex >= _stackQueue.Count || _currentIndex + 1 <= 0)
+      if (_currentIndex >= _stackQueue.Count)
         return;
 
-      var openedWnd = _stackQueue[_currentIndex];
+      var openedWnd = _currentIndex >= 0 ? _stackQueue[_currentIndex] : default;
       var newViewWindow = openedWnd.Window;
 
       var newWindow = _stackQueue.Count > _currentIndex && _currentIndex >= 0
@@ -359,8 +359,8 @@ namespace Telnovik.UI {
       var isPrevWindowFromStack = PrevWindow == prevView;
 
       if (prevView != null && (newWindow == null || newWindow.Handle() != prevView.Handle())) {
-        await UniTask.WaitUntil(() => newViewWindow.IsReady);
-        await prevView.RawSetActive(false, newViewWindow.TransparencyMask | (newWindow != null ? newWindow.TransparencyMask : 0));
+        await UniTask.WaitUntil(() => newViewWindow == null || newViewWindow.IsReady);
+        await prevView.RawSetActive(false, (newViewWindow != null ? newViewWindow.TransparencyMask : 0) | (newWindow != null ? newWindow.TransparencyMask : 0));
         _switchHalfwayDone = true;
         if (closeWindow)
           prevView.Destroy();
