@@ -79,11 +79,14 @@ public partial class AccountManager
     if (!(HasActualSession = login != null))
       return (false, null, null);
     await UpdateServerTime();
-    var (data, _) = await Call<PlayFab.ClientModels.GetUserDataRequest, PlayFab.ClientModels.GetUserDataResult>(PlayFabClientAPI.GetUserData, new() { Keys = new List<string> { ProfileStorage.KEY } });
+    var (data, error) = await Call<PlayFab.ClientModels.GetUserDataRequest, PlayFab.ClientModels.GetUserDataResult>(PlayFabClientAPI.GetUserData, new() { Keys = new List<string> { ProfileStorage.KEY } });
+    if (error != null)
+      return (false, null, null);
     if (data != null && data.Data.TryGetValue(ProfileStorage.KEY, out var saved))
       return (true, "127.0.0.1", await ProfileStorage.Load(saved.Value));
     var profile = ProfileStorage.NewProfile(null);
-    await Call<PlayFab.ClientModels.UpdateUserDataRequest, PlayFab.ClientModels.UpdateUserDataResult>(PlayFabClientAPI.UpdateUserData, new() { Data = new Dictionary<string, string> { [ProfileStorage.KEY] = await profile.Save() } });
+    if ((await Call<PlayFab.ClientModels.UpdateUserDataRequest, PlayFab.ClientModels.UpdateUserDataResult>(PlayFabClientAPI.UpdateUserData, new() { Data = new Dictionary<string, string> { [ProfileStorage.KEY] = await profile.Save() } })).error != null)
+      return (false, null, null);
     return (true, "127.0.0.1", profile);
   }
 
