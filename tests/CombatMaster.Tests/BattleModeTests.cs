@@ -13,12 +13,14 @@ namespace CombatMaster.Tests
 {
     public class BattleModeTests : EngineTest
     {
-        private class Listener : IMatchFinishGlobalEventListener, IBattleHighlightGlobalEventListener
+        private class Listener : IMatchFinishGlobalEventListener, IBattleHighlightGlobalEventListener, IUseBattlePerkGlobalEventListener
         {
             public MatchFinishGlobalEvent Finish;
             public BattleHighlightGlobalEvent Highlight;
+            public UseBattlePerkGlobalEvent Perk;
             public void OnEvent(MatchFinishGlobalEvent evnt) => Finish = evnt;
             public void OnEvent(BattleHighlightGlobalEvent evnt) => Highlight = evnt;
+            public void OnEvent(UseBattlePerkGlobalEvent evnt) => Perk = evnt;
         }
 
         private static void Kill(PlayerBaseInfo victim, PlayerBaseInfo killer) => HudScene.Kill(victim.Root, killer.Root);
@@ -49,6 +51,10 @@ namespace CombatMaster.Tests
             Kill(guest, host);
             Engine.Frame();
             Assert.Equal((1, 0), (Session<ITDMGameModeDataState>().BlueTeamKills, Session<ITDMGameModeDataState>().RedTeamKills));
+            host.KillStreak = host.Perk.KillStreakForActivate;
+            host.Root.GameSession.InputController.IsBattlePerkButtonPressed = true;
+            Engine.Frame();
+            Assert.Equal((host.Root.entity.NetworkId, 0), (listener.Perk.Player, host.KillStreak));
             Engine.Run(200);
             Assert.False(guest.Root.IsDead);
             Assert.True(Engine.RunUntil(() => listener.Finish != null, 20000));
@@ -133,6 +139,21 @@ namespace CombatMaster.Tests
             Assert.Equal(RoundPhase.BombPlanted, SndState.Phase);
             Engine.RunUntil(() => SndState.Phase == RoundPhase.Done);
             Assert.Equal((0, 1), (SndState.BlueTeamWins, SndState.RedTeamWins));
+        }
+
+        [Fact]
+        public void SearchAndDestroyBombDroppedByAFallenCarrierGoesWithTheNextAttacker()
+        {
+            var snd = StartMatch<SNDGameModeSystem>("Match:0:2", 3);
+            RunToBattle();
+            Engine.Frame();
+            var carrier = snd.BombCarrier;
+            var next = snd.Players.Find(p => p.TeamId == 2 && p != carrier);
+            carrier.Root.transform.position = next.Root.transform.position = new Vector3(5, 0, 0);
+            Kill(carrier, snd.Players[0]);
+            Engine.Run(2);
+            Assert.Same(next, snd.BombCarrier);
+            Assert.Equal(next.Root.transform.position, Object.FindObjectOfType<CombatMaster.View.Battle.SndBomb>().transform.position);
         }
 
         [Fact]

@@ -37,6 +37,9 @@ namespace CombatMaster.Tests
             host.Arming.Reload().Forget();
             Assert.Equal(new[] { "use", "reload" }, events);
             Assert.True(Engine.RunUntil(() => rifle.Ammo == 30));
+            host.Cam.SetModifier("MinDecay", "80", true);
+            host.Cam.SetModifier("MinDecay", null, false);
+            Assert.False(host.Cam.Attribute.TryGetModififedValue("MinDecay", out _));
 
             var ragdoll = guest.MobView.PlayerRagdoll;
             var head = guest.GetComponentInChildren<PlayerRagdoll>().transform.Find("Ragdoll/Head").GetComponent<Rigidbody>();

@@ -116,13 +116,13 @@ namespace CombatMaster.Battle.GameSession
         protected override RoundPhase OnRoundLoop(bool enteringState)
         {
             State.Survivors = Survivors;
-            State.PlayersInHelicopter = Players.Count(p => !p.IsSpawned && !p.Root.IsDead);
+            State.PlayersInHelicopter = Players.Count(p => !p.IsSpawned && p.Root != null && !p.Root.IsDead);
             var duel = Gulag.CurrentDuel;
             if (duel != null && Time.time >= duel.EndTime + duel.OvertimeDuration)
             {
                 // time and overtime are up with both alive: the duel ends with no winner and both are out, as a loser is (downed, then killed)
                 Gulag.EndDuel();
-                foreach (var loser in new[] { duel.PlayerA, duel.PlayerB })
+                foreach (var loser in new[] { duel.PlayerA, duel.PlayerB }.Where(p => p.Root != null))
                     for (var hit = 0; hit < 2; hit++)
                         loser.Root.TakeDamage(null, null, Photon.Bolt.LagCompensation.BoltHitboxType.Body, default, Quadania.DamageType.Unknown, default, loser.Root.Health.Max);
             }

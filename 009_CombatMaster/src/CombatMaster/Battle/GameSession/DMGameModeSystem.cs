@@ -14,7 +14,7 @@ namespace CombatMaster.Battle.GameSession
 
         public override IBaseGameModeState State { get; } = new DataState();
 
-        private int MostKills => Players.Max(p => p.Kills);
+        private int MostKills => Players.Count > 0 ? Players.Max(p => p.Kills) : 0;
 
         protected override bool IsRoundOver => MostKills >= cvars.ScoreLimit;
 

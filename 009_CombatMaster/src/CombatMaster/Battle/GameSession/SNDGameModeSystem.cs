@@ -166,6 +166,8 @@ namespace CombatMaster.Battle.GameSession
         {
             foreach (var player in Players)
             {
+                if (player.Root == null)
+                    continue;
                 player.Root.CharacterBomb.CanPlantOrDefuse = false;
                 player.Root.CharacterBomb.IsBombPlantingOrDefusing = false;
             }
@@ -185,7 +187,10 @@ namespace CombatMaster.Battle.GameSession
             {
                 BombCarrier = Players.Find(p => p.TeamId == 2 && IsNearBomb(p));
                 if (BombCarrier != null)
+                {
                     _bomb.transform.SetParent(BombCarrier.Root.transform, false);
+                    _bomb.transform.localPosition = Vector3.zero;
+                }
                 return false;
             }
             var site = PlantSiteAt(BombCarrier.Root.transform.position);

@@ -92,6 +92,8 @@ namespace CombatMaster.Battle.Gameplay.Player
             public bool TryGetModififedValue(string name, out object value) => _values.TryGetValue(name, out value);
 
             public void Set(string name, object value) => _values[name] = value;
+
+            public void Remove(string name) => _values.Remove(name);
         }
 
         public class CamState
@@ -106,6 +108,8 @@ namespace CombatMaster.Battle.Gameplay.Player
             {
                 if (enable)
                     Attribute.Set(name, value);
+                else
+                    Attribute.Remove(name);
             }
 
             public bool ShootFrom(Vector3 origin, out RaycastHit hit) => Physics.Raycast(new Ray(origin, _player.LockRoot.forward), out hit);

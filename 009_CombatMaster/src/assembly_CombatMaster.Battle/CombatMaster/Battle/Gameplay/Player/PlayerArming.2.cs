@@ -35,7 +35,7 @@ namespace CombatMaster.Battle.Gameplay.Player
                 if (info?.Perk != null && info.KillStreak >= info.Perk.KillStreakForActivate)
                 {
                     info.KillStreak = 0;
-                    new Photon.Bolt.UseBattlePerkGlobalEvent { Perk = info.Perk.Type }.Send();
+                    new Photon.Bolt.UseBattlePerkGlobalEvent { Player = entity.NetworkId, Perk = info.Perk.Type }.Send();
                 }
             }
             var watch = Root.Actors.SecondaryWeapons.CheckWatch;
