@@ -86,6 +86,32 @@ namespace CombatMaster.Tests
         }
 
         [Fact]
+        public void TheOrbitPanelTiltsWithinItsRangeBothWaysByDragAndBackByThePad()
+        {
+            var orbit = Node("Orbit");
+            var panel = Add<OrbitRotateDragPanel>(Node("Panel"), ("_orbitTransform", orbit.transform));
+            Engine.Frame();
+            float Tilt() => Mathf.DeltaAngle(0f, orbit.transform.localEulerAngles.z);
+            void Drag(float y) { for (var i = 0; i < 60; i++) panel.OnDrag(new PointerEventData(null) { delta = new Vector2(0f, y) }); }
+            foreach (var y in new[] { -10f, 10f, -10f, 10f })
+            {
+                Drag(y);
+                Assert.InRange(-Tilt() * Mathf.Sign(y), 60f, 70f);
+            }
+            var pad = Gamepad.current = new Gamepad();
+            try
+            {
+                pad.rightStick.y.Set(-1f);
+                Engine.Run(30);
+                Assert.InRange(Tilt(), 0f, 120f);
+            }
+            finally
+            {
+                Gamepad.current = null;
+            }
+        }
+
+        [Fact]
         public void TheCollectionBinderFillsTheScrollerAndFollowsChanges()
         {
             var list = Node("List", active: false);

@@ -42,14 +42,14 @@ namespace CombatMaster.View
             _currentZaw = Mathf.Lerp(_currentZaw, deltaY * _touchSensitivityZaw, _lerpSmooth * Time.deltaTime);
 
             _orbitTransform.localRotation *= Quaternion.Euler(0, -_currentYaw, 0);
-            if (eventData.delta.y <= 0)
+            if (eventData.delta.y >= 0)
             {
                 if (_orbitTransform.localRotation.eulerAngles.z >= 360.0f + _rangeZ.x || _orbitTransform.localRotation.eulerAngles.z <= 180.0f)
                     _orbitTransform.localRotation *= Quaternion.Euler(0, 0, -_currentZaw);
             }
             else
             {
-                if (_orbitTransform.localRotation.eulerAngles.z <= _rangeZ.y % 360.0f || _orbitTransform.localRotation.eulerAngles.z >= 360.0f + _rangeZ.y % 360.0f)
+                if (_orbitTransform.localRotation.eulerAngles.z <= _rangeZ.y % 360.0f || _orbitTransform.localRotation.eulerAngles.z >= 180.0f)
                 _orbitTransform.localRotation *= Quaternion.Euler(0, 0, -_currentZaw);
             }
         }
@@ -94,7 +94,7 @@ namespace CombatMaster.View
             }
             else 
             {
-                if (_orbitTransform.localRotation.eulerAngles.z <= _rangeZ.y % 360.0f || _orbitTransform.localRotation.eulerAngles.z >= 360.0f + _rangeZ.y % 360.0f)
+                if (_orbitTransform.localRotation.eulerAngles.z <= _rangeZ.y % 360.0f || _orbitTransform.localRotation.eulerAngles.z >= 180.0f)
                     _orbitTransform.localRotation *= Quaternion.Euler(0, 0, -_currentZaw);
             }
         }
@@ -143,6 +143,7 @@ namespace CombatMaster.View
                 SetYRotation(Mathf.LerpAngle(from, RotationTo, t / RotationDuration));
                 await Cysharp.Threading.Tasks.UniTask.Yield();
             }
+            if (!_isDragging) SetYRotation(RotationTo);
             IsAutoRotating = false;
         }
         public void SetDragRotatable(Component target) => _orbitTransform = target.transform;
