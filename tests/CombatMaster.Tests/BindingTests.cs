@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using CombatMaster.View.Binders;
+using CombatMaster.View.UI;
+using CombatMaster.View.UI.ViewModels;
 using Telnovik.Binding;
 using Telnovik.UI;
 using UnityEngine;
@@ -116,6 +119,21 @@ namespace CombatMaster.Tests
             Assert.Null(secret.text);
             Assert.Equal("Ghost", profile.Name);
             Assert.Contains(warnings, w => w.Contains("'Wipe'"));
+        }
+
+        [Fact]
+        public void ASpriteSheetBinderHidesItsImageWhileTheSheetIsNone()
+        {
+            CombatMaster.GDI.GDInfoRuntime.Create(Resources.Load<CombatMaster.GDI.GDInfo>("GDI/GDInfo"));
+            AccountTests.SignIn("Uma");
+            var panel = Panel(out EmblemViewModel _);
+            var icon = Child(panel, "IconSheet");
+            var image = icon.AddComponent<Image>();
+            Engine.Wire(icon.AddComponent<SpriteAnimationSheetBinder>(), ("_input", Path("IconSheet")), ("_image", image),
+                ("_spriteAnimation", icon.AddComponent<SpriteAnimation>()), ("_disableOnNullSprite", true));
+            panel.SetActive(true);
+            Engine.Frame();
+            Assert.False(image.enabled);
         }
 
         [Fact]

@@ -34,6 +34,9 @@ namespace CombatMaster.View.Binders {
             }
             var spritesArray = _getSprites() as System.Array;
             if (spritesArray == null) {
+                if (_disableOnNullSprite) {
+                    _image.enabled = false;
+                }
                 return;
             }
             if (spritesArray.Length == 0) {
