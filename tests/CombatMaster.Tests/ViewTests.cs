@@ -1,5 +1,8 @@
 using System.Linq;
+using CombatMaster.Battle.Gameplay.Player;
+using CombatMaster.GDI;
 using CombatMaster.View;
+using CombatMaster.View.Lobby;
 using Cysharp.Threading.Tasks;
 using CombatMaster.View.Binders;
 using CombatMaster.View.DOTweenAnim;
@@ -109,6 +112,20 @@ namespace CombatMaster.Tests
             {
                 Gamepad.current = null;
             }
+        }
+
+        [Fact]
+        public void TheOperatorStageAskedTwiceWhileLoadingShowsOneOperator()
+        {
+            GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
+            var stage = Node("OperatorPreview").AddComponent<OperatorPreview>();
+            var spawn = Node("Spawn", stage.gameObject).transform;
+            Engine.Wire(stage, ("_operatorSpawns", new[] { spawn }));
+            var layla = EntityType.Parse("Operators:0:2");
+            var first = stage.ShowOperator(layla);
+            var second = stage.ShowOperator(layla);
+            Assert.True(Engine.RunUntil(() => first.Status != UniTaskStatus.Pending && second.Status != UniTaskStatus.Pending, 10));
+            Assert.Single(spawn.GetComponentsInChildren<PlayerMobView>(true));
         }
 
         [Fact]

@@ -207,6 +207,8 @@ namespace CombatMaster.View.Lobby
                 return;
 
             var operatorView = parent.GetComponentInChildren<PlayerMobView>();
+            if (operatorView == null)
+                return;
 
             operatorView.PrimaryWeapon.gameObject.SetActive(true);
 
@@ -273,6 +275,8 @@ namespace CombatMaster.View.Lobby
                 return;
 
             var operatorView = parent.GetComponentInChildren<PlayerMobView>();
+            if (operatorView == null)
+                return;
 
             operatorView.SecondaryWeapon.gameObject.SetActive(true);
 
@@ -406,8 +410,6 @@ namespace CombatMaster.View.Lobby
             _watchFaceData = watchFaceData;
             
             await ClearSpawns(destroyCancellationToken);
-            
-            _spawnLock = false;
 
             await CreateOperator(
                 operatorId,
@@ -417,6 +419,8 @@ namespace CombatMaster.View.Lobby
                 watchFaceData,
                 _operatorSpawns[0],
                 0f, destroyCancellationToken);
+            
+            _spawnLock = false;
         }
 
         public void Hide()
@@ -436,8 +440,6 @@ namespace CombatMaster.View.Lobby
             _operatorId = operatorId;
             
             await ClearSpawns(destroyCancellationToken);
-            
-            _spawnLock = false;
 
             await CreateOperator(
                 operatorId,
@@ -447,6 +449,8 @@ namespace CombatMaster.View.Lobby
                 _watchFaceData,
                 _operatorSpawns[0],
                 0f, destroyCancellationToken);
+            
+            _spawnLock = false;
         }
 
         public UniTask ClearSpawns(CancellationToken token)
