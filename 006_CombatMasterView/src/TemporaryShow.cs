@@ -29,15 +29,16 @@ namespace CombatMaster.View.UI
 
 		public async UniTask Show()
 		{
-			await UniTask.Yield();
+			var token = gameObject.GetCancellationTokenOnDestroy();
+			await UniTask.Yield(token);
 			float delay = _viewDelay;
 			while (!(delay <= 0f))
 			{
-				await UniTask.Yield();
+				await UniTask.Yield(token);
 				delay -= Time.unscaledDeltaTime;
 			}
 			IsShowing = true;
-			await Append(0f, 1f, _speedAppearance, true, gameObject.GetCancellationTokenOnDestroy());
+			await Append(0f, 1f, _speedAppearance, true, token);
 		}
 
 		public UniTask Hide()

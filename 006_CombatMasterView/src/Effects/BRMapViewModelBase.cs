@@ -141,6 +141,8 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
          icon.anchoredPosition = ConvertMapPosToAnchoredUIPosition(stations[i].transform.position);
          icon.gameObject.SetActive(player != null && Vector3.Distance(player.transform.position, stations[i].transform.position) <= MaxDistanceToShowBuyStation);
       }
+      for (var i = stations.Length; i < BuyStationsParent.childCount; i++)
+         BuyStationsParent.GetChild(i).gameObject.SetActive(false);
    }
 
    private void HandleRankingChanged()

@@ -50,7 +50,13 @@ namespace CombatMaster.View.DOTweenAnim
         private void OnEnable()
         {
             if (_playOnEnable)
-                 Play().Forget();
+                 PlayAfterDelay(OnEnableTokenSource.Token).Forget();
+
+            async UniTask PlayAfterDelay(CancellationToken token)
+            {
+                await UniTask.Delay(TimeSpan.FromSeconds(_onEnableDelay), cancellationToken: token);
+                await Play();
+            }
         }
 
         private void OnDisable()

@@ -23,6 +23,12 @@ namespace CombatMaster.View
             watches.OnWristbandToggleRefresh += HandleWristBandRefresh;
         }
 
+        private void OnDisable()
+        {
+            if (watches != null)
+                watches.OnWristbandToggleRefresh -= HandleWristBandRefresh;
+        }
+
         private void HandleWristBandRefresh()
         {
             if (watches != null && watches.GetCombatMaster() != null

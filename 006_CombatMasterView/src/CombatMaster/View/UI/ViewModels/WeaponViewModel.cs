@@ -84,6 +84,7 @@ namespace CombatMaster.View.UI.ViewModels
         {
             if (_model) Destroy(_model);
             var prefab = await Weapon.Info.PrefabAsync;
+            if (_model) Destroy(_model);
             _model = prefab ? Instantiate(prefab, _orbitPreview ? _orbitPreview.transform : transform) : null;
         }
 

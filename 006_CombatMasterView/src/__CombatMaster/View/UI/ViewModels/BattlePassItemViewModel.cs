@@ -144,6 +144,7 @@ namespace CombatMaster.View.UI.ViewModels
         {
             var targetSize = IsSelected ? _defaultSize * _selectedSizeMultiplier : _defaultSize;
 
+            _sizeTween?.Kill();
             _sizeTween = DOTween.To(
                     () => new Vector2(_layoutElement.preferredWidth, _layoutElement.preferredHeight),
                     size =>

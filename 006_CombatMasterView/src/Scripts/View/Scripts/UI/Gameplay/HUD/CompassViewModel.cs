@@ -194,7 +194,7 @@ namespace CombatMaster.View.UI.Gameplay
                     _miniDegrees[i].Line.sizeDelta = new Vector2(0f, _miniDegrees[i].Line.sizeDelta.y);
                 }
 
-                await UniTask.Yield();
+                await UniTask.Yield(_cancellationTokenSource.Token);
             }
         }
         
