@@ -1,5 +1,8 @@
 using System.Linq;
+using CombatMaster.Battle.Gameplay.Player;
+using CombatMaster.GDI;
 using CombatMaster.View;
+using CombatMaster.View.Lobby;
 using Cysharp.Threading.Tasks;
 using CombatMaster.View.Binders;
 using CombatMaster.View.DOTweenAnim;
@@ -83,6 +86,46 @@ namespace CombatMaster.Tests
             panel.OnEndDrag(null);
             Engine.Run(60);
             Assert.Equal(dragged + 30f, orbit.transform.localEulerAngles.y, 1);
+        }
+
+        [Fact]
+        public void TheOrbitPanelTiltsWithinItsRangeBothWaysByDragAndBackByThePad()
+        {
+            var orbit = Node("Orbit");
+            var panel = Add<OrbitRotateDragPanel>(Node("Panel"), ("_orbitTransform", orbit.transform));
+            Engine.Frame();
+            float Tilt() => Mathf.DeltaAngle(0f, orbit.transform.localEulerAngles.z);
+            void Drag(float y) { for (var i = 0; i < 60; i++) panel.OnDrag(new PointerEventData(null) { delta = new Vector2(0f, y) }); }
+            foreach (var y in new[] { -10f, 10f, -10f, 10f })
+            {
+                Drag(y);
+                Assert.InRange(-Tilt() * Mathf.Sign(y), 60f, 70f);
+            }
+            var pad = Gamepad.current = new Gamepad();
+            try
+            {
+                pad.rightStick.y.Set(-1f);
+                Engine.Run(30);
+                Assert.InRange(Tilt(), 0f, 120f);
+            }
+            finally
+            {
+                Gamepad.current = null;
+            }
+        }
+
+        [Fact]
+        public void TheOperatorStageAskedTwiceWhileLoadingShowsOneOperator()
+        {
+            GDInfoRuntime.Create(Resources.Load<GDInfo>("GDI/GDInfo"));
+            var stage = Node("OperatorPreview").AddComponent<OperatorPreview>();
+            var spawn = Node("Spawn", stage.gameObject).transform;
+            Engine.Wire(stage, ("_operatorSpawns", new[] { spawn }));
+            var layla = EntityType.Parse("Operators:0:2");
+            var first = stage.ShowOperator(layla);
+            var second = stage.ShowOperator(layla);
+            Assert.True(Engine.RunUntil(() => first.Status != UniTaskStatus.Pending && second.Status != UniTaskStatus.Pending, 10));
+            Assert.Single(spawn.GetComponentsInChildren<PlayerMobView>(true));
         }
 
         [Fact]
