@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using Unity.Burst.CompilerServices;
-using Unity.Collections.LowLevel.Unsafe;
-using UnsafeUtility = Unity.Collections.LowLevel.Unsafe.UnsafeUtility;
 using Unity.Burst;
 
 namespace Telnovik.Utils.StructBuffer
