@@ -94,8 +94,10 @@ namespace CombatMaster.Tests
             Assert.False(preview.GetComponentInChildren<WeaponViewModel>(true).gameObject.activeSelf || Get<bool>(preview, "AttachmentButtonsVisible"));
 
             Call(preview, "StartShowcase");
-            float Yaw() => Mathf.DeltaAngle(0, panel.OrbitTransform.localEulerAngles.y);
-            Assert.True(Engine.RunUntil(() => Yaw() > 89f, 400) && Engine.RunUntil(() => Yaw() < -89f, 400));
+            var widest = 0f;
+            float Yaw() { var yaw = Mathf.DeltaAngle(0, panel.OrbitTransform.localEulerAngles.y); widest = Mathf.Max(widest, Mathf.Abs(yaw)); return yaw; }
+            Assert.True(Engine.RunUntil(() => Yaw() > 89f, 400) && Engine.RunUntil(() => Yaw() < -89f, 400) && Engine.RunUntil(() => Yaw() > 89f, 400));
+            Assert.InRange(widest, 89f, 91f);
             Call(preview, "StopShowcase");
             Assert.False(Get<bool>(preview, "IsShowcaseAnimationPlaying"));
         }

@@ -143,7 +143,6 @@ namespace CombatMaster.View
                 SetYRotation(Mathf.LerpAngle(from, RotationTo, t / RotationDuration));
                 await Cysharp.Threading.Tasks.UniTask.Yield();
             }
-            if (!_isDragging) SetYRotation(RotationTo);
             IsAutoRotating = false;
         }
         public void SetDragRotatable(Component target) => _orbitTransform = target.transform;
