@@ -1,10 +1,3 @@
-[Il2CppDummyDll.TokenAttribute(Token = "0x20000BC")]
-public enum ProfileTaskType : int
-{
-    [Il2CppDummyDll.TokenAttribute(Token = "0x40003CD")]
-    SyncProfile = 0
-}
-
 [Il2CppDummyDll.TokenAttribute(Token = "0x20000FD")]
 public enum ValueLevel : int
 {
