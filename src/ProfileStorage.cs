@@ -50,7 +50,7 @@ public partial class ProfileStorage
 
         await Task.Run(() =>
         {
-            profile = JsonConvert.DeserializeObject<ProfileStorage>(json, JSONObject.jsonSerializerSettings);
+            profile = JsonConvert.DeserializeObject<ProfileStorage>(json, JsonExtensions.jsonSerializerSettings);
         });
 
         return profile;
@@ -91,7 +91,7 @@ public partial class ProfileStorage
 
     internal ProfileStorage Clone()
     {
-        var profile = HessianClone();
+        var profile = ShallowClone();
 
         profile._info = _info;
         profile._character = _character.DeepClone();
@@ -141,7 +141,7 @@ public partial class ProfileStorage
 
     public UniTask<string> Save() => SerializeProfileAsync();
 
-    private ProfileStorage HessianClone() => (ProfileStorage)MemberwiseClone();
+    private ProfileStorage ShallowClone() => (ProfileStorage)MemberwiseClone();
 
     private async UniTask<string> SerializeProfileAsync()
     {
@@ -149,7 +149,7 @@ public partial class ProfileStorage
 
         await Task.Run(() =>
         {
-            profileJson = JsonConvert.SerializeObject(this, JSONObject.jsonSerializerSettings);
+            profileJson = JsonConvert.SerializeObject(this, JsonExtensions.jsonSerializerSettings);
         });
 
         return profileJson;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
 
-public static class JSONObject
+public static class JsonExtensions
 {
     public static readonly JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings
     {
