@@ -103,7 +103,7 @@ public struct ArsenalData
         
     }
 
-    internal bool CanEquip(byte loadoutIndex, LoadoutSlot slot, EntityType attachment)
+    internal bool CanEquipAttachment(byte loadoutIndex, LoadoutSlot slot, EntityType attachment)
     {
         var weapon = loadoutIndex < _loadouts.Capacity ? _loadouts[loadoutIndex][slot].Item : default;
         return weapon != EntityType.Null && HasItem(weapon, attachment);
@@ -160,7 +160,7 @@ public struct ArsenalData
     }
 
     [OnDeserialized]
-    internal void ConfirmVersionDate(StreamingContext context)
+    internal void OnDeserialized(StreamingContext context)
     {
         _weapons ??= new List<ProfileWeaponInfo>();
     }
@@ -391,10 +391,10 @@ public struct ArsenalData
 
     }
 
-    internal void EquipAttachment(byte loadoutIndex, LoadoutSlot slot, EntityType attachment, EntityType entity)
+    internal void EquipAttachment(byte loadoutIndex, LoadoutSlot slot, EntityType attachment, EntityType weapon)
     {
         var item = _loadouts[loadoutIndex][slot];
-        if (item.Item != entity) return;
+        if (item.Item != weapon) return;
         item.Attachments ??= new List<EntityType>();
         item.Attachments.RemoveAll(equipped => equipped.SubCategory == attachment.SubCategory);
         item.Attachments.Add(attachment);
@@ -434,7 +434,7 @@ public struct ArsenalData
     }
     
     [OnSerializing]
-    internal void SetTheVersionDate(StreamingContext context)
+    internal void OnSerializing(StreamingContext context)
     {
         Version = ProfileStorage.VERSION;
     }
@@ -459,7 +459,7 @@ public struct ArsenalData
 
     public bool TryEquipAttachment(byte loadoutIndex, LoadoutSlot slot, EntityType attachment)
     {
-        if (!CanEquip(loadoutIndex, slot, attachment))
+        if (!CanEquipAttachment(loadoutIndex, slot, attachment))
         {
             return false;
         }
