@@ -29,19 +29,19 @@ namespace CombatMaster.Client.Integrations
 		{
 			get
 			{
-				decimal c = TypeExtensions.ToDecimal(this.price, CultureInfo.InvariantCulture).GetValueOrDefault() / 100m;
-				double num;
-				if (c >= 1000000m)
+				decimal amount = TypeExtensions.ToDecimal(this.price, CultureInfo.InvariantCulture).GetValueOrDefault() / 100m;
+				double rounded;
+				if (amount >= 1000000m)
 				{
-					num = Math.Round((double)(c / 1000000m), 2, MidpointRounding.AwayFromZero);
-					return string.Format("{0}M", num);
+					rounded = Math.Round((double)(amount / 1000000m), 2, MidpointRounding.AwayFromZero);
+					return string.Format("{0}M", rounded);
 				}
-				if (c >= 1000m)
+				if (amount >= 1000m)
 				{
-					num = Math.Round((double)(c / 1000m), 2, MidpointRounding.AwayFromZero);
-					return string.Format("{0}K", num);
+					rounded = Math.Round((double)(amount / 1000m), 2, MidpointRounding.AwayFromZero);
+					return string.Format("{0}K", rounded);
 				}
-				return c.ToString("C", CultureInfo.CurrentCulture);
+				return amount.ToString("C", CultureInfo.CurrentCulture);
 			}
 		}
 
