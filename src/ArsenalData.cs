@@ -7,7 +7,6 @@ using CombatMaster.GDI;
 using CombatMaster.GDI.Managers;
 using Telnovik.Utils.StructBuffer;
 using Newtonsoft.Json;
-using ReticleType = Quadania.SightType;
 
 [JsonObject(MemberSerialization.OptIn)]
 public struct ArsenalData
@@ -53,7 +52,7 @@ public struct ArsenalData
         return arsenal;
     }
     
-    public readonly bool IsReticleMaxed(ReticleType reticle)
+    public readonly bool IsReticleMaxed(SightType reticle)
     {
         return false;
     }
