@@ -41,10 +41,10 @@ public partial class ProfileStorage
 
     public static UniTask<ProfileStorage> Load(string json)
     {
-        return DeserializeProfileFromAsync(json);
+        return DeserializeProfileAsync(json);
     }
 
-    public static async UniTask<ProfileStorage> DeserializeProfileFromAsync(String json)
+    public static async UniTask<ProfileStorage> DeserializeProfileAsync(String json)
     {
         ProfileStorage profile = null;
 
