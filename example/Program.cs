@@ -161,7 +161,7 @@ void BuildLauncherScene()
     toggle = Widget<Toggle, EventAudioToggle>("VSyncToggle", ("_itemOn", Item(uiLibrary, 2)), ("_itemOff", Item(uiLibrary, 3)));
     slider = Widget<Slider, EventAudioSlider>("VolumeSlider", ("_item", Item(uiLibrary, 4)));
 
-    // The lobby UI (006): the LobbyUIManager with its windows and popups registries, whose desktop window opens on
+    // The lobby UI: the LobbyUIManager with its windows and popups registries, whose desktop window opens on
     // Awake; the desktop's Friends button calls the desktop through its binder. Windows load from the asset bundles.
     var uiRoot = new GameObject("LobbyUI", typeof(RectTransform));
     uiRoot.SetActive(false);
@@ -232,7 +232,7 @@ Console.WriteLine($"-- profile: {profileJson.Length} chars of JSON saved, loaded
                   $"{profile.Resources.Hard} hard, weapons {string.Join(", ", profile.Arsenal.GetOwnedWeapons().Select(NameOf))}, " +
                   $"loadout {profile.Arsenal.FavoriteLoadoutIndex + 1}: {NameOf(favourite[Quadania.LoadoutSlot.Primary].Item)} + {NameOf(favourite[Quadania.LoadoutSlot.Secondary].Item)}, " +
                   $"daily challenges {string.Join(" ", profile.Quests.GetDailyChallenges().Tasks.Select(task => $"{task.CounterValue}/{task.TargetValue}"))}");
-// The lobby's store and weapon select windows (006), as their prefabs hold them, opened over the desktop.
+// The lobby's store and weapon select windows, as their prefabs hold them, opened over the desktop.
 CombatMaster.View.Player.Profile = profile;
 new GameObject("EventSystem").AddComponent<EventSystem>();
 T Part<T>(Component parent) where T : Component

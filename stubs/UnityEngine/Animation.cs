@@ -9,7 +9,6 @@ namespace UnityEngine
         private readonly Dictionary<string, object> _parameters = new();
 
         public void SetBool(string name, bool value) => _parameters[name] = value;
-        // copy-only patch (issue 7 needs these of the Animator stand-in)
         private readonly Dictionary<int, string> _names = new();
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public AnimatorControllerParameter[] parameters => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(_parameters, p => new AnimatorControllerParameter { name = p.Key, type = p.Value is int ? AnimatorControllerParameterType.Int : AnimatorControllerParameterType.Bool }));
