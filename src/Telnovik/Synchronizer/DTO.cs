@@ -7,8 +7,8 @@ namespace Telnovik.Synchronizer
 {
     public static class DTO
     {
-        public static readonly Dictionary<int, ErrorBody> data = Load((code, message) => new ErrorBody { Code = code, Message = message });
-        public static readonly Dictionary<int, ErrorValidate> validation = Load((code, message) => new ErrorValidate { Code = code, Message = message });
+        public static readonly Dictionary<int, ErrorBody> Errors = Load((code, message) => new ErrorBody { Code = code, Message = message });
+        public static readonly Dictionary<int, ErrorValidate> ValidationErrors = Load((code, message) => new ErrorValidate { Code = code, Message = message });
 
         private static Dictionary<int, T> Load<T>(Func<int, string, T> create)
         {

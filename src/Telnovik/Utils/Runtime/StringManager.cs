@@ -54,11 +54,11 @@ namespace Telnovik.Utils.Runtime
         public static string Get(int key, Func<string, int, string> creator)
         {
             Type type;
-            if (DTO.data.ContainsKey(key))
+            if (DTO.Errors.ContainsKey(key))
             {
                 type = typeof(ErrorBody);
             }
-            else if (DTO.validation.ContainsKey(key))
+            else if (DTO.ValidationErrors.ContainsKey(key))
             {
                 type = typeof(ErrorValidate);  
             }
