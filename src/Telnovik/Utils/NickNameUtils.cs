@@ -10,7 +10,7 @@ namespace Telnovik.Utils
 			do
 			{
 				text = NickNameUtils.PickRandom(NickNameUtils.NamePrefixes);
-				text += NickNameUtils.PickRandom(NickNameUtils.NameDelimiters);
+				text += NickNameUtils.PickRandom(NickNameUtils.NameMiddles);
 				text += NickNameUtils.PickRandom(NickNameUtils.NamePostfixes);
 			}
 			while (!NickNameUtils.ValidateNick(text));
@@ -42,7 +42,7 @@ namespace Telnovik.Utils
 			"Epic"
 		};
 
-		public static string[] NameDelimiters = new string[]
+		public static string[] NameMiddles = new string[]
 		{
 			"Fox",
 			"Hero",
