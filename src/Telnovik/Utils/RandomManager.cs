@@ -35,14 +35,14 @@ namespace Telnovik.Utils
 			return RandomManager._rnd.Next(2) == 0;
 		}
 
-		public static int GetRandomIntWithException(List<int> exception)
+		public static int GetRandomIntWithException(List<int> excluded)
 		{
 			int num;
 			do
 			{
 				num = RandomManager.Next(int.MaxValue);
 			}
-			while (Array.IndexOf<int>(exception.ToArray(), num) >= 0);
+			while (Array.IndexOf<int>(excluded.ToArray(), num) >= 0);
 			return num;
 		}
 

@@ -5,16 +5,16 @@ namespace Telnovik.Utils
 	[Serializable]
 	public struct TimeSpanUnity
 	{
-		public static implicit operator TimeSpan(TimeSpanUnity udt)
+		public static implicit operator TimeSpan(TimeSpanUnity span)
 		{
-			return TimeSpan.FromSeconds(udt.Seconds);
+			return TimeSpan.FromSeconds(span.Seconds);
 		}
 
-		public static implicit operator TimeSpanUnity(TimeSpan dt)
+		public static implicit operator TimeSpanUnity(TimeSpan timeSpan)
 		{
 			return new TimeSpanUnity
 			{
-				Seconds = (uint)dt.TotalSeconds
+				Seconds = (uint)timeSpan.TotalSeconds
 			};
 		}
 
