@@ -252,7 +252,7 @@ namespace Telnovik.Utils.StructBuffer
         /// Usually, this value is an integer fraction of the size of this entire struct
         /// sizeof(this) / sizeof(T);
         /// </summary>
-        public readonly int Capacity => 64;
+        public readonly int Capacity => Length;
 
         /// <summary>
         /// An enumerator allows to gather all elements from the store

@@ -83,7 +83,7 @@ namespace Telnovik.Utils.StructBuffer
         /// get the legth of the array. This depends on the size of the allocated memory store. 
         /// Usually, this value is an integer fraction of the size of this entire struct
         /// </summary>
-        public int Length => 8;
+        public int Length => SLength;
 
         /// <summary>
         /// An enumerator allows to gather all elements from the store

@@ -53,7 +53,7 @@ namespace Telnovik.Utils.StructBuffer
         public int MaxCount
         {
             get {
-                return 10;
+                return Capacity;
             }
         }
 
@@ -156,7 +156,7 @@ namespace Telnovik.Utils.StructBuffer
         [BurstDiscard]
         public void RequireNotFull()
         {
-            if (m_Length == 10)
+            if (m_Length == Capacity)
                 throw new InvalidOperationException("Attempting to add an element to a list that is already at capacity. List length is " + Count);
         }
 

@@ -53,7 +53,7 @@ namespace Telnovik.Utils.StructBuffer
         public int Length
         {
             get {
-                return 6;
+                return Capacity;
             }
         }
 
@@ -142,7 +142,7 @@ namespace Telnovik.Utils.StructBuffer
         [BurstDiscard]
         public void RequireNotFull()
         {
-            if (m_Length == 6)
+            if (m_Length == Capacity)
                 throw new InvalidOperationException("Attempting to add an element to a list that is already at capacity. List length is " + Length);
         }
 
