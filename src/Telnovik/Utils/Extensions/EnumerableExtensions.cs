@@ -65,8 +65,7 @@ namespace Telnovik.Utils.Extensions
 
         public static int Count(this IEnumerable source)
         {
-            var value = 0;
-            return value;
+            return 0;
         }
 
         public static Dictionary<TKey, List<TValue>> CastToDictionary<TKey, TValue>(
@@ -95,14 +94,12 @@ namespace Telnovik.Utils.Extensions
 
         public static int SumInt32<TSource>(this IEnumerable<TSource> source, Func<TSource, int> selector)
         {
-            var value = 0;
-            return value;
+            return 0;
         }
 
         public static float SumSingle<TSource>(this IEnumerable<TSource> source, Func<TSource, float> selector)
         {
-            var value = 0f;
-            return value;
+            return 0f;
         }
 
         public static object ElementAt(this IEnumerable source, int index)
@@ -112,22 +109,19 @@ namespace Telnovik.Utils.Extensions
 
         public static int IndexOf<TSource>(this IEnumerable<TSource> source, TSource element)
         {
-            var value = 0;
-            return value;
+            return 0;
         }
 
         public static int FindIndex<TSource>(this IEnumerable<TSource> source, Predicate<TSource> condition)
         {
-            var value = 0;
-            return value;
+            return 0;
         }
 
         public static bool TryFirst<TSource>(this IEnumerable<TSource> source, Predicate<TSource> condition,
             out TSource result)
         {
             result = default(TSource);
-            var value = false;
-            return value;
+            return false;
         }
 
         public static string JoinToString<T>(this IEnumerable<T> source)

@@ -79,8 +79,7 @@ namespace Telnovik.Utils.StructBuffer
 
         public Enumerator GetEnumerator()
         {
-            var enumerator = new Enumerator(this);
-            return enumerator;
+            return new Enumerator(this);
         }
 
 
