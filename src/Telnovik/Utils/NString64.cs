@@ -48,7 +48,7 @@ namespace Telnovik.Utils
 		{
 			fixed (byte* ptr = this._buffer)
 			{
-				return new string((char*)ptr, 0, (int)this.Length);
+				return new string((char*)ptr, 0, this.Length);
 			}
 		}
 

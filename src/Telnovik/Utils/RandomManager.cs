@@ -17,7 +17,7 @@ namespace Telnovik.Utils
 
 		public static float Next(float min, float max)
 		{
-			return (float)((double)min + (double)(max - min) * RandomManager._rnd.NextDouble());
+			return (float)(min + (max - min) * RandomManager._rnd.NextDouble());
 		}
 
 		public static float NextFloat()

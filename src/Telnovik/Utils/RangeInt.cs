@@ -63,7 +63,7 @@ namespace Telnovik.Utils
 
 		public readonly float GetValueByPercent(float percent)
 		{
-			return (float)this._min + (float)(this._max - this._min) * percent;
+			return this._min + (this._max - this._min) * percent;
 		}
 
 		public readonly bool ContainsInclusive(int value)

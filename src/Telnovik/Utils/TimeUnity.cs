@@ -20,7 +20,7 @@ namespace Telnovik.Utils
 
 		public DateTime GetLocalTime(DateTime date)
 		{
-			return new DateTime(date.Year, date.Month, date.Day, (int)this._hours, (int)this._minutes, (int)this._seconds, DateTimeKind.Local);
+			return new DateTime(date.Year, date.Month, date.Day, this._hours, this._minutes, this._seconds, DateTimeKind.Local);
 		}
 
 		public DateTime GetUtcTime()
@@ -30,12 +30,12 @@ namespace Telnovik.Utils
 
 		public DateTime GetUtcTime(DateTime date)
 		{
-			return new DateTime(date.Year, date.Month, date.Day, (int)this._hours, (int)this._minutes, (int)this._seconds, DateTimeKind.Utc);
+			return new DateTime(date.Year, date.Month, date.Day, this._hours, this._minutes, this._seconds, DateTimeKind.Utc);
 		}
 
 		public TimeSpan GetTimeSpan()
 		{
-			return new TimeSpan((int)this._hours, (int)this._minutes, (int)this._seconds);
+			return new TimeSpan(this._hours, this._minutes, this._seconds);
 		}
 
 		public override string ToString()
@@ -45,7 +45,7 @@ namespace Telnovik.Utils
 
 		public override int GetHashCode()
 		{
-			return (int)(this._hours + this._minutes + this._seconds);
+			return this._hours + this._minutes + this._seconds;
 		}
 
 		[SerializeField]
