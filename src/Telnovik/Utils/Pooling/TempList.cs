@@ -42,12 +42,12 @@ namespace Telnovik.Utils.Pooling
         {
             Debug.Assert(_array != null, "The collection is disposed");
 
-            var a = _array;
-            var length = a.Length;
+            var array = _array;
+            var length = array.Length;
 
             if (_count < length)
             {
-                a[_count] = item;
+                array[_count] = item;
                 _count++;
                 return;
             }
