@@ -17,7 +17,7 @@ namespace Telnovik.Utils
 
 		public static float Next(float min, float max)
 		{
-			return (float)((double)min + (double)(max - min) * RandomManager._rnd.NextDouble());
+			return (float)(min + (max - min) * RandomManager._rnd.NextDouble());
 		}
 
 		public static float NextFloat()
@@ -35,14 +35,14 @@ namespace Telnovik.Utils
 			return RandomManager._rnd.Next(2) == 0;
 		}
 
-		public static int GetRandomIntWithException(List<int> exception)
+		public static int GetRandomIntWithException(List<int> excluded)
 		{
 			int num;
 			do
 			{
 				num = RandomManager.Next(int.MaxValue);
 			}
-			while (Array.IndexOf<int>(exception.ToArray(), num) >= 0);
+			while (Array.IndexOf<int>(excluded.ToArray(), num) >= 0);
 			return num;
 		}
 
