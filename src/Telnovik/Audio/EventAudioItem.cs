@@ -1,9 +1,8 @@
 using System;
 using UnityEngine;
 using Il2CppDummyDll;
-using Telnovik.Audio;
 
-namespace MelteLio.StrategyX.Client.System.Audio {
+namespace Telnovik.Audio {
 	[Token(Token = "0x200000A")]
 	public class EventAudioItem : MonoBehaviour {
 		[Flags]
