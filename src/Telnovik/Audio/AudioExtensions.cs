@@ -11,7 +11,7 @@ namespace Telnovik.Audio
             source.outputAudioMixerGroup = mixer.FindMatchingGroups(groupName).FirstOrDefault() ?? source.outputAudioMixerGroup;
         }
 
-        public static void SetQualityVolume(this AudioMixer mixer, int channel, float value)
+        public static void SetChannelVolume(this AudioMixer mixer, int channel, float value)
         {
             var decibels = value > 0.0001f ? 20f * Mathf.Log10(value) : -80f;
             mixer.SetFloat(AudioHelpers.GetChannelGroup(channel) + "Volume", decibels);

@@ -23,7 +23,7 @@ namespace Telnovik.Audio
 
         public bool HasValue => _clip >= 0 && _library != null;
 
-        public float Lenght => _library[_clip].length;
+        public float Length => _library[_clip].length;
 
         public float Volume => _volume;
 

@@ -57,26 +57,26 @@ namespace Telnovik.Audio
         public void SetLobbyMusicVolume(float value)
         {
             _musicLobbyVolume = value;
-            _music.SetQualityVolume(30, value);
+            _music.SetChannelVolume(30, value);
         }
 
         public void SetBattleMusicVolume(float value)
         {
             _musicBattleVolume = value;
-            _music.SetQualityVolume(31, value);
+            _music.SetChannelVolume(31, value);
         }
 
 
         public void SetUISfxVolume(float value)
         {
             _sfxUIVolume = value;
-            _sound.SetQualityVolume(0, value);
+            _sound.SetChannelVolume(0, value);
         }
 
         public void SetBattleSfxVolume(float value)
         {
             _sfxBattleVolume = value;
-            _sound.SetQualityVolume(1, value);
+            _sound.SetChannelVolume(1, value);
         }
 
         public void SetBattleLowpassState(bool active)
