@@ -1,4 +1,4 @@
-namespace RalteRo.TerrainUtility
+namespace CombatMaster.Utils
 {
     public class ToggleGameObjects : UnityEngine.MonoBehaviour
     {
