@@ -284,7 +284,7 @@ namespace Telnovik.UI
                     {
                         RectTransform rect = rectChildren[i];
 
-                        if ((int)m_Constraint == (int)Constraint.FixedColumnCount)
+                        if (m_Constraint == Constraint.FixedColumnCount)
                             if (i % cellsX == cellsX - 1)
                             {
                                 rect.GetComponent<LayoutElement>().minWidth = cellSize.x + GetComponent<RectTransform>().rect.width % ((cellSize.x + spacing.x) * m_ConstraintCount - spacing.x);
@@ -317,7 +317,7 @@ namespace Telnovik.UI
                     for (int i = 0; i < rectChildren.Count; i++)
                     {
                         RectTransform rect = rectChildren[i];
-                        if ((int)m_Constraint == (int)Constraint.FixedRowCount)
+                        if (m_Constraint == Constraint.FixedRowCount)
                             if (i / cellsX == m_ConstraintCount - 1)
                             {
                                 rect.GetComponent<LayoutElement>().minHeight = cellSize.y + GetComponent<RectTransform>().rect.height % ((cellSize.y + spacing.y) * m_ConstraintCount - spacing.y);

@@ -18,7 +18,7 @@ namespace Telnovik.UI
             _toggle.Toggle.onValueChanged.AddListener(Setter);
         }
 
-        protected override void Bind(bool init)
+        protected override void Bind(bool unbind)
         {
             _setter = My.Setter<bool>(transform);
             _getter = My.Getter<bool>(transform);

@@ -43,7 +43,7 @@ namespace Telnovik.UI
             }
         }
 
-        protected override void Bind(bool init)
+        protected override void Bind(bool unbind)
         {
             _setter = My.Setter<int>(transform);
             _getter = My.Getter<int>(transform);

@@ -21,7 +21,7 @@ namespace Telnovik.UI {
       /// It is not stored at own pack dictionary of windows.
       /// </summary>
       internal static TWindow InstantiateWindowPrefab(TWindow wnd) {
-        return wnd ? Instantiate(wnd, _uiManager_TempStatic._windowsContainer) as TWindow : null;
+        return wnd ? Instantiate(wnd, _uiManager_TempStatic._windowsContainer) : null;
       }
       
       protected UIWindow GetInstance() {

@@ -331,12 +331,10 @@ namespace Telnovik.UI {
       if (_switchWindowsTask.Status != UniTaskStatus.Pending) {
         _switchWindowsTask = SwitchWindowsAsync(UniTask.CompletedTask, closeWindow);
       } else if (!_switchHalfwayDone) {
-        var prevTask = _switchWindowsTask;
-        _switchWindowsTask = SwitchWindowsAsync(prevTask, closeWindow);
+        _switchWindowsTask = SwitchWindowsAsync(_switchWindowsTask, closeWindow);
       } else {
-        var prevSwitchTask = _switchWindowsTask;
         _switchHalfwayDone = false;
-        _switchWindowsTask = SwitchWindowsAsync(prevSwitchTask, closeWindow);
+        _switchWindowsTask = SwitchWindowsAsync(_switchWindowsTask, closeWindow);
       }
     }
 
@@ -424,7 +422,7 @@ namespace Telnovik.UI {
     /// <summary>
     /// Instance of window created from template and cached by window type.
     /// </summary>
-    public T GetWindows<T>(T template) where T : UnityEngine.Object {
+    public T GetWindow<T>(T template) where T : UnityEngine.Object {
       if (_windowPacks.TryGetValue(typeof(T), out var pack) && pack is T cached)
         return cached;
 
