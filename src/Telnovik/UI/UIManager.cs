@@ -113,7 +113,7 @@ namespace Telnovik.UI {
     /// Handle of current desktop window.
     /// </summary>
     public WindowHandle DesktopHandle {
-      get => new WindowHandle(DesktopWindow, DesktopWindow.uid);
+      get => new WindowHandle(DesktopWindow, DesktopWindow.Uid);
     }
 
     /// <summary>

@@ -28,7 +28,7 @@ namespace Telnovik.UI
         {
             return new UIManager.WindowHandle(this, _uid);
         }
-        internal short uid => _uid;
+        internal short Uid => _uid;
         public UIManager Manager => _manager;
         public object HistoryData => _historyData;
         public bool IsOpened { get; private set; }
