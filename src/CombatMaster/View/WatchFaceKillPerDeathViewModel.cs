@@ -31,10 +31,10 @@ namespace CombatMaster.View
 
         private void HandleWristBandRefresh()
         {
-            if (watches != null && watches.GetCombatMaster() != null
-                && watches.GetCombatMaster().GetView() != null)
+            if (watches != null && watches.GetPlayerRoot() != null
+                && watches.GetPlayerRoot().GetView() != null)
             {
-                var stats = watches.GetCombatMaster().GetView().GetCurrentStatSheet();
+                var stats = watches.GetPlayerRoot().GetView().GetCurrentStatSheet();
                 if (stats != null)
                 {
                     HeadshotPercent = stats.HeadshotsCount == 0 ? 0 : (int)((float)stats.HeadshotsCount / (stats.HeadshotsCount + stats.BodyshotsCount) * 100);
@@ -44,10 +44,10 @@ namespace CombatMaster.View
 
         void Update()
         {
-            if (watches != null && watches.GetCombatMaster() != null
-                && watches.GetCombatMaster().GetView() != null)
+            if (watches != null && watches.GetPlayerRoot() != null
+                && watches.GetPlayerRoot().GetView() != null)
             {
-                var stats = watches.GetCombatMaster().GetView().GetCurrentStatSheet();
+                var stats = watches.GetPlayerRoot().GetView().GetCurrentStatSheet();
                 if (stats != null)
                 {
                     if (stats.NumDeath > 0 && stats.NumKills > 0)

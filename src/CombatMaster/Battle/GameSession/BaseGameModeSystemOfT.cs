@@ -271,17 +271,17 @@ namespace CombatMaster.Battle.GameSession
             await UniTask.WaitUntil(() => MatchInfo != null);
         }
 
-        internal override void SpawnPlayer(PlayerRoot player, EntityType entityName)
+        internal override void SpawnPlayer(PlayerRoot player, EntityType operatorType)
         {
-            player.Info.Operator = entityName;
+            player.Info.Operator = operatorType;
             SpawnPlayer(player, Players.IndexOf(player.Info));
         }
 
-        protected override bool PopNetworkReadyPlayer(PlayerRoot player, BattlePerkInfo bespi)
+        protected override bool PopNetworkReadyPlayer(PlayerRoot player, BattlePerkInfo perk)
         {
             if (!IsPlayerReady(player.Info) || player.Info.IsSpawned)
                 return false;
-            player.Info.Perk = bespi;
+            player.Info.Perk = perk;
             SpawnPlayer(player, Players.IndexOf(player.Info));
             return player.Info.IsSpawned;
         }

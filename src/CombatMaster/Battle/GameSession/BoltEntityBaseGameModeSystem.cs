@@ -21,8 +21,8 @@ namespace CombatMaster.Battle.GameSession
         public abstract void OnConnected(BoltConnection connection);
         public abstract void OnSceneLoadLocalDone(string scene, IProtocolToken token);
         protected abstract bool IsPlayerReady(PlayerBaseInfo player);
-        internal abstract void SpawnPlayer(PlayerRoot player, EntityType entityName);
-        protected abstract bool PopNetworkReadyPlayer(PlayerRoot player, BattlePerkInfo bespi);
+        internal abstract void SpawnPlayer(PlayerRoot player, EntityType operatorType);
+        protected abstract bool PopNetworkReadyPlayer(PlayerRoot player, BattlePerkInfo perk);
 
         internal abstract bool CanSpawnEntity(BoltEntity entity, PlayerSpawnData spawnData, BoltHitboxType hitboxType,
             SpawnType spawnType, SpawnLocation location, SpawnOptions options);

@@ -10,7 +10,7 @@ namespace CombatMaster.Battle.Gameplay
     {
         public event System.Action OnWristbandToggleRefresh;
 
-        public PlayerRoot GetCombatMaster() => PlayerRoot;
+        public PlayerRoot GetPlayerRoot() => PlayerRoot;
 
         private void SetWatchFaceData(WatchFaceData watchFaceData)
         {

@@ -13,7 +13,7 @@ namespace CombatMaster.Battle.Gameplay.Player
 
         public InputControllerBase(PlayerRoot player) => _player = player;
 
-        public readonly ControllerValues ControelectValue = new();
+        public readonly ControllerValues ControllerValue = new();
 
         public bool IsEnableCancelButton { get; set; } = true;
         public bool CanPickUpWeapon => _player.Arming != null && _player.Arming.ItemForPickUp != null;

@@ -39,9 +39,9 @@ namespace CombatMaster.Battle.Gameplay.Player
                 }
             }
             var watch = Root.Actors.SecondaryWeapons.CheckWatch;
-            if (watch == null || input.ControelectValue.CheckWatchController == _isCheckingWatch)
+            if (watch == null || input.ControllerValue.CheckWatchController == _isCheckingWatch)
                 return;
-            _isCheckingWatch = input.ControelectValue.CheckWatchController;
+            _isCheckingWatch = input.ControllerValue.CheckWatchController;
             if (!_isCheckingWatch)
             {
                 watch.DisableWatchFace();

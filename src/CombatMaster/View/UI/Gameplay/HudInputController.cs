@@ -623,7 +623,7 @@ namespace CombatMaster.View.UI.Gameplay
 			if (_inputController != null && ScreenCenter.OriginalScreenActive == null)
 			{
 				_inputController.SniperControllerAdsActive = state;
-				_inputController.ControelectValue.SniperControllerAds = state;
+				_inputController.ControllerValue.SniperControllerAds = state;
 			}
 		}
 
@@ -632,7 +632,7 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			if (_inputController != null && ScreenCenter.OriginalScreenActive == null)
 			{
-				_inputController.ControelectValue.CheckWatchController = state;
+				_inputController.ControllerValue.CheckWatchController = state;
 			}
 		}
 
@@ -723,7 +723,7 @@ namespace CombatMaster.View.UI.Gameplay
 			if (_inputController != null)
 			{
 				_inputController.IsJumping = true;
-				_inputController.ControelectValue.CheckWatchController = false;
+				_inputController.ControllerValue.CheckWatchController = false;
 
 				if (ShowCheckWatchButton)
 				{
@@ -739,7 +739,7 @@ namespace CombatMaster.View.UI.Gameplay
 			if (_inputController != null)
 			{
 				_inputController.CrouchMode = !_inputController.CrouchMode;
-				_inputController.ControelectValue.IsCrouchingMode = true;
+				_inputController.ControllerValue.IsCrouchingMode = true;
 				CrouchActive = _inputController.CrouchMode;
 			}
 		}
