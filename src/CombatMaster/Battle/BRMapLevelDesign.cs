@@ -55,7 +55,7 @@ namespace CombatMaster.Battle
 		{
 		}
 
-		private void InitPolyon()
+		private void InitPolygon()
 		{
 		}
 

@@ -27,9 +27,9 @@ namespace CombatMaster.Battle
             SecondTeamSpawnPoints = PlayersTdmSpawnPoints(2);
         }
 
-        public PlayerSpawnPoint[] PlayersTdmSpawnPoints(int zoneID)
+        public PlayerSpawnPoint[] PlayersTdmSpawnPoints(int teamId)
         {
-            return System.Array.FindAll(_playersTdmSpawnPointsGroup.GetComponentsInChildren<PlayerSpawnPoint>(true), p => p.TeamId == zoneID);
+            return System.Array.FindAll(_playersTdmSpawnPointsGroup.GetComponentsInChildren<PlayerSpawnPoint>(true), p => p.TeamId == teamId);
         }
     }
 }

@@ -46,13 +46,13 @@ namespace CombatMaster.Battle
             UpdateTrails(true);
         }
 
-        public void UpdateTrails(bool y, bool restartEmitting = true)
+        public void UpdateTrails(bool active, bool restartEmitting = true)
         {
             for (var i = 0; i < _trailRenderers.Length; i++) 
             {
                 _trailRenderers[i].material.SetColor("_Color", _color);
-                _trailRenderers[i].gameObject.SetActive(y);
-                if (y == false)
+                _trailRenderers[i].gameObject.SetActive(active);
+                if (active == false)
                     continue;
 
                 var emit = _trailRenderers[i].emitting;

@@ -43,8 +43,8 @@ namespace CombatMaster.Battle
     public static readonly int TintCamoProp;
     private bool _needsRefreshBounds;
     private bool _needsRefreshMaterials;
-    private static readonly List<Material> _blpsListT;
-    private static readonly List<Material> _camoListT;
+    private static readonly List<Material> _blueprintMaterials;
+    private static readonly List<Material> _camoMaterials;
     protected WeaponData _weaponData;
     public abstract UniTask UpdateWeaponData(WeaponData weaponData, WeaponUpdateFlags flags = WeaponUpdateFlags.None, bool force = false);
     public abstract UniTask UpdateBlueprints(WeaponData weaponData, WeaponUpdateFlags flags = WeaponUpdateFlags.None, bool force = false);
@@ -162,10 +162,10 @@ namespace CombatMaster.Battle
     protected void ApplyBlueprints()
     {
       var detailColor = GDI.Managers.GameBins.Entities?.Get<DetailColorAttachmentInfo>(_weaponData.GetAttachment(AttachmentSlot.DetailColor));
-      _blpsListT.Clear();
+      _blueprintMaterials.Clear();
       foreach (var renderer in _renderers)
-        _blpsListT.AddRange(renderer.materials);
-      foreach (var material in _blpsListT)
+        _blueprintMaterials.AddRange(renderer.materials);
+      foreach (var material in _blueprintMaterials)
         material.SetColor(DetailMaskColorProp, detailColor != null ? detailColor.Color : Color.white);
       _needsRefreshMaterials = false;
     }
@@ -179,8 +179,8 @@ namespace CombatMaster.Battle
     static WeaponView()
     {
       _renderersBuffer = new List<Renderer>();
-      _blpsListT = new List<Material>();
-      _camoListT = new List<Material>();
+      _blueprintMaterials = new List<Material>();
+      _camoMaterials = new List<Material>();
       AlbedoProp = Shader.PropertyToID("_Albedo");
       AlbedoColorProp = Shader.PropertyToID("_AlbedoColor");
       NormalProp = Shader.PropertyToID("_Normal");

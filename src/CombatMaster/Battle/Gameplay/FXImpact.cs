@@ -40,13 +40,13 @@ namespace CombatMaster.Battle.Gameplay
             System.Array.Find(_bulletImpactTypes, impact => impact.TracerType == tracerType)?.Impact.Play();
         }
 
-        public void PlaySurfaceImpact(HittableSurface.SurfaceType surfaceType, bool flag)
+        public void PlaySurfaceImpact(HittableSurface.SurfaceType surfaceType, bool isSilent)
         {
             var impact = System.Array.Find(_surfaceImpactTypes, surface => surface.Type == surfaceType);
             if (impact == null)
                 return;
             impact.Impact.Play();
-            if (!flag && impact.Sounds.Length > 0)
+            if (!isSilent && impact.Sounds.Length > 0)
             {
                 var sound = impact.Sounds[Random.Range(0, impact.Sounds.Length)];
                 _source.PlayOneShot(sound.AudioClip, sound.Volume);

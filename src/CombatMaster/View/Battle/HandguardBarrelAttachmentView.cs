@@ -8,11 +8,11 @@ namespace CombatMaster.View.Battle
 	{
 
 		public List<EntityType> _compositeMuzzles;
-		public override Transform GetCachedJoint(EntityType itemType, string level)
+		public override Transform GetCachedJoint(EntityType entityType, string jointName)
 		{
-			if (level == WeaponInfo.MuzzleJointName && _compositeMuzzles.Contains(itemType))
-				level = WeaponInfo.HandguardMuzzleJointName;
-			return base.GetCachedJoint(itemType, level);
+			if (jointName == WeaponInfo.MuzzleJointName && _compositeMuzzles.Contains(entityType))
+				jointName = WeaponInfo.HandguardMuzzleJointName;
+			return base.GetCachedJoint(entityType, jointName);
 		}
 	}
 }

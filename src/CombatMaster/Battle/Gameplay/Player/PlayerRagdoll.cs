@@ -88,7 +88,7 @@ namespace CombatMaster.Battle.Gameplay.Player
 		private void ApplyStoredHits()
 		{
 			foreach (var hit in _hits)
-				ApplyHit(hit.Weapon, hit.HitboxType, hit.Point);
+				ApplyHit(hit.Weapon, hit.HitboxType, hit.Direction);
 			ClearHits();
 		}
 
@@ -197,7 +197,7 @@ namespace CombatMaster.Battle.Gameplay.Player
 
 		public void AddHit(EntityType entityType, BoltHitboxType hitboxType, Vector3 direction)
 		{
-			_hits.Add(new HitRecord { Time = UnityEngine.Time.time, HitboxType = hitboxType, Point = direction, Weapon = entityType });
+			_hits.Add(new HitRecord { Time = UnityEngine.Time.time, HitboxType = hitboxType, Direction = direction, Weapon = entityType });
 			_hitCount++;
 		}
 
@@ -235,7 +235,7 @@ namespace CombatMaster.Battle.Gameplay.Player
 		{
 			public float Time;
 			public BoltHitboxType HitboxType;
-			public Vector3 Point;
+			public Vector3 Direction;
 
 			public EntityType Weapon;
 		}
