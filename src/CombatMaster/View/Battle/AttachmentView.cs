@@ -240,8 +240,7 @@ namespace CombatMaster.View.Battle
 
 		private int GetLodIndex(LODGroup lodGroup)
 		{
-			int result = default(int);
-			return result;
+			return default(int);
 		}
 
 		public Bounds GetLocalRenderBounds()
@@ -251,14 +250,12 @@ namespace CombatMaster.View.Battle
 
 		private int GetHighestLodIndex(LODGroup lodGroup)
 		{
-			int result = default(int);
-			return result;
+			return default(int);
 		}
 
 		private int GetLowestLodIndex(LODGroup lodGroup)
 		{
-			int result = default(int);
-			return result;
+			return default(int);
 		}
 
 		public void RestoreMaterials()
@@ -267,8 +264,7 @@ namespace CombatMaster.View.Battle
 
 		private int GetActiveLodIndex(LODGroup lodGroup)
 		{
-			int result = default(int);
-			return result;
+			return default(int);
 		}
 
 		public IEnumerable<Renderer> GetActiveRenderers()
@@ -296,8 +292,7 @@ namespace CombatMaster.View.Battle
 
 		private int GetLodCount(LODGroup lodGroup)
 		{
-			int result = default(int);
-			return result;
+			return default(int);
 		}
 
 		public virtual Transform FindJoint(EntityType entityType, string jointName)
@@ -342,8 +337,7 @@ namespace CombatMaster.View.Battle
 
 		private int GetCurrentLodIndex(LODGroup lodGroup)
 		{
-			int result = default(int);
-			return result;
+			return default(int);
 		}
 
 		public virtual Transform FindCachedJoint(EntityType entityType, string jointName)

@@ -91,8 +91,7 @@ namespace CombatMaster.Battle.Gameplay.Actors
 
         public float DistanceToZipLine(UnityEngine.Vector3 position)
         {
-            float p = UnityEngine.Vector3.Distance(position, _segment.Project(position));
-            return p;
+            return UnityEngine.Vector3.Distance(position, _segment.Project(position));
         }
 
         private void ApplyScale() { }
@@ -112,8 +111,7 @@ namespace CombatMaster.Battle.Gameplay.Actors
 
         public float DistanceToSegment(UnityEngine.Vector3 position)
         {
-            float p = default;
-            return p;
+            return default;
         }
 
         private void ValidateSpeed() { }

@@ -449,9 +449,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         {
             get
             {
-                bool result;
-                result = _isHands;
-                return result;
+                return _isHands;
             }
         }
 
