@@ -18,7 +18,7 @@ namespace CombatMaster.View.Battle
 		[SerializeField] private Vector3 _customLocalRotationL;
         
 
-        private void SetCustomL_PR(){
+        private void SetCustomLocalPose(){
 			//武器が持つ固有のキャプチャサイズを反映させる
 			Vector3 customScale=new Vector3(
 				1/transform.localScale.x,
@@ -47,7 +47,7 @@ namespace CombatMaster.View.Battle
 			
 			_leftWeaponView.Initialize(this,parameter.LocalPosition,parameter.LocalRotation,parameter.Parent);
 
-			SetCustomL_PR();
+			SetCustomLocalPose();
 		}
 
 		
@@ -56,7 +56,7 @@ namespace CombatMaster.View.Battle
 		/// </summary>
 		private void LateUpdate()
 		{
-			SetCustomL_PR();
+			SetCustomLocalPose();
 		}
 
 	}
