@@ -84,34 +84,3 @@ public static class LocalisationExtension
 
 	private const string LocalisationKey39 = "";
 }
-
-public static class UnitKindExtension
-{
-	private const string ReflexReticleKey = "loc_reticle_type_reflex";
-
-	private const string AcogReticleKey = "loc_reticle_type_acog";
-
-	private const string SniperReticleKey = "loc_reticle_type_sniper";
-}
-
-namespace CombatMaster.GDI {
-	[Serializable]
-	[EntityInfo(EntityType.Attachment, 5)]
-	[CreateAssetMenu(fileName = "GripAttachmentInfo", menuName = "CombatMaster/GDI/GripAttachmentInfo")]
-	public class GripAttachmentInfo : AttachmentInfo
-	{
-		public GripAttachmentInfo()
-		{
-		}
-	}
-
-	[Serializable]
-	[EntityInfo(EntityType.Attachment, 9)]
-	[CreateAssetMenu(fileName = "LaserAttachmentInfo", menuName = "CombatMaster/GDI/LaserAttachmentInfo")]
-	public class LaserAttachmentInfo : AttachmentInfo
-	{
-		public LaserAttachmentInfo()
-		{
-		}
-	}
-}
