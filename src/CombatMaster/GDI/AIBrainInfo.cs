@@ -3,7 +3,7 @@ namespace CombatMaster.GDI {
     using Telnovik.Utils;
     using UnityEngine;
 
-    [EntityCategory(EntityType.Category.Operators, 1)]
+    [EntityType(EntityType.Category.Operators, 1)]
     [CreateAssetMenu(menuName="CombatMaster/GDI/AIBrainInfo", fileName="AIBrainInfo")]
     [Serializable]
     public class AIBrainInfo : TypeInfo {

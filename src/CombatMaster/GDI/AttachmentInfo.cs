@@ -6,7 +6,7 @@ using Telnovik.AssetBundles;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[EntityTypeBinding(EntityType.Category.Attachment)]
+	[EntityType(EntityType.Category.Attachment)]
 	[CreateAssetMenu(fileName = "AttachmentInfo", menuName = "CombatMaster/GDI/AttachmentInfo")]
 	public class AttachmentInfo : TypeInfo
 	{

@@ -6,7 +6,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[EntityInfo(EntityType.Category.Perks)]
+	[EntityType(EntityType.Category.Perks)]
 	[CreateAssetMenu(fileName = "BattlePerkInfo", menuName = "CombatMaster/GDI/BattlePerkInfo")]
 	public class BattlePerkInfo : TypeInfo
 	{

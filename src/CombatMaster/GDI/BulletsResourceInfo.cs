@@ -3,7 +3,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
     [System.Serializable]
-    [Entity(EntityType.Category.Resource)]
+    [EntityType(EntityType.Category.Resource)]
     [UnityEngine.CreateAssetMenuAttribute(fileName = "BulletsResourceInfo", menuName = "CombatMaster/GDI/BulletsResourceInfo", order = 0)]
     public class BulletsResourceInfo : ResourceInfo
     {
@@ -15,7 +15,7 @@ namespace CombatMaster.GDI
         }
     }
     [System.Serializable]
-    [Entity(EntityType.Category.Resource)]
+    [EntityType(EntityType.Category.Resource)]
     [CreateAssetMenu(fileName = "CashResourceInfo", menuName = "CombatMaster/GDI/CashResourceInfo", order = 0)]
     public class CashResourceInfo : ResourceInfo
     {
@@ -27,7 +27,7 @@ namespace CombatMaster.GDI
     }
     [System.Serializable]
     [CreateAssetMenu(fileName = "DoubleXpTokenInfo", menuName = "CombatMaster/GDI/DoubleXpTokenInfo", order = 0)]
-    [Entity(EntityType.Category.Resource)]
+    [EntityType(EntityType.Category.Resource)]
     public class DoubleXpTokenInfo : ResourceInfo
     {
         public XpTokenType XpTokenType;
@@ -70,7 +70,7 @@ public static class XpTokenTypeExtension
 namespace CombatMaster.GDI {
     [System.Serializable]
     [CreateAssetMenu(fileName = "GasMaskResourceInfo", menuName = "CombatMaster/GDI/GasMaskResourceInfo", order = 0)]
-    [Entity(EntityType.Category.Resource)]
+    [EntityType(EntityType.Category.Resource)]
     public class GasMaskResourceInfo : ResourceInfo
     {
         // Fields

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[EntityInfo(EntityType.Category.Character, Version = 1)]
+	[EntityType(EntityType.Category.Character, Version = 1)]
 	[CreateAssetMenu(fileName = "CallingCardInfo", menuName = "CombatMaster/GDI/CallingCardInfo")]
 	public class CallingCardInfo : TypeInfo
 	{

@@ -4,7 +4,7 @@ using UnityEngine;
 namespace CombatMaster.GDI {
 
     [Serializable]
-    [EntityInfo(EntityType.Category.Attachment, 11)]
+    [EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.Charm)]
     [CreateAssetMenu(fileName = "CharmAttachmentInfo", menuName = "CombatMaster/GDI/CharmAttachmentInfo")]
     public class CharmAttachmentInfo : TypeInfo {
     }

@@ -6,7 +6,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[TypeAttribute(EntityType.Category.Attachment, 14)]
+	[EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.DetailColor)]
 	[CreateAssetMenu(fileName = "DetailColorAttachmentInfo", menuName = "CombatMaster/GDI/DetailColorAttachmentInfo")]
 	public class DetailColorAttachmentInfo : TypeInfo
 	{

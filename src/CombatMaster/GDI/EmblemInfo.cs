@@ -6,7 +6,7 @@ namespace CombatMaster.GDI
 {
 	[Serializable]
 	[CreateAssetMenu(fileName = "EmblemInfo", menuName = "CombatMaster/GDI/EmblemInfo")]
-	[TypeInfoEntity(EntityType.Category.Character, Index = 0)]
+	[EntityType(EntityType.Category.Character, Index = 0)]
 	public class EmblemInfo : TypeInfo
 	{
 		public byte LevelLock;

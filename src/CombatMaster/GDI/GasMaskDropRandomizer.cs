@@ -10,7 +10,7 @@ namespace CombatMaster.GDI
 		[Serializable]
 		public struct GasMaskWeight : IWeighted
 		{
-			[EntityResource(EntityType.Category.Resource, 15)]
+			[EntityType(EntityType.Category.Resource, 15)]
 			public EntityType GasMaskId;
 			[SerializeField, Range(0, 100)]
 			private Int32 _weight;

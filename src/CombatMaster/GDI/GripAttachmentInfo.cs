@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace CombatMaster.GDI {
 	[Serializable]
-	[EntityInfo(EntityType.Attachment, 5)]
+	[EntityType(EntityType.Attachment, (byte)AttachmentSlot.Grip)]
 	[CreateAssetMenu(fileName = "GripAttachmentInfo", menuName = "CombatMaster/GDI/GripAttachmentInfo")]
 	public class GripAttachmentInfo : AttachmentInfo
 	{

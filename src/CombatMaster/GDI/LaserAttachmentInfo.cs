@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace CombatMaster.GDI {
 	[Serializable]
-	[EntityInfo(EntityType.Attachment, 9)]
+	[EntityType(EntityType.Attachment, (byte)AttachmentSlot.Laser)]
 	[CreateAssetMenu(fileName = "LaserAttachmentInfo", menuName = "CombatMaster/GDI/LaserAttachmentInfo")]
 	public class LaserAttachmentInfo : AttachmentInfo
 	{

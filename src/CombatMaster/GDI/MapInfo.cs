@@ -9,7 +9,7 @@ namespace CombatMaster.GDI
 	// Token: 0x0200006B RID: 107
 	[Serializable]
 	[Token(Token = "0x200006B")]
-	[GdiEntity(EntityType.Category.Map, 0)]
+	[EntityType(EntityType.Category.Map, 0)]
 	[CreateAssetMenu(fileName = "MapInfo", menuName = "CombatMaster/GDI/MapInfo", order = 0)]
 	public class MapInfo : TypeInfo
 	{

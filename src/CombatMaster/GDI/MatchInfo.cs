@@ -7,7 +7,7 @@ using UnityEngine.Serialization;
 namespace CombatMaster.GDI {
     [Serializable]
     [CreateAssetMenu(fileName = "MatchInfo", menuName = "CombatMaster/GDI/MatchInfo")]
-    [EntityGroup(EntityType.Category.Match)]
+    [EntityType(EntityType.Category.Match)]
     public class MatchInfo : TypeInfo {
         #region ENTITY MatchInfo
 
@@ -16,7 +16,7 @@ namespace CombatMaster.GDI {
 
         [Range(0, 100)] public int RandomizeWeight;
 
-        [EntityGroup(EntityType.Category.Map, 0)]
+        [EntityType(EntityType.Category.Map, 0)]
         public EntityType MapId = EntityType.Null;
 
         public Quadania.GameMode Mode;
@@ -34,7 +34,7 @@ namespace CombatMaster.GDI {
 
         [Range(0, 100)] public float EnableZipLineChance = 40f;
 
-        [EntityGroup(EntityType.Category.Operators, 1)]
+        [EntityType(EntityType.Category.Operators, 1)]
         public EntityType AiBrainType = EntityType.Null;
 
         [Header("Rewards")]
@@ -48,7 +48,7 @@ namespace CombatMaster.GDI {
 
         public ushort ThirdPlaceExpBonus = 0;
 
-        [EntityGroup(EntityType.Category.Loot, 0, AllowNull = true)]
+        [EntityType(EntityType.Category.Loot, 0, AllowNull = true)]
         public EntityType LootId = EntityType.Loot;
 
         [Header("View")]

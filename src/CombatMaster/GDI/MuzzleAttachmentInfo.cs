@@ -10,7 +10,7 @@ namespace CombatMaster.GDI
 	///    of stats, such as recoil and hipfire spread.</para>
 	/// </summary>
 	[Serializable]
-	[EntityInfo(EntityType.Category.Attachment, 4)]
+	[EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.Muzzle)]
 	[CreateAssetMenu(fileName = "MuzzleAttachmentInfo", menuName = "CombatMaster/GDI/MuzzleAttachmentInfo")]
 	public class MuzzleAttachmentInfo : AttachmentInfo
 	{

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace CombatMaster.GDI;
 
 [Serializable]
-[TypeInfoEntity(EntityType.Operators, 2)]
+[EntityType(EntityType.Operators, 2)]
 [CreateAssetMenu(fileName = "OperatorFractionInfo", menuName = "CombatMaster/GDI/OperatorFractionInfo")]
 public class OperatorFractionInfo : TypeInfo
 {

@@ -6,13 +6,13 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[TypeInfoKey(EntityType.Category.Operators, 0)]
+	[EntityType(EntityType.Category.Operators, 0)]
 	[CreateAssetMenu(fileName = "OperatorInfo", menuName = "CombatMaster/GDI/OperatorInfo")]
 	public class OperatorInfo : TypeInfo
 	{
 		public const float HeadHeight = 0.1f;
 
-		[TypeInfoKey(EntityType.Category.Operators, 2)]
+		[EntityType(EntityType.Category.Operators, 2)]
 		public EntityType Fraction;
 
 		

@@ -136,7 +136,7 @@ namespace CombatMaster.GDI
         [Serializable]
         public struct OperatorWeight
         {
-            [Category(EntityType.Category.Operators, 0)] public EntityType OperatorId;
+            [EntityType(EntityType.Category.Operators, 0)] public EntityType OperatorId;
 
             [Range(0, 100)] public int Weight;
         }

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[EntityConfig(EntityType.Weapon)]
+	[EntityType(EntityType.Weapon)]
 	[CreateAssetMenu(fileName = "OtherWeaponBlueprint", menuName = "CombatMaster/GDI/OtherWeaponBlueprint")]
 	public class OtherWeaponBlueprintInfo : WeaponBlueprintInfo
 	{

@@ -10,7 +10,7 @@ namespace CombatMaster.GDI
 	/// </summary>
 	[Serializable]
 	[CreateAssetMenu(fileName = "PerkAttachmentInfo", menuName = "CombatMaster/GDI/PerkAttachmentInfo")]
-	[EntityInfo(EntityType.Category.Attachment, 10)]
+	[EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.Perk)]
 	public class PerkAttachmentInfo : TypeInfo
 	{
 		public PerkAttachmentInfo()

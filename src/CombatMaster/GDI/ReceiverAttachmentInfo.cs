@@ -5,7 +5,7 @@ namespace CombatMaster.GDI
 {
 	[System.Serializable] 
 	[CreateAssetMenu(fileName = "ReceiverAttachmentInfo", menuName = "CombatMaster/GDI/ReceiverAttachmentInfo")]
-	[EntityInfo(EntityType.Category.Attachment, 16)]
+	[EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.Receiver)]
 	public class ReceiverAttachmentInfo : AttachmentInfo
 	{
 		#region ----UI----

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[Entity(EntityType.Category.Resource)]
+	[EntityType(EntityType.Category.Resource)]
 	[CreateAssetMenu(fileName = "ResourceInfo", menuName = "CombatMaster/GDI/ResourceInfo", order = 0)]
 	public class ResourceInfo : TypeInfo
 	{

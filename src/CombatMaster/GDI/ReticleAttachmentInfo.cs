@@ -5,7 +5,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[EntityInfo(EntityType.Attachment, 13)]
+	[EntityType(EntityType.Attachment, (byte)AttachmentSlot.Reticle)]
 	[CreateAssetMenu(fileName = "ReticleAttachmentInfo", menuName = "CombatMaster/GDI/ReticleAttachmentInfo")]
 	public class ReticleAttachmentInfo : TypeInfo
 	{

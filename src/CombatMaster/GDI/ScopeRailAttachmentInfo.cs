@@ -5,7 +5,7 @@ using Telnovik.AssetBundles;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[EntityTypeId(EntityType.Attachment, 17)]
+	[EntityType(EntityType.Attachment, (byte)AttachmentSlot.ScopeRail)]
 	[CreateAssetMenu(fileName = "ScopeRailAttachmentInfo", menuName = "CombatMaster/GDI/ScopeRailAttachmentInfo")]
 	public class ScopeRailAttachmentInfo : AttachmentInfo
 	{

@@ -5,7 +5,7 @@ using Telnovik.AssetBundles;
 namespace CombatMaster.GDI
 {
 	[Serializable]
-	[EntityTypeId(EntityType.Attachment, 12)]
+	[EntityType(EntityType.Attachment, (byte)AttachmentSlot.Sticker)]
 	[CreateAssetMenu(fileName = "StickerAttachmentInfo", menuName = "CombatMaster/GDI/StickerAttachmentInfo")]
 	public class StickerAttachmentInfo : TypeInfo
 	{

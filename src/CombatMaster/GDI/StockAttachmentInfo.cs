@@ -6,7 +6,7 @@ namespace CombatMaster.GDI
 {
 	[Serializable]
 	[CreateAssetMenu(fileName = "StockAttachmentInfo", menuName = "CombatMaster/GDI/StockAttachmentInfo")]
-	[Entity(EntityType.Category.Attachment, 7)]
+	[EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.Stock)]
 	public class StockAttachmentInfo : AttachmentInfo
 	{
 		[SerializeField]

@@ -10,7 +10,7 @@ namespace CombatMaster.GDI
     [CreateAssetMenuAttribute(fileName = "StockConnectorAttachmentInfo", menuName = "CombatMaster/GDI/StockConnectorAttachmentInfo")]
     [Serializable]
     [Token(Token = "0x2000034")]
-    [EntityInfo(EntityType.Category.Attachment, 15)]
+    [EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.StockConnector)]
     public class StockConnectorAttachmentInfo : AttachmentInfo
     {
         [FieldOffset(Offset = "0xE0")]

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
     [System.Serializable]
-    [Entity(EntityType.Category.Attachment, 0)]
+    [EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.Trigger)]
     [CreateAssetMenu(fileName = "TriggerAttachmentInfo", menuName = "CombatMaster/GDI/TriggerAttachmentInfo")]
     public class TriggerAttachmentInfo : AttachmentInfo
     {

@@ -4,7 +4,7 @@ namespace CombatMaster.GDI
 {
     [System.Serializable]
     [CreateAssetMenu(fileName = "UnderbarrelAttachmentInfo", menuName = "CombatMaster/GDI/UnderbarrelAttachmentInfo")]
-    [Entity(EntityType.Category.Attachment, 3)]
+    [EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.Underbarrel)]
     public class UnderbarrelAttachmentInfo : AttachmentInfo
     {
         public UnderbarrelAttachmentInfo()

@@ -38,7 +38,7 @@ namespace CombatMaster.GDI
 
     	[Token(Token = "0x4000850")]
     	[FieldOffset(Offset = "0x18")]
-    	[EntityTypeRestriction(EntityType.Category.Weapon, IncludeChildren = true)]
+    	[EntityType(EntityType.Category.Weapon, IncludeChildren = true)]
     	public EntityType Weapon;
 
     	[Token(Token = "0x4000851")]

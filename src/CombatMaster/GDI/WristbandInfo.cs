@@ -5,7 +5,7 @@ using UnityEngine;
 namespace CombatMaster.GDI
 {
     [Serializable]
-    [EntityInfo(EntityType.Character, Version = 2)]
+    [EntityType(EntityType.Character, Version = 2)]
     [CreateAssetMenu(fileName = "WristbandInfo", menuName = "CombatMaster/GDI/WristbandInfo")]
     public class WristbandInfo : TypeInfo
     {

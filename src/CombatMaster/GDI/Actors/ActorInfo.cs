@@ -7,7 +7,7 @@ namespace CombatMaster.GDI.Actors
 {
     [Serializable]
     [CreateAssetMenu(fileName = nameof(ActorInfo), menuName = "CombatMaster/GDI/" + nameof(ActorInfo))]
-    [Entity(EntityType.Category.Actors)]
+    [EntityType(EntityType.Category.Actors)]
     public class ActorInfo : TypeInfo
     {
         public int Health;

@@ -7,7 +7,7 @@ using UnityEngine;
 namespace CombatMaster.GDI.Loot
 {
     [Serializable]
-    [Entity(EntityType.Category.Loot, 3)]
+    [EntityType(EntityType.Category.Loot, 3)]
     [CreateAssetMenu(fileName = "BattlePassInfo", menuName = "CombatMaster/GDI/BattlePassInfo", order = 0)]
     public class BattlePassInfo : TypeInfo
     {
@@ -30,13 +30,13 @@ namespace CombatMaster.GDI.Loot
         [Serializable]
         struct OperatorPreviewSettings
         {
-            [Entity(EntityType.Category.Operators, 0)]
+            [EntityType(EntityType.Category.Operators, 0)]
             public EntityType OperatorId;
-            [Entity(EntityType.Category.Weapon)]
+            [EntityType(EntityType.Category.Weapon)]
             public EntityType PrimaryWeaponPreview;
-            [Entity(EntityType.Category.Weapon)]
+            [EntityType(EntityType.Category.Weapon)]
             public EntityType SecondaryWeaponPreview;
-            [Entity(EntityType.Category.Character, 2, hasForce = true)]
+            [EntityType(EntityType.Category.Character, 2, hasForce = true)]
             public EntityType WristbandPreview;
         }
 

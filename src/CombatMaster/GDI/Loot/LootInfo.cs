@@ -6,7 +6,7 @@ using System.Linq;
 namespace CombatMaster.GDI.Loot
 {
     [Serializable]
-    [GdiEntity(EntityType.Category.Loot)]
+    [EntityType(EntityType.Category.Loot)]
     [CreateAssetMenu(fileName = "LootInfo", menuName = "CombatMaster/GDI/LootInfo")]
     public class LootInfo : TypeInfo
     {

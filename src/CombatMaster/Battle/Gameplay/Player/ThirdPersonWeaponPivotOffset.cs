@@ -17,7 +17,7 @@ namespace CombatMaster.Battle.Gameplay.Player
         [System.Serializable]
         public struct WeaponOffset
         {
-            [EntityInfo(EntityType.Category.Weapon)]
+            [EntityType(EntityType.Category.Weapon)]
             public EntityType Weapon;
             public Vector3 Position;
             public Vector3 Rotation;
