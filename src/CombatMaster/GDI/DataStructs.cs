@@ -39,9 +39,9 @@ namespace CombatMaster.GDI
     {
         [Range(1, 99)]
         public ushort RequiredLevel;
-        [EntityType(EntityType.Category.Attachment, 16)]
+        [EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.Receiver)]
         public EntityType ReceiverId;
-        [EntityType(EntityType.Category.Attachment, 17, AllowNone = true)]
+        [EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.ScopeRail, AllowNone = true)]
         public EntityType ScopeRailId;
     }
     [Serializable]
@@ -62,11 +62,11 @@ namespace CombatMaster.GDI
     {
         [Range(1, 99)]
         public ushort RequiredLevel;
-        [EntityType(EntityType.Category.Attachment, 7)]
+        [EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.Stock)]
         public EntityType StockId;
-        [EntityType(EntityType.Category.Attachment, 15, AllowNone = true)]
+        [EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.StockConnector, AllowNone = true)]
         public EntityType ConnectorStockId;
-        [EntityType(EntityType.Category.Attachment, 17, AllowNone = true)]
+        [EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.ScopeRail, AllowNone = true)]
         public EntityType ScopeRailId;
     }
     [Serializable]

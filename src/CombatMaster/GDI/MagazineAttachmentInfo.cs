@@ -7,7 +7,7 @@ namespace CombatMaster.GDI
 {
     [System.Serializable]
     [Il2CppDummyDll.TokenAttribute(Token = "0x2000025")]
-    [EntityType(EntityType.Category.Attachment, 6)]
+    [EntityType(EntityType.Category.Attachment, (byte)AttachmentSlot.Magazine)]
     [CreateAssetMenu(fileName = "MagazineAttachmentInfo", menuName = "CombatMaster/GDI/MagazineAttachmentInfo")]
     public class MagazineAttachmentInfo : AttachmentInfo
     {

@@ -66,60 +66,60 @@ namespace CombatMaster.GDI
 		}
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)16, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Receiver, AllowEmpty = true)]
 		[Header("Attachments")]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _receiverBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)0, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Trigger, AllowEmpty = true)]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _triggerBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)2, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Barrel, AllowEmpty = true)]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _barrelBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)3, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Underbarrel, AllowEmpty = true)]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _underbarrelBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)5, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Grip, AllowEmpty = true)]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _gripBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)9, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Laser, AllowEmpty = true)]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _laserBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)6, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Magazine, AllowEmpty = true)]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _magazineBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)4, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Muzzle, AllowEmpty = true)]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _muzzleBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)1, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Scope, AllowEmpty = true)]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _scopeBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)7, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Stock, AllowEmpty = true)]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _stockBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)15, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.StockConnector, AllowEmpty = true)]
 		private ShootingWeaponBlueprintInfo.AttachmentBlueprintData _stockConnectorBlueprintData;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)11, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Charm, AllowEmpty = true)]
 		private EntityType _charm;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)13, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Reticle, AllowEmpty = true)]
 		private EntityType _reticle;
 
 		[SerializeField]
-		[EntityTypeFilter(EntityType.Category.Attachment, (byte)12, AllowEmpty = true)]
+		[EntityTypeFilter(EntityType.Category.Attachment, (byte)AttachmentSlot.Sticker, AllowEmpty = true)]
 		private EntityType _sticker;
 
 		[SerializeField]

@@ -11,7 +11,7 @@ public class NukeBattlePerkInfoExt : BattlePerksInfoExt
 
 	[Token(Token = "0x400087B")]
 	[FieldOffset(Offset = "0x14")]
-	[EntityTypeFilter(EntityType.Category.Weapon, (byte)7)]
+	[EntityTypeFilter(EntityType.Category.Weapon, (byte)WeaponCategory.Other)]
 	public EntityType NukeTabletId;
 
 	[Token(Token = "0x6000D83")]
