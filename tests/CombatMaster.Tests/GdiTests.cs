@@ -121,7 +121,7 @@ namespace CombatMaster.Tests
             Assert.Equal("loc_camo_type_fade_unlock_condition", CamoType.Fade.GetUnlockConditionKey());
             Assert.Null(CamoType.Woodland.GetUnlockConditionKey());
             Assert.Equal("loc_detail_color_type_chrome", PaintFinish.Chrome.GetLocalizationKey());
-            Assert.Equal("loc_tracer_dragon_breath", TracerColor.DragonBreath.GetTracerResourcePath());
+            Assert.Equal("loc_tracer_dragon_breath", TracerColor.DragonBreath.GetLocalizationKey());
             Assert.Equal("loc_rarity_relic", ItemRarity.Relic.GetLocalizationKey());
         }
     }
