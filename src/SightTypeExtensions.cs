@@ -1,4 +1,4 @@
-public static class UnitKindExtension
+public static class SightTypeExtensions
 {
 	private const string ReflexReticleKey = "loc_reticle_type_reflex";
 
