@@ -43,7 +43,7 @@ namespace CombatMaster.GDI
 
         internal Dictionary<uint, TypeInfo> _infos;
         Dictionary<EntityType.Category, GdInfoSection> _sections;
-        Dictionary<EntityType.Category, byte> hq;
+        Dictionary<EntityType.Category, byte> _bitsSubcategoryByKind;
 
         public static GDInfoRuntime Create(GDInfo source)
         {
@@ -57,7 +57,7 @@ namespace CombatMaster.GDI
                 _actors = source._actors, _perks = source._perks, _attachments = source._attachments, _resources = source._resources,
                 ShowRateAppPeriods = source.ShowRateAppPeriods,
                 _infos = new Dictionary<uint, TypeInfo>(), _sections = new Dictionary<EntityType.Category, GdInfoSection>(),
-                hq = new Dictionary<EntityType.Category, byte>()
+                _bitsSubcategoryByKind = new Dictionary<EntityType.Category, byte>()
             };
             GdInfoSection[] sections = { runtime._operators, runtime._weapons, runtime._loot, runtime._character, runtime._matches,
                 runtime._maps, runtime._actors, runtime._perks, runtime._attachments, runtime._resources };
@@ -66,7 +66,7 @@ namespace CombatMaster.GDI
                 if (section == null)
                     continue;
                 runtime.AddSection(section);
-                runtime.hq[section.Kind] = 8;
+                runtime._bitsSubcategoryByKind[section.Kind] = 8;
                 section.Initialize(runtime);
                 runtime.RegisterInfos(section);
             }
@@ -89,8 +89,8 @@ namespace CombatMaster.GDI
 
         Dictionary<EntityType.Category, byte> BitsSubcategoryByKind
         {
-            get => hq;
-            set => hq = value;
+            get => _bitsSubcategoryByKind;
+            set => _bitsSubcategoryByKind = value;
         }
 
         public MatchesGdInfoSection Matches => _matches;
