@@ -41,29 +41,29 @@ namespace CombatMaster.GDI
 
 public static class XpTokenTypeExtension
 {
-    private const string Key1 = "";
-    private const string Key2 = "";
-    private const string Key3 = "";
-    private const string Key4 = "";
-    private const string Key5 = "";
-    private const string Key6 = "";
-    private const string Key7 = "";
-    private const string Key8 = "";
-    private const string Key9 = "";
+    private const string ProfileNameKey = "";
+    private const string ProfileDescriptionKey = "";
+    private const string ProfileIconKey = "";
+    private const string WeaponNameKey = "";
+    private const string WeaponDescriptionKey = "";
+    private const string WeaponIconKey = "";
+    private const string BattlePassNameKey = "";
+    private const string BattlePassDescriptionKey = "";
+    private const string BattlePassIconKey = "";
 
     public static string GetName(this XpTokenType tokenType)
     {
-    	return tokenType switch { XpTokenType.Profile => Key1, XpTokenType.Weapon => Key4, XpTokenType.BattlePass => Key7, _ => null };
+    	return tokenType switch { XpTokenType.Profile => ProfileNameKey, XpTokenType.Weapon => WeaponNameKey, XpTokenType.BattlePass => BattlePassNameKey, _ => null };
     }
 
     public static string GetDescription(this XpTokenType tokenType)
     {
-    	return tokenType switch { XpTokenType.Profile => Key2, XpTokenType.Weapon => Key5, XpTokenType.BattlePass => Key8, _ => null };
+    	return tokenType switch { XpTokenType.Profile => ProfileDescriptionKey, XpTokenType.Weapon => WeaponDescriptionKey, XpTokenType.BattlePass => BattlePassDescriptionKey, _ => null };
     }
 
     public static string GetIcon(this XpTokenType tokenType)
     {
-    	return tokenType switch { XpTokenType.Profile => Key3, XpTokenType.Weapon => Key6, XpTokenType.BattlePass => Key9, _ => null };
+    	return tokenType switch { XpTokenType.Profile => ProfileIconKey, XpTokenType.Weapon => WeaponIconKey, XpTokenType.BattlePass => BattlePassIconKey, _ => null };
     }
 }
 
