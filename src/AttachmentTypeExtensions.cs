@@ -51,7 +51,6 @@ public static class AttachmentTypeExtensions
 	public static int GetOrder(this AttachmentSlot type)
 	{
 		// the order the keys are listed in; a stock connector goes with the stock
-		int result = type == AttachmentSlot.StockConnector ? (int)AttachmentSlot.Stock : (int)type;
-		return result;
+		return type == AttachmentSlot.StockConnector ? (int)AttachmentSlot.Stock : (int)type;
 	}
 }

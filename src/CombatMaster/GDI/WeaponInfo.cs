@@ -347,15 +347,15 @@ namespace CombatMaster.GDI
         public override void InitWithGDInfo(GDInfoRuntime info)
         {
             var result = info.Weapons[ID];
-            Rarity = (ItemRarity)result.Rarity;
+            Rarity = result.Rarity;
             IsSecret = result.HasFlag(WeaponFlags.IsSecret);
             IsComingSoon = result.HasFlag(WeaponFlags.IsComingSoon);
             IsLockEquip = result.HasFlag(WeaponFlags.IsLockEquip);
             IsForceEquip = result.HasFlag(WeaponFlags.IsForceEquip);
             LevelLock = result.LevelLock;
             SubCategoryExtension = result.SubCategoryExtension;
-            ArsenalCategory = (WeaponCategory)result.ArsenalCategory;
-            LoadoutSlotType = (LoadoutSlot)result.LoadoutSlotType;
+            ArsenalCategory = result.ArsenalCategory;
+            LoadoutSlotType = result.LoadoutSlotType;
             WeaponPivot = result.WeaponPivot;
             Damage = result.Damage;
             DamageHeadMultiplier = result.DamageHeadMultiplier;
@@ -383,7 +383,7 @@ namespace CombatMaster.GDI
             UseType = result.UseType;
             UseTypeExtension = result.UseTypeExtension;
             AmmoAmount = result.AmmoAmount;
-            CrosshairType = (WeaponHandPoseType)result.CrosshairType;
+            CrosshairType = result.CrosshairType;
             CrosshairSize = result.CrosshairSize;
             CustomOperatorCameraOffset = result.CustomOperatorCameraOffset;
             CustomOperatorPreviewAnimRotate = result.CustomOperatorPreviewAnimRotate;
