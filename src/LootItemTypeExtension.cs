@@ -51,7 +51,7 @@ public static class LootItemTypeExtension
     private static LootItem Randomize(Dictionary<EntityType, int> table, LootItem baseLoot)
     {
         var sum = 0;
-        var orderC = 0;
+        var unlockedCount = 0;
         var info = new List<EntityType>();
         
         foreach (var i in table)
@@ -61,13 +61,13 @@ public static class LootItemTypeExtension
             
             sum += i.Value;
             info.Add(i.Key);
-            orderC++;
+            unlockedCount++;
         }
         
-        var cell = UnityEngine.Random.Range(0, sum);
-        for (var i = 0; i < orderC; i++)
+        var roll = UnityEngine.Random.Range(0, sum);
+        for (var i = 0; i < unlockedCount; i++)
         {
-            if (cell < table[info[i]])
+            if (roll < table[info[i]])
             {
                 switch (info[i])
                 {
@@ -117,7 +117,7 @@ public static class LootItemTypeExtension
                 break;
             }
 
-            cell -= table[info[i]];
+            roll -= table[info[i]];
         }
 
         return baseLoot;
