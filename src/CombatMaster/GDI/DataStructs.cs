@@ -108,23 +108,3 @@ namespace CombatMaster.GDI
         public float ZoneCloseSpeed;
     }
 }
-namespace CombatMaster.GDI.Actors
-{
-    [Serializable]
-    public struct WeaponBoxWeight
-    {
-        [EntityType(EntityType.Category.Actors, 2)]
-        public EntityType WeaponBoxId;
-        [Range(0, 100)]
-        public int Weight;
-    }
-}
-namespace CombatMaster.GDI.Loot
-{
-    [Serializable]
-    public struct StoreKey
-    {
-        public string ProductId;
-        public string SteamId;
-    }
-}

@@ -1,0 +1,11 @@
+using System;
+
+namespace CombatMaster.GDI.Loot
+{
+    [Serializable]
+    public struct StoreKey
+    {
+        public string ProductId;
+        public string SteamId;
+    }
+}
