@@ -125,7 +125,7 @@ namespace CombatMaster.View.Binders
 
         }
 
-        protected override void Bind(bool init)
+        protected override void Bind(bool unbind)
         {
             _entityTypeExpression = () => default;
             

@@ -33,7 +33,7 @@ namespace CombatMaster.View.Binders
         public EnhancedScrollerCellView cellViewPrefab => _prefab;
 
         #region ABinder implementation
-        protected override void Bind(bool reverse)
+        protected override void Bind(bool unbind)
         {
             _collectionGetter = My.Getter<Collection>(transform);
             SetupGetters(_collectionGetter);

@@ -25,7 +25,7 @@ namespace CombatMaster.View.Binders
         }
         #endregion
 
-        protected override void Bind(bool force)
+        protected override void Bind(bool unbind)
         {
         }
     }

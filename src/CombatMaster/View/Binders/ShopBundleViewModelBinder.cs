@@ -17,7 +17,7 @@ namespace CombatMaster.View.Binders
 
         private void Awake() { }
 
-        protected override void Bind(bool bind)
+        protected override void Bind(bool unbind)
         {
             _valueGetter = My.Getter<EntityType>(transform);
             SetupGetters(_valueGetter);

@@ -43,7 +43,7 @@ namespace CombatMaster.View.UI
 			return default(bool);
 		}
 
-		protected override void Show(bool immediate)
+		protected override void Show(bool fromHistory)
 		{
 			_gameModeState = BoltNetwork.SessionToken as IDSGameModeDataState;
 			RefreshAll();
