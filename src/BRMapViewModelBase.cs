@@ -37,7 +37,7 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
    protected BRGameModeSystem _brGameModeSystem;
    protected IBRGameModeDataState _brGameModeDataState;
    protected Rect _holderRect;
-   protected List<OtherPlayerData> _playerTd = new List<OtherPlayerData>();
+   protected List<OtherPlayerData> _otherPlayers = new List<OtherPlayerData>();
    protected ObjectPool<RectTransform> _otherPlayerIcons;
    protected LoadoutDropData _loadoutDropData;
    protected List<RectTransform> _loadoutDropsIcons = new List<RectTransform>();
@@ -54,7 +54,7 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
       _brGameModeSystem = brGameMode;
       _brGameModeDataState = brGameMode.State;
       _holderRect = MapHolder.rect;
-      _otherPlayerIcons = new ObjectPool<RectTransform>(_SpawnObject, icon => icon.gameObject.SetActive(true), icon => icon.gameObject.SetActive(false));
+      _otherPlayerIcons = new ObjectPool<RectTransform>(CreateOtherPlayerIcon, icon => icon.gameObject.SetActive(true), icon => icon.gameObject.SetActive(false));
    }
 
    protected virtual void Update()
@@ -84,23 +84,23 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
    {
    }
 
-   private void HandleLoadoutDropDestroyed(ActorLoadoutDrop ld)
+   private void HandleLoadoutDropDestroyed(ActorLoadoutDrop drop)
    {
       Destroy(_loadoutDropsIcons[^1].gameObject);
       _loadoutDropsIcons.RemoveAt(_loadoutDropsIcons.Count - 1);
    }
 
-   private void HandleLoadoutDropJustSpawned(ActorLoadoutDrop ld)
+   private void HandleLoadoutDropJustSpawned(ActorLoadoutDrop drop)
    {
       var icon = (RectTransform)Instantiate(LoadoutDropPrefab, LoadoutDropsParent).transform;
       icon.gameObject.SetActive(true);
       _loadoutDropsIcons.Add(icon);
-      _loadoutDropData = new LoadoutDropData { Root = ld, UI = icon };
+      _loadoutDropData = new LoadoutDropData { Root = drop, UI = icon };
    }
 
    private void HandlePlayersChanged()
    {
-      _playerTd.RemoveAll(data =>
+      _otherPlayers.RemoveAll(data =>
       {
          if (data.IsValid && !data.IsDead)
             return false;
@@ -109,9 +109,9 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
          return true;
       });
       foreach (var player in NetworkPlayerManager.Singleton.NetworkPlayers)
-         if (!player.IsDead && !_playerTd.Exists(data => data.Root == player))
-            _playerTd.Add(new OtherPlayerData { Root = player, UI = _otherPlayerIcons.Get() });
-      foreach (var data in _playerTd)
+         if (!player.IsDead && !_otherPlayers.Exists(data => data.Root == player))
+            _otherPlayers.Add(new OtherPlayerData { Root = player, UI = _otherPlayerIcons.Get() });
+      foreach (var data in _otherPlayers)
          data.UI.anchoredPosition = ConvertMapPosToAnchoredUIPosition(data.Root.transform.position);
    }
 
@@ -149,10 +149,10 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
    {
    }
 
-   private void HandlePostEnum(BRZoneData data, RectTransform parent)
+   private void PlaceZone(BRZoneData zone, RectTransform zoneRect)
    {
-      parent.anchoredPosition = ConvertMapPosToAnchoredUIPosition(new Vector3(data.Center.x, 0f, data.Center.y));
-      parent.sizeDelta = Vector2.one * (2f * data.Radius * _holderRect.width / _matchInfo.MapSize);
+      zoneRect.anchoredPosition = ConvertMapPosToAnchoredUIPosition(new Vector3(zone.Center.x, 0f, zone.Center.y));
+      zoneRect.sizeDelta = Vector2.one * (2f * zone.Radius * _holderRect.width / _matchInfo.MapSize);
    }
 
    protected virtual void HandleZoneStateNameChanged()
@@ -161,8 +161,8 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
 
    protected virtual void HandleZoneDataChanged()
    {
-      HandlePostEnum(_brGameModeSystem.CurrentZone, OuterZone);
-      HandlePostEnum(_brGameModeSystem.NextZone, InnerZone);
+      PlaceZone(_brGameModeSystem.CurrentZone, OuterZone);
+      PlaceZone(_brGameModeSystem.NextZone, InnerZone);
    }
 
    protected virtual void HandleHelicopterPathDataChanged()
@@ -197,7 +197,7 @@ public abstract class  BRMapViewModelBase  : APropertyBindableBehaviour
       return new Vector2(mapPos.x, mapPos.z) * (_holderRect.width / _matchInfo.MapSize);
    }
 
-   private RectTransform _SpawnObject()
+   private RectTransform CreateOtherPlayerIcon()
    {
       return (RectTransform)Instantiate(OtherPlayerPrefab, OtherPlayersParent).transform;
    }
