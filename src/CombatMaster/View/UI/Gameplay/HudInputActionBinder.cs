@@ -21,7 +21,7 @@ namespace CombatMaster.View.UI.Gameplay
         [SerializeField] private bool _tintColor;
 
         private RectTransform _rectTransform;
-        private bool? _lastInputHover;
+        private bool? _lastPressed;
 
         private void CacheComponents()
         {
@@ -80,14 +80,14 @@ namespace CombatMaster.View.UI.Gameplay
                         MouseButton.Left => mouse.leftButton, MouseButton.Right => mouse.rightButton, MouseButton.Middle => mouse.middleButton,
                         MouseButton.Forward => mouse.forwardButton, _ => mouse.backButton
                     }).isPressed);
-            if (pressed != (_lastInputHover ?? false))
+            if (pressed != (_lastPressed ?? false))
             {
                 if (pressed)
                     PressAction();
                 else
                     ReleaseAction();
             }
-            _lastInputHover = pressed;
+            _lastPressed = pressed;
             RefreshPrompt();
         }
 

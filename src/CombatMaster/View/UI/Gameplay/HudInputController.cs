@@ -430,19 +430,19 @@ namespace CombatMaster.View.UI.Gameplay
 			
 			offset = IsOrientationPortrait && YandexGamesManager.InitialGamepadInputEnabled ? new Vector3(-120f, -110f, 0f) : offset;
 			
-			if (buttonRect is RectTransform rect1)
+			if (buttonRect is RectTransform rect)
 			{
 				switch (clampButtonType)
 				{
 					case ClampButtonType.Center:
-						rect1.localPosition = IsOrientationPortrait ? offset : -offset * 2;
+						rect.localPosition = IsOrientationPortrait ? offset : -offset * 2;
 						break;
 					
 					case ClampButtonType.RightRect:
 						_clampX = SafeAreaController.SafeAreaButtonsOffset * YandexGamesManager.AspectConverter;
 						_clampY = IsOrientationPortrait ? 0f : 250f;
 						_clampY = SafeAreaController.CachedIsPortrait ? SafeAreaController.Bottom * 2 : _clampY;
-						rect1.localPosition = new Vector3(halfScreenWidth - _clampX, halfScreenHeight - _clampY, 0.0f);
+						rect.localPosition = new Vector3(halfScreenWidth - _clampX, halfScreenHeight - _clampY, 0.0f);
 						break;
 					
 					case ClampButtonType.PositionRightRect:
@@ -450,20 +450,20 @@ namespace CombatMaster.View.UI.Gameplay
 						_clampY = IsOrientationPortrait ? 0f : 250f;
 						_clampY = SafeAreaController.CachedIsPortrait ? SafeAreaController.Bottom * 2 : _clampY;
 						_clampY = IsOrientationPortrait && YandexGamesManager.InitialGamepadInputEnabled ? 160f : _clampY;
-						rect1.localPosition = new Vector3(halfScreenWidth - _clampX, halfScreenHeight - _clampY, 0.0f);
+						rect.localPosition = new Vector3(halfScreenWidth - _clampX, halfScreenHeight - _clampY, 0.0f);
 						break;
 					
 					case ClampButtonType.PositionAltRightRect:
 						_clampX = 0f;
 						_clampY = IsOrientationPortrait ? 200f : 250f;
 						_clampY = SafeAreaController.CachedIsPortrait ? SafeAreaController.Bottom * 2 : _clampY;
-						rect1.localPosition = new Vector3(halfScreenWidth - _clampX, halfScreenHeight - _clampY, 0.0f);
+						rect.localPosition = new Vector3(halfScreenWidth - _clampX, halfScreenHeight - _clampY, 0.0f);
 						break;
 
 					default:
-						rect1.anchorMin = new Vector2(.5f, .5f);
-						rect1.anchorMax = new Vector2(.5f, .5f);
-						rect1.pivot = new Vector2(.5f, .5f);
+						rect.anchorMin = new Vector2(.5f, .5f);
+						rect.anchorMax = new Vector2(.5f, .5f);
+						rect.pivot = new Vector2(.5f, .5f);
 						
 						_clampX = clampButtonType switch
 						{
@@ -490,7 +490,7 @@ namespace CombatMaster.View.UI.Gameplay
 						
 						_clampY = SafeAreaController.CachedIsPortrait ? SafeAreaController.Bottom * 2 + offset.y : _clampY;
 
-						rect1.localPosition = new Vector3(halfScreenWidth - _clampX, halfScreenHeight - _clampY, 0.0f);
+						rect.localPosition = new Vector3(halfScreenWidth - _clampX, halfScreenHeight - _clampY, 0.0f);
 						break;
 				}
 			}
@@ -551,14 +551,12 @@ namespace CombatMaster.View.UI.Gameplay
 				LethalWeaponIconState = WeaponInventoryType.Vertical;
 			}
 
-			ActorPlayerWeapon icon = activeWeapon;
-
-			if (icon != null)
+			if (activeWeapon != null)
 			{
-				_lastLethalWeaponSprite = icon.InventoryIcon;
-				LethalWeaponIcon = icon.InventoryIcon;
-				LethalWeaponScale = CastLethalWeaponScale(icon.InventoryScale);
-				LethalWeaponRotation = Quaternion.Euler(0.0f, icon.InventoryRotation.y, 0.0f);
+				_lastLethalWeaponSprite = activeWeapon.InventoryIcon;
+				LethalWeaponIcon = activeWeapon.InventoryIcon;
+				LethalWeaponScale = CastLethalWeaponScale(activeWeapon.InventoryScale);
+				LethalWeaponRotation = Quaternion.Euler(0.0f, activeWeapon.InventoryRotation.y, 0.0f);
 			}
 			else
 			{

@@ -11,7 +11,7 @@ namespace CombatMaster.View.UI.Gameplay
         [SerializeField] private TextMeshProUGUI _enemyTeamText;
         [SerializeField] private AudioItem _announceSound;
 
-        public void AnnouceAliveTo(ePlayerTeam team, int aliveCount)
+        public void AnnounceAliveTo(ePlayerTeam team, int aliveCount)
         {
             (team == ePlayerTeam.Player ? _playerTeamText : _enemyTeamText).text = $"{aliveCount} ALIVE";
             if (_announceSound)

@@ -19,7 +19,7 @@ namespace CombatMaster.View.UI.Gameplay
 
         private int playerTeamAliveCount;
         private int enemyTeamAliveCount;
-        private float g_maxRemainingPlantTime;
+        private float _maxRemainingPlantTime;
         [Bindable]
         private int PlayerTeamAliveCount { get { return playerTeamAliveCount; } set { playerTeamAliveCount = value; } }
 
@@ -45,9 +45,9 @@ namespace CombatMaster.View.UI.Gameplay
         [Bindable]
         float RoundTimeLeftPercent {
             get {
-                if (g_maxRemainingPlantTime <= 0f)
+                if (_maxRemainingPlantTime <= 0f)
                     return 0f;
-                return (float)RoundTimeLeft.TotalSeconds / g_maxRemainingPlantTime;
+                return (float)RoundTimeLeft.TotalSeconds / _maxRemainingPlantTime;
             }
         }
 
@@ -89,7 +89,7 @@ namespace CombatMaster.View.UI.Gameplay
                 return;
 
             _sndMatchInfoExt = _sndGameModeSys.MatchInfoExt;
-            g_maxRemainingPlantTime = _sndMatchInfoExt.BombExplosionTime;
+            _maxRemainingPlantTime = _sndMatchInfoExt.BombExplosionTime;
             _sndGameModeSys.Model.FieldChanged += _OnModelChanged;
             _OnModelChanged();
         }
@@ -121,11 +121,11 @@ namespace CombatMaster.View.UI.Gameplay
             {
                 if (playerPrevTeamAliveCount > playerTeamAliveCount) {
                     playerPrevTeamAliveCount--;
-                    _sndAnnounceAlives.AnnouceAliveTo(ePlayerTeam.Player, playerPrevTeamAliveCount);
+                    _sndAnnounceAlives.AnnounceAliveTo(ePlayerTeam.Player, playerPrevTeamAliveCount);
                 }
                 if (enemyPrevTeamAliveCount > enemyTeamAliveCount) {
                     enemyPrevTeamAliveCount--;
-                    _sndAnnounceAlives.AnnouceAliveTo(ePlayerTeam.Enemy, enemyPrevTeamAliveCount);
+                    _sndAnnounceAlives.AnnounceAliveTo(ePlayerTeam.Enemy, enemyPrevTeamAliveCount);
                 }
                 await UniTask.Delay(TimeSpan.FromSeconds(1.0f));
             }

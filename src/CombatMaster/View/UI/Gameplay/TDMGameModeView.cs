@@ -61,10 +61,10 @@ namespace CombatMaster.View.UI.Gameplay
 		[Callable]
 		private void ButtonScoreboard(bool state)
 		{
-			Set_IsScoreboardActive(state);
+			SetIsScoreboardActive(state);
 		}
 
-		private void Set_IsScoreboardActive(bool value)
+		private void SetIsScoreboardActive(bool value)
 		{
 			IsScoreboardActive = value;
 			NotifyPropertyChanged(nameof(IsScoreboardActive));
