@@ -62,10 +62,10 @@ namespace CombatMaster.View.Binders
 				return;
 			}
 			Transform transform = eventSystem.transform;
-			Selectable selectable2 = transform.GetComponentsInChildren<Selectable>().FirstOrDefault<Selectable>();
-			if (selectable2 != null)
+			Selectable firstSelectable = transform.GetComponentsInChildren<Selectable>().FirstOrDefault<Selectable>();
+			if (firstSelectable != null)
 			{
-				eventSystem.SetSelectedGameObject(selectable2.gameObject);
+				eventSystem.SetSelectedGameObject(firstSelectable.gameObject);
 				return;
 			}
 			eventSystem.SetSelectedGameObject(null);

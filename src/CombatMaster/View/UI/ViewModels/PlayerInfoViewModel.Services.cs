@@ -23,8 +23,8 @@ namespace CombatMaster.View.UI.ViewModels
         private DoubleXpContainer DoubleXp(XpTokenType type) => Profile.GetDoubleXp(type);
 
         // A token started a double XP: its timer and the tokens held change.
-        private void TokenContainerOnOnChange() => OnPropertyChanged();
+        private void OnXpBoostTriggered() => OnPropertyChanged();
 
-        private void OnDisable() => _localProfileController.OnXpBoostTrigger -= TokenContainerOnOnChange;
+        private void OnDisable() => _localProfileController.OnXpBoostTrigger -= OnXpBoostTriggered;
     }
 }

@@ -135,7 +135,7 @@ namespace CombatMaster.View.UI.ViewModels
             if (_autoSetupLocalProfile)
                 Setup(_localProfileController.Profile.Sure());
 
-            _localProfileController.OnXpBoostTrigger += TokenContainerOnOnChange;
+            _localProfileController.OnXpBoostTrigger += OnXpBoostTriggered;
             OnPropertyChanged();
         }
 

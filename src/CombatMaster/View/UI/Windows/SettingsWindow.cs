@@ -140,7 +140,7 @@ namespace CombatMaster.View.UI.Windows
             Screen.SetResolution(resolution.width, resolution.height, Screen.fullScreenMode);
         }
 
-        public async UniTask Rebind_DisplayAnnauncer(string text, string subText, string topText)
+        public async UniTask Rebind_DisplayAnnouncer(string text, string subText, string topText)
         {
 
         }
