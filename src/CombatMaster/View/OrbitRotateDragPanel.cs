@@ -125,7 +125,6 @@ namespace CombatMaster.View
                 _orbitTransform.localRotation = Quaternion.Euler(x, currentRot.y, y);
             }
         }
-            // copy-only patch (issue 7 needs these of issue 6's panel)
         public bool IsAutoRotating { get; private set; }
         public bool DraggingX => _isDragging;
         public bool DraggingY => _isDragging;
