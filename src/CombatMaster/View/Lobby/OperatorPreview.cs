@@ -216,35 +216,35 @@ namespace CombatMaster.View.Lobby
             {
                 case EntityType.RODDefault:
                 {
-                    var Fake_Artillery_0 = operatorView.PrimaryWeapon.transform;
-                    Fake_Artillery_0.localPosition = new Vector3(-1.4f, 0, -0.3f);
-                    Fake_Artillery_0.localRotation = new Quaternion(-0.6337239f, 0.2991385f, 0.6337239f, 0.2991385f);
+                    var primary = operatorView.PrimaryWeapon.transform;
+                    primary.localPosition = new Vector3(-1.4f, 0, -0.3f);
+                    primary.localRotation = new Quaternion(-0.6337239f, 0.2991385f, 0.6337239f, 0.2991385f);
 
                     break;
                 }
                 case EntityType.AutomaticRifleDefault:
                 {
-                    var Fake_Weapon_0 = operatorView.PrimaryWeapon.transform;
-                    Fake_Weapon_0.localPosition = new Vector3(0.12f, -2.75f, 1.294f);
-                    Fake_Weapon_0.localRotation =
+                    var primary = operatorView.PrimaryWeapon.transform;
+                    primary.localPosition = new Vector3(0.12f, -2.75f, 1.294f);
+                    primary.localRotation =
                         new Quaternion(-0.5490667f, 2.619503E-07f, 6.700936E-08f, 0.8357341f);
 
-                        var Fake_Weapon_1 = operatorView.SecondaryWeapon.transform;
-                    Fake_Weapon_1.localPosition = new Vector3(0.2f, -7.5f, 0.805f);
-                    Fake_Weapon_1.localRotation =
+                        var secondary = operatorView.SecondaryWeapon.transform;
+                    secondary.localPosition = new Vector3(0.2f, -7.5f, 0.805f);
+                    secondary.localRotation =
                         new Quaternion(0.07823356f, 3.417162E-07f, 2.680442E-08f, 0.996938f);
 
-                    var Fake_Weapon_2 = operatorView.RightWeapon.transform;
-                    Fake_Weapon_2.localPosition = new Vector3(5.768f, 0.447f, -2.251f);
-                    Fake_Weapon_2.localRotation = new Quaternion(-0.2007282f, 0.685357f, -0.685357f, 0.2007282f);
+                    var right = operatorView.RightWeapon.transform;
+                    right.localPosition = new Vector3(5.768f, 0.447f, -2.251f);
+                    right.localRotation = new Quaternion(-0.2007282f, 0.685357f, -0.685357f, 0.2007282f);
 
-                    var Fake_Weapon_3 = operatorView.LeftWeapon.transform;
-                    Fake_Weapon_3.localPosition = new Vector3(9.262f, 6.657f, 0.737f);
-                    Fake_Weapon_3.localRotation = new Quaternion(-9.842243E-08f, 0.7071068f, -0.7071068f, 1.778211E-07f);
+                    var left = operatorView.LeftWeapon.transform;
+                    left.localPosition = new Vector3(9.262f, 6.657f, 0.737f);
+                    left.localRotation = new Quaternion(-9.842243E-08f, 0.7071068f, -0.7071068f, 1.778211E-07f);
 
-                    var Fake_Weapon_4 = operatorView.CentralWeapon.transform;
-                    Fake_Weapon_4.localPosition = new Vector3(6.423f, -0.399f, 1.145f);
-                    Fake_Weapon_4.localRotation =
+                    var central = operatorView.CentralWeapon.transform;
+                    central.localPosition = new Vector3(6.423f, -0.399f, 1.145f);
+                    central.localRotation =
                         new Quaternion(5.093607E-08f, 1.332521E-06f, 2.37135E-07f, 1.332333E-06f);
 
                     break;
@@ -284,17 +284,17 @@ namespace CombatMaster.View.Lobby
             {
                 case EntityType.RODDefault:
                 {
-                    var Fake_Weapon = operatorView.SecondaryWeapon.transform;
-                    Fake_Weapon.localPosition = new Vector3(-0.74f, 0.995f, -0.145f);
-                    Fake_Weapon.localRotation =
+                    var secondary = operatorView.SecondaryWeapon.transform;
+                    secondary.localPosition = new Vector3(-0.74f, 0.995f, -0.145f);
+                    secondary.localRotation =
                         new Quaternion(2.731351E-06f, -3.673693E-06f, -4.401391E-07f, 1f);
                     break;
                 }
                 case EntityType.AutomaticRifleDefault:
                 {
-                    var Fake_Weapon = operatorView.SecondaryWeapon.transform;
-                    Fake_Weapon.localPosition = new Vector3(0.2f, -7.5f, 0.805f);
-                    Fake_Weapon.localRotation =
+                    var secondary = operatorView.SecondaryWeapon.transform;
+                    secondary.localPosition = new Vector3(0.2f, -7.5f, 0.805f);
+                    secondary.localRotation =
                         new Quaternion(0.07823356f, 3.417162E-07f, 2.680442E-08f, 0.996938f);
                     break;
                 }
