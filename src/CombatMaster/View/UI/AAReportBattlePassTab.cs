@@ -93,9 +93,7 @@ namespace CombatMaster.View.UI
 
 		private bool HasInfinityLevels()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return default(bool);
 		}
 
 		private BattlePassData ShownBattlePassData
@@ -136,9 +134,7 @@ namespace CombatMaster.View.UI
 
 		private bool IsDoubleXpActive()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return default(bool);
 		}
 
 		[Bindable]
@@ -155,9 +151,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return default(bool);
 			}
 			set
 			{
@@ -198,9 +192,7 @@ namespace CombatMaster.View.UI
 
 		private bool GetLevelUpped()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return default(bool);
 		}
 
 		private void SetLevelUpPlayingFlag(bool value)
@@ -215,9 +207,7 @@ namespace CombatMaster.View.UI
 
 		private uint GetTargetLevel()
 		{
-			uint b;
-			b = default(uint);
-			return b;
+			return default(uint);
 		}
 
 		public void ShowWithSelection(EntityType selectedLootId = default, bool animated = false, bool instant = false)
@@ -236,9 +226,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return default(bool);
 			}
 			set
 			{
@@ -288,9 +276,7 @@ namespace CombatMaster.View.UI
 
 		private bool IsInfinity()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return default(bool);
 		}
 
 		[Bindable]
@@ -307,9 +293,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return default(bool);
 			}
 			set
 			{
@@ -321,9 +305,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return default(bool);
 			}
 		}
 
@@ -353,9 +335,7 @@ namespace CombatMaster.View.UI
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return default(bool);
 			}
 		}
 
@@ -414,9 +394,7 @@ namespace CombatMaster.View.UI
 
 		private bool GetDoubleXpEnabled()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return default(bool);
 		}
 
 		private void ScrollToCurrentLevel(float delay = 0f)
@@ -429,9 +407,7 @@ namespace CombatMaster.View.UI
 
 		private bool GetAnimatedState()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return default(bool);
 		}
 	}
 }

@@ -88,9 +88,7 @@ namespace CombatMaster.View.UI.Lobby
 
         private ChatChannel GetChannel()
         {
-            ChatChannel b;
-            b = default;
-            return b;
+            return default;
         }
 
         private void OnGlobalCellCreated(
@@ -103,9 +101,7 @@ namespace CombatMaster.View.UI.Lobby
 
         private bool HasUnreadMessages(ChatChannel channel)
         {
-            bool result;
-            result = default;
-            return result;
+            return default;
         }
 
         [Bindable]
@@ -137,9 +133,7 @@ namespace CombatMaster.View.UI.Lobby
         {
             get
             {
-                bool result;
-                result = default;
-                return result;
+                return default;
             }
             set { }
         }
@@ -164,9 +158,7 @@ namespace CombatMaster.View.UI.Lobby
         {
             get
             {
-                float result;
-                result = default;
-                return result;
+                return default;
             }
         }
 
@@ -202,9 +194,7 @@ namespace CombatMaster.View.UI.Lobby
 
         private float GetMessageListHeight()
         {
-            float result;
-            result = default;
-            return result;
+            return default;
         }
 
         [Bindable]
@@ -215,23 +205,17 @@ namespace CombatMaster.View.UI.Lobby
 
         private ChatChannel GetSelectedChannel()
         {
-            ChatChannel b;
-            b = default;
-            return b;
+            return default;
         }
 
         private bool GetIsMessageListVisible()
         {
-            bool result;
-            result = default;
-            return result;
+            return default;
         }
 
         private float GetTargetMessageListHeight()
         {
-            float result;
-            result = default;
-            return result;
+            return default;
         }
 
         private void OnWindowOpened(UIWindow window)
@@ -262,9 +246,7 @@ namespace CombatMaster.View.UI.Lobby
         {
             get
             {
-                bool result;
-                result = default;
-                return result;
+                return default;
             }
         }
 
@@ -281,9 +263,7 @@ namespace CombatMaster.View.UI.Lobby
         {
             get
             {
-                bool result;
-                result = default;
-                return result;
+                return default;
             }
         }
 
@@ -296,9 +276,7 @@ namespace CombatMaster.View.UI.Lobby
 
         private bool IsChannelUnread(ChatChannel channel)
         {
-            bool result;
-            result = default;
-            return result;
+            return default;
         }
 
         public void Collapse() { }
