@@ -178,14 +178,12 @@ public class GulagViewModel : APropertyBindableBehaviour
 	private int GetPlayerRoundsUntilDuel()
 	{
 		// the local player waiting first or second fights next (1), third or fourth after that (2); not waiting: 0
-		int result = _gulag == null ? 0 : (_gulag.Queue.FindIndex(player => player.IsLocal) + 2) / 2;
-		return result;
+		return _gulag == null ? 0 : (_gulag.Queue.FindIndex(player => player.IsLocal) + 2) / 2;
 	}
 
 	private bool GetIsNewGulagMatch()
 	{
-		bool result = default(bool);
-		return result;
+		return default(bool);
 	}
 
 	private void SetShowDuelCountDown(bool value)
@@ -198,8 +196,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private bool GetIsGulagActive()
 	{
-		bool result = _gulag != null && (_gulag.CurrentDuel != null || _gulag.Queue.Count > 0);
-		return result;
+		return _gulag != null && (_gulag.CurrentDuel != null || _gulag.Queue.Count > 0);
 	}
 
 	private void SetPlayerInGulagDuel(bool value)
@@ -213,8 +210,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private bool GetIsOvertimeDuel()
 	{
-		bool result = _gulag?.CurrentDuel?.IsOvertime ?? false;
-		return result;
+		return _gulag?.CurrentDuel?.IsOvertime ?? false;
 	}
 
 	private void SubscribeToGulag()
@@ -236,8 +232,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private bool GetIsCurrentDuelActive()
 	{
-		bool result = _gulag?.CurrentDuel != null;
-		return result;
+		return _gulag?.CurrentDuel != null;
 	}
 
 	private void UpdateDuelPlayers()
@@ -253,8 +248,7 @@ public class GulagViewModel : APropertyBindableBehaviour
 	private bool GetIsPlayerInGulagDuel()
 	{
 		var duel = _gulag?.CurrentDuel;
-		bool result = duel != null && (duel.PlayerA.IsLocal || duel.PlayerB.IsLocal);
-		return result;
+		return duel != null && (duel.PlayerA.IsLocal || duel.PlayerB.IsLocal);
 	}
 
 	private void OnPlayerEnteredGulag(GulagDuel duel)
@@ -269,14 +263,12 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private bool GetHasNextDuel()
 	{
-		bool result = _gulag != null && _gulag.Queue.Count >= 2;
-		return result;
+		return _gulag != null && _gulag.Queue.Count >= 2;
 	}
 
 	private int GetPlayersInGulag()
 	{
-		int result = _gulag == null ? 0 : _gulag.Queue.Count + (_gulag.CurrentDuel != null ? 2 : 0);
-		return result;
+		return _gulag == null ? 0 : _gulag.Queue.Count + (_gulag.CurrentDuel != null ? 2 : 0);
 	}
 
 	private void SetDuelOvertimePercent(float value)
@@ -293,13 +285,11 @@ public class GulagViewModel : APropertyBindableBehaviour
 
 	private TimeSpan GetDuelTimeRemaining()
 	{
-		TimeSpan result = default(TimeSpan);
-		return result;
+		return default(TimeSpan);
 	}
 
 	private bool GetIsOvertime()
 	{
-		bool result = default(bool);
-		return result;
+		return default(bool);
 	}
 }

@@ -34,15 +34,13 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetDefaultTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 
 	[Bindable]
@@ -65,8 +63,7 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetRoundTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 
 	private void OnRoundStarted()
@@ -80,15 +77,13 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetMatchTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetNextRoundTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 
 	private void OnMatchEnded()
@@ -104,15 +99,13 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetMatchEndTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	private bool HasSpectatedPlayer()
 	{
-		bool result = default(bool);
-		return result;
+		return default(bool);
 	}
 
 	private void OnPlayerChanged()
@@ -128,15 +121,13 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetCurrentTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	private bool IsRoundRunning()
 	{
-		bool result = default(bool);
-		return result;
+		return default(bool);
 	}
 
 	private void RefreshViewModels()
@@ -195,8 +186,7 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	[System.Runtime.CompilerServices.SpecialName]
 	private bool CanChangeSpectatorPlayer()
 	{
-		bool result = default(bool);
-		return result;
+		return default(bool);
 	}
 
 	[Bindable]
@@ -211,15 +201,13 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetIdleTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	private bool IsMatchFinished()
 	{
-		bool result = default(bool);
-		return result;
+		return default(bool);
 	}
 
 	[Bindable]
@@ -236,22 +224,19 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetRoundEndTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	private bool IsSpectating()
 	{
-		bool result = default(bool);
-		return result;
+		return default(bool);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetWaitingTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 
 	private void OnBattleStateChanged()
@@ -265,14 +250,12 @@ public class SpectatorPlayerView : APropertyBindableBehaviour
 	[System.Runtime.CompilerServices.SpecialName]
 	private bool IsSpectatedPlayerAlive()
 	{
-		bool result = default(bool);
-		return result;
+		return default(bool);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	private SpectatorTip GetSpectatorTipType()
 	{
-		SpectatorTip result = default(SpectatorTip);
-		return result;
+		return default(SpectatorTip);
 	}
 }
