@@ -25,6 +25,6 @@ namespace CombatMaster.View.UI.ViewModels
         }
 
         // The emblem becomes the one the player wears.
-        private void SetEquipmentEmblemInfo() => LocalProfileController.Instance.Profile.Sure().Raw.Character._equippedEmblem = _shopBundle;
+        private void SetEquipmentEmblemInfo() => LocalProfileController.Instance.Profile.Sure().Raw.Character._equippedEmblem = _emblem;
     }
 }

@@ -14,17 +14,17 @@ namespace CombatMaster.View.UI.ViewModels
         [SerializeField] private TweenScale _scaleAnim;
         [SerializeField] private TweenColorAlpha _alphaAnim;
 
-        private EntityType _shopBundle;
+        private EntityType _emblem;
         private EmblemInfo _emblemInfo;
         private Action<EntityType> _onEmblemSelected;
         private bool _isEquipped;
         private bool _isAvailable;
 
         [Bindable]
-        private EntityType ShopBundle => _shopBundle;
+        private EntityType ShopBundle => _emblem;
 
         [Bindable]
-        private EntityType BattlePassId => _shopBundle.GetBattlepass();
+        private EntityType BattlePassId => _emblem.GetBattlepass();
 
         [Bindable]
         private bool IsEquipped => _isEquipped;
@@ -83,17 +83,17 @@ namespace CombatMaster.View.UI.ViewModels
 
 
         public void Setup(
-					EntityType shopBundle, 
+					EntityType emblem, 
 					Action<EntityType> onEmblemSelected = null)
         {
-            _shopBundle = shopBundle;
-            _emblemInfo = EntityHelper._emblemInfos[_shopBundle];
+            _emblem = emblem;
+            _emblemInfo = EntityHelper._emblemInfos[_emblem];
             _onEmblemSelected = onEmblemSelected;
   	 	 		}
 
         private void OnEnable() 
         {
-            _isEquipped = _shopBundle.IsEquipped(out _isAvailable);
+            _isEquipped = _emblem.IsEquipped(out _isAvailable);
             
             SetIconState();
         }
@@ -110,17 +110,17 @@ namespace CombatMaster.View.UI.ViewModels
             SetEquipmentEmblemInfo();
             _isEquipped = true;
             SetIconState();
-            _onEmblemSelected?.Invoke(_shopBundle);
+            _onEmblemSelected?.Invoke(_emblem);
         }
 
         [Callable]
         public void SelectEmblem()
         {
             IsSelected = true;
-            CurrentEquipmentRowSelected = _shopBundle;
+            CurrentEquipmentRowSelected = _emblem;
             OnPropertyChanged(nameof(IsSelected));
             if (EquipmentEmblemViewModel.Instance)
-                EquipmentEmblemViewModel.Instance.EmblemInfo.RefreshBinding(_shopBundle);
+                EquipmentEmblemViewModel.Instance.EmblemInfo.RefreshBinding(_emblem);
         }
 
         [Callable]
@@ -132,7 +132,7 @@ namespace CombatMaster.View.UI.ViewModels
         [Callable]
         private void OpenBundlePreview()
         {
-            var bundleData = ShopEntitiesSystem.Instance.GetShopBundle(_shopBundle);
+            var bundleData = ShopEntitiesSystem.Instance.GetShopBundle(_emblem);
             if (bundleData == null)
             {
                 return;
@@ -144,14 +144,14 @@ namespace CombatMaster.View.UI.ViewModels
         [Callable]
         private void OpenBattlePass()
         {
-            NavigationSystem.PushView("battlepass", _shopBundle.GetBattlepass());
+            NavigationSystem.PushView("battlepass", _emblem.GetBattlepass());
         }
         
         [Callable]
         private void OpenDailyChallenges()
         {
             PopupSystem.Clear();
-            NavigationSystem.PushView("dailychallenges", _shopBundle.GetBattlepass());
+            NavigationSystem.PushView("dailychallenges", _emblem.GetBattlepass());
         }
 
         private void SetIconState()
