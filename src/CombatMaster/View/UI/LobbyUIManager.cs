@@ -39,19 +39,19 @@ namespace CombatMaster.View.UI
         private async void UpdateApp() 
         {
 #if UNITY_ANDROID
-            var updateParser = GameObject.FindObjectOfType<AndroidUpdate>();
+            var updater = GameObject.FindObjectOfType<AndroidUpdate>();
 #elif UNITY_IOS
-            var updateParser = GameObject.FindObjectOfType<IosUpdate>();
+            var updater = GameObject.FindObjectOfType<IosUpdate>();
 #else
-                var updateParser = GameObject.FindObjectOfType<PCUpdate>();
+                var updater = GameObject.FindObjectOfType<PCUpdate>();
 #endif
-            if (updateParser != null) 
+            if (updater != null) 
             {
-                var ao = SceneManager.LoadSceneAsync("Update", LoadSceneMode.Additive);
-                ao.completed += b => {
+                var loading = SceneManager.LoadSceneAsync("Update", LoadSceneMode.Additive);
+                loading.completed += b => {
                     Popups().NewVersionUpdate.Show(null);
                 };
-                await ao;
+                await loading;
             }
            
             if (NetworkManager.Instance == null || (NetworkManager.Instance != null && NetworkManager.Instance.IsOffline))
