@@ -32,7 +32,7 @@ namespace CombatMaster.View.Binders {
             if (_getSprites == null) {
                 return;
             }
-            var spritesArray = _getSprites() as System.Array;
+            var spritesArray = _getSprites();
             if (spritesArray == null) {
                 if (_disableOnNullSprite) {
                     _image.enabled = false;
