@@ -16,7 +16,7 @@ namespace CombatMaster.View.UI.PopUps
 		[SerializeField]
 		private VideoPlayer _videoPlayer;
 		
-		private BattlePassPurchasedPopup.EState ane;
+		private BattlePassPurchasedPopup.EState _currentState;
 
 		private void SetCurrentState(BattlePassPurchasedPopup.EState value)
 		{
@@ -33,11 +33,11 @@ namespace CombatMaster.View.UI.PopUps
 		{
 			get
 			{
-				return ane;
+				return _currentState;
 			}
 			set
 			{
-				ane = value;
+				_currentState = value;
 			}
 		}
 

@@ -26,15 +26,15 @@ namespace CombatMaster.View.UI.ViewModels
             }
         }
 
-        int _endScore;
+        int _bestScore;
 
         [Bindable]
         private int BestScore
         {
-            get { return _endScore; }
+            get { return _bestScore; }
             set
             {
-                _endScore = value;
+                _bestScore = value;
                 Invalidate();
             }
         }
@@ -74,10 +74,10 @@ namespace CombatMaster.View.UI.ViewModels
         [Callable]
         private void ShootToBubble(int index)
         {
-            _player.Cam.Attribute.TryGetModififedValue("MinDecay", out var OldMinDeclay);
+            _player.Cam.Attribute.TryGetModififedValue("MinDecay", out var oldMinDecay);
             _player.Cam.SetModifier("MinDecay",(80).ToString(),true);
             _player.Cam.ShootFrom(_player.Turret.GunTip.position, out var camHit);
-            _player.Cam.SetModifier("MinDecay",OldMinDeclay,true);
+            _player.Cam.SetModifier("MinDecay",oldMinDecay,true);
             var impact = UnityEngine.GameObject.Instantiate(_player.Hit.ImpactParticle, _player.Turret.GunTip.position, Quaternion.LookRotation(camHit.normal));
             GameObject.Destroy(impact, 1f);
 
@@ -89,8 +89,8 @@ namespace CombatMaster.View.UI.ViewModels
 
             if (camHit.collider.gameObject == gameObject)
             {
-                _player.Turret.Attribute.TryGetModififedValue("BulletPower", out var BulletPower);
-                _player.Turret.ApplyDamage(camHit, (double)BulletPower);
+                _player.Turret.Attribute.TryGetModififedValue("BulletPower", out var bulletPower);
+                _player.Turret.ApplyDamage(camHit, (double)bulletPower);
                 _enabled[index] = false;
                 ResetTimeRelight();
                 CurrentScore += 10;

@@ -22,7 +22,7 @@ namespace CombatMaster.View.UI.ViewModels
             get;
         } = null;
 
-        private Action<ChatMessage> back;
+        private Action<ChatMessage> _onOptionsClick;
 
         private string MessageText => _message?.Text;
 
@@ -36,11 +36,11 @@ namespace CombatMaster.View.UI.ViewModels
 
         public void Setup(
             ChatMessage chatMessage,
-            [Optional] Action<ChatMessage> lol
+            [Optional] Action<ChatMessage> onOptionsClick
         )
         {
             _message = chatMessage;
-            back = lol;
+            _onOptionsClick = onOptionsClick;
             Refresh();
         }
 
@@ -63,7 +63,7 @@ namespace CombatMaster.View.UI.ViewModels
         [Callable]
         private void OptionsClick()
         {
-            back?.Invoke(_message);
+            _onOptionsClick?.Invoke(_message);
         }
 
         public async UniTask DoSizeAnimation()
