@@ -31,9 +31,9 @@ namespace CombatMaster.View.UI.ViewModels
         private WeaponInfo _info;
 
 
-        public void Setup(EntityType entityPrism)
+        public void Setup(EntityType entityType)
         {
-            _entityType = entityPrism;
+            _entityType = entityType;
             _info = GameBins.Entities.Get<WeaponInfo>(_entityType);
 
             this.RaisePropertyChangedEvent(nameof(Name));

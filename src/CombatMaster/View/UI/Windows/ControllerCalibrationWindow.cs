@@ -17,7 +17,7 @@ namespace CombatMaster.View.UI.Windows
 
         private byte[] _buffLow;
         private byte[] _buffHigh;
-        private HashSet<BoundControl> _mocks;
+        private HashSet<BoundControl> _boundControls;
 
         private ControllerLayout _layout;
 
@@ -169,7 +169,7 @@ namespace CombatMaster.View.UI.Windows
             _isCalibrating = true;
             _calibrationStep = 0;
             _layout = default;
-            _mocks = new HashSet<BoundControl>();
+            _boundControls = new HashSet<BoundControl>();
             _buffLow = (byte[])Gamepad.current.RawReport.Clone();
             var steps = typeof(ControllerLayout).GetFields();
             while (_isCalibrating && _calibrationStep < steps.Length)
@@ -189,7 +189,7 @@ namespace CombatMaster.View.UI.Windows
             object layout = _layout;
             step.SetValue(layout, control);
             _layout = (ControllerLayout)layout;
-            _mocks.Add(control);
+            _boundControls.Add(control);
             _calibrationStep++;
             OnPropertyChanged();
         }
@@ -200,7 +200,7 @@ namespace CombatMaster.View.UI.Windows
             for (var i = 0; i < _buffLow.Length; i++)
             {
                 var bound = 0;
-                foreach (var control in _mocks)
+                foreach (var control in _boundControls)
                     if (control.Index == i)
                         bound |= control.Mask;
                 var bits = (_buffLow[i] ^ _buffHigh[i]) & ~bound;

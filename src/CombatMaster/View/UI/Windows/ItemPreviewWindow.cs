@@ -150,15 +150,15 @@ namespace CombatMaster.View.UI.Windows
             
             _dragRotatePanel.AutoRotationRange = 90f;
             _dragRotatePanel.RotationDuration = 3f;
-            var sign1 = 1;
+            var sign = 1;
             
             while (!token.IsCancellationRequested)
             {
                 _dragRotatePanel.RotationSpeed = 15f;
-                _dragRotatePanel.RotationTo = sign1 * 90f;
+                _dragRotatePanel.RotationTo = sign * 90f;
                 await _dragRotatePanel.StartAutoRotation();
                 _dragRotatePanel.AutoRotationSpeed *= -1f;
-                sign1 *= -1;
+                sign *= -1;
             }
         }
     }

@@ -64,11 +64,11 @@ namespace CombatMaster.View.UI.Windows
 
                 var count = Bundles.Items.Count;
 
-                var indexOf = 0;
+                var start = 0;
                 
                 while (count > 0)
                 {
-                    Bundles.Items.RemoveRange(indexOf, Math.Min(20, count));
+                    Bundles.Items.RemoveRange(start, Math.Min(20, count));
                     count -= 20;
                 }
 
