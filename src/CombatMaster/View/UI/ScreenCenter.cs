@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace CombatMaster.View.UI
 {
-    public enum ScreenExtensions
+    public enum ScreenKind
     {
         PlayerUI
     }
@@ -19,9 +19,9 @@ namespace CombatMaster.View.UI
             public void Hide() => ScreenCenter.Hide(_screen);
         }
 
-        [SerializeField] private ScreenExtensions _kind;
+        [SerializeField] private ScreenKind _kind;
 
-        public ScreenExtensions Kind => _kind;
+        public ScreenKind Kind => _kind;
 
         public ScreenTransitions Transitions => new ScreenTransitions(this);
     }
@@ -30,9 +30,9 @@ namespace CombatMaster.View.UI
     {
         public static GameScreen OriginalScreenActive { get; private set; }
 
-        public static GameScreen GetScreen(ScreenExtensions kind) => Object.FindObjectsOfType<GameScreen>(true).FirstOrDefault(screen => screen.Kind == kind);
+        public static GameScreen GetScreen(ScreenKind kind) => Object.FindObjectsOfType<GameScreen>(true).FirstOrDefault(screen => screen.Kind == kind);
 
-        public static void Show(ScreenExtensions kind)
+        public static void Show(ScreenKind kind)
         {
             var screen = GetScreen(kind);
             if (screen == null)

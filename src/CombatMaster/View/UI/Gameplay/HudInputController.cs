@@ -641,13 +641,13 @@ namespace CombatMaster.View.UI.Gameplay
 		{
 			if (_inputController != null)
 			{
-				if (YandexGamesManager.InitialGamepadInputEnabled && state && ShowBRInventory && ScreenCenter.GetScreen(ScreenExtensions.PlayerUI))
+				if (YandexGamesManager.InitialGamepadInputEnabled && state && ShowBRInventory && ScreenCenter.GetScreen(ScreenKind.PlayerUI))
 				{
-					ScreenCenter.GetScreen(ScreenExtensions.PlayerUI).Transitions.Hide();
+					ScreenCenter.GetScreen(ScreenKind.PlayerUI).Transitions.Hide();
 				}
 				else if (YandexGamesManager.InitialGamepadInputEnabled && ShowBRInventory && !ScreenCenter.OriginalScreenActive)
 				{
-					ScreenCenter.Show(ScreenExtensions.PlayerUI);
+					ScreenCenter.Show(ScreenKind.PlayerUI);
 				}
 				
 				ShowBRInventory = !ShowBRInventory;
