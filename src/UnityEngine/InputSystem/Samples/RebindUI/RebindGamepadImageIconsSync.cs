@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-namespace UnityEngsd
+namespace UnityEngine.InputSystem.Samples.RebindUI
 {
     public class RebindGamepadImageIconsSync : MonoBehaviour
     {
