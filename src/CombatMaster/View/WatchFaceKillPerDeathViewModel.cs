@@ -55,9 +55,9 @@ namespace CombatMaster.View
                     else if (stats.NumKills > 0)
                         KillsPerDeath = stats.NumKills;
                     else if (stats.NumDeath > 0)
-                        KillsPerDeath = (float)0;
+                        KillsPerDeath = 0;
                     else
-                        KillsPerDeath = (float)0;
+                        KillsPerDeath = 0;
                 }
             }
         }

@@ -24,15 +24,12 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     private DetailColorEquipState GetEquipStateValue()
     {
-        DetailColorEquipState b;
-        b = default;
-        return b;
+        return default;
     }
 
     private bool GetIsEquippedValue()
     {
-        bool _ = default;
-        return _;
+        return false;
     }
 
     public void Initialize(DetailColorCategory category, byte index, DetailColorCategoryParameters parameters, WeaponColorsProgress progress, Action<DetailColorCategory> onPressed = null)
@@ -50,8 +47,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     private int GetColorsCountValue()
     {
-        int _ = default;
-        return _;
+        return 0;
     }
 
     [Bindable]
@@ -101,21 +97,17 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     private int GetUnlockedColorsCountValue()
     {
-        int _ = default;
-        return _;
+        return 0;
     }
 
     private DetailColorEquipState GetEquipStateFallback()
     {
-        DetailColorEquipState b;
-        b = default;
-        return b;
+        return default;
     }
 
     private int GetUnlockedAtWeaponLevelValue()
     {
-        int _ = default;
-        return _;
+        return 0;
     }
 
     public void Configure(DetailColorCategory category, byte index, DetailColorCategoryParameters parameters, WeaponColorsProgress progress, Action<DetailColorCategory> onPressed = null)
@@ -138,9 +130,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     private DetailColorFlag GetFlagValue()
     {
-        DetailColorFlag b;
-        b = default;
-        return b;
+        return default;
     }
 
     public void Setup(DetailColorCategory category, byte index, DetailColorCategoryParameters parameters, WeaponColorsProgress progress, Action<DetailColorCategory> onPressed = null)
@@ -163,9 +153,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     private DetailColorFlag CalculateFlag()
     {
-        DetailColorFlag b;
-        b = default;
-        return b;
+        return default;
     }
 
     private void UpdateColors()
@@ -185,8 +173,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     private int GetUnlockedCount()
     {
-        int _ = default;
-        return _;
+        return 0;
     }
 
     private void NotifyPropertiesChanged()
@@ -195,21 +182,17 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     private DetailColorFlag GetSortingFlag()
     {
-        DetailColorFlag b;
-        b = default;
-        return b;
+        return default;
     }
 
     private int CountUnlockedColors()
     {
-        int _ = default;
-        return _;
+        return 0;
     }
 
     private bool GetIsAvailableValue()
     {
-        bool _ = default;
-        return _;
+        return false;
     }
 
     private string BuildUnlockedColorsText()
@@ -224,8 +207,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     private int GetRequiredWeaponLevel()
     {
-        int _ = default;
-        return _;
+        return 0;
     }
 
     private UnityEngine.Sprite GetOverlayValue()
@@ -244,14 +226,12 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     private int GetTotalColorsCount()
     {
-        int _ = default;
-        return _;
+        return 0;
     }
 
     private int GetEquippedIndex()
     {
-        int _ = default;
-        return _;
+        return 0;
     }
 
     [Bindable]
@@ -301,8 +281,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
     {
         get
         {
-            bool _ = default;
-            return _;
+            return false;
         }
     }
 
@@ -313,8 +292,7 @@ public class DetailColorCategoryViewModel : APropertyBindableBehaviour
 
     private bool GetIsNewValue()
     {
-        bool _ = default;
-        return _;
+        return false;
     }
 
     [Bindable]

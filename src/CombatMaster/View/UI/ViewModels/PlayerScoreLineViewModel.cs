@@ -52,7 +52,7 @@ namespace CombatMaster.View.UI.ViewModels
         protected ControlType InputType => GetInputType();
 
         [Bindable]
-        private float KillsPerDeath => (float)(Kills.IsZero() ? 0 : Kills / (float)Death.OrDefault(1));
+        private float KillsPerDeath => Kills.IsZero() ? 0 : Kills / (float)Death.OrDefault(1);
 
 
 

@@ -75,9 +75,8 @@ namespace CombatMaster.View.UI.Windows
             for (int index = 0; index < camoCategories.Count; index++)
                 camoCategories[index].ApplyPriceData();
 
-            foreach (CamoCategoryViewModel camoCategoryViewModel in camoCategories)
+            foreach (CamoCategoryViewModel category in camoCategories)
             {
-                CamoCategoryViewModel category = camoCategoryViewModel;
                 if (IsEquippedCamoCategory(category))
                     EventSystem.current.SetSelectedGameObject(category.ExpandingCellView.gameObject);
             }

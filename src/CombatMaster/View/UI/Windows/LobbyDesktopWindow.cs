@@ -39,18 +39,14 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return false;
 			}
 		}
 
 		[Bindable]
 		private bool IsCombatZoneGameModeSelected(CombatZoneGameMode gameMode)
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return false;
 		}
 
 		[Bindable]
@@ -58,9 +54,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return false;
 			}
 		}
 
@@ -69,9 +63,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return false;
 			}
 		}
 
@@ -96,17 +88,13 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return false;
 			}
 		}
 
 		private bool IsMatchLeagueActive(MatchLeague matchLeague)
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return false;
 		}
 
 		[Callable]
@@ -117,9 +105,7 @@ namespace CombatMaster.View.UI.Windows
 
 		private bool IsQuickPlayGameModeActive(QuickPlayGameMode gameMode)
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return false;
 		}
 
 		private string GetMatchModeTitle()
@@ -143,9 +129,7 @@ namespace CombatMaster.View.UI.Windows
 
 		private LobbyPlayState GetCurrentPlayState()
 		{
-			LobbyPlayState b;
-			b = default(LobbyPlayState);
-			return b;
+			return default(LobbyPlayState);
 		}
 
 		[Bindable]
@@ -178,9 +162,7 @@ namespace CombatMaster.View.UI.Windows
 		[Bindable]
 		private bool IsQuickPlayGameModeSelected(QuickPlayGameMode gameMode)
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return false;
 		}
 
 		private void OnRoomChanged()
@@ -209,9 +191,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return false;
 			}
 		}
 
@@ -224,9 +204,7 @@ namespace CombatMaster.View.UI.Windows
 
 		public static bool GetIsReturningFromMatch()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return false;
 		}
 
 		[Bindable]
@@ -234,9 +212,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return false;
 			}
 			set
 			{
@@ -286,9 +262,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return false;
 			}
 			set
 			{
@@ -303,9 +277,7 @@ namespace CombatMaster.View.UI.Windows
 
 		private bool GetIsMultiplayerMatchMaking()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return false;
 		}
 
 		public static void ApplyMatchLeague(MatchLeague value)
@@ -333,9 +305,7 @@ namespace CombatMaster.View.UI.Windows
 
 		private bool GetIsCombatZoneMenuOpen()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return false;
 		}
 
 		[Bindable]
@@ -343,9 +313,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				int b;
-				b = default(int);
-				return b;
+				return 0;
 			}
 		}
 
@@ -358,9 +326,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return false;
 			}
 		}
 
@@ -377,9 +343,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				LobbyPlayState b;
-				b = default(LobbyPlayState);
-				return b;
+				return default(LobbyPlayState);
 			}
 		}
 
@@ -426,9 +390,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return false;
 			}
 		}
 
@@ -499,9 +461,7 @@ namespace CombatMaster.View.UI.Windows
 
 		private LobbyPlayState ResolvePlayState()
 		{
-			LobbyPlayState b;
-			b = default(LobbyPlayState);
-			return b;
+			return default(LobbyPlayState);
 		}
 
 		[Bindable]
@@ -509,17 +469,13 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				bool b;
-				b = default(bool);
-				return b;
+				return false;
 			}
 		}
 
 		public override bool AllowBack()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return false;
 		}
 
 		private void UpdateQuitReady()
@@ -528,9 +484,7 @@ namespace CombatMaster.View.UI.Windows
 
 		private bool GetIsHaveNewFriend()
 		{
-			bool b;
-			b = default(bool);
-			return b;
+			return false;
 		}
 
 		[Callable]
@@ -557,9 +511,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 			get
 			{
-				PromoVideoKind b;
-				b = default(PromoVideoKind);
-				return b;
+				return default(PromoVideoKind);
 			}
 		}
 
@@ -665,9 +617,7 @@ namespace CombatMaster.View.UI.Windows
 
 		private PromoVideoKind GetPromoVideo()
 		{
-			PromoVideoKind b;
-			b = default(PromoVideoKind);
-			return b;
+			return default(PromoVideoKind);
 		}
 
 		[Callable]
