@@ -60,7 +60,7 @@ public class TDMBattleSummaryWindow : SimpleOpenUIWindow<TDMBattleSummaryWindow>
 
     private ITDMGameModeDataState _gameModeDataState;
 
-    protected override void Show(bool autoHide)
+    protected override void Show(bool fromHistory)
     {
         _gameModeSystem = FindObjectOfType<TDMGameModeSystem>();
         _gameModeDataState = BoltNetwork.SessionToken as ITDMGameModeDataState;

@@ -152,9 +152,9 @@ namespace CombatMaster.View.UI.Windows
 			Lobby.Windows().AccountLevelsWindow.Open();
 		}
 		
-		protected override void Show(bool instantly = false)
+		protected override void Show(bool fromHistory = false)
 		{
-			base.Show(instantly);
+			base.Show(fromHistory);
 			ResetNameStatus();
 			RefreshTokens();
 			if (_previewEquippedEmblem)
@@ -291,7 +291,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 		}
 
-		protected override void Hide(bool instantly)
+		protected override void Hide(bool toHistory)
 		{
 		}
 

@@ -21,7 +21,7 @@ namespace CombatMaster.View.UI.Windows {
             return false;
         }
 
-        protected override void Hide(bool instant) {
+        protected override void Hide(bool toHistory) {
             _aarBattlePassTab.Hide();
         }
 
@@ -49,7 +49,7 @@ namespace CombatMaster.View.UI.Windows {
         private void OnProductResult04(System.ValueTuple<bool, Product> result) {
         }
 
-        protected override void Show(bool instant) {
+        protected override void Show(bool fromHistory) {
             _aarBattlePassTab.Show(HistoryData is EntityType selected ? selected : default);
         }
 

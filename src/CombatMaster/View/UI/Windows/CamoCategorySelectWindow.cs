@@ -89,7 +89,7 @@ namespace CombatMaster.View.UI.Windows
             _dragRotatePanel.ResetRotationToDefault();
         }
 
-        protected override void Show(bool instant)
+        protected override void Show(bool fromHistory)
         {
             if (_weaponViewModel != null) _weaponViewModel.Setup(new WeaponData { Id = User.Weapon });
             PrepareAsync();
@@ -139,7 +139,7 @@ namespace CombatMaster.View.UI.Windows
             return false;
         }
 
-        protected override void Hide(bool instant)
+        protected override void Hide(bool toHistory)
         {
             if (_orbitPreview) Destroy(_orbitPreview.gameObject);
         }

@@ -16,7 +16,7 @@ namespace CombatMaster.View.UI.Windows
         [Bindable]
         private Collection Camos { get; set; }
 
-        protected override void Show(bool instant)
+        protected override void Show(bool fromHistory)
         {
             Camos = new Collection(GameBins.Entities.Attachments.Infos.OfType<CamoAttachmentInfo>().Where(camo => camo.CamoType == (CamoType)HistoryData).Select(camo =>
             {

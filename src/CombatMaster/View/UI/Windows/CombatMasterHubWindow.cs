@@ -35,14 +35,14 @@ namespace CombatMaster.View.UI.Windows
             return CurrentTab == tab;
         }
 
-        protected override void Show(bool instant)
+        protected override void Show(bool fromHistory)
         {
-            base.Show(instant);
+            base.Show(fromHistory);
         }
 
-        protected override void Hide(bool instant)
+        protected override void Hide(bool toHistory)
         {
-            base.Hide(instant);
+            base.Hide(toHistory);
         }
     }
 }

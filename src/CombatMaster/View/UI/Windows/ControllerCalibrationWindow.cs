@@ -91,12 +91,12 @@ namespace CombatMaster.View.UI.Windows
         [BindableGroup("Gamepad")]
         [Bindable] private bool Gamepad_IsGamepadConnected => false;
 
-        protected override void Hide(bool instant)
+        protected override void Hide(bool toHistory)
         {
             StopCalibration();
         }
 
-        protected override void Show(bool instant)
+        protected override void Show(bool fromHistory)
         {
             RefreshDeviceInfo();
         }

@@ -8,13 +8,13 @@ namespace CombatMaster.View.UI.Windows
 		[SerializeField]
 		private AAReportDailyChallengesTab _aarDailyChallengesTabTab;
 
-		protected override void Show(bool immediate)
+		protected override void Show(bool fromHistory)
 		{
 			if (_aarDailyChallengesTabTab)
 				_aarDailyChallengesTabTab.Show();
 		}
 
-		protected override void Hide(bool immediate)
+		protected override void Hide(bool toHistory)
 		{
 		}
 

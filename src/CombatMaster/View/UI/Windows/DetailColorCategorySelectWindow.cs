@@ -15,7 +15,7 @@ namespace CombatMaster.View.UI.Windows
         [Bindable]
         private Collection Categories { get; set; }
 
-        protected override void Show(bool instant)
+        protected override void Show(bool fromHistory)
         {
             var progress = WeaponColorsProgress.OfWeapon();
             Categories = new Collection(GameBins.Entities.Attachments.Infos.OfType<DetailColorAttachmentInfo>().GroupBy(color => color.DetailColorType).Select((colors, index) =>

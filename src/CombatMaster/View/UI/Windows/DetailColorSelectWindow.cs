@@ -14,7 +14,7 @@ namespace CombatMaster.View.UI.Windows
         [Bindable]
         private Collection Colors { get; set; }
 
-        protected override void Show(bool instant)
+        protected override void Show(bool fromHistory)
         {
             Colors = new Collection(((DetailColorCategory)HistoryData).Colors.Select(color =>
             {

@@ -173,9 +173,9 @@ namespace CombatMaster.View.UI.Windows
 
         private string GetInputText() => null;
 
-        protected override void Show(bool force)
+        protected override void Show(bool fromHistory)
         {
-            base.Show(force);
+            base.Show(fromHistory);
             if (Storage != null)
                 Storage.FriendsChanged += UpdateIsFriend;
             OnTabChanged(CurrentTab);
@@ -215,11 +215,11 @@ namespace CombatMaster.View.UI.Windows
         {
         }
 
-        protected override void Hide(bool force)
+        protected override void Hide(bool toHistory)
         {
             if (Storage != null)
                 Storage.FriendsChanged -= UpdateIsFriend;
-            base.Hide(force);
+            base.Hide(toHistory);
         }
 
         [Bindable]

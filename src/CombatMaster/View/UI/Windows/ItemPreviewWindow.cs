@@ -70,7 +70,7 @@ namespace CombatMaster.View.UI.Windows
             OnPropertyChanged();
         }
         
-        protected override void Hide(bool instant)
+        protected override void Hide(bool toHistory)
         {
             StopShowcase();
         }

@@ -27,14 +27,14 @@ namespace CombatMaster.View.UI.Windows
         [Callable]
         private void SelectTab(int tab) => CurrentTab = tab;
 
-        protected override void Show(bool immediate)
+        protected override void Show(bool fromHistory)
         {
-            base.Show(immediate);
+            base.Show(fromHistory);
         }
 
-        protected override void Hide(bool immediate)
+        protected override void Hide(bool toHistory)
         {
-            base.Hide(immediate);
+            base.Hide(toHistory);
         }
     }
 }

@@ -254,7 +254,7 @@ namespace CombatMaster.View.UI.Windows
 			Play((Quadania.GameMode)CurrentQuickPlayGameMode);
 		}
 
-		protected override void Hide(bool instant)
+		protected override void Hide(bool toHistory)
 		{
 		}
 
@@ -543,7 +543,7 @@ namespace CombatMaster.View.UI.Windows
 		{
 		}
 
-		protected override void Show(bool instant)
+		protected override void Show(bool fromHistory)
 		{
 			OnPropertyChanged();
 		}

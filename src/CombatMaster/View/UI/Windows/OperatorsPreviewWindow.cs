@@ -95,7 +95,7 @@ namespace CombatMaster.View.UI.Windows
         {
         }
         
-        protected override void Hide(bool isAnimated)
+        protected override void Hide(bool toHistory)
         {
             StopShowcase();
         }
@@ -120,7 +120,7 @@ namespace CombatMaster.View.UI.Windows
             }
         }
 
-        protected override void Show(bool isAnimated)
+        protected override void Show(bool fromHistory)
         {
             _previewOperatorInfo.Setup((EntityType)HistoryData);
             // the lobby's stage shows the operator behind the window

@@ -98,7 +98,7 @@ namespace CombatMaster.View.UI.Windows
                 CreateNewBundle(entityType, true);
         }
 
-        protected override void Show(bool instant)
+        protected override void Show(bool fromHistory)
         {
             ApplyWindowArgs();
             SelectEntityGroup(selectedCategory);

@@ -71,9 +71,9 @@ namespace CombatMaster.View.UI.Windows
             else _weaponsScrollRect.Select();
         }
 
-        protected override void Show(bool immediately)
+        protected override void Show(bool fromHistory)
         {
-            base.Show(immediately);
+            base.Show(fromHistory);
             if (HistoryData is ValueTuple<byte, LoadoutSlot> slot)
                 (_slotIndex, LoadoutSlot) = slot;
             var arsenal = Player.Profile.Arsenal;
@@ -96,13 +96,13 @@ namespace CombatMaster.View.UI.Windows
             else _weaponsScrollRect.Select();
         }
 
-        protected override void Hide(bool immediately)
+        protected override void Hide(bool toHistory)
         {
             _weaponViewModels?.ForEach(x => Destroy(x.gameObject));
             _weaponViewModels = null;
             if(CurrentTab != WeaponSelectTabs.Main)
                 CurrentTab = WeaponSelectTabs.Main;
-            base.Hide(immediately);
+            base.Hide(toHistory);
         }
 
         [Callable]
