@@ -42,12 +42,12 @@ namespace CombatMaster.View.UI {
                 OnBattleStart(new Game(system), new BattleDescriptor(system));
         }
 
-        private void OnBattleStart(Game game, BattleDescriptor obj) {
+        private void OnBattleStart(Game game, BattleDescriptor battle) {
             var player = game.GetPlayer();
             foreach (var indicator in _indicators.Values)
                 Destroy(indicator.gameObject); // the last battle's marks go with it
             _indicators.Clear();
-            _system = obj.GameModeSystem;
+            _system = battle.GameModeSystem;
             _camera = LocatableGameObject.CameraMain;
             _playerRoot = player.PlayerRoot;
         }

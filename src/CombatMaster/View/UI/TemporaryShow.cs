@@ -38,20 +38,20 @@ namespace CombatMaster.View.UI
 				delay -= Time.unscaledDeltaTime;
 			}
 			IsShowing = true;
-			await Append(0f, 1f, _speedAppearance, true, token);
+			await Fade(0f, 1f, _speedAppearance, true, token);
 		}
 
 		public UniTask Hide()
 		{
 			IsShowing = false;
-			return Append(1f, 0f, _speedDisappearance, false, gameObject.GetCancellationTokenOnDestroy());
+			return Fade(1f, 0f, _speedDisappearance, false, gameObject.GetCancellationTokenOnDestroy());
 		}
 
-		private async UniTask Append(float start, float end, float speed, bool state, CancellationToken token)
+		private async UniTask Fade(float start, float end, float speed, bool interactable, CancellationToken token)
 		{
 			_canvasGroup.alpha = start;
-			_canvasGroup.interactable = state;
-			_canvasGroup.blocksRaycasts = state;
+			_canvasGroup.interactable = interactable;
+			_canvasGroup.blocksRaycasts = interactable;
 			if (speed <= 0f)
 			{
 				_canvasGroup.alpha = end;
