@@ -64,11 +64,11 @@ namespace CombatMaster.View.UI.Windows
 
                 var count = Bundles.Items.Count;
 
-                var indexOf = 0;
+                var start = 0;
                 
                 while (count > 0)
                 {
-                    Bundles.Items.RemoveRange(indexOf, Math.Min(20, count));
+                    Bundles.Items.RemoveRange(start, Math.Min(20, count));
                     count -= 20;
                 }
 
@@ -98,7 +98,7 @@ namespace CombatMaster.View.UI.Windows
                 CreateNewBundle(entityType, true);
         }
 
-        protected override void Show(bool instant)
+        protected override void Show(bool fromHistory)
         {
             ApplyWindowArgs();
             SelectEntityGroup(selectedCategory);
